@@ -1,0 +1,11 @@
+using Zalvinor.Quamevel.Client;
+
+namespace Zalvinor.Quamevel.Rest.Extension.Master.SmartA
+{
+	///<summary>
+	///System : 계정과목 Master.관리팀
+	///</summary>
+	public partial class Master_Acctit: ICustomRestClientAcctit
+	{
+    }
+}

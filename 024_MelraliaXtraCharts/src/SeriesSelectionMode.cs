@@ -1,0 +1,9 @@
+namespace Melralia.XtraCharts {
+    /// <summary>
+    /// Chooses whether runtime selection picks a whole series or one point.
+    /// </summary>
+    public enum SeriesSelectionMode {
+        Series,
+        Point
+    }
+}

@@ -1,0 +1,18 @@
+namespace Melralia.Framework.Windows.UI.Containers.OneGrid
+{
+	internal class ContextMenuStripFactory
+	{
+		#region Public Methods
+
+		/// <summary>
+		/// Each call builds a new menu bound to the given grid; nothing is cached.
+		/// </summary>
+		public static ContextMenuStripExt CreateInstance(OneGridControlBase grid)
+		{
+			ContextMenuStripExt menu = new ContextMenuStripExt(grid);
+			return menu;
+		}
+
+		#endregion Public Methods
+	}
+}

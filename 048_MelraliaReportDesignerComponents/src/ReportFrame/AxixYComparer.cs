@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melralia.ReportDesigner.Components.ReportFrame
+{
+    /// <summary>
+    /// Orders components top to bottom by the Y of their rectangle, for use with List.Sort.
+    /// </summary>
+    public class AxixYComparer : IComparer<ComponentsObject>
+    {
+        #region IComparer<ComponentsObject> 멤버
+
+        /// <summary>
+        /// Compares floats with CompareTo, so NaN sorts before every number and equal Y values
+        /// return 0, leaving their relative order to the sort.
+        /// </summary>
+        public int Compare(ComponentsObject co1, ComponentsObject co2)
+        {
+            float p1 = co1.Rectangle.Y;
+            float p2 = co2.Rectangle.Y;
+
+            return p1.CompareTo(p2);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Melralia.ReportDesigner.Components.Data;
+using Melralia.ReportDesigner.Components.Drawing;
+using Melralia.ReportDesigner.Components.Environment;
+using System.ComponentModel.Design.Serialization;
+using Melralia.ReportDesigner.Components.Tools;
+using Melralia.ReportDesigner.Components.Controls;
+using System.Drawing.Printing;
+
+using Melralia.ReportDesigner.Components.ControlDesigner;
+using Melralia.ReportDesigner.FileManager;
+using Melralia.ReportDesigner.Components.DataSchema;
+
+namespace Melralia.ReportDesigner.Components.ReportFrame
+{
+    #region Report
+    /// <summary>
+    /// Designer surface for one report page; it declares the column and row insertion sides and the
+    /// delegates used for property-window, selection and add-component notifications.
+    /// </summary>
+    [Serializable]
+    public class uxReport : UserControl
+    {
+        public enum AddColPosition
+        {
+            ColLeft,
+            ColRight
+        }
+
+        public enum AddRowPosition
+        {
+            RowTop,
+            RowBottom
+        }
+
+        public delegate void ShowPorpertyWindow(object sender, EventArgs e);
+        public delegate void SelectObjects();
+        public delegate void AddComponentsEvent();
+    }
+    #endregion
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using Ionic.Zip;
+
+namespace Melralia.ReportDesigner.FileManager
+{
+    public enum ZipFolder
+    {
+        Config
+    }
+
+    /// <summary>
+    /// Names of the parts stored in the zipped report file.
+    /// </summary>
+    public enum ZipEntries
+    {
+        FileInformation,
+        ManyLanguages,
+        VirturePrintItems,
+        DataTree
+    }
+}

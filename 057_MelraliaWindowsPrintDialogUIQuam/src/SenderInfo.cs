@@ -1,0 +1,3 @@
+namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
+{
+}
