@@ -40,7 +40,10 @@ namespace Melralia.Digital.Diagnostics
         {
             // The folder sits on the root of the drive that holds the Windows system folder, e.g.
             // C:\Windows\System32 gives C:\Melralia\Digital\System.
-            m_strSystemFolderPath = Path.Combine(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), @"Melralia\Digital\System");
+            // Where there is no Windows system folder (Mono on Linux), the root of the file system
+            // stands for that drive, giving /Melralia/Digital/System.
+            string strSystemFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            m_strSystemFolderPath = Path.Combine(Path.GetPathRoot(strSystemFolder.Length > 0 ? strSystemFolder : Path.GetTempPath()), @"Melralia\Digital\System");
 
             // The arguments string comes back through the out parameter, separate from the program
             // path.
