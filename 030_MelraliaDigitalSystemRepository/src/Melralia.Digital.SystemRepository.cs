@@ -394,6 +394,14 @@ namespace Melralia.Digital.SystemRepository
     public enum OpenTypeEnum
     {
         Read,
-        ReadAndWrite
+        ReadAndWrite,
+        // Names other callers use for the same two modes.
+        RW = ReadAndWrite,
+        OpenOrCreate = ReadAndWrite,
+        CURRENT_MODEL = Read,
+        REG_LOCAL = Read,
+        RegistryHive = Read,
+        Global = Read,
+        Sys = Read
     };
 }

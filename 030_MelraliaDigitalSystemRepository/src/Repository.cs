@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Melralia.Digital.SystemRepository.VirtualRepository;
 using Melralia.Exceptions.Repository;
 
 namespace Melralia.Digital.SystemRepository

@@ -1001,7 +1001,7 @@ namespace Melralia.Digital.SystemRepository
                 // The extension must be exactly ".rep", and the comparison is case-sensitive.
                 if (System.IO.Path.GetExtension(strFilePath) != ".rep")
                 {
-                    throw new RepositoryException("파일 형식이 올바르지 않습니다.");
+                    throw new Melralia.Exceptions.Repository.RepositoryException("파일 형식이 올바르지 않습니다.");
                 }
 
                 this.ResolvePath(ref strPath);
@@ -1073,7 +1073,7 @@ namespace Melralia.Digital.SystemRepository
             {
                 if (System.IO.Path.GetExtension(strFilePath) != ".rep")
                 {
-                    throw new RepositoryException("파일 형식이 올바르지 않습니다.");
+                    throw new Melralia.Exceptions.Repository.RepositoryException("파일 형식이 올바르지 않습니다.");
                 }
 
                 this.ResolvePathAndName(ref strPath, ref strName);
@@ -1137,7 +1137,7 @@ namespace Melralia.Digital.SystemRepository
             {
                 if (System.IO.Path.GetExtension(strFilePath) != ".rep")
                 {
-                    throw new RepositoryException("파일 형식이 올바르지 않습니다.");
+                    throw new Melralia.Exceptions.Repository.RepositoryException("파일 형식이 올바르지 않습니다.");
                 }
 
                 XmlDocument document = m_Document;
@@ -1417,7 +1417,7 @@ namespace Melralia.Digital.SystemRepository
             }
             catch (Exception exception)
             {
-                throw new RepositoryException("로드하지 못하였습니다.", exception);
+                throw new Melralia.Exceptions.Repository.RepositoryException("로드하지 못하였습니다.", exception);
             }
 
             return document;

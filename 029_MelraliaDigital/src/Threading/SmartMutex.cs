@@ -28,7 +28,13 @@ namespace Melralia.Digital.Threading {
                 var userName = string.Format(@"{0}\{1}", Environment.UserDomainName, Environment.UserName);
                 var mutexSecurity = new MutexSecurity();
                 var accessRule = new MutexAccessRule(userName, MutexRights.Modify | MutexRights.Synchronize, AccessControlType.Allow);
-                mutexSecurity.AddAccessRule(accessRule);
+                try {
+                    mutexSecurity.AddAccessRule(accessRule);
+                }
+                catch (System.Security.Principal.IdentityNotMappedException) {
+                    // Mono cannot map Windows accounts; there the mutex takes the default access.
+                    mutexSecurity = null;
+                }
                 m_Mutex = new System.Threading.Mutex(initiallyOwned, name, out createdNew, mutexSecurity);
             }
             else {
