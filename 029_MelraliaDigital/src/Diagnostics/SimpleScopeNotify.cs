@@ -1,3 +1,6 @@
+// The scope reports through Notify.WriteLine, which is [Conditional("NOTIFY")]; this module only
+// works when that call is compiled in.
+#define NOTIFY
 using System;
 using System.Diagnostics;
 
