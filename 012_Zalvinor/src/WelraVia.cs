@@ -12,7 +12,8 @@ namespace Zalvinor
     {
         #region Properties
         private static readonly object WriteLock = new object();
-        private string Logpath = "C:\\Zalvinor\\Quamevel\\Log\\";
+        // Mono on Linux has no drive C:, so there the folder sits at the root of the file system.
+        private string Logpath = Path.DirectorySeparatorChar == '\\' ? "C:\\Zalvinor\\Quamevel\\Log\\" : "/Zalvinor/Quamevel/Log/";
         private string LogExtention = ".log";
         private string StrLog { get; set; }
         private Level Loglevel { get; set; }
