@@ -25,15 +25,18 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		private static readonly Encoding encoding = Encoding.UTF8;
 
 		/// <summary>
-		/// Body format for PostCommon. ThreeX sends url-encoded form data, Json sends Params
-		/// serialized as JSON, and MultyPart sends a multipart/form-data body built by
-		/// GetMultipartFormData.
+		/// Body format for PostCommon. ThreeX (Default) sends url-encoded form data, Json (JSON)
+		/// sends Params serialized as JSON, and MultyPart (MULTIPART) sends a multipart/form-data
+		/// body built by GetMultipartFormData.
 		/// </summary>
 		public enum ContextTypeEnum
 		{
 			ThreeX,
 			Json,
-			MultyPart
+			MultyPart,
+			Default = ThreeX,
+			JSON = Json,
+			MULTIPART = MultyPart
 		}
 
 		/// <summary>
@@ -42,8 +45,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// a DataTable unless isJson is true or the text is blank. In those cases the raw string is
 		/// returned.
 		/// </summary>
-		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true)
+		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true, bool isContext = false)
 		{
+			// isContext sends the call on the user's session context, as isAuth does.
+			isAuth = isAuth || isContext;
 			var header = QuamevelClientHelper.QuamevelClient;
 			IRestFactory restFactory = header.RestFactory;
 
@@ -89,7 +94,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, out isCancel);
 				}
 				else
 				{
@@ -100,7 +105,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 				}
 				else
 				{
@@ -270,8 +275,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// is added. Replies from the object storage path are judged by serverMsg instead of the
 		/// HTTP result code.
 		/// </summary>
-		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null)
+		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null, bool isContext = false)
 		{
+			// isContext sends the call on the user's session context, as isAuth does.
+			isAuth = isAuth || isContext;
 			// The boundary comes from the current tick count in hex, so it changes between calls.
 			string boundary = "---------------------------" + DateTime.Now.Ticks.ToString("x");
 			var header = QuamevelClientHelper.QuamevelClient;
@@ -295,7 +302,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, out isCancel);
 				}
 				else
 				{
@@ -306,7 +313,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 				}
 				else
 				{
@@ -495,7 +502,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			IRestRequestContext context = null;
 			if (isAuth)
 			{
-				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 			}
 			else
 			{
@@ -609,7 +616,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			IRestRequestContext context = null;
 			if (isAuth)
 			{
-				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 			}
 			else
 			{
@@ -814,7 +821,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// gives one row per element. Column names are upper-cased, so return_Cols entries must be
 		/// upper case to match.
 		/// </summary>
-		public static DataTable ParseJsonToDataTable(string resultDataString, List<string> return_Cols = null)
+		public static DataTable ParseJsonToDataTable(this string resultDataString, List<string> return_Cols = null)
 		{
 			if (string.IsNullOrEmpty(resultDataString) || resultDataString == "[]")
 			{
