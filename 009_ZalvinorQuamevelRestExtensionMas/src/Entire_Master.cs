@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using Zalvinor.Quamevel.Exceptions;
-using Zalvinor.Quamevel.Interface;
 using Zalvinor.Quamevel.Rest.Extension.Base;
 using Newtonsoft.Json;
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 
 using Newtonsoft.Json;
 using Zalvinor.Quamevel;
-using Zalvinor.Quamevel.Interface;
 using Zalvinor.Quamevel.Rest.Extension.Base;
 
 namespace Zalvinor.Quamevel.Rest.Extension.Service

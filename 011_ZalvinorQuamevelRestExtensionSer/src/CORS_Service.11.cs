@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Zalvinor.Quamevel.Rest.Extension.Base;
-using Zalvinor.Quamevel.Interface;
 using Newtonsoft.Json.Linq;
 using System.Data;
 using Newtonsoft.Json;
 
 namespace Zalvinor.Quamevel.Rest.Extension.Service
 {
-    public static class CORS_Service
+    public static partial class CORS_Service
     {
         /// <summary>
         /// Params is caller-owned and mutated. The method key and the query keys are overwritten by

@@ -1,12 +1,8 @@
-using Zalvinor.Quamevel.Common.Parameter;
 using Zalvinor.Quamevel.Rest.Extension.Base;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Zalvinor.Quamevel.Rest.Extension.Service.선수금;
-using Zalvinor.Quamevel.Rest.Extension.Service.CO;
-using Zalvinor.Quamevel.Rest.Extension.Service.FI;
 using static Zalvinor.Quamevel.Rest.Extension.Base.ExtensionMethods_Common;
 
 namespace Zalvinor.Quamevel.Rest.Extension.Service

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Zalvinor.Quamevel.Rest.Extension.Base;
 using System.Data;
 using System.Reflection;
-using Zalvinor.Quamevel.Controls;
-using Zalvinor.Quamevel.Rest.Extension.Control;
 using System.Linq;
 
 namespace Zalvinor.Quamevel.Rest.Extension.Service

@@ -6,7 +6,6 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
     using System.Collections.Generic;
     using System.Linq;
     using System.Data;
-    using Zalvinor.Quamevel.Interface;
     using Zalvinor.Quamevel.Rest.Extension.Base;
     #endregion
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Reflection;
 using Zalvinor.Quamevel.Rest.Extension.Base;
-using Zalvinor.Quamevel.Rest.Extension.Store;
 using Newtonsoft.Json.Linq;
 using Zalvinor.Quamevel.Helper;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using Zalvinor.Quamevel.Rest.Extension.Base;
-using Zalvinor.Quamevel.Smarta.Extension.Base;
 
 namespace Zalvinor.Quamevel.Rest.Extension.Service
 {

@@ -1,4 +1,3 @@
-using Zalvinor.Quamevel.Interface;
 using Zalvinor.Quamevel.Rest.Extension.Base;
 using System;
 using System.Collections.Generic;
