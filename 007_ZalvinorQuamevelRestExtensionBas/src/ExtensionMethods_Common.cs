@@ -43,12 +43,13 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// Sends a GET with Params in the query string and returns the result. Params is changed in
 		/// place: "cno" is always set, and "ccode" is set when isCcode is true. Data is parsed into
 		/// a DataTable unless isJson is true or the text is blank. In those cases the raw string is
-		/// returned.
+		/// returned. isJson is true unless given, as the
+		/// callers that leave it out read resultData as JSON text.
 		/// </summary>
-		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true, bool isContext = false)
+		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = true, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true, bool isContext = false)
 		{
-			// isContext sends the call on the user's session context, as isAuth does.
-			isAuth = isAuth || isContext;
+			// isContext is the newer callers' name for isCcode: the company code goes along.
+			isCcode = isCcode || isContext;
 			var header = QuamevelClientHelper.QuamevelClient;
 			IRestFactory restFactory = header.RestFactory;
 
@@ -275,10 +276,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// is added. Replies from the object storage path are judged by serverMsg instead of the
 		/// HTTP result code.
 		/// </summary>
-		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null, bool isContext = false)
+		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = true, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null, bool isContext = false)
 		{
-			// isContext sends the call on the user's session context, as isAuth does.
-			isAuth = isAuth || isContext;
+			// isContext is the newer callers' name for isCcode: the company code goes along.
+			isCcode = isCcode || isContext;
 			// The boundary comes from the current tick count in hex, so it changes between calls.
 			string boundary = "---------------------------" + DateTime.Now.Ticks.ToString("x");
 			var header = QuamevelClientHelper.QuamevelClient;
