@@ -48,7 +48,7 @@ namespace ServerStandIn
                     return Reply(401, "invalid token", null);
                 }
             }
-            else if (!signedOnly)
+            else if (signature == null)
             {
                 return Reply(401, "login required", null);
             }
@@ -89,12 +89,14 @@ namespace ServerStandIn
                 case "/common/point/charge/etc-payment":
                     return Charge(r, p, cno);
                 case "/common/company/paymanagement/payment/checkpassword":
-                    JObject company = Table("companies").OfType<JObject>().FirstOrDefault(c => (string)c["company_no"] == cno);
-                    return Reply(200, "success", new JArray(new JObject { ["yn_match"] = company != null && (string)company["pay_password"] == Get(p, "password") ? "Y" : "N" }));
+                    bool match = Table("payment_passwords").Any(c => (string)c["cno"] == cno && (string)c["password"] == Get(p, "password"));
+                    return Reply(200, "success", new JArray(new JObject { ["yn_match"] = match ? "Y" : "N" }));
                 case "/invoice/getSendService":
                     return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "", ["TB_SERVICE_LIST"] = Table("invoice_services") });
                 case "/invoice/sendTax":
                     return SendTax(p, cno);
+                case "/common/notirequest/readHybridMsgBySd":
+                    return ReadMessage(p, cno);
                 case "/invoice/searchTax":
                     return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "", ["TB_TAX"] = new JArray(Table("invoices").Where(i => (string)i["cno"] == cno)) });
             }
@@ -236,6 +238,21 @@ namespace ServerStandIn
             return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "발행완료", ["NO_ISS"] = number });
         }
 
+        /// <summary>Marks the company's pending notice with the given seq as read.</summary>
+        private static Response ReadMessage(Dictionary<string, string> p, string cno)
+        {
+            const string name = "/common/notirequest/getHybridMsgBySd";
+            JArray rows = Table(name);
+            JToken message = rows.FirstOrDefault(m => (string)m["cno"] == cno && (string)m["seq"] == Get(p, "seq"));
+            if (message == null)
+            {
+                return Reply(404, "no notice " + Get(p, "seq"), null);
+            }
+            message["yn_read"] = "Y";
+            Server.Save(FileName(name), rows);
+            return Reply(200, "success", message);
+        }
+
         /// <summary>
         /// Every other route is a table of the store named by its path (and its "method"
         /// parameter). A GET, or a POST to a path without a key, reads the company's rows that
@@ -289,7 +306,7 @@ namespace ServerStandIn
                     row["yn_delete"] = "N";
                 }
                 Server.Save(FileName(name), rows);
-                return Reply(200, "success", new JArray(rows.Where(x => (string)x["cno"] == cno && (string)x["yn_delete"] != "Y")));
+                return Answer(path, rows.OfType<JObject>().Where(x => (string)x["cno"] == cno && (string)x["yn_delete"] != "Y"));
             }
             IEnumerable<JObject> found = rows.OfType<JObject>().Where(row => (string)row["yn_delete"] != "Y" && p.All(kv =>
             {
@@ -300,7 +317,17 @@ namespace ServerStandIn
                 JProperty field = row.Properties().FirstOrDefault(pr => pr.Name.Equals(kv.Key, StringComparison.OrdinalIgnoreCase));
                 return field == null || (string)field.Value == kv.Value || (kv.Key == "cno" && cno == "");
             }));
-            return Reply(200, "success", new JArray(found));
+            return Answer(path, found);
+        }
+
+        /// <summary>The rows, or for a path the seed lists under rowAsObject the first of them as an object.</summary>
+        private static Response Answer(string path, IEnumerable<JObject> rows)
+        {
+            if (Seed()["rowAsObject"].Values<string>().Contains(path))
+            {
+                return Reply(200, "success", rows.FirstOrDefault() ?? new JObject());
+            }
+            return Reply(200, "success", new JArray(rows));
         }
 
         private static JObject Seed()
