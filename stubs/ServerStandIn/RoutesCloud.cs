@@ -97,6 +97,16 @@ namespace ServerStandIn
                     return SendTax(p, cno);
                 case "/common/notirequest/readHybridMsgBySd":
                     return ReadMessage(p, cno);
+                case "/invoice/cancelTax":
+                case "/invoice/sendMail":
+                case "/invoice/taxAttachFile":
+                    return InvoiceAction(r.Path, p, cno);
+                case "/invoice/sendTrans":
+                    JArray transactions = Table("transactions");
+                    JObject statement = new JObject { ["cno"] = cno, ["NO_TRANS"] = "T" + (transactions.Count + 1).ToString("00000"), ["DATA"] = Get(p, "TB_TRANS") };
+                    transactions.Add(statement);
+                    Server.Save(FileName("transactions"), transactions);
+                    return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "", ["NO_TRANS"] = statement["NO_TRANS"] });
                 case "/invoice/searchTax":
                     return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "", ["TB_TAX"] = new JArray(Table("invoices").Where(i => (string)i["cno"] == cno)) });
             }
@@ -236,6 +246,32 @@ namespace ServerStandIn
                 Server.Save(FileName("points"), points);
             }
             return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "발행완료", ["NO_ISS"] = number });
+        }
+
+        /// <summary>Cancels an issued invoice, records a mail of it, or records a file attached to it (by NO_ISS).</summary>
+        private static Response InvoiceAction(string path, Dictionary<string, string> p, string cno)
+        {
+            JArray invoices = Table("invoices");
+            JToken invoice = invoices.FirstOrDefault(i => (string)i["cno"] == cno && (string)i["NO_ISS"] == Get(p, "NO_ISS"));
+            if (invoice == null)
+            {
+                return Reply(200, "success", new JObject { ["RESULT"] = "10001", ["RESULT_MSG"] = "no invoice " + Get(p, "NO_ISS") });
+            }
+            if (path.EndsWith("cancelTax"))
+            {
+                invoice["ST_TAX"] = "CANCEL";
+            }
+            else
+            {
+                string list = path.EndsWith("sendMail") ? "MAILS" : "FILES";
+                if (invoice[list] == null)
+                {
+                    invoice[list] = new JArray();
+                }
+                ((JArray)invoice[list]).Add(path.EndsWith("sendMail") ? Get(p, "EMAIL") : Get(p, "file")?.Length.ToString());
+            }
+            Server.Save(FileName("invoices"), invoices);
+            return Reply(200, "success", new JObject { ["RESULT"] = "00000", ["RESULT_MSG"] = "", ["NO_ISS"] = invoice["NO_ISS"] });
         }
 
         /// <summary>Marks the company's pending notice with the given seq as read.</summary>

@@ -138,7 +138,9 @@ namespace Zalvinor.Quamevel.Print
             try
             {
 
-                driveName = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).Substring(0, 1);
+                // Mono on Linux has no Program Files folder (an empty path): the root stands for the system drive there.
+                string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+                driveName = (programFiles.Length > 0 ? programFiles : Path.DirectorySeparatorChar.ToString()).Substring(0, 1);
 
             }
             catch (Exception ex)
