@@ -41,6 +41,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
 			grid.Location = new Point(10, 35);
 			grid.Size = new Size(400, 170);
 			grid.ReadOnly = true;
+			grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			grid.AllowUserToAddRows = false;
 			grid.MultiSelect = false;
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
