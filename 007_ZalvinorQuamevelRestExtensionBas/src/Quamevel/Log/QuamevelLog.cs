@@ -9,8 +9,7 @@ namespace Zalvinor.Quamevel.Log
 	}
 
 	/// <summary>
-	/// The program's log: one text file a day in LogFolder (by default
-	/// LocalApplicationData/Zalvinor/Quamevel/Log).
+	/// The program's log: one text file a day in LocalApplicationData/Zalvinor/Quamevel/Log.
 	/// </summary>
 	public static class QuamevelLog
 	{
@@ -24,7 +23,7 @@ namespace Zalvinor.Quamevel.Log
 			ERROR = Error
 		}
 
-		public static string LogFolder { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zalvinor", "Quamevel", "Log");
+		private static readonly string LogFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zalvinor", "Quamevel", "Log");
 
 		private static readonly object sync = new object();
 
