@@ -336,7 +336,7 @@ namespace ConvertTiffFormat
                     // FillOrderプロパティをLSBtoMSBに設定
                     outputTiff.SetField(TiffTag.FILLORDER, FillOrder.LSB2MSB);
                     outputTiff.SetField(TiffTag.SAMPLESPERPIXEL, 1);
-                    outputTiff.SetField(TiffTag.FILETYPE, FileType.PAGE);
+                    outputTiff.SetField(TiffTag.SUBFILETYPE, FileType.PAGE);
                     // PAGENUMBER stores the zero-based page index together with the total page
                     // count of the source.
                     outputTiff.SetField(TiffTag.PAGENUMBER, pageNo, sourceTotalPages);
