@@ -8,7 +8,7 @@ namespace Melralia.ReportDesigner.DataSchema
     /// A wrapper around List&lt;T&gt; whose indexer returns default(T) for an out-of-range index
     /// instead of throwing. RemoveAt still throws on a bad index.
     /// </summary>
-    public class HtmlCommonList<T> : System.Collections.IEnumerable
+    public class HtmlCommonList<T> : IEnumerable<T>
     {
         private List<T> _itemList;
 
@@ -55,13 +55,12 @@ namespace Melralia.ReportDesigner.DataSchema
                 _itemList.RemoveAt(idx);
         }
 
-        /// <summary>
-        /// Enumerates untyped, so a foreach over it casts each item.
-        /// </summary>
-        public System.Collections.IEnumerator GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             foreach (var item in this._itemList)
                 yield return item;
         }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

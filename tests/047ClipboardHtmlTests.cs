@@ -1,0 +1,34 @@
+using System.IO;
+using System.Linq;
+using Melralia.ReportDesigner.DataSchema;
+using Xunit;
+
+namespace Tests
+{
+    public class ClipboardHtmlTests
+    {
+        private static readonly string Sample = File.ReadAllText(Path.Combine("..", "..", "..", "..", "examples", "data", "hwp_clip.html"));
+
+        [Fact]
+        public void HwpClipboardHtmlBecomesPlacedCells()
+        {
+            HtmlCommonList<HtmlTable> tables = Examples.Example047.Parse(Sample);
+            HtmlTable table = Assert.Single(tables);
+            Assert.Equal(200f, table.Width);
+            Assert.Equal(70f, table.Height);
+            HtmlCell[] cells = table.RowList.SelectMany(r => r.CellList).ToArray();
+            Assert.Equal(new[] { "Sales & Costs", "Region", "North\r\nEast", "South" }, cells.Select(c => c.Data));
+            // the cell after a rowspan column lands in column 1, and is placed below the one above it
+            Assert.Equal(1, cells[3].ColumnIndex);
+            Assert.Equal(100f, cells[3].X);
+            Assert.Equal(50f, cells[3].Y);
+            Assert.Equal(12f, cells[0].Style.Font.Size);      // from the style block's p.1 rule
+        }
+
+        [Fact]
+        public void HtmlOutsideTablesGivesNoTables()
+        {
+            Assert.Empty(Examples.Example047.Parse("<p>no <b>table</b> here</p>"));
+        }
+    }
+}
