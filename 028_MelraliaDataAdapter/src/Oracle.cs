@@ -35,20 +35,20 @@ namespace Melralia.Data.Adapter
         {
             bool bResult = false;
 
-            string strLocation = string.Format("{0}\\{1}", Application.StartupPath, "oraociei11.dll");
+            string strLocation = string.Format("{0}\\{1}", System.Windows.Forms.Application.StartupPath, "oraociei11.dll");
             if (!System.IO.File.Exists(strLocation))
             {
                 if (MessageBox.Show(Localization.LocalizationResource.INFOMSG_ORACLE, 
                     Localization.LocalizationResource.INFOMSG_INFO, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                 {
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
 
                     Melralia.ReportDesigner.FileManager.dlgDownLoader dlg = new Melralia.ReportDesigner.FileManager.dlgDownLoader();
                     dlg.DownLoadFiles.Add("http://downloads.example/update/drdesigner/oraociei11.dll.zip");
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         bResult = true;
-                        Application.DoEvents();
+                        System.Windows.Forms.Application.DoEvents();
                     }
                     else
                     {

@@ -472,7 +472,7 @@ namespace Melralia.ReportDesigner.FileManager
 
                 using (ZipFile zip = ZipFile.Read(fileFullPath))
                 {
-                    string tmpPath = Application.StartupPath + "\\tmpConfig";
+                    string tmpPath = System.Windows.Forms.Application.StartupPath + "\\tmpConfig";
                     if (!Directory.Exists(tmpPath))
                     {
                         Directory.CreateDirectory(tmpPath);

@@ -37,7 +37,7 @@ namespace Melralia.ReportDesigner.FileManager
         WebClient _webClient = new WebClient();
         List<string> _downLoadFiles = new List<string>();
         List<string> _downLoadCompletdFiles = new List<string>();
-        string _downLoadDirectory = Application.StartupPath;
+        string _downLoadDirectory = System.Windows.Forms.Application.StartupPath;
         /// <summary>
         /// Index into DownLoadFiles of the current download. Only the completion handler advances
         /// it.
@@ -71,7 +71,7 @@ namespace Melralia.ReportDesigner.FileManager
             progressBar1.Value = 0;
 
             // Lets the dialog paint before the first download begins.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
 
             // An empty list starts nothing, and no result is set here.
             if (_downLoadFileIndex < DownLoadFiles.Count)
@@ -161,7 +161,7 @@ namespace Melralia.ReportDesigner.FileManager
 
             // Pumps pending messages so the label and bar updates can be painted during
             // extraction.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         void StartUnzip(string unZipFileName)
@@ -253,7 +253,7 @@ namespace Melralia.ReportDesigner.FileManager
         void CloseForm(DialogResult result)
         {
             // Lets pending updates paint before the result is set and the form closes.
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             DialogResult = result;
             this.Close();
         }
