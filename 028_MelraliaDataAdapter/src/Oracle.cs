@@ -8,7 +8,6 @@ using Melralia.Data.Adapter.Properties;
 using Microsoft.Win32;
 
 using Oracle.DataAccess;
-using Oracle.DataAccess.Types;
 using Oracle.DataAccess.Client;
 
 namespace Melralia.Data.Adapter
