@@ -32,6 +32,12 @@ namespace Examples
             foreach (var entry in loaded)
                 Console.WriteLine("entry {0}: {1}", entry.Key, Encoding.UTF8.GetString(entry.Value.ToArray()).Replace("\n", " "));
 
+            var drfOnly = new Dictionary<string, MemoryStream>();
+            control.LoadDrfOnly(path, ref drfOnly);
+            Console.WriteLine("report entries only: {0}", string.Join(", ", drfOnly.Keys));
+            control.ChangeFileDate(path);
+            Console.WriteLine("file date set to its report entry's date: {0:s}", File.GetLastWriteTime(path));
+
             foreach (string name in control.LoadRealFile(path))
                 Console.WriteLine("extracted to tmpConfig: {0}", name);
 

@@ -38,6 +38,10 @@ namespace Tests
 
             using (ZipFile zip = ZipFile.Read(path))
                 Assert.ThrowsAny<Exception>(() => zip["sales.drf"].Extract(new MemoryStream()));   // no password, no content
+
+            File.SetLastWriteTime(path, new DateTime(2001, 1, 1));
+            control.ChangeFileDate(path);
+            Assert.True(File.GetLastWriteTime(path) > DateTime.Now.AddHours(-1), "file date taken from the report entry");
         }
 
         [Fact]
