@@ -16,6 +16,7 @@ namespace Melralia.Fuzzy.Windows.Interface {
 	/// </summary>
 	public enum ValidationLevel {
 		none,
+		None = none,
 		YMD_YMD,
 		YM_YM,
 		YMD,
@@ -36,7 +37,11 @@ namespace Melralia.Fuzzy.Windows.Interface {
 		ToMon,
 		ToDay,
 		FromDigit,
-		ToDigit
+		ToDigit,
+		KeyField,
+		Undefined,
+		None = none,
+		NONE = none
 	}
 
 	#endregion

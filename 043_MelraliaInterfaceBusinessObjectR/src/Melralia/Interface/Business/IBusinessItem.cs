@@ -1,0 +1,11 @@
+using System;
+
+namespace Melralia.Interface.Business
+{
+    /// <summary>
+    /// 업무 화면, 업무 객체처럼 프레임워크가 읽어 들이는 항목.
+    /// </summary>
+    public interface IBusinessItem
+    {
+    }
+}
