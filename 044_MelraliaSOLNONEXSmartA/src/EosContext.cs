@@ -1,5 +1,3 @@
-using DocumentFormat.OpenXml.Drawing;
-using DocumentFormat.OpenXml.Wordprocessing;
 using Melralia.SOLNONEX.SmartA;
 using Newtonsoft.Json.Linq;
 using System;
@@ -59,7 +57,8 @@ namespace Melralia.SOLNONEX.SmartA
         public string oldview;
         public string ty_gubun;
         /// <summary>
-        /// ty_tonghab defaults to "0"; every other string field starts as null.
+        /// ty_tonghab defaults to "0"; the constructor sets every other string field that the
+        /// parameter leaves out to "".
         /// </summary>
         public string ty_tonghab = "0";
         public string nm_rporter_userid; // 세무대리인아이디
@@ -68,10 +67,23 @@ namespace Melralia.SOLNONEX.SmartA
         public string str_companyList;
         public List<int> EosCodeList;
         /// <summary>
-        /// sSOLNONEX is never assigned here, so makeLog and API_Request need it set before they are
-        /// called.
+        /// Set by the constructor; makeLog and API_Request call the web API through it.
         /// </summary>
         private smartaSOLNONEX sSOLNONEX;
+
+        /// <summary>
+        /// Reads the start parameter (a JSON object keyed by the field names, as for
+        /// commonSOLNONEXObject); EosCodeList is empty when the parameter has none.
+        /// </summary>
+        public EosContext(string param, smartaSOLNONEX sSOLNONEX)
+        {
+            commonSOLNONEXObject.Fill(this, param);
+            if (EosCodeList == null)
+            {
+                EosCodeList = new List<int>();
+            }
+            this.sSOLNONEX = sSOLNONEX;
+        }
 
         /// <summary>
         /// String to Jobject
