@@ -2,7 +2,6 @@ using System;
 
 namespace Melralia.BravoVex.Scraping.UpdateService
 {
-    [Serializable]
     public partial class UpdateService
     {
         public event EventHandler<UpdatableListFoundEventArgs> UpdatableListFound;

@@ -441,7 +441,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                         File.Delete(path);
                         LogWrite("_SCRP_UPDATE_ 파일 삭제 :: " + path);
                     }
-                    catch (Exception ex2)
+                    catch (System.Exception ex2)
                     {
                         // The Korean check depends on the system language of the exception
                         // message; either way the file is left and only logged.
@@ -456,7 +456,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 LogWrite("_SCRP_UPDATE_ 파일 리스트 조회 오류 :: " + ex.StackTrace);
             }
@@ -517,7 +517,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                     LogWrite(string.Format("파일복사 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                     OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                                 }
-                                catch (Exception ex)
+                                catch (System.Exception ex)
                                 {
                                     // A locked target is detected by message text in Korean or
                                     // English; other locales fall through to the error count.
@@ -540,7 +540,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                             File.Move(destFilePath, tempTargetPath);
                                             LogWrite("└─ 변경파일 :: " + tempTargetPath);
                                         }
-                                        catch(Exception ex2)
+                                        catch (System.Exception ex2)
                                         {
                                             LogWrite("파일 변경 실패 :: " + ex2.ToString());
                                         }
@@ -556,7 +556,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                             LogWrite(string.Format("파일복사 재시도 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                             OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                                         }
-                                        catch (Exception p1)
+                                        catch (System.Exception p1)
                                         {
                                             LogWrite("파일복사 재시도 실패 :: " + p1.ToString());
                                         }
@@ -586,7 +586,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                     LogWrite("[파일 복사 오류 카운트 :: " + errorCount + "개]");
                 }
             }
-            catch(Exception ex)
+            catch (System.Exception ex)
             {
                 // Any unexpected error is logged with its stack trace and the method still returns
                 // true.
@@ -616,7 +616,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                     File.Delete(path);
                     LogWrite("_SCRP_UPDATE_ 루트 파일 삭제 :: " + path);
                 }
-                catch(Exception ex2)
+                catch (System.Exception ex2)
                 {
                     if (ex2.Message.Contains("경로에 대한 액세스가 거부"))
                     {
@@ -667,7 +667,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                 cnt += 1;
                                 LogWrite(string.Format("루트복사 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                             }
-                            catch (Exception ex)
+                            catch (System.Exception ex)
                             {
                                 if (ex.Message.Contains("다른 프로세스에서 사용 중") || ex.Message.ToLower().Contains("it is being used by another process"))
                                 {
@@ -684,7 +684,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                         File.Move(destFilePath, tempTargetPath);
                                         LogWrite("└─ 변경파일 :: " + tempTargetPath);
                                     }
-                                    catch (Exception ex2)
+                                    catch (System.Exception ex2)
                                     {
                                         LogWrite("파일 변경 실패 :: " + ex2.ToString());
                                     }
@@ -697,7 +697,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                         cnt += 1;
                                         LogWrite(string.Format("루트복사 재시도 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                     }
-                                    catch (Exception p1)
+                                    catch (System.Exception p1)
                                     {
                                         LogWrite("루트복사 재시도 실패 :: " + p1.ToString());
                                     }
@@ -760,7 +760,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                 // IUpdater; the instance lives in the other domain and is reached through a proxy.
                 iUpdater = _AppDomain.CreateInstanceFromAndUnwrap(path, typeName) as IUpdater;
             }
-            catch (Exception p1)
+            catch (System.Exception p1)
             {
                 LogWrite("업데이트 인스턴스 로드 오류 :: " + p1.ToString());
             }
@@ -807,7 +807,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
 
                 Write(message);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
             }
@@ -828,7 +828,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                 tw = new StreamWriter(_LogPath, true, Encoding.UTF8);
                 tw.WriteLine(String.Format("[{0}] {1}", datetime, message));
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
             }

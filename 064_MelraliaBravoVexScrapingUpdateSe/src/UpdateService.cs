@@ -7,7 +7,6 @@ using System.Threading;
 
 namespace Melralia.BravoVex.Scraping.UpdateService
 {
-    [Serializable]
     public partial class UpdateService
     {
         /// <summary>
@@ -314,7 +313,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             {
                 iUpdater = (IUpdater)Method.Invoke(instance, args);
             }
-            catch (Exception p1)
+            catch (System.Exception p1)
             {
                 LogWrite("업데이트 인스턴스 로드 오류 :: " + p1.ToString());
             }
@@ -395,7 +394,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                 LogWrite(string.Format("파일복사 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                 OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                             }
-                            catch (Exception ex)
+                            catch (System.Exception ex)
                             {
                                 LogWrite("DSMUpdate.CopyFile_1 :: " + ex.ToString());
                                 
@@ -421,7 +420,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                         LogWrite(string.Format("파일복사 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                         OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                                     }
-                                    catch (Exception p1)
+                                    catch (System.Exception p1)
                                     {
                                         LogWrite("DSMUpdate.CopyFile_2 :: " + p1.ToString());
                                         return false;
@@ -490,7 +489,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                 cnt += 1;
                                 LogWrite(string.Format("루트복사 ({0}) :: {1}", cnt.ToString(), destFilePath));
                             }
-                            catch (Exception ex)
+                            catch (System.Exception ex)
                             {
                                 LogWrite("DSMUpdate.RootCopyFile_1 :: " + ex.ToString());
                                 return false;

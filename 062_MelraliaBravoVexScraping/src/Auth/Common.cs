@@ -214,7 +214,7 @@ namespace Melralia.BravoVex.Scraping.Auth
                     regKey.Close();
                 }
             }
-            catch (Exception)
+            catch (System.Exception)
             { }
             finally
             {
@@ -243,7 +243,7 @@ namespace Melralia.BravoVex.Scraping.Auth
                     System.IO.Directory.CreateDirectory(directoryName);
                 Write(logPath, string.Format("{0}", message));
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
             }
@@ -265,7 +265,7 @@ namespace Melralia.BravoVex.Scraping.Auth
                 textWriter = new System.IO.StreamWriter(logPath, true, Encoding.UTF8);
                 textWriter.WriteLine(string.Format("[{0}] {1}", nowDateTimeString, message));
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
             }
@@ -319,7 +319,7 @@ namespace Melralia.BravoVex.Scraping.Auth
                                 fileInfo.Delete();
                                 LogWrite(_AuthLogPath, "로그 파일 삭제 :: " + fileInfo.Name);
                             }
-                            catch (Exception ex)
+                            catch (System.Exception ex)
                             {
                                 LogWrite(_AuthLogPath, path + " 로그 파일을 삭제하는 중 에러가 발생하였습니다: " + ex.Message);
                             }

@@ -12,6 +12,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 
 using Melralia.BravoVex.Scraping.Exception;
+using Melralia.BravoVex.Scraping.Base;
 
 namespace Melralia.BravoVex.Scraping.Auth
 {
