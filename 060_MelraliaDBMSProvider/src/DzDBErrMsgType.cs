@@ -11,6 +11,10 @@ namespace Melralia.DBMS.Provider
         DBDATATYPEERROR,
         CONNECTEDTIMEOUT,
         SERVER_KILL_FAIL,
-        NO_SMARTA_PLUS
+        NO_SMARTA_PLUS,
+        DZDB_PROVIDER_ERROR,
+        // The same messages under the names the connection and server-info code use.
+        CONNECTION_FAIL = CONNECTEDFAIL,
+        SERVERKILLFAIL = SERVER_KILL_FAIL
     }
 }

@@ -31,10 +31,16 @@ namespace Melralia.DBMS.Provider
 
 		#region 외부호출
 		/// <summary>
-		/// Used to measure the null-terminated strings that the native library returns.
+		/// Used to measure the null-terminated strings that the native library returns. Counted here,
+		/// as kernel32's lstrlen (0 for null) is not there under Mono.
 		/// </summary>
-		[DllImport("kernel32", EntryPoint = "lstrlen")]
-		unsafe static extern int lstrlen(sbyte* str);
+		unsafe static int lstrlen(sbyte* str)
+		{
+			int len = 0;
+			if (str != null)
+				while (str[len] != 0) len++;
+			return len;
+		}
 		#endregion
 		
 		#region 생성자
@@ -353,6 +359,15 @@ namespace Melralia.DBMS.Provider
 			return true;
 		}
 		/// <summary>
+		/// 실제 데이타베이스를 Close 한다. (Pool에서 닫혔는지만 확인할 때)
+		/// </summary>
+		public bool RealDbClose()
+		{
+			int errCode = 0;
+			string errMsg = String.Empty;
+			return RealDbClose(ref errCode, ref errMsg);
+		}
+		/// <summary>
 		/// data base를 생성합니다.
 		/// </summary>
 		/// <param name="dbPath256">데이타베이스 풀 경로명</param>
@@ -416,6 +431,66 @@ namespace Melralia.DBMS.Provider
 				ret = -1;
 			}
 
+			return ret;
+		}
+		/// <summary>
+		/// 주어진 Select Query를 실행시킨다.
+		/// </summary>
+		/// <param name="query">질의문</param>
+		/// <returns>결과 문자열 (행과 열은 DzDBTokenizer의 구분자로 나뉜다)</returns>
+		unsafe public String ExecuteSelectQuery(string dbPath256, string query, ref int errCode, ref string errMsg)
+		{
+			DzDBPacketWriter.GetItem(DzDBPacketLength.DBPATH, ref dbPath256);
+			byte[] bDBPath = Encoding.UTF8.GetBytes(dbPath256);
+			byte[] bQuery = Encoding.UTF8.GetBytes(query);
+			sbyte* sErrMsg = null;
+			sbyte* sResult = null;
+			int iErrCode = 0;
+			fixed (byte* p_BDBPath = &(bDBPath[0]))
+			{
+				fixed (byte* p_query = &(bQuery[0]))
+				{
+					sResult = lib.ExecuteSelectCommand((sbyte*)p_BDBPath, (sbyte*)p_query, bQuery.Length, &iErrCode, &sErrMsg);
+				}
+			}
+			errCode = iErrCode;
+			int len = lstrlen(sErrMsg);
+			errMsg = new string(sErrMsg, 0, len, Encoding.UTF8);
+			len = lstrlen(sResult);
+			return new string(sResult, 0, len, Encoding.UTF8);
+		}
+		/// <summary>
+		/// CSV 파일 내용을 테이블에 추가한다.
+		/// </summary>
+		/// <param name="tableName">데이타를 넣을 테이블 이름</param>
+		/// <param name="filePath">CSV 파일 경로</param>
+		/// <param name="encode">0 ANSI, 1 UTF8</param>
+		/// <param name="isMem">1이면 미리 만든 임시 테이블(tableName_TMP)을 거쳐 추가한다.</param>
+		/// <returns>실패시 -1을 반환한다.</returns>
+		unsafe public Int32 CsvImport(string dbPath256, string tableName, string filePath, int encode, int isMem, ref int errCode, ref string errMsg)
+		{
+			DzDBPacketWriter.GetItem(DzDBPacketLength.DBPATH, ref dbPath256);
+			byte[] bDBPath = Encoding.UTF8.GetBytes(dbPath256);
+			byte[] bTable = Encoding.UTF8.GetBytes(tableName + "\0");
+			byte[] bFile = Encoding.UTF8.GetBytes(filePath + "\0");
+			sbyte* sErrMsg = null;
+			int iErrCode = 0;
+			int ret = 0;
+			fixed (byte* p_BDBPath = &(bDBPath[0]))
+			{
+				fixed (byte* p_bTable = &(bTable[0]))
+				{
+					fixed (byte* p_bFile = &(bFile[0]))
+					{
+						ret = lib.CsvImport((sbyte*)p_BDBPath, (sbyte*)p_bTable, (sbyte*)p_bFile, encode, isMem, &iErrCode, &sErrMsg);
+					}
+				}
+			}
+			errCode = iErrCode;
+			int len = lstrlen(sErrMsg);
+			errMsg = new string(sErrMsg, 0, len, Encoding.UTF8);
+			if (iErrCode != 0 || errMsg != String.Empty)
+				ret = -1;
 			return ret;
 		}
 		/// <summary>

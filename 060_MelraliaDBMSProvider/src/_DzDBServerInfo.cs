@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.IO;
 
-using Melralia.AFDB.Net2Cs;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
