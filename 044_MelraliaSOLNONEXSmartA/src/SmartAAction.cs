@@ -50,10 +50,18 @@ namespace Melralia.SOLNONEX.SmartA
     }
 
     /// <summary>
-    /// The number the TYPE option carries.
+    /// The number the TYPE option carries: which filing files SEND makes.
     /// </summary>
     public enum SmartANumberType
     {
-        NONE = 0
+        NONE = 0,
+        /// <summary>부가세·회계 (accountSOLNONEX)</summary>
+        ACCOUNT = 1,
+        /// <summary>법인세 (corSOLNONEX)</summary>
+        COR = 2,
+        /// <summary>원천·인사 (humanResourceSOLNONEX)</summary>
+        HUMANRESOURCE = 3,
+        /// <summary>지급명세·영수증 (recSOLNONEX)</summary>
+        REC = 4
     }
 }

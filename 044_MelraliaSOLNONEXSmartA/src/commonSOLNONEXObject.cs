@@ -9,8 +9,8 @@ namespace Melralia.SOLNONEX.SmartA
 {
     /// <summary>
     /// The start parameter of a filing run (a JSON object whose keys are the field names below; nested
-    /// JSON texts such as str_companyList, json_data and report_data carry '*' in place of ':'), the
-    /// companies it names and what the make API returned for them.
+    /// JSON such as str_companyList, json_data and report_data may come as text with '*' in place of
+    /// ':'), the companies it names and what the make API returned for them.
     /// </summary>
     public class commonSOLNONEXObject
     {
@@ -119,7 +119,10 @@ namespace Melralia.SOLNONEX.SmartA
                 JToken value = jObj[field.Name];
                 if (value != null && value.Type != JTokenType.Null)
                 {
-                    field.SetValue(target, value.Type == JTokenType.String && field.FieldType != typeof(string) ? JToken.Parse(value.ToString()).ToObject(field.FieldType) : value.ToObject(field.FieldType));
+                    if (field.FieldType == typeof(string))
+                        field.SetValue(target, value.Type == JTokenType.String ? (string)value : value.ToString(Formatting.None));
+                    else
+                        field.SetValue(target, value.Type == JTokenType.String ? JToken.Parse((string)value).ToObject(field.FieldType) : value.ToObject(field.FieldType));
                 }
                 else if (field.FieldType == typeof(string) && field.GetValue(target) == null)
                 {
@@ -160,7 +163,7 @@ namespace Melralia.SOLNONEX.SmartA
                     fail_company += ((string)file["nm_krcom"] ?? company.Value.nm_krcom) + "\n";
                     continue;
                 }
-                string path = folder + "\\" + (string)file["nm_file"];
+                string path = System.IO.Path.Combine(folder, (string)file["nm_file"]);
                 magamList[path] = (magamList.ContainsKey(path) ? magamList[path] : string.Empty) + (string)file["str_close"];
 
                 string form = (string)file["ty_form"] ?? singoType;

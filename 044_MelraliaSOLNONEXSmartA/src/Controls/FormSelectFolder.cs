@@ -70,7 +70,7 @@ namespace Melralia.SOLNONEX.SmartA.Controls
                 // makes a node with a null Tag.
                 myComNode = this.AddNodes(RootNode, Environment.GetFolderPath(Environment.SpecialFolder.MyComputer), "내 PC");
 
-                var sSystemDrive = Path.GetPathRoot(Environment.SystemDirectory);
+                var sSystemDrive = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar);
 
                 // The system drive is added first so it leads the drive list. The loop below only
                 // relabels it.
