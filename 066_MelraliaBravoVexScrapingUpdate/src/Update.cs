@@ -212,7 +212,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 }
 
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 LogWrite("CheckUpdate :: " + ex.Message);
             }
@@ -241,7 +241,7 @@ namespace Melralia.BravoVex.Scraping.Update
                         SaveXML(updateList);
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     LogWrite("CheckUpdate.SaveXml :: " + ex.Message);
                     isUpdate = false;
@@ -415,7 +415,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 
                 return true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("InitializeUpdate :: " + ex.Message);
                 return false;
@@ -483,7 +483,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                 return true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("InitializeUpdate :: " + ex.Message);
                 return false;
@@ -547,7 +547,7 @@ namespace Melralia.BravoVex.Scraping.Update
                         this.LogWrite(string.Format("└─ 인증XML적용 재시도 ({0}) :: {1}", j.ToString("00#"), targetXmlPath));
                     }
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     this.LogWrite("CopyAuthXml :: " + ex.Message);
                     break;
@@ -626,7 +626,7 @@ namespace Melralia.BravoVex.Scraping.Update
                     xmlDoc.PreserveWhitespace = false;
                     xmlDoc.Load(_XmlPath);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     this.LogWrite("CompareUpdatable.XmlLoad :: " + ex.Message);
                 }
@@ -676,7 +676,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                         return false;
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         LogWrite("CompareUpdatable.FileVersion :: " + ex.Message);
                         LogWrite("└─ 에러노드확인 :: " + sourceNode.OuterXml);
@@ -718,7 +718,7 @@ namespace Melralia.BravoVex.Scraping.Update
                         Int32.Parse(tFile.Version.Substring(6, 2)), Int32.Parse(tFile.Version.Substring(8, 2)), 0, 0);
                     File.SetLastWriteTime(downLoadFilePath, lastWriteTime);
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     if (ex.Message.Contains("원격 서버에서 (404) 찾을 수 없음 오류를 반환했습니다"))
                     {
@@ -786,7 +786,7 @@ namespace Melralia.BravoVex.Scraping.Update
                     return false;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("DeCompressionFile :: " + ex.Message);
                 return false;
@@ -828,7 +828,7 @@ namespace Melralia.BravoVex.Scraping.Update
                     }
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("DeleteFile :: " + ex.Message);
 
@@ -853,7 +853,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 xmlDoc.PreserveWhitespace = false;
                 xmlDoc.Load(_XmlPath);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("SaveXML.Load :: " + ex.Message);
                 return;
@@ -884,7 +884,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                 xmlDoc.Save(_XmlPath);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("SaveXML.Save :: " + ex.Message);
             }
@@ -900,7 +900,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 xmlDoc.PreserveWhitespace = false;
                 xmlDoc.Load(_XmlPath);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("EditXML.Load :: " + ex.Message);
                 return;
@@ -943,7 +943,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                 xmlDoc.Save(_XmlPath);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 this.LogWrite("EditXML.Save :: " + ex.Message);
             }
@@ -972,7 +972,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 }
                 Write(logPath, string.Format("{0}", message));
             }
-            catch (Exception logEx)
+            catch (System.Exception logEx)
             {
                 System.Diagnostics.Trace.WriteLine(logEx.Message);
             }
@@ -987,7 +987,7 @@ namespace Melralia.BravoVex.Scraping.Update
                 writer = new StreamWriter(logPath, true, System.Text.Encoding.UTF8);
                 writer.WriteLine(string.Format("[{0}] {1}", logTime, message));
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
             }
@@ -1127,7 +1127,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                 return srcString.Substring(startIndex, endIndex - startIndex);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw ex;
             }
