@@ -139,6 +139,18 @@ namespace Tests
         }
 
         [Fact]
+        public void KeyWordsInsideValuesAreNotKeys()
+        {
+            string db = Sdb.NewDb();
+            using (DzDBConnection conn = new DzDBConnection(Examples.Example060.ConnectionString(db, "CREATE=TRUE;").Replace("eng=Examples", "eng=/opt/TestHost/Log.exe")))
+            {
+                conn.Open();
+                Assert.Equal("/OPT/TESTHOST/LOG.EXE", conn.Database);
+                Assert.Equal(ConnectionState.Open, conn.State);
+            }
+        }
+
+        [Fact]
         public void ExportedCsvImportsBackWithQuotesAndBackslashes()
         {
             string db = Sdb.NewDb();

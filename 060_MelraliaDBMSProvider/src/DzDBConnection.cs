@@ -230,14 +230,15 @@ namespace Melralia.DBMS.Provider
                 for (int i = 0; i < conStr.Length; i++)
                 {
 					string tmp = conStr[i].ToUpper();
+					string key = tmp.Split('=')[0];
 
                     int sIdx;
-                    // Keys are matched by substring with Contains, not by exact name, and the
-                    // checks are not exclusive. A segment whose text holds several key words is
-                    // handled by every branch that matches it, and the second ls.Add of the same
-                    // key throws ArgumentException. For example, "CONNECTIONNAME=LOGIN" matches
-                    // both CONNECTIONNAME and LOG.
-                    if (tmp.Contains("HOST"))
+                    // Keys are matched by substring with Contains on the text before '=', not by
+                    // exact name, so a value such as a path never matches a key word. The checks
+                    // are not exclusive: a key that holds several key words is handled by every
+                    // branch that matches it, and the second ls.Add of the same key throws
+                    // ArgumentException.
+                    if (key.Contains("HOST"))
                     {
                         // If a segment has no '=', IndexOf returns -1. The value then becomes the
                         // whole segment, and Substring(0, -1) throws.
@@ -248,7 +249,7 @@ namespace Melralia.DBMS.Provider
                         // connection string.
                         ls.Add(tmp.Substring(0, sIdx).Trim(), _remoteIP);
                     }
-					if (tmp.Contains("SERVERPORT") || tmp.Contains("SERVER PORT"))
+					if (key.Contains("SERVERPORT") || key.Contains("SERVER PORT"))
 					{
 						sIdx = tmp.IndexOf('=');
 						try
@@ -263,13 +264,13 @@ namespace Melralia.DBMS.Provider
 						}
 						ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 					}
-                    if (tmp.Contains("UID"))
+                    if (key.Contains("UID"))
                     {
                         sIdx = tmp.IndexOf('=');
                         _ID = tmp.Substring(sIdx + 1).Trim();
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("PWD"))
+                    if (key.Contains("PWD"))
                     {
                         sIdx = tmp.IndexOf('=');
                         // The password is not trimmed, so spaces around it are kept as part of the
@@ -277,53 +278,53 @@ namespace Melralia.DBMS.Provider
                         _PWD = conStr[i].Substring(sIdx + 1);
                         ls.Add(tmp.Substring(0, sIdx).Trim(), conStr[i].Substring(sIdx + 1));
                     }
-                    if (tmp.Contains("ENG"))
+                    if (key.Contains("ENG"))
                     {
                         sIdx = tmp.IndexOf('=');
                         _engName = tmp.Substring(sIdx + 1).Trim();
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("DBF"))
+                    if (key.Contains("DBF"))
                     {
                         sIdx = tmp.IndexOf('=');
                         _dbPath = conStr[i].Substring(sIdx + 1).Trim();
                         ls.Add(tmp.Substring(0, sIdx).Trim(), _dbPath);
                     }
-                    if (tmp.Contains("CONNECTIONNAME") || tmp.Contains("CONNECTION NAME"))
+                    if (key.Contains("CONNECTIONNAME") || key.Contains("CONNECTION NAME"))
                     {
                         sIdx = tmp.IndexOf('=');
                         _conName = tmp.Substring(sIdx + 1).Trim();
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("UDF"))
+                    if (key.Contains("UDF"))
                     {
                         sIdx = tmp.IndexOf('=');
                         string value = tmp.Substring(sIdx + 1).Trim();
                         _option = (value == "TRUE") ? _option | 1 : _option & ~1;
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("ONLY"))
+                    if (key.Contains("ONLY"))
                     {
                         sIdx = tmp.IndexOf('=');
                         string value = tmp.Substring(sIdx + 1).Trim();
                         _option = (value == "TRUE") ? _option | 2 : _option & ~2;
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("CREATE"))
+                    if (key.Contains("CREATE"))
                     {
                         sIdx = tmp.IndexOf('=');
                         string value = tmp.Substring(sIdx + 1).Trim();
                         _option = (value == "TRUE") ? _option | 4 : _option & ~4;
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-                    if (tmp.Contains("LOG"))
+                    if (key.Contains("LOG"))
                     {
                         sIdx = tmp.IndexOf('=');
                         string value = tmp.Substring(sIdx + 1).Trim();
                         _option = (value == "FALSE") ? _option | 8 : _option & ~8;
                         ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
                     }
-					if (tmp.Contains("CONINFO"))
+					if (key.Contains("CONINFO"))
 					{
 						sIdx = tmp.IndexOf('=');
 						string value = tmp.Substring(sIdx + 1).Trim();
@@ -369,28 +370,29 @@ namespace Melralia.DBMS.Provider
 					for (int i = 0; i < conStr.Length; i++)
 					{
 						string tmp = conStr[i].ToUpper();
+						string key = tmp.Split('=')[0];
 
 						int sIdx;
-						if (tmp.Contains("HOST"))
+						if (key.Contains("HOST"))
 						{
 							sIdx = tmp.IndexOf('=');
 							remoteIP = tmp.Substring(sIdx + 1).Trim();
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("SERVERPORT") || tmp.Contains("SERVER PORT"))
+						if (key.Contains("SERVERPORT") || key.Contains("SERVER PORT"))
 						{
 							sIdx = tmp.IndexOf('=');
 							if (!int.TryParse(tmp.Substring(sIdx + 1).Trim(), out remotePort))
 								return string.Empty;
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("UID"))
+						if (key.Contains("UID"))
 						{
 							sIdx = tmp.IndexOf('=');
 							ID = tmp.Substring(sIdx + 1).Trim();
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("PWD"))
+						if (key.Contains("PWD"))
 						{
 							sIdx = tmp.IndexOf('=');
 							// Unlike the instance parser, this keeps the upper-cased password in
@@ -399,53 +401,53 @@ namespace Melralia.DBMS.Provider
 							PWD = tmp.Substring(sIdx + 1);
 							ls.Add(tmp.Substring(0, sIdx).Trim(), conStr[i].Substring(sIdx + 1));
 						}
-						if (tmp.Contains("ENG"))
+						if (key.Contains("ENG"))
 						{
 							sIdx = tmp.IndexOf('=');
 							engName = tmp.Substring(sIdx + 1).Trim();
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("DBF"))
+						if (key.Contains("DBF"))
 						{
 							sIdx = tmp.IndexOf('=');
 							dbPath = conStr[i].Substring(sIdx + 1).Trim();
 							ls.Add(tmp.Substring(0, sIdx).Trim(), dbPath);
 						}
-						if (tmp.Contains("CONNECTIONNAME") || tmp.Contains("CONNECTION NAME"))
+						if (key.Contains("CONNECTIONNAME") || key.Contains("CONNECTION NAME"))
 						{
 							sIdx = tmp.IndexOf('=');
 							conName = tmp.Substring(sIdx + 1).Trim();
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("UDF"))
+						if (key.Contains("UDF"))
 						{
 							sIdx = tmp.IndexOf('=');
 							string value = tmp.Substring(sIdx + 1).Trim();
 							option = (value == "TRUE") ? option | 1 : option & ~1;
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("ONLY"))
+						if (key.Contains("ONLY"))
 						{
 							sIdx = tmp.IndexOf('=');
 							string value = tmp.Substring(sIdx + 1).Trim();
 							option = (value == "TRUE") ? option | 2 : option & ~2;
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("CREATE"))
+						if (key.Contains("CREATE"))
 						{
 							sIdx = tmp.IndexOf('=');
 							string value = tmp.Substring(sIdx + 1).Trim();
 							option = (value == "TRUE") ? option | 4 : option & ~4;
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("LOG"))
+						if (key.Contains("LOG"))
 						{
 							sIdx = tmp.IndexOf('=');
 							string value = tmp.Substring(sIdx + 1).Trim();
 							option = (value == "FALSE") ? option | 8 : option & ~8;
 							ls.Add(tmp.Substring(0, sIdx).Trim(), tmp.Substring(sIdx + 1).Trim());
 						}
-						if (tmp.Contains("CONINFO"))
+						if (key.Contains("CONINFO"))
 						{
 							sIdx = tmp.IndexOf('=');
 							string value = tmp.Substring(sIdx + 1).Trim();
