@@ -14,9 +14,11 @@ namespace Examples
     //   export <path> <file.rep>          export a path to a file; import <file.rep> puts it back
     //   import <file.rep>
     //   local <folder> <subPath> <name> <value>   split store: Melralia/Digital/Application/... goes to <folder>/LRepository.dzr
+    //   virtual <from> <to> <oldName> <newName> <path> <value>   path and name redirection: writes <path>/@<oldName>, shows where it went
     //   repo2 <path> <name> <value>       second-generation store (Repository.sys, migrated from Repository.dzr)
     //   denied                            wrong key, and a write on a Read instance
-    //   restore                           corrupt the store file; the next load restores it from Repository.bak (the content before the last save)
+    //   restore [path name]               corrupt the store file; the next load restores it from Repository.bak (the content before
+    //                                     the last save), and tells whether path/@name is there
     public static class Example030
     {
         const string Key = "48F20D29-041D-4bcf-AC7B-3F50DCE07F4A";
@@ -100,6 +102,20 @@ namespace Examples
                         Console.WriteLine(File.ReadAllText(RepositoryProperty.LocalFilePath, System.Text.Encoding.GetEncoding(949)));
                         return 0;
                     }
+                case "virtual":
+                    {
+                        RepositoryProperty.VirtualPathList = new System.Collections.Generic.Dictionary<string, string> { { args[1], args[2] } };
+                        RepositoryProperty.VirtualNameList = new System.Collections.Generic.Dictionary<string, string> { { args[3], args[4] } };
+                        using (IRepository repository = new Repository(Key, OpenTypeEnum.ReadAndWrite))
+                            repository.Set(args[5], args[3], args[6]);
+                        using (IRepository plain = new Repository(Key, OpenTypeEnum.Read, false))
+                        {
+                            string strMapped = ("/" + args[5] + "/").Replace("/" + args[1].Trim('/') + "/", "/" + args[2].Trim('/') + "/").Trim('/');
+                            Console.WriteLine("as written: {0}/@{1} exists={2}", args[5], args[3], plain.Exists(args[5], args[3]));
+                            Console.WriteLine("stored at: {0}/@{1} = {2}", strMapped, args[4], plain.Get(strMapped, args[4], "(none)"));
+                        }
+                        return 0;
+                    }
                 case "repo2":
                     using (IRepository repository = new Repository2("64C5BC60-DB65-4977-A51E-49A5F1676603", OpenTypeEnum.ReadAndWrite))
                     {
@@ -119,17 +135,17 @@ namespace Examples
                     return 0;
                 case "restore":
                     {
-                        string strBackup = Path.ChangeExtension(RepositoryProperty.FilePath, ".bak");
-                        Console.WriteLine("backup exists: {0}", File.Exists(strBackup));
+                        Console.WriteLine("backup exists: {0}", File.Exists(Path.ChangeExtension(RepositoryProperty.FilePath, ".bak")));
                         File.WriteAllText(RepositoryProperty.FilePath, "<Repository><broken");
                         using (IRepository repository = new Repository(Key, OpenTypeEnum.Read))
                         {
                             Console.WriteLine("after corruption, paths under Melralia/Digital: " + string.Join(", ", repository.GetPathList("Melralia/Digital")));
+                            if (args.Length > 2) Console.WriteLine("{0}/@{1} exists: {2}", args[1], args[2], repository.Exists(args[1], args[2]));
                         }
                         return 0;
                     }
             }
-            Console.WriteLine("usage: 030 set|get|list|rename|remove|walk|export|import|local|repo2|denied|restore ...");
+            Console.WriteLine("usage: 030 set|get|list|rename|remove|walk|export|import|local|virtual|repo2|denied|restore ...");
             return 1;
         }
 
