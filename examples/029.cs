@@ -135,13 +135,23 @@ namespace Examples
                     catch (Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
                     return 0;
                 case "progress":
-                    using (new Progress(null, "작업 중입니다...", "상세 메시지", 300, (int)ProgressTypeEnum.TopMost))
                     {
-                        Thread.Sleep(int.Parse(args[1]));
-                        if (args.Length > 2) Screenshot(args[2]);
+                        Func<bool> visible = () =>
+                        {
+                            Form form = System.Windows.Forms.Application.OpenForms["ProgressForm"];
+                            return form != null && (bool)form.Invoke(new Func<bool>(() => form.Visible));
+                        };
+                        using (new Progress(null, "금방 끝나는 작업", null, 300, (int)ProgressTypeEnum.None)) { }
+                        Console.WriteLine("quick job: shown={0}", visible());
+                        using (new Progress(null, "작업 중입니다...", "상세 메시지", 300, (int)ProgressTypeEnum.TopMost))
+                        {
+                            Thread.Sleep(int.Parse(args[1]));
+                            Console.WriteLine("long job: shown={0}", visible());
+                            if (args.Length > 2) Screenshot(args[2]);
+                        }
+                        Console.WriteLine("ended: shown={0}", visible());
+                        return 0;
                     }
-                    Console.WriteLine("progress ended");
-                    return 0;
                 case "refmon":
                     {
                         AppDomain.CurrentDomain.SetData("03EF7BA2-D8D1-47C6-99EB-FFB9309E36DF_Reference", true);

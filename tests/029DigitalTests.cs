@@ -173,39 +173,18 @@ namespace Tests
         [Fact]
         public void ProgressWindowShowsOnlyAfterItsIgnoreTime()
         {
-            using (new Progress(null, "빠른 작업", null, 2000, (int)ProgressTypeEnum.None)) { }
-            Func<Form> progressForm = () => System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ProgressForm");
-            Func<bool> visible = () => { Form f = progressForm(); return f != null && (bool)f.Invoke(new Func<bool>(() => f.Visible)); };
-            Assert.False(visible());
-
-            using (new Progress(null, "느린 작업", "상세", 100, (int)ProgressTypeEnum.TopMost))
-            {
-                for (int i = 0; i < 50 && !visible(); i++) Thread.Sleep(100);
-                Assert.True(visible());
-                Progress.EnterThreadModal(Thread.CurrentThread);
-                Progress.LeaveThreadModal(Thread.CurrentThread);
-            }
-            Assert.False(visible());
+            string strOutput = RunExample("029 progress 1000");
+            Assert.Contains("quick job: shown=False", strOutput);
+            Assert.Contains("long job: shown=True", strOutput);
+            Assert.Contains("ended: shown=False", strOutput);
         }
 
         [Fact]
         public void SafeThreadMethodsChangeAFormFromAnotherThread()
         {
-            Form form = new Form { ShowInTaskbar = false };
-            bool bTopMost = false, bVisible = true;
-            form.Shown += (s, e) => new Thread(() =>
-            {
-                SafeThreadMethods.SetTopMost(form, true);
-                SafeThreadMethods.BringWindowToTop(form);
-                SafeThreadMethods.Activate(form, false);
-                bTopMost = (bool)form.Invoke(new Func<bool>(() => form.TopMost));
-                SafeThreadMethods.SetVisible(form, false);
-                bVisible = (bool)form.Invoke(new Func<bool>(() => form.Visible));
-                form.BeginInvoke(new MethodInvoker(form.Close));
-            }).Start();
-            System.Windows.Forms.Application.Run(form);
-            Assert.True(bTopMost);
-            Assert.False(bVisible);
+            string strOutput = RunExample("029 window");
+            Assert.Contains("handle True, TopMost=True", strOutput);
+            Assert.Contains("Visible=False", strOutput);
         }
 
         [Fact]
