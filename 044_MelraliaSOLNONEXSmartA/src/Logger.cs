@@ -42,13 +42,13 @@ namespace Melralia.SOLNONEX.SmartA
         */
         public static void MakeLogFile(string startupPath, string cno)
         {
-            LOG_FILE_PATH = Path.Combine(startupPath, string.Format(@"Log\Melralia.SOLNONEX.SmartA_{0}_{1}.log",
+            LOG_FILE_PATH = Path.Combine(startupPath, "Log", string.Format(@"Melralia.SOLNONEX.SmartA_{0}_{1}.log",
                 DateTime.Now.ToString("yyyyMMdd"), cno));
 
-            ERROR_LOG_FILE_PATH = Path.Combine(startupPath, string.Format(@"Log\Melralia.SOLNONEX.SmartA_Error_{0}_{1}.log",
+            ERROR_LOG_FILE_PATH = Path.Combine(startupPath, "Log", string.Format(@"Melralia.SOLNONEX.SmartA_Error_{0}_{1}.log",
                 DateTime.Now.ToString("yyyyMMdd"), cno));
 
-            DATA_CHECK_FILE_PATH = Path.Combine(startupPath, string.Format(@"Log\Melralia.SOLNONEX.SmartA_DataCheck_{0}.log",
+            DATA_CHECK_FILE_PATH = Path.Combine(startupPath, "Log", string.Format(@"Melralia.SOLNONEX.SmartA_DataCheck_{0}.log",
                 DateTime.Now.ToString("yyyyMMdd_hhmmss"), cno));
 
             SafetyIO.CreateDirectory(Path.GetDirectoryName(ERROR_LOG_FILE_PATH)); // Log 디렉토리 없을시 생성
