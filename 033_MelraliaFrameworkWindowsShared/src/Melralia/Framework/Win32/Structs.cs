@@ -15,8 +15,8 @@ namespace Melralia.Framework.Win32
     [StructLayout(LayoutKind.Sequential)]
     public struct POINT
     {
-        public int X;
-        public int Y;
+        public int x;
+        public int y;
     }
 
     /// <summary>

@@ -71,9 +71,9 @@ namespace Melralia.Framework.Win32
             if (Platform.IsWindows) return Native.ClientToScreen(hWnd, ref lpPoint);
             Control control = Control.FromHandle(hWnd);
             if (control == null) return false;
-            Point p = control.PointToScreen(new Point(lpPoint.X, lpPoint.Y));
-            lpPoint.X = p.X;
-            lpPoint.Y = p.Y;
+            Point p = control.PointToScreen(new Point(lpPoint.x, lpPoint.y));
+            lpPoint.x = p.X;
+            lpPoint.y = p.Y;
             return true;
         }
 

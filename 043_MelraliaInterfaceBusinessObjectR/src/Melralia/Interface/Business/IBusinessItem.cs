@@ -7,5 +7,11 @@ namespace Melralia.Interface.Business
     /// </summary>
     public interface IBusinessItem
     {
+        IWorkspaceContext WorkspaceContext { get; }
+
+        /// <summary>
+        /// 이 항목을 읽어 들인 상위 항목(없으면 null).
+        /// </summary>
+        IBusinessItem ParentBusinessItem { get; }
     }
 }

@@ -10,6 +10,11 @@ namespace Melralia.Interface.Business
         string ID { get; }
         IBusinessInfo Business { get; }
         IWorkspaceConnection Connection { get; }
+
+        /// <summary>
+        /// 이 작업공간을 연 화면 컨테이너(없으면 null).
+        /// </summary>
+        IBusinessItemContainer Container { get; }
         string 제품코드 { get; }
         string 키락ID { get; }
         string 사용자ID { get; }

@@ -9,5 +9,10 @@ namespace Melralia.Interface.Data
     public interface IDataResult
     {
         DataSet ResultDataSet { get; }
+
+        /// <summary>
+        /// 실행이 성공했는지.
+        /// </summary>
+        bool Result { get; }
     }
 }
