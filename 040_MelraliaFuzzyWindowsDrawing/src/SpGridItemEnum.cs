@@ -46,6 +46,13 @@ namespace Melralia.Fuzzy.Windows.Drawing
         /// <summary> 계층형 그리드 두번째 Depth 배경 색상 </summary>
         G_SUB_DEPTH2,
         /// <summary> 계층형 그리드 세번째 Depth 배경 색상 </summary>
-        G_SUB_DEPTH3
+        G_SUB_DEPTH3,
+        // Names the callers use that this list lacked; added at the end so earlier numbers stay.
+        CheckPenGreen,
+        CheckPenOrange2,
+        CheckPenYellow,
+        dGreen,
+        dOrange,
+        dYellow
     }
 }

@@ -1178,6 +1178,45 @@ namespace Melralia.Fuzzy.Windows.Resources.Controls
         /// The last member, so it has the highest underlying value. New members added after it keep
         /// all earlier values unchanged.
         /// </summary>
-        label_convert
+        label_convert,
+        // Names the callers use that this list lacked; added at the end so earlier numbers stay.
+        MessageboxError,
+        MessageboxInformation,
+        MessageboxQuestion,
+        MessageboxWarning,
+        MU_Common_32_Alarm,
+        MU_Common_32_Error,
+        MU_Common_32_Info,
+        MU_Common_32_Quest,
+        Control_Body_Bg,
+        Control_Click,
+        Control_ClickSmall,
+        Control_ClickZoom,
+        Control_Esc,
+        Control_Esc_Disable,
+        Control_Esc_Small,
+        Control_Esc_Small_Disable,
+        Control_Esc_Zoom,
+        Control_Esc_Zoom_Disable,
+        Control_Over,
+        Control_OverSmall,
+        Control_OverZoom,
+        FXWEB서버,
+        Pen_Del,
+        Pen_Green,
+        Pen_Green_Disable,
+        Pen_Orange,
+        Pen_Orange_Disable,
+        Pen_Yellow,
+        Pen_Yellow_Disable,
+        client_button_account,
+        client_button_changgo_change,
+        client_button_convert,
+        client_button_magam,
+        control_body_bottom_bg,
+        ms_Error_A,
+        ms_Info_A,
+        ms_Question_A,
+        ms_Warning_A
     }
 }
