@@ -25,25 +25,31 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		private static readonly Encoding encoding = Encoding.UTF8;
 
 		/// <summary>
-		/// Body format for PostCommon. ThreeX sends url-encoded form data, Json sends Params
-		/// serialized as JSON, and MultyPart sends a multipart/form-data body built by
-		/// GetMultipartFormData.
+		/// Body format for PostCommon. ThreeX (Default) sends url-encoded form data, Json (JSON)
+		/// sends Params serialized as JSON, and MultyPart (MULTIPART) sends a multipart/form-data
+		/// body built by GetMultipartFormData.
 		/// </summary>
 		public enum ContextTypeEnum
 		{
 			ThreeX,
 			Json,
-			MultyPart
+			MultyPart,
+			Default = ThreeX,
+			JSON = Json,
+			MULTIPART = MultyPart
 		}
 
 		/// <summary>
 		/// Sends a GET with Params in the query string and returns the result. Params is changed in
 		/// place: "cno" is always set, and "ccode" is set when isCcode is true. Data is parsed into
 		/// a DataTable unless isJson is true or the text is blank. In those cases the raw string is
-		/// returned.
+		/// returned. isJson is true unless given, as the
+		/// callers that leave it out read resultData as JSON text.
 		/// </summary>
-		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true)
+		public static ResponseResult GetCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = true, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool exclude = true, bool isContext = false)
 		{
+			// isContext is the newer callers' name for isCcode: the company code goes along.
+			isCcode = isCcode || isContext;
 			var header = QuamevelClientHelper.QuamevelClient;
 			IRestFactory restFactory = header.RestFactory;
 
@@ -89,7 +95,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, out isCancel);
 				}
 				else
 				{
@@ -100,7 +106,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 				}
 				else
 				{
@@ -270,8 +276,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// is added. Replies from the object storage path are judged by serverMsg instead of the
 		/// HTTP result code.
 		/// </summary>
-		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = false, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null)
+		public static ResponseResult PostCommon(string methodName, string urlPath, string cno, Dictionary<string, object> Params, bool isJson = true, ContextTypeEnum ct = ContextTypeEnum.ThreeX, bool isSignature = false, bool isCcode = false, bool isAuth = false, bool excludeEmpty = true, Dictionary<string, string> Header = null, bool isContext = false)
 		{
+			// isContext is the newer callers' name for isCcode: the company code goes along.
+			isCcode = isCcode || isContext;
 			// The boundary comes from the current tick count in hex, so it changes between calls.
 			string boundary = "---------------------------" + DateTime.Now.Ticks.ToString("x");
 			var header = QuamevelClientHelper.QuamevelClient;
@@ -295,7 +303,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, signatureStr, out isCancel);
 				}
 				else
 				{
@@ -306,7 +314,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			{
 				if (isAuth)
 				{
-					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+					context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 				}
 				else
 				{
@@ -495,7 +503,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			IRestRequestContext context = null;
 			if (isAuth)
 			{
-				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 			}
 			else
 			{
@@ -609,7 +617,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 			IRestRequestContext context = null;
 			if (isAuth)
 			{
-				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, ref isCancel);
+				context = restFactory.CreateRestRequestContextOnUserSession(urlPath, out isCancel);
 			}
 			else
 			{
@@ -814,7 +822,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 		/// gives one row per element. Column names are upper-cased, so return_Cols entries must be
 		/// upper case to match.
 		/// </summary>
-		public static DataTable ParseJsonToDataTable(string resultDataString, List<string> return_Cols = null)
+		public static DataTable ParseJsonToDataTable(this string resultDataString, List<string> return_Cols = null)
 		{
 			if (string.IsNullOrEmpty(resultDataString) || resultDataString == "[]")
 			{
