@@ -21,7 +21,9 @@ namespace Tests
     {
         public readonly List<string> Messages = new List<string>();
         public string Folder;
+        public string File;
         private readonly Timer timer = new Timer { Interval = 200 };
+        private readonly Dictionary<Form, int> seen = new Dictionary<Form, int>();
 
         public Dialogs()
         {
@@ -35,7 +37,22 @@ namespace Tests
                         form.DialogResult = DialogResult.OK;
                         continue;
                     }
+                    FieldInfo owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (owner != null && owner.GetValue(form) is CommonDialog dialog)
+                    {
+                        // Mono's file dialog deadlocks when closed before its view has settled.
+                        seen[form] = seen.TryGetValue(form, out int ticks) ? ticks + 1 : 1;
+                        if (seen[form] < 5) continue;
+                        BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                        if (dialog is FileDialog)
+                            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = File;
+                        else
+                            ((FolderBrowserDialog)dialog).SelectedPath = Folder;
+                        ((Button)(dialog is FileDialog ? typeof(FileDialog).GetField("openSaveButton", flags) : typeof(FolderBrowserDialog).GetField("okButton", flags)).GetValue(dialog)).PerformClick();
+                        continue;
+                    }
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null && !(form is dialogSOLNONEX) && !(form is DLG_ERRLIST)) continue;
                     string message = text != null ? (string)text.GetValue(form) : form.Text + ":" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
                     Messages.Add(message);
                     form.DialogResult = message.Contains("덮어쓰시겠습니까") ? DialogResult.Yes : DialogResult.OK;
@@ -64,11 +81,24 @@ namespace Tests
             ServerStandIn.Server.Save("044_closes", JArray.Parse(@"[
                 {cno:'1001',ccode:'1',ty_form:'SCIH0102',nm_krcom:'가나상사',no_biz:'1234567890',lines:['83D109200 X','83D109300 Y','83A000000 -']},
                 {cno:'1001',ccode:'1',ty_form:'SRTP0101',nm_krcom:'가나상사',no_biz:'1234567890',lines:['A20 1234567890','B20 0000001']},
-                {cno:'1001',ccode:'1',ty_form:'SWER0103',nm_krcom:'가나상사',no_biz:'1234567890',lines:['A20 2025','B20 0000001']},
+                {cno:'1001',ccode:'1',ty_form:'SWER0103',nm_krcom:'가나상사',no_biz:'1234567890',nm_file:'C1234567.890',lines:['A20 2025 1234567890',
+                    'B20001GANA CO.  12345678900000200000005000000000010000000000100000','C20001 EMPLOYEE 1','C20002 EMPLOYEE 2']},
                 {cno:'1001',ccode:'1',ty_form:'SAVQ0101',nm_krcom:'가나상사',no_biz:'1234567890',lines:['11I103200 2025','17 0000001']}]"));
         }
 
         public void Dispose() { server.Dispose(); }
+
+        private static readonly string EosFolder = @"C:\Zalvinor\Quamevel\EosData\통합";
+
+        private static string Decrypt(string text, string key)
+        {
+            return (string)typeof(FormSend).Assembly.GetType("Melralia.SOLNONEX.SmartA.AES").GetMethod("AES_decrypt").Invoke(null, new object[] { text, key });
+        }
+
+        private static string Key()
+        {
+            return (string)Rows("044_keys").Single(k => (string)k["cno"] == "1001" && (string)k["ym_insa"] == "2025")["key"];
+        }
 
         /// <summary>The command line of a SEND or RECEIVE run for one company with the given start parameter fields.</summary>
         private string[] Args(string action, int type, string singoType, object fields = null)
@@ -90,14 +120,13 @@ namespace Tests
             Assert.Equal(SmartAAction.SEND, arguments.action);
             SmartAGlobal.LOGIN_TOKEN = arguments.loginToken;
             SmartAGlobal.LOGIN_ID = arguments.userId;
-            Dialogs dialogs = new Dialogs { Folder = folder };
+            using (Dialogs dialogs = new Dialogs { Folder = folder })
             using (FormSend form = new FormSend(arguments))
             {
                 form.Show();
                 form.Controls.OfType<Button>().Single().PerformClick();
+                return dialogs;
             }
-            dialogs.Dispose();
-            return dialogs;
         }
 
         private static JObject[] Rows(string store, string route = null)
@@ -118,6 +147,86 @@ namespace Tests
             Assert.Equal("SCIH0102", (string)history["ty_form"]);
             Assert.Equal("tester", (string)history["user_id"]);
             Assert.Contains("X1234567890.102", (string)history["json_f1list"]);
+        }
+
+        [Fact]
+        public void ReceiptSendEncryptsThroughFcryptAndRecordsHistory()
+        {
+            Dialogs dialogs = Send(Args("SEND", 4, "SRTP0101", new { yn_encypt = true }));
+
+            Assert.Contains("R1234567890.101", dialogs.Messages.Last());
+            Assert.Equal("A20 1234567890\r\nB20 0000001\r\n", File.ReadAllText(Path.Combine(folder, "R1234567890.101")));
+            Assert.Contains(Rows("044_history"), h => (string)h["ty_form"] == "SRTP0101" && ((string)h["json_f1list"]).Contains("R1234567890.101"));
+        }
+
+        [Fact]
+        public void HumanResourceSendWritesFileAndAesCopyWithServerKey()
+        {
+            Dialogs dialogs = Send(Args("SEND", 3, "SWER0103"));
+
+            Assert.Contains("C1234567.890", dialogs.Messages.Last());
+            string text = File.ReadAllText(Path.Combine(folder, "C1234567.890"));
+            Assert.StartsWith("A20 2025 1234567890\r\nB20001GANA", text);
+            Assert.Equal(text, Decrypt(File.ReadAllText(Path.Combine(EosFolder, "C1234567.890")), Key()));
+            Assert.Contains(Rows("044_logs", "/common/make/log/"), l => (string)l["result"] == "success" && (string)l["cno"] == "1001");
+        }
+
+        [Fact]
+        public void SendWithoutParameterOrWithUnknownTypeShowsTheMessageAndCloses()
+        {
+            foreach (string[] args in new[] { new[] { "SEND", "TYPE|2" }, Args("SEND", 9, "SCIH0102") })
+            {
+                using (Dialogs dialogs = new Dialogs())
+                using (FormSend form = new FormSend(Arguments.Parse(args)))
+                {
+                    form.ShowDialog();
+                    Assert.Single(dialogs.Messages);
+                    Assert.Contains(args.Length == 2 ? "EXEC_OPTION" : "TYPE = 9", dialogs.Messages[0]);
+                }
+            }
+        }
+
+        [Fact]
+        public void StateHandlerPostsStateNoticeAndCompanyLogs()
+        {
+            commonSOLNONEXObject common = new commonSOLNONEXObject(Args("SEND", 1, "SAVQ0101", new { key_auto = "A9" })[4].Substring("EXEC_OPTION|".Length));
+            smartaSOLNONEX smarta = new smartaSOLNONEX();
+            new StateHandler(smarta, common, new smartaSOLNONEXLogger(common, smarta), null).Send(3, "자동신고 시작", true, "start", null);
+
+            JObject state = Rows("044_logs", "/common/autohomtax/state/").Last();
+            Assert.Equal("A9", (string)state["key_auto"]);
+            Assert.Equal("[{\"code\":\"start\",\"message\":\"자동신고 시작\"}]", (string)state["auto_json"]);
+            Assert.Equal(3, (int)Rows("044_logs", "/common/noti/").Last()["state"]);
+            Assert.Equal("3", (string)Rows("044_logs", "/common/make/log/").Last()["state"]);
+        }
+
+        [Fact]
+        public void ReceiveRegistersAMadeFileAndMergesIt()
+        {
+            Send(Args("SEND", 3, "SWER0103"));
+            ServerStandIn.Server.Save("044_integration_files", new JArray());
+            ServerStandIn.Server.Save("044_integration_info", JArray.Parse(@"[
+                {fg_data:'3',cd_form:'20',fg_oldnew:'1'},
+                {fg_data:'1',cd_form:'20',cumlen11:'6',len11:'10',cumlen12:'16',len12:'10',cumlen1:'26',len1:'5',cumlen2:'31',len2:'5',cumlen3:'36',len3:'10',cumlen4:'46',len4:'10',cumlen5:'56',len5:'10',
+                 cumlen15:'0',len15:'0',cumlen16:'0',len16:'0',cumlen17:'0',len17:'0',cumlen18:'0',len18:'0',cumlen19:'0',len19:'0',cumlen20:'0',len20:'0'},
+                {fg_data:'2',CD_FORM:'20',FG_RPT:'B',NUM_NO:'4',ST:'3',ED:'3',DC_TYPE:'9'},
+                {fg_data:'0',cno:'1001',cd_taxoffcom:'101',ty_intro:'2',no_master:'',NM_USERID:'',no_biz:'9876543210',nm_trade:'TAX OFFICE',nm_chargedept:'ACC',nm_charger:'KIM',tel_charger:'021234'}]"));
+            string[] args = Args("RECEIVE", 0, "SWER0103", new { ty_gubun = "1", ty_tonghab = "1", ty_date = "3", dt_supply = "20260310", no_rporter_biz = "9876543210", nm_rporter_common_id = "1", EosCodeList = new[] { 1 } });
+            using (Dialogs dialogs = new Dialogs { Folder = folder, File = Path.GetFullPath(Path.Combine(EosFolder, "C1234567.890")) })
+            using (FormReceive form = new FormReceive(Arguments.Parse(args)))
+            {
+                form.Show();
+                form.Controls.OfType<Button>().Single(b => b.Text == "파일 선택").PerformClick();
+                JObject registered = Rows("044_integration_files").Single();
+                Assert.Equal("GANA CO.", ((string)registered["nm_krcom"]).Trim());
+                Assert.Equal("50000000", (string)registered["mn_sum"]);
+                form.Controls.OfType<Button>().Single(b => b.Text == "통합 파일 제작").PerformClick();
+                Assert.Contains("파일제작이 완료", dialogs.Messages.Last());
+            }
+            string merged = File.ReadAllText(Path.Combine(folder, "C9876543.210"));
+            Assert.StartsWith("A20101", merged);
+            Assert.Contains("B20001GANA CO.", merged);
+            Assert.Contains(Rows("044_integration_made"), m => ((string)m["str_close"]).Contains("§B20001"));
         }
     }
 }

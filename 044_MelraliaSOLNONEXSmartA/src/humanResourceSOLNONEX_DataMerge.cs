@@ -245,7 +245,7 @@ namespace Melralia.SOLNONEX.SmartA
         private bool MY_WHAT_FILE_TAB3(string str_file)
         {
             string[] ss_file;
-            char[] delimiterChars = { '\\' };
+            char[] delimiterChars = { '\\', '/' };
             ss_file = str_file.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
             string filter = "";
 

@@ -1,7 +1,9 @@
 // Stand-in routes of the product's web API that the filing program (044) calls: file names and file
 // texts made from the closing data in the store "044_closes" (rows {cno, ccode, ty_form, nm_krcom,
-// no_biz, lines[]}), the history, logs, notices and automation states it records, and the
-// integration keys and registered files of the withholding merge.
+// no_biz, lines[], nm_file if fixed}), the history, logs, notices and automation states it records, and for the
+// withholding merge the integration keys, the form layouts and reporter rows of "044_integration_info"
+// (rows with fg_data 0 reporter, 1 column positions, 2 record lengths, 3 form version; cd_form, cno),
+// the registered files and the made merges.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -44,7 +46,7 @@ namespace ServerStandIn
             {
                 return Response.Json(new JArray(new JObject
                 {
-                    ["nm_file"] = close == null ? "" : FileName(close, form),
+                    ["nm_file"] = close == null ? "" : (string)close["nm_file"] ?? FileName(close, form),
                     ["da_make"] = DateTime.Today.ToString("yyyyMMdd"),
                     ["yn_str_close"] = close == null ? "N" : "Y",
                     ["nm_krcom"] = close == null ? (string)body["cno"] : (string)close["nm_krcom"]
@@ -56,7 +58,7 @@ namespace ServerStandIn
             }
             return Response.Json(new JArray(new JObject
             {
-                ["nm_file"] = FileName(close, form),
+                ["nm_file"] = (string)close["nm_file"] ?? FileName(close, form),
                 ["str_close"] = string.Concat(close["lines"].Select(l => (string)l + "♥")),
                 ["ty_form"] = form,
                 ["cno"] = body["cno"],
@@ -106,6 +108,63 @@ namespace ServerStandIn
                 Server.Save("044_keys", keys);
             }
             return Response.Json(key["key"]);
+        }
+
+        /// <summary>The query's value of key, or null.</summary>
+        private static string Q(Request r, string key)
+        {
+            return r.Query.ContainsKey(key) ? r.Query[key] : null;
+        }
+
+        /// <summary>Rows of "044_integration_info" of the asked fg_data whose cd_form and cno (where a row has them) are the asked ones.</summary>
+        [Route("/swer0103/integration/info/", "GET")]
+        private static Response IntegrationInfo(Request r)
+        {
+            return Response.Json(new JArray(Server.Load("044_integration_info").Children<JObject>().Where(row =>
+                new[] { "fg_data", "cd_form", "cno" }.All(k => row[k] == null || Q(r, k) == null || (string)row[k] == Q(r, k)) && (string)row["fg_data"] == Q(r, "fg_data"))));
+        }
+
+        /// <summary>The files registered for the merge by this user, company and year (and income kind when asked).</summary>
+        [Route("/swer0103/make/integration/", "GET")]
+        private static Response IntegrationFiles(Request r)
+        {
+            return Response.Json(new JArray(Server.Load("044_integration_files").Children<JObject>().Where(row =>
+                new[] { "ym_insa", "cno", "user_id", "ty_gubun" }.All(k => Q(r, k) == null || (string)row[k] == Q(r, k)))));
+        }
+
+        /// <summary>Registers the rows of json_data; each row's company code (ccode) is its code.</summary>
+        [Route("/swer0103/make/integration/", "POST")]
+        private static Response RegisterFiles(Request r)
+        {
+            JObject body = r.Json;
+            JArray files = Server.Load("044_integration_files");
+            foreach (JObject row in JArray.Parse((string)body["json_data"]).Children<JObject>())
+            {
+                row["cno"] = body["cno"];
+                row["code"] = row["ccode"];
+                files.Add(row);
+            }
+            Server.Save("044_integration_files", files);
+            return Response.Json(new JObject { ["result"] = "success" });
+        }
+
+        /// <summary>
+        /// fg_data 3: the merged file's A record, built from the reporter fields of the request;
+        /// otherwise the made merge (str_close) is kept in "044_integration_made".
+        /// </summary>
+        [Route("/swer0103/integration/", "POST")]
+        private static Response Integration(Request r)
+        {
+            JObject body = r.Json;
+            if ((string)body["fg_data"] == "3")
+            {
+                string record = "A" + body["cd_form"] + body["cd_taxoffcom"] + body["dt_supply"] + body["ty_intro"] + body["no_master"] + body["no_biz"] + body["nm_trade"] + body["nm_userid"] + body["cnt_file"];
+                return Response.Json(new JArray(new JObject { ["DC_CLOSESTR"] = record }));
+            }
+            JArray made = Server.Load("044_integration_made");
+            made.Add(body);
+            Server.Save("044_integration_made", made);
+            return Response.Json(new JObject { ["result"] = "success" });
         }
     }
 }
