@@ -1,10 +1,11 @@
 // Stand-in routes of the product's web API that the filing program (044) calls: file names and file
 // texts made from the closing data in the store "044_closes" (rows {cno, ccode, ty_form, nm_krcom,
-// no_biz, lines[], nm_file if fixed}), the history, logs, notices and automation states it records, and for the
+// no_biz, lines[], nm_file if fixed}; Seed044.json while the store has none), the history, logs, notices and automation states it records, and for the
 // withholding merge the integration keys, the form layouts and reporter rows of "044_integration_info"
 // (rows with fg_data 0 reporter, 1 column positions, 2 record lengths, 3 form version; cd_form, cno),
 // the registered files and the made merges.
 using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -15,7 +16,12 @@ namespace ServerStandIn
         /// <summary>The closing row of one company and form, or null.</summary>
         private static JObject Close(JObject body, string form)
         {
-            return Server.Load("044_closes").Children<JObject>().FirstOrDefault(c =>
+            JArray closes = Server.Load("044_closes");
+            if (closes.Count == 0 && File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Seed044.json")))
+            {
+                closes = JArray.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Seed044.json")));
+            }
+            return closes.Children<JObject>().FirstOrDefault(c =>
                 (string)c["cno"] == (string)body["cno"] && (string)c["ccode"] == (string)body["ccode"]
                 && string.Equals((string)c["ty_form"], form, StringComparison.OrdinalIgnoreCase));
         }
