@@ -14,6 +14,7 @@ using System.Timers;
 using System.Windows.Forms;
 using Timer = System.Timers.Timer;
 
+using Logger = Melralia.BravoVex.Scraping.Auth.Logger;
 namespace Melralia.BravoVex.Scraping
 {
     public class CLS_MultiScrap
@@ -192,7 +193,7 @@ namespace Melralia.BravoVex.Scraping
                     dtTemp = ServiceFactory.tTable("InvalidArgumentException", ERRMSG.EIE2097);
                 }
             }
-            catch (Exception exAuth)
+            catch (System.Exception exAuth)
             {
                 Logger.Instance.WriteLine(exAuth.Message + "(ScrapingAuth Error)");
                 dtTemp = ServiceFactory.tTable("InvalidArgumentException", ERRMSG.EIE2100 + exAuth.Message);

@@ -12,6 +12,7 @@ using IPC_CLS;
 #pragma warning disable 0105 // 같은 이름을 사용할 수 있으므로 경고를 해제
 using Melralia.BravoVex.Scraping.Interface;
 using Melralia.BravoVex.Scraping.Auth;
+using Logger = Melralia.BravoVex.Scraping.Auth.Logger;
 namespace Melralia.BravoVex.Scraping
 {
     public partial class SendDataCLS

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using Melralia.BravoVex.Scraping.E2EE.Base;
 namespace Melralia.BravoVex.Scraping
 {
     public partial class SendDataCLS

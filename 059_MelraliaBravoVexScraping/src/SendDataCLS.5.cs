@@ -1,14 +1,13 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Melralia.BravoVex.Scraping.CCID;
-using Melralia.BravoVex.Scraping.Comm;
 using Melralia.BravoVex.Scraping.Exception;
 using Melralia.BravoVex.Scraping.Base;
 using Melralia.BravoVex.Scraping.Auth;
 using Melralia.BravoVex.Scraping;
 
 
+using Logger = Melralia.BravoVex.Scraping.Auth.Logger;
 namespace Melralia.BravoVex.Scraping
 {
     public partial class SendDataCLS

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Melralia.BravoVex.Scraping.Base;
-using Melralia.BravoVex.Scraping.Info;
 using Melralia.BravoVex.Scraping.Exception;
 using Melralia.BravoVex.Scraping.Interface;
 using Melralia.BravoVex.Scraping;

@@ -13,6 +13,7 @@ using System.Security.Cryptography;
 using System.Web;
 
 
+using Logger = Melralia.BravoVex.Scraping.Auth.Logger;
 namespace Melralia.BravoVex.Scraping
 {
     public sealed class ServiceFactory

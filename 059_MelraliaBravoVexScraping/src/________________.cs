@@ -9,7 +9,6 @@ using System.Runtime.Remoting;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 
-using LongPathFile;
 
 namespace Melralia.BravoVex.Scraping
 {

@@ -1,3 +1,5 @@
+using Mono.Security;
+using HTTPHandler = Melralia.BravoVex.Scraping.Auth.HTTPHandler;
 namespace Melralia.BravoVex.Scraping.Interface
 {
     #region usings

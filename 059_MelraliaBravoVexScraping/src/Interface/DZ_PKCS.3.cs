@@ -9,6 +9,9 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 using Melralia.BravoVex.Scraping.Base;
 
+using Mono.Security;
+using HTTPHandler = Melralia.BravoVex.Scraping.Auth.HTTPHandler;
+using System.Numerics;
 namespace Melralia.BravoVex.Scraping.Interface
 {
     public partial class DZ_PKCS
@@ -220,7 +223,7 @@ namespace Melralia.BravoVex.Scraping.Interface
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch (System.Exception e)
                     {
                         if (byteCase == 0)
                         {
@@ -228,7 +231,7 @@ namespace Melralia.BravoVex.Scraping.Interface
                         }
                         else
                         {
-                            throw new Exception(ERRMSG.ESE5010 + "[HandShakeFail]" + e.Message);
+                            throw new System.Exception(ERRMSG.ESE5010 + "[HandShakeFail]" + e.Message);
                         }
                         continue;
                     }

@@ -1,5 +1,4 @@
 using Melralia.BravoVex.Scraping.Base;
-using Melralia.BravoVex.Scraping.Component;
 using Melralia.BravoVex.Scraping.Exception;
 using Melralia.BravoVex.Scraping.Interface;
 using System;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 using System.Management;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using Mono.Security;
 namespace Melralia.BravoVex.Scraping.Interface
 {
     public partial class DZ_PKCS

@@ -11,6 +11,8 @@ using Melralia.BravoVex.Scraping.Base;
 using System.Windows.Forms;
 
 
+using Mono.Security;
+using HTTPHandler = Melralia.BravoVex.Scraping.Auth.HTTPHandler;
 namespace Melralia.BravoVex.Scraping.Interface
 {
     public partial class DZ_PKCS

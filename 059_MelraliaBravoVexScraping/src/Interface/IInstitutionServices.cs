@@ -1,0 +1,86 @@
+namespace Melralia.BravoVex.Scraping.Interface
+{
+    /// <summary>
+    /// 기관별 스크래핑 서비스 인터페이스. 구현은 기관별 플러그인(Melralia.BravoVex.Scraping.Service.{이름}.dll)에 있고,
+    /// SendDataCLS가 서비스 생성 후 이 형식으로 받는다. 멤버는 모두 IService의 것이다.
+    /// </summary>
+    public interface IBCCardService : IService { }
+    public interface IBCCardService_B : IService { }
+    public interface IBSBankService : IService { }
+    public interface IBSBankService_B : IService { }
+    public interface ICUService : IService { }
+    public interface ICUService_B : IService { }
+    public interface ICardSalesSVCService : IService { }
+    public interface ICitiBankService : IService { }
+    public interface ICitiBankService_B : IService { }
+    public interface ICitiCardService : IService { }
+    public interface ICitiCardService_B : IService { }
+    public interface IComSVCService : IService { }
+    public interface ICommonSVCService : IService { }
+    public interface IDGBService : IService { }
+    public interface IDGBService_B : IService { }
+    public interface IEFineService : IService { }
+    public interface IEPostBankService : IService { }
+    public interface IEPostBankService_B : IService { }
+    public interface IEseroSVCService : IService { }
+    public interface IHDCardService : IService { }
+    public interface IHDCardService_B : IService { }
+    public interface IHDHmallService : IService { }
+    public interface IHanaBankService : IService { }
+    public interface IHanaBankService_B : IService { }
+    public interface IHanaSKCardService : IService { }
+    public interface IHanaSKCardService_B : IService { }
+    public interface IHomeTaxSVCService : IService { }
+    public interface IIBKService : IService { }
+    public interface IIBKService_B : IService { }
+    public interface IJBBankService : IService { }
+    public interface IJBBankService_B : IService { }
+    public interface IJBCardService : IService { }
+    public interface IJBCardService_B : IService { }
+    public interface IJeJuBankService : IService { }
+    public interface IJeJuBankService_B : IService { }
+    public interface IJeJuCardService_B : IService { }
+    public interface IKBCardService : IService { }
+    public interface IKBCardService_B : IService { }
+    public interface IKBService : IService { }
+    public interface IKBService_B : IService { }
+    public interface IKBankService : IService { }
+    public interface IKBankService_B : IService { }
+    public interface IKDBService : IService { }
+    public interface IKDBService_B : IService { }
+    public interface IKEBService_P : IService { }
+    public interface IKFCCService : IService { }
+    public interface IKFCCService_B : IService { }
+    public interface IKFTCSVCService : IService { }
+    public interface IKJBankService : IService { }
+    public interface IKJBankService_B : IService { }
+    public interface IKJCardService : IService { }
+    public interface IKJCardService_B : IService { }
+    public interface IKNBankService : IService { }
+    public interface IKNBankService_B : IService { }
+    public interface ILotteCardService : IService { }
+    public interface ILotteCardService_B : IService { }
+    public interface INHBankService : IService { }
+    public interface INHBankService_B : IService { }
+    public interface INHCardService : IService { }
+    public interface INHCardService_B : IService { }
+    public interface ISCFirstBankService : IService { }
+    public interface ISCFirstBankService_B : IService { }
+    public interface ISCFirstBankService_P : IService { }
+    public interface ISCourtSVCService : IService { }
+    public interface ISamsungCardService : IService { }
+    public interface ISamsungCardService_B : IService { }
+    public interface IShinhanBankService : IService { }
+    public interface IShinhanBankService_B : IService { }
+    public interface IShinhanCardService : IService { }
+    public interface IShinhanCardService_B : IService { }
+    public interface ISuhyupCardService_B : IService { }
+    public interface ISuhyupService : IService { }
+    public interface ISuhyupService_B : IService { }
+    public interface ITaxSaveSVCService : IService { }
+    public interface IWeTaxService : IService { }
+    public interface IWooriBankService : IService { }
+    public interface IWooriBankService_B : IService { }
+    public interface IWooriCardService : IService { }
+    public interface IWooriCardService_B : IService { }
+}
