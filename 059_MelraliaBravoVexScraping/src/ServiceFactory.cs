@@ -348,6 +348,10 @@ namespace Melralia.BravoVex.Scraping
         }
 
 
+        /// <summary>
+        /// API 모드 스크래핑 웹서비스(SFW.asmx) 주소 설정.
+        /// </summary>
+        public static string SFWUrl = "http://203.0.113.10/SFW.asmx";
         public static string _GetBuildData = string.Empty;
         public static string _mLocation = string.Empty;
         
@@ -366,7 +370,7 @@ namespace Melralia.BravoVex.Scraping
         /// </summary>
         /// <param name="Param"></param>
         /// <returns></returns>
-        public static DataTable SendRetrieveData(object[] Param)
+        public static DataTable SendRetrieveData(params object[] Param)
         {
             if (Param[2].ToString() == "04")
             {
@@ -423,7 +427,7 @@ namespace Melralia.BravoVex.Scraping
                     xmlData += @"</soap:Body>";
                     xmlData += @"</soap:Envelope>";
 
-                    httpHandler.Send("http://203.0.113.10/SFW.asmx?op=ScrapingRequest", xmlData);
+                    httpHandler.Send(SFWUrl + "?op=ScrapingRequest", xmlData);
 
                     resultData = httpHandler.ResponseText;
 
@@ -589,7 +593,7 @@ namespace Melralia.BravoVex.Scraping
         /// </summary>
         /// <param name="Param"></param>
         /// <returns></returns>
-        public static DataTable SendRetrieveDataNI(object[] Param)
+        public static DataTable SendRetrieveDataNI(params object[] Param)
         {
             if (Param[2].ToString() == "04")
             {
@@ -646,7 +650,7 @@ namespace Melralia.BravoVex.Scraping
                     xmlData += @"</soap:Body>";
                     xmlData += @"</soap:Envelope>";
 
-                    httpHandler.Send("http://203.0.113.10/SFW.asmx?op=ScrapingRequest", xmlData);
+                    httpHandler.Send(SFWUrl + "?op=ScrapingRequest", xmlData);
 
                     resultData = httpHandler.ResponseText;
 

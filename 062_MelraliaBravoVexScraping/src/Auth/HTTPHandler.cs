@@ -377,7 +377,7 @@ namespace Melralia.BravoVex.Scraping.Auth
 
                 #region Option
                 ServicePoint srvPnt = httpWebRequest.ServicePoint;
-                srvPnt.GetType().GetProperty("HttpBehaviour", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(srvPnt, (byte)0, null);
+                srvPnt.GetType().GetProperty("HttpBehaviour", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(srvPnt, (byte)0, null);
 
                 httpWebRequest.Method = strMethod;
                 httpWebRequest.Timeout = 15 * 1000;
