@@ -9,6 +9,12 @@ namespace Melralia.Framework.Windows.Interfaces
 		Control = 1,
 		DzForm = 2,
 		DzFormChild = 3,
+		Form = 4,
+		Cell = 5,
+		CurrentCell = 6,
+		EditBox = 7,
+		Date = 8,
+		Copy = 9,
 	}
 
 	/// <summary>
@@ -25,6 +31,9 @@ namespace Melralia.Framework.Windows.Interfaces
 		/// IsNextByKeyboard.
 		/// </summary>
 		Click = 4,
+		None = 5,
+		Next = 6,
+		Current = 7,
 	}
 
 	/// <summary>
@@ -34,6 +43,9 @@ namespace Melralia.Framework.Windows.Interfaces
 	{
 		Keyboard = 0,
 		Mouse = 1,
+		Parent = 2,
+		MyFocus = 3,
+		Editor = 4,
 	}
 
 	/// <summary>

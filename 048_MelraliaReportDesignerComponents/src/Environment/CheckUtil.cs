@@ -1176,7 +1176,7 @@ namespace Melralia.ReportDesigner.Components.Environment
             var nAccountToDate = Int32.Parse(accountToDate);
             var nDate = Int32.Parse(inputDate);
 
-            if (type == CheckUtilEnum.AccountDateType.Fr)
+            if (type == CheckUtilEnum.AccountDateType.From)
             {
                 if (nDate < nAccountFromDate)
                 {

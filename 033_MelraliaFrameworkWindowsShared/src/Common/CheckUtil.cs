@@ -1,0 +1,17 @@
+namespace Melralia.Framework.Windows.Shared.Common
+{
+	/// <summary>
+	/// Static checks of dates and Korean registration numbers, handed on to the report
+	/// designer's CheckUtil that holds them.
+	/// </summary>
+	public static class CheckUtil
+	{
+		private static readonly Melralia.ReportDesigner.Components.Environment.CheckUtil s_check =
+			new Melralia.ReportDesigner.Components.Environment.CheckUtil();
+
+		public static bool HfxIsDate(string sDate) { return s_check.HfxIsDate(sDate); }
+		public static bool HfxCheckID(string strPN) { return s_check.HfxCheckID(strPN); }
+		public static bool HfxCheckCID(string strCN) { return s_check.HfxCheckCID(strCN); }
+		public static bool HfxCheckBN(string strBN) { return s_check.HfxCheckBN(strBN); }
+	}
+}
