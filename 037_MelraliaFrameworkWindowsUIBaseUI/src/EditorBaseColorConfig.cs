@@ -65,6 +65,14 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 		}
 
 		/// <summary>
+		/// The same colours for an SpEditorBase, whose ProductType has the same members.
+		/// </summary>
+		public EditorBaseColorConfig(SpEditorBase owner) : this()
+		{
+			GetColor((SbEditorBase.ProductType)owner.EditorStyle);
+		}
+
+		/// <summary>
 		/// Shared defaults are set first, then the switch sets per-edition values. Enable and
 		/// disable colours are set only inside the switch, so for any other ProductType they stay
 		/// Color.Empty.

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using Melralia.Framework.Windows.UI.Data;
-using Melralia.Framework.Windows.UI.GridUIFormatters;
-using Melralia.Framework.Windows.UI.BaseUIFormatters;
 using Melralia.Framework.Win32;
 
 using Melralia.Framework.Windows.Shared.Common;

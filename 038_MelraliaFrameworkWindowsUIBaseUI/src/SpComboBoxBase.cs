@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Melralia.Framework.Windows.Interfaces;
 
 using Melralia.Framework.Windows.Shared.Common;
-using Melralia.Framework.Windows.Shared.WindowInfo;
 
 namespace Melralia.Framework.Windows.UI.BaseUIElements
 {

@@ -6,21 +6,6 @@ using Melralia.Framework.Windows.Interfaces;
 
 namespace Melralia.Framework.Windows.UI.BaseUIElements
 {
-	#region Edit Delegate 선언
-
-	/// <summary>
-	/// InputEnd에 대한 이벤트 핸들러를 나타냅니다.
-	/// </summary>
-	public delegate void InputEndHandler(bool bOk, bool bUseKeyPress, DirectionEnum Direction, bool bLostFocusByMouse);
-
-    /// <summary>
-    /// These handlers get only the event args and no sender.
-    /// </summary>
-    public delegate void KeyDownEditHandler(KeyEventArgs e);
-    public delegate void KeyUpEditHandler(KeyEventArgs e);
-    public delegate void KeyPressEditHandler(KeyPressEventArgs e);
-
-	#endregion
 
 	#region Enums
 	/// <summary>

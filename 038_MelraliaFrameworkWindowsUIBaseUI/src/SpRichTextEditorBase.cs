@@ -5,11 +5,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
     using System.ComponentModel;
     using System.Design;
 
-    using Melralia.Framework.Windows.UI.UIElements;
 
     using Melralia.Framework.Windows.Interfaces;
     using Melralia.Framework.Windows.Shared.Common;
-    using Melralia.Framework.Windows.Utilities;
     using Melralia.Framework.Win32;
     /// <summary>
     /// SpRichTextEditorBase에 대한 요약 설명입니다.
