@@ -1035,7 +1035,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 				default: 
 					// Any other character starts editing and is re-sent as WM_CHAR so the first
 					// keystroke reaches the inner editor. True is returned even when the edit is
-					// refused.
+					// refused. Mono asks twice for one key: an open editor already has it.
+					if (this.Controls.Count > 0) return true;
 					if(!OnDzStartEdit(new DzEditEventArgs(m_strPrevEditText, m_strCurrentEditText)))
 						return true;
 

@@ -1468,7 +1468,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             {
                 // Any character other than Tab, Escape or Return opens the editor, if StartEdit is
                 // not cancelled, and the method returns true so the key counts as input even when
-                // editing was refused.
+                // editing was refused. Mono asks twice for one key: an open editor already has it.
+                if (Controls.Count > 0) return true;
                 if (OnDzStartEdit(new DzEditEventArgs(m_strPrevEditText, m_strCurrentEditText)))
                 {
                     ShowEditor();

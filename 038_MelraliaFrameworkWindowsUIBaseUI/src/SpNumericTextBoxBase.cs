@@ -294,10 +294,13 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
                 if (m_bCurrencySymbol)
                 {
+                    // The caret keeps its distance from the end while separators come and go;
+                    // setting Text moves it to the start.
+                    int fromEnd = TextLength - SelectionStart;
                     Text = CurrencyDisplay();
                     //삽입 모드로 들어온 경우 캐럿 위치에 상관없이
                     //화폐값이 표시된 경우 캐럿 위치를 이동
-                    SelectionStart = CurrentCaretPos();
+                    SelectionStart = Math.Max(0, TextLength - fromEnd);
                 }
 
                 // Reading Handle creates the native window if it does not exist yet.
