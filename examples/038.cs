@@ -55,7 +55,15 @@ namespace Examples
                 calendar.calendar.SelectDate(DateTime.ParseExact(date, "yyyyMMdd", null));
             });
             script.Key(Keys.Right).Key(Keys.Right).Key(Keys.Enter);
+            var memo = new SpEditCtrlMemo(name);
+            script.Do(() =>
+            {
+                memo.NoteText = "memo: " + name.Text;
+                memo.ShowNote(name.RectangleToScreen(name.ClientRectangle));
+                Console.WriteLine("memo shown: {0} '{1}'", memo.Visible, memo.NoteText);
+            });
             if (shot != null) script.Do(() => Screenshot.Save(form, shot));
+            script.Do(() => { memo.HideNote(); Console.WriteLine("memo hidden: {0}", !memo.Visible); });
             return script.Run();
         }
     }
@@ -75,7 +83,7 @@ namespace Examples
             Melralia.Framework.Win32.User32.PostMessage((IntPtr)Melralia.Framework.Win32.User32.GetFocus(), msg, code, 0);
         }
 
-        public Script Key(Keys key) { return Do(() => Post(0x0100, (int)key)); }                 // WM_KEYDOWN
+        public Script Key(Keys key) { return Do(() => { Post(0x0100, (int)key); Post(0x0101, (int)key); }); } // WM_KEYDOWN, WM_KEYUP
         public Script Chars(string text) { foreach (char c in text) { char k = c; Do(() => Post(0x0102, k)); } return this; } // WM_CHAR
 
         // Focuses the field, types the text and Enter.

@@ -55,7 +55,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			BorderStyle = ButtonBorderStyle.Solid;
 			MinDate = new DateTime(1900, 1, 1);
 			MaxDate = new DateTime(9999, 12, 31);
-			SelectionMode = mcSelectionMode.MultiSimple;
+			SelectionMode = mcSelectionMode.One;
 			SelectTrailingDates = true;
 			ShowFooter = true;
 			ShowToday = true;

@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using Examples;
+using Melralia.Framework.Windows.UI.BaseUIElements;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("WinForms")]
+    public class SbControlTests
+    {
+        [Fact]
+        public void SbFieldTakesTypedTextAndCalendarPicksTheDayBelow()
+        {
+            var form = new Form();
+            var name = new Example037.TextField { Width = 150, Height = 21 };
+            var calendar = new SbCalendarBase { Top = 40 };
+            form.Controls.Add(name);
+            form.Controls.Add(calendar);
+            string picked = null;
+            calendar.DateSelected += (s, e) => picked = e.strSelectDate;
+            var script = new Script(form);
+            Script.Type(script, name, "xyz");
+            script.Do(() => { calendar.calendar.Focus(); calendar.calendar.SelectDate(new DateTime(2023, 12, 28)); });
+            script.Key(Keys.Down).Key(Keys.Enter);
+            Assert.Equal(0, script.Run());
+            Assert.Equal("xyz", name.Text);
+            Assert.Equal("20240104", picked);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Examples;
+using Melralia.Framework.Windows.UI.BaseUIElements;
+using Xunit;
+
+namespace Tests
+{
+    // Windows Forms tests run one at a time in this collection.
+    [CollectionDefinition("WinForms", DisableParallelization = true)]
+    public class WinFormsCollection { }
+
+    [Collection("WinForms")]
+    public class BaseEditorTests
+    {
+        static T Field<T>(Form form, int y, T field) where T : Control
+        {
+            field.Location = new Point(10, y);
+            field.Size = new Size(150, 21);
+            form.Controls.Add(field);
+            return field;
+        }
+
+        [Fact]
+        public void TypedTextIsReadBack()
+        {
+            var form = new Form();
+            var name = Field(form, 10, new Example038.TextField());
+            var script = new Script(form);
+            Script.Type(script, name, "abc12");
+            Assert.Equal(0, script.Run());
+            Assert.Equal("abc12", name.Text);
+        }
+
+        [Fact]
+        public void MaskedFieldsRefuseWrongDatesAndNumbers()
+        {
+            var form = new Form();
+            var day = Field(form, 10, new Example038.MaskedField { Mask = "0000-00-00", Validate = SpValidateEnum.FullDate });
+            var biz = Field(form, 40, new Example038.MaskedField { Mask = "000-00-00000", Validate = SpValidateEnum.BusinessNo });
+            string afterBadDate = null;
+            var script = new Script(form);
+            Script.Type(script, day, "20230229");
+            script.Do(() => afterBadDate = day.Text);
+            Script.Type(script, day, "20240229");
+            Script.Type(script, biz, "1208147522");
+            Assert.Equal(0, script.Run());
+            Assert.Equal("", afterBadDate);
+            Assert.Equal("20240229", day.Text);
+            Assert.True(biz.Alert);
+        }
+
+        [Fact]
+        public void NumericFieldKeepsItsDecimalPlaces()
+        {
+            var form = new Form();
+            var amount = Field(form, 10, new Example038.NumberField { DownDecimalPlaces = 1 });
+            var script = new Script(form);
+            Script.Type(script, amount, "98765.4");
+            Assert.Equal(0, script.Run());
+            Assert.Equal("98765.4", amount.Text);
+        }
+
+        [Fact]
+        public void CalendarReportsThePickedDate()
+        {
+            var form = new Form();
+            var calendar = Field(form, 10, new SpCalendarBase());
+            DateTime picked = DateTime.MinValue;
+            calendar.DateSelected += (s, e) => picked = e.SelectDate;
+            var script = new Script(form);
+            script.Do(() => { calendar.calendar.Focus(); calendar.calendar.SelectDate(new DateTime(2024, 1, 31)); });
+            script.Key(Keys.Right).Key(Keys.Enter);
+            Assert.Equal(0, script.Run());
+            Assert.Equal(new DateTime(2024, 2, 1), picked);
+        }
+    }
+}
