@@ -7,5 +7,9 @@ namespace Melralia.Interface.Business
     /// </summary>
     public interface IBusinessItem
     {
+        /// <summary>
+        /// 항목이 쓰는 작업공간 정보.
+        /// </summary>
+        IWorkspaceContext WorkspaceContext { get; }
     }
 }

@@ -16,6 +16,11 @@ namespace Melralia.Interface.Business
         string 프로그램명 { get; }
 
         /// <summary>
+        /// 이 작업공간을 담고 있는 상위 작업공간 (없으면 null).
+        /// </summary>
+        IWorkspaceContext Container { get; }
+
+        /// <summary>
         /// 접속 정보를 따로 바꿀 수 있는 사본을 만든다.
         /// </summary>
         IWorkspaceContext Clone();
