@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using Melralia.Common.Util;
 using Melralia.DBMS.Provider;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
