@@ -28,7 +28,7 @@ namespace Melralia.Fuzzy.Windows.Drawing
         public static Color GetControlColor(ControlType controlType, PropertyType propertyType)
         {
             string name = propertyType.ToString();
-            bool back = !Has(name, "Fore", "Font", "Border", "Boarder", "Line", "OutLine", "Under", "Upper");
+            bool back = Has(name, "Back") || !Has(name, "Fore", "Font", "Border", "Boarder", "Line", "Under", "Upper");
             Color named;
             if (DesignColors.TryFindNamedColor(name, out named)) return named;
             if (Has(name, "Error", "Alert", "Fail")) return back ? Color.MistyRose : Color.Red;
