@@ -20,7 +20,14 @@ namespace Melralia.Fuzzy.Windows.Interface {
 		DM_RUNMENU,			// 각모듈의 Main화면이 RunMenu하라는 메시지
 		DM_QUICKMENU,		// 각모듈의 Main화면이 QuickMenu하라는 메시지
 		DM_TOOLBUTTONENABLE,
-		DM_FINDMENU
+		DM_FINDMENU,
+
+		// Messages the screens send that this list lacked.
+		WORKSPACE_EXECUTE_MENU,	// 셸에 메뉴를 열라는 메시지
+		DTM_MENU,
+		DZMESSAGE_SAVE,
+		DZMESSAGE_APPLY,
+		DZMESSAGE_UI_NOTIFY_ChangeButtonEnable
 	}
 
 	// 메시지바인드에 사용할 Enum
