@@ -56,21 +56,28 @@ namespace Examples
         /// <summary>Shows a panel that paints a 1 px border from its WndProc with DrawUtil, and reads the top-left pixel off the screen.</summary>
         public static Color BorderPixel(Color color)
         {
-            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(40, 40), Size = new Size(200, 150) })
+            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(640, 420), Size = new Size(200, 150), TopMost = true })
             {
                 BorderedPanel panel = new BorderedPanel { BorderColor = color, Location = new Point(20, 20), Size = new Size(100, 60), BackColor = Color.White };
                 form.Controls.Add(panel);
                 form.Show();
                 for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                panel.Invalidate();
-                panel.Update();
-                System.Windows.Forms.Application.DoEvents();
-                Point origin = panel.PointToScreen(Point.Empty);
-                using (Bitmap shot = new Bitmap(1, 1))
+                Color pixel = Color.Empty;
+                for (int i = 0; i < 50 && pixel.ToArgb() != color.ToArgb(); i++)
                 {
-                    using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(origin, Point.Empty, new Size(1, 1));
-                    return shot.GetPixel(0, 0);
+                    // Waits for the X server to show the window; each round repaints and reads the top-left pixel again.
+                    panel.Invalidate();
+                    panel.Update();
+                    System.Windows.Forms.Application.DoEvents();
+                    Point origin = panel.PointToScreen(Point.Empty);
+                    using (Bitmap shot = new Bitmap(1, 1))
+                    {
+                        using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(origin, Point.Empty, new Size(1, 1));
+                        pixel = shot.GetPixel(0, 0);
+                    }
+                    if (pixel.ToArgb() != color.ToArgb()) System.Threading.Thread.Sleep(50);
                 }
+                return pixel;
             }
         }
 
