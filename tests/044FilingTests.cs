@@ -52,7 +52,16 @@ namespace Tests
                         continue;
                     }
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text == null && !(form is dialogSOLNONEX) && !(form is DLG_ERRLIST)) continue;
+                    if (text == null && !(form is dialogSOLNONEX) && !(form is DLG_ERRLIST))
+                    {
+                        // Any other dialog (the certificate choice) is cancelled.
+                        if (form.CancelButton != null)
+                        {
+                            Messages.Add(form.GetType().Name);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                        continue;
+                    }
                     string message = text != null ? (string)text.GetValue(form) : form.Text + ":" + string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text));
                     Messages.Add(message);
                     form.DialogResult = message.Contains("덮어쓰시겠습니까") ? DialogResult.Yes : DialogResult.OK;
@@ -109,7 +118,7 @@ namespace Tests
                 passWord = "pw", autoSubmit = "0", ym_insa = "2025", ty_report = "1", json_data = "{}",
                 str_companyList = new[] { new { cno = "1001", ccode = "1", form_code = singoType, key_closes = "K1", report_data = "", chugae_hometax_id = "", no_biz = "1234567890", nm_krcom = "가나상사" } }
             });
-            if (fields != null) param.Merge(JObject.FromObject(fields));
+            if (fields != null) param.Merge(JObject.FromObject(fields), new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Replace });
             return new[] { action, "TYPE|" + type, "LOGIN_ID|tester", "LOGINTOKEN|tk", "EXEC_OPTION|" + param.ToString(Newtonsoft.Json.Formatting.None) };
         }
 
@@ -169,6 +178,20 @@ namespace Tests
             Assert.StartsWith("A20 2025 1234567890\r\nB20001GANA", text);
             Assert.Equal(text, Decrypt(File.ReadAllText(Path.Combine(EosFolder, "C1234567.890")), Key()));
             Assert.Contains(Rows("044_logs", "/common/make/log/"), l => (string)l["result"] == "success" && (string)l["cno"] == "1001");
+        }
+
+        [Fact]
+        public void StartRunsTheModuleUpdateToTheEnd()
+        {
+            Arguments arguments = Arguments.Parse(new[] { "START" });
+            Assert.Equal(SmartAAction.START, arguments.action);
+            using (FormStart form = new FormStart())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(100, form.Controls.OfType<Progress>().Single().ProgressValue);
+                Assert.Equal("준비되었습니다.", form.Controls.OfType<Label>().First().Text);
+            }
         }
 
         [Fact]

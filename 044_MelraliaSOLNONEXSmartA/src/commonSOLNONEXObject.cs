@@ -168,7 +168,7 @@ namespace Melralia.SOLNONEX.SmartA
 
                 string form = (string)file["ty_form"] ?? singoType;
                 JArray comlist = json_comlist.ContainsKey(form) ? JArray.Parse(json_comlist[form]) : new JArray();
-                comlist.Add(new JObject { ["cno"] = file["cno"] ?? company.Value.cno, ["nm_file"] = file["nm_file"], ["key_closes"] = file["key_closes"] ?? company.Value.key_closes });
+                comlist.Add(new JObject { ["cno"] = (string)file["cno"] ?? company.Value.cno, ["nm_file"] = file["nm_file"], ["key_closes"] = (string)file["key_closes"] ?? company.Value.key_closes });
                 json_comlist[form] = comlist.ToString(Formatting.None);
             }
         }
