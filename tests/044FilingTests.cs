@@ -181,6 +181,36 @@ namespace Tests
         }
 
         [Fact]
+        public void AccountSendListsFailedCompanyThenEncryptsAndNotifiesSuccess()
+        {
+            var companies = new[]
+            {
+                new { cno = "1001", ccode = "1", key_closes = "K1", report_data = "", nm_krcom = "가나상사" },
+                new { cno = "1002", ccode = "2", key_closes = "K2", report_data = "", nm_krcom = "다라상사" }
+            };
+            Dialogs dialogs = Send(Args("SEND", 1, "SAVQ0101", new { str_companyList = companies }));
+
+            Assert.Contains(dialogs.Messages, m => m.StartsWith("안내:") && m.Contains("1002"));
+            Assert.Contains("A1234567890.101", dialogs.Messages.Last());
+            Assert.Equal("11I103200 2025\r\n17 0000001\r\n", File.ReadAllText(Path.Combine(folder, "A1234567890.101")));
+            JObject noti = Rows("044_logs", "/common/noti/").Last();
+            Assert.Equal(1, (int)noti["state"]);
+            Assert.StartsWith("A", (string)noti["key_auto"]);
+        }
+
+        [Fact]
+        public void AccountAutoSubmitUpdatesModulesAndStopsWhenNoCertificateIsChosen()
+        {
+            int before = Rows("044_logs", "/common/autohomtax/state/").Length;
+            Dialogs dialogs = Send(Args("SEND", 1, "SAVQ0101", new { autoSubmit = "1", id_homtax = "hid", pw_homtax = "hpw", form_singo = "F1" }));
+
+            Assert.Contains("CertVeriForm", dialogs.Messages);
+            JObject[] states = Rows("044_logs", "/common/autohomtax/state/").Skip(before).ToArray();
+            Assert.Equal(new[] { 3, 2 }, states.Select(r => (int)r["auto_state"]));
+            Assert.Contains("ECE1018", (string)states[1]["auto_json"]);
+        }
+
+        [Fact]
         public void StartRunsTheModuleUpdateToTheEnd()
         {
             Arguments arguments = Arguments.Parse(new[] { "START" });

@@ -28,6 +28,7 @@ namespace Melralia.SOLNONEX.SmartA
                 string param = Param(arguments);
                 switch (arguments.type)
                 {
+                    case SmartANumberType.ACCOUNT: encrypt = new accountSOLNONEX(param).Encrypt; break;
                     case SmartANumberType.COR: encrypt = new corSOLNONEX(param).Encrypt; break;
                     case SmartANumberType.HUMANRESOURCE: encrypt = new humanResourceSOLNONEX(param).Encrypt; break;
                     case SmartANumberType.REC: encrypt = new recSOLNONEX(param).Encrypt; break;

@@ -31,6 +31,7 @@ namespace Melralia.SOLNONEX.SmartA
         {
             progress.ProgressValue = 0;
             Refresh();
+            new DSMUpdater().Update();
             progress.ProgressValue = 100;
             lblState.Text = "준비되었습니다.";
         }
