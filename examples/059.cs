@@ -105,6 +105,7 @@ namespace Examples
             server.Start();
             Environment.SetEnvironmentVariable("MELRALIA_SCRAPING_SITE", server.BaseUrl);
             ServiceFactory.SFWUrl = server.BaseUrl + "SFW.asmx";
+            Environment.SetEnvironmentVariable("MELRALIA_DSW_48", server.BaseUrl + "DSW.asmx");
             Melralia.BravoVex.Scraping.Auth.DSW_48.AuthWebService.DefaultUrl = server.BaseUrl + "DSW.asmx";
             return server;
         }

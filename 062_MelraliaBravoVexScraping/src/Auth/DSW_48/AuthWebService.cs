@@ -12,9 +12,9 @@ namespace Melralia.BravoVex.Scraping.Auth.DSW_48
     public partial class AuthWebService : SoapHttpClientProtocol
     {
         /// <summary>
-        /// 인증 웹서비스 주소 설정 (앱 설정 "DSW_48" 이 있으면 그 값).
+        /// 인증 웹서비스 주소 설정 (환경 변수 MELRALIA_DSW_48이 있으면 그 값; 업데이트 모듈의 별도 AppDomain에도 통한다).
         /// </summary>
-        public static string DefaultUrl = System.Configuration.ConfigurationManager.AppSettings["DSW_48"] ?? "http://127.0.0.1/DSW.asmx";
+        public static string DefaultUrl = System.Environment.GetEnvironmentVariable("MELRALIA_DSW_48") ?? "http://127.0.0.1/DSW.asmx";
 
         public AuthWebService()
         {
