@@ -24,7 +24,7 @@ namespace Examples
         public static int Run(string[] args)
         {
             string job = args.Length > 0 ? args[0] : "scrap";
-            using (ServerStandIn.Server server = StartSite(args.Length > 1 ? args[1] : null))
+            using (ServerStandIn.Server server = StartSite(args.Length > 1 && args[1] != "" ? args[1] : null))
             {
                 switch (job)
                 {
@@ -65,12 +65,55 @@ namespace Examples
                         Console.WriteLine("password secret123 opens the key: " + Melralia.BravoVex.Scraping.Interface.DZ_PKCS.CheckCertPassword(
                             Certification.GetForderCertList(folder).Rows[0]["인증서경로"].ToString(), "secret123"));
                         break;
+                    case "certdialog":
+                        // The chooser scans the profile's LocalLow\NPKI; here the profile is a folder of the store.
+                        string profile = Path.Combine(ServerStandIn.Server.DataFolder, "profile");
+                        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(profile, ".config"));
+                        if (!Directory.Exists(Path.Combine(profile, "LocalLow"))) TestCertificate.Write(Path.Combine(profile, "LocalLow"), "hong()0001", "secret123");
+                        string password = args.Length > 2 ? args[2] : "secret123";
+                        System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 1500 };
+                        user.Tick += (s, e) => { user.Stop(); AnswerCertDialog(password); };
+                        user.Start();
+                        Print(EseroCertification.CertVerification(true, "", false, true, "1"));
+                        break;
                     default:
-                        Console.WriteLine("jobs: scrap ni api mux multi service certs");
+                        Console.WriteLine("jobs: scrap ni api mux multi service certs certdialog");
                         return 1;
                 }
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Plays the user at the open certificate chooser: the first certificate, the password, then 확인; when the
+        /// chooser stays open (wrong password) its message is printed and it is cancelled.
+        /// </summary>
+        private static void AnswerCertDialog(string password)
+        {
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                Melralia.BravoVex.Scraping.Interface.CertVeriForm chooser = form as Melralia.BravoVex.Scraping.Interface.CertVeriForm;
+                if (chooser == null) continue;
+                FindAll<System.Windows.Forms.TextBox>(chooser).ForEach(t => { if (t.UseSystemPasswordChar) t.Text = password; });
+                chooser.Button1.PerformClick();
+                if (chooser.Visible)
+                {
+                    Console.WriteLine("chooser says: " + chooser.label4.Text);
+                    chooser.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                }
+                return;
+            }
+        }
+
+        private static List<T> FindAll<T>(System.Windows.Forms.Control parent) where T : System.Windows.Forms.Control
+        {
+            List<T> found = new List<T>();
+            foreach (System.Windows.Forms.Control control in parent.Controls)
+            {
+                if (control is T) found.Add((T)control);
+                found.AddRange(FindAll<T>(control));
+            }
+            return found;
         }
 
         /// <summary>The licence file DSMUpdate\Xml\Auth.xml beside the program, with the user code the licence check sends.</summary>

@@ -215,12 +215,12 @@ namespace Melralia.BravoVex.Scraping
                         // Files (x86) on 64-bit Windows, and the LocalLow folder beside the
                         // profile folder on Vista and later (major version 6+). Rows from every
                         // root are appended to the same table.
-                        _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files";
+                        _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files";
                         GetCertInfo(_strDirPath, ref _tTable);
 
                         if (WinAPI.GetPlatform() == Platform.x64)
                         {
-                            _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files (x86)";
+                            _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files (x86)";
                             GetCertInfo(_strDirPath, ref _tTable);
                         }
 
@@ -297,12 +297,12 @@ namespace Melralia.BravoVex.Scraping
                 
                 if (string.IsNullOrEmpty(strForderPath))
                 {
-                    _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files";
+                    _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files";
                     GetCertInfo(_strDirPath, ref _tTable);
 
                     if (WinAPI.GetPlatform() == Platform.x64)
                     {
-                        _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files (x86)";
+                        _strDirPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files (x86)";
                         GetCertInfo(_strDirPath, ref _tTable);
                     }
 

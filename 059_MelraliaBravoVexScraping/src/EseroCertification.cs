@@ -462,13 +462,13 @@ namespace Melralia.BravoVex.Scraping
 				{
 					if (string.IsNullOrEmpty(strDrive) || drive.ToUpper().Contains("C:"))
 					{
-						certDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files";
+						certDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files";
 						GetCertInfo(certDir, ref certTable);
 						// On 64-bit systems both Program Files folders are scanned, so a
 						// certificate found in both appears twice.
 						if (WinAPI.GetPlatform() == Base.Platform.X64)
 						{
-							certDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)) + "Program Files (x86)";
+							certDir = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar) + "Program Files (x86)";
 							GetCertInfo(certDir, ref certTable);
 						}
 						// The LocalLow folder is checked only on Vista or later. It is found as
@@ -1131,7 +1131,7 @@ namespace Melralia.BravoVex.Scraping
 					Logger.Instance.WriteLine(strCertLogFileName, strPreLog + " === Interface 인증서 복사 시작 ===");
 					// Copies the certificate folder to <system drive>certTemp\\<folder name>, then
 					// writes success=1 to ResultCopy.ini as a flag for the scheduler.
-					copyPath = string.Format("{0}certTemp\\{1}", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)), Path.GetFileName(_clientPath));
+					copyPath = string.Format("{0}certTemp\\{1}", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar), Path.GetFileName(_clientPath));
 					CopyFolder(_clientPath, copyPath);
 
 					// Busy-waits about one second; TickCount wraps after about 49 days, but the
@@ -1141,7 +1141,7 @@ namespace Melralia.BravoVex.Scraping
 					{
 					} while (Environment.TickCount - startTick <= 1000);
 
-					string resultFile = string.Format("{0}certTemp\\ResultCopy.ini", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles)));
+					string resultFile = string.Format("{0}certTemp\\ResultCopy.ini", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar));
 					WriteINI("COPY", "success", "1", resultFile);
 					DeleteCopyCert();
 					Logger.Instance.WriteLine(strCertLogFileName, strPreLog + " === Interface 인증서 복사 종료 ===");
