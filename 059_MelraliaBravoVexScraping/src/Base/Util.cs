@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -11,11 +12,11 @@ namespace Melralia.BravoVex.Scraping.Base
     public static class Util
     {
         /// <summary>
-        /// 엔진 어셈블리가 있는 폴더 (서비스 플러그인 DLL과 설정 파일이 놓이는 곳).
+        /// 엔진 어셈블리가 설치된 폴더 (서비스 플러그인 DLL과 설정 파일이 놓이는 곳). 섀도 복사된 경우에도 원래 위치(CodeBase).
         /// </summary>
         public static string StartAssemblyPath()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
         }
 
         /// <summary>
