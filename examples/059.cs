@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Melralia.BravoVex.Scraping;
@@ -65,6 +66,7 @@ namespace Examples
                         Console.WriteLine("password secret123 opens the key: " + Melralia.BravoVex.Scraping.Interface.DZ_PKCS.CheckCertPassword(
                             Certification.GetForderCertList(folder).Rows[0]["인증서경로"].ToString(), "secret123"));
                         break;
+                    case "esero":
                     case "certdialog":
                         // The chooser scans the profile's LocalLow\NPKI; here the profile is a folder of the store.
                         string profile = Path.Combine(ServerStandIn.Server.DataFolder, "profile");
@@ -72,9 +74,18 @@ namespace Examples
                         if (!Directory.Exists(Path.Combine(profile, "LocalLow"))) TestCertificate.Write(Path.Combine(profile, "LocalLow"), "hong()0001", "secret123");
                         string password = args.Length > 2 ? args[2] : "secret123";
                         System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 1500 };
-                        user.Tick += (s, e) => { user.Stop(); AnswerCertDialog(password); };
+                        user.Tick += (s, e) => AnswerCertDialog(password);
                         user.Start();
-                        Print(EseroCertification.CertVerification(true, "", false, true, "1"));
+                        if (job == "certdialog")
+                        {
+                            Print(EseroCertification.CertVerification(true, "", false, true, "1"));
+                            break;
+                        }
+                        Print(EseroCertification.CertInfo(true, false));
+                        chooserAnswers = 0;
+                        Print(EseroCertification.CheckRegisterCert());
+                        chooserAnswers = 0;
+                        Console.WriteLine("RegisterCertification: " + EseroCertification.RegisterCertification("71", "1", false, 1, false));
                         break;
                     default:
                         Console.WriteLine("jobs: scrap ni api mux multi service certs certdialog");
@@ -84,24 +95,34 @@ namespace Examples
             return 0;
         }
 
+        private static int chooserAnswers;
+
         /// <summary>
-        /// Plays the user at the open certificate chooser: the first certificate, the password, then 확인; when the
-        /// chooser stays open (wrong password) its message is printed and it is cancelled.
+        /// Plays the user: at the certificate chooser, the first certificate, the password, then 확인 (when it stays
+        /// open, its message is printed and it is cancelled; a chooser opened again is cancelled); any other
+        /// dialog (a message box) is printed and answered No.
         /// </summary>
         private static void AnswerCertDialog(string password)
         {
-            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            foreach (System.Windows.Forms.Form form in new List<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()))
             {
                 Melralia.BravoVex.Scraping.Interface.CertVeriForm chooser = form as Melralia.BravoVex.Scraping.Interface.CertVeriForm;
-                if (chooser == null) continue;
-                FindAll<System.Windows.Forms.TextBox>(chooser).ForEach(t => { if (t.UseSystemPasswordChar) t.Text = password; });
-                chooser.Button1.PerformClick();
-                if (chooser.Visible)
+                if (!form.Visible || !form.Modal) continue;
+                if (chooser == null)
                 {
-                    Console.WriteLine("chooser says: " + chooser.label4.Text);
-                    chooser.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Console.WriteLine("dialog: " + (text != null ? text.GetValue(form) : form.Text));
+                    form.DialogResult = System.Windows.Forms.DialogResult.No;
+                    continue;
                 }
-                return;
+                if (chooserAnswers++ == 0)
+                {
+                    FindAll<System.Windows.Forms.TextBox>(chooser).ForEach(t => { if (t.UseSystemPasswordChar) t.Text = password; });
+                    chooser.Button1.PerformClick();
+                    if (!chooser.Visible) return;
+                    Console.WriteLine("chooser says: " + chooser.label4.Text);
+                }
+                chooser.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
         }
 

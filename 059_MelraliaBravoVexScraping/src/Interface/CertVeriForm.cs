@@ -143,7 +143,6 @@ namespace Melralia.BravoVex.Scraping.Interface
 
         private void ShowCertTable(DataTable table)
         {
-            label4.Text = string.Empty;
             if (table.Columns.Count == 1)
             {
                 label4.Text = table.Rows.Count > 0 ? table.Rows[0][0].ToString() : string.Empty;
