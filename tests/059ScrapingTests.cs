@@ -75,8 +75,8 @@ namespace Tests
         public void MissingMandatoryValueAndReversedPeriodAreRefusedBeforeLogin()
         {
             object[] request = Example059.Request();
-            request[11] = "";
-            Assert.Contains("[EIE2079]", (string)NonAuth(request).Rows[0][0]);
+            request[5] = "";
+            Assert.Contains("[EIE2079] 필수 데이터가 입력되지 않았습니다.[로그인아이디]", (string)NonAuth(request).Rows[0][0]);
             request = Example059.Request();
             request[12] = "20991231";
             Assert.Contains("[EIE2004]", (string)NonAuth(request).Rows[0][0]);

@@ -13,8 +13,9 @@ namespace Melralia.BravoVex.Scraping
     public partial class SendDataCLS
     {
         /// <summary>
-        /// 19개 인자를 서비스별 인자 목록(PARAMLIST)으로 검증한다. 필수(M) 항목이 비었거나 조회기간이 잘못되면
-        /// InvalidArgumentException. 알 수 없는 서비스는 EIE2016.
+        /// 19개 인자를 서비스별 인자 목록(PARAMLIST)으로 검증한다. 로그인 항목(아이디, 비밀번호, 인증서명, 인증서비밀번호)과
+        /// 거래구분 중 필수(M)인 것이 비었거나, 주어진 조회기간의 형식이나 순서가 잘못되면 InvalidArgumentException.
+        /// 로그인만 하는 요청(거래구분 00)이나 기간 없이 조회하는 요청도 있으므로 나머지 항목은 서비스가 판단한다.
         /// </summary>
         private object[] ObjectValidationCheck(object[] Param)
         {
@@ -23,23 +24,17 @@ namespace Melralia.BravoVex.Scraping
                 throw new InvalidArgumentException(ERRMSG.EIE2001);
             }
             List<string> items = PARAMLIST.getList(Param[0].ToString(), Param[1].ToString(), Param[2].ToString(), Param[3].ToString(), Param[4].ToString());
-            if (items.Count != 14)
+            foreach (int i in new int[] { 0, 1, 2, 3, 5 })
             {
-                throw new InvalidArgumentException(ERRMSG.EIE2016);
-            }
-            for (int i = 0; i < items.Count; i++)
-            {
-                string name = items[i].Substring(0, items[i].LastIndexOf('/'));
-                if (items[i].EndsWith("/M") && string.IsNullOrEmpty(Param[5 + i].ToString().Trim()))
+                if (items.Count == 14 && items[i].EndsWith("/M") && string.IsNullOrEmpty(Param[5 + i].ToString().Trim()))
                 {
-                    throw new InvalidArgumentException(ERRMSG.EIE2079 + "[" + name + "]");
+                    throw new InvalidArgumentException(ERRMSG.EIE2079 + "[" + items[i].Substring(0, items[i].LastIndexOf('/')) + "]");
                 }
             }
-            // 조회기간: 시작일과 종료일이 필수인 서비스만 형식과 순서를 본다.
-            if (items[7] == "조회시작일자/M" && items[8] == "조회종료일자/M")
+            string from = Param[12].ToString().Trim();
+            string to = Param[13].ToString().Trim();
+            if (items.Count == 14 && items[7] == "조회시작일자/M" && from != "" && to != "")
             {
-                string from = Param[12].ToString().Trim();
-                string to = Param[13].ToString().Trim();
                 if (!Checker.IsDate(from, false) || !Checker.IsDate(to, false))
                 {
                     throw new InvalidArgumentException(ERRMSG.EIE2005);
