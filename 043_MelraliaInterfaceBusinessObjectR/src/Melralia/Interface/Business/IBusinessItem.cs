@@ -7,9 +7,11 @@ namespace Melralia.Interface.Business
     /// </summary>
     public interface IBusinessItem
     {
-        /// <summary>
-        /// 항목이 쓰는 작업공간 정보.
-        /// </summary>
         IWorkspaceContext WorkspaceContext { get; }
+
+        /// <summary>
+        /// 이 항목을 읽어 들인 상위 항목(없으면 null).
+        /// </summary>
+        IBusinessItem ParentBusinessItem { get; }
     }
 }

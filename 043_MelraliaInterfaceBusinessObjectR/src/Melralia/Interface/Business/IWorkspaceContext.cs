@@ -10,15 +10,15 @@ namespace Melralia.Interface.Business
         string ID { get; }
         IBusinessInfo Business { get; }
         IWorkspaceConnection Connection { get; }
+
+        /// <summary>
+        /// 이 작업공간을 연 화면 컨테이너(없으면 null).
+        /// </summary>
+        IBusinessItemContainer Container { get; }
         string 제품코드 { get; }
         string 키락ID { get; }
         string 사용자ID { get; }
         string 프로그램명 { get; }
-
-        /// <summary>
-        /// 이 작업공간을 담고 있는 상위 작업공간 (없으면 null).
-        /// </summary>
-        IWorkspaceContext Container { get; }
 
         /// <summary>
         /// 접속 정보를 따로 바꿀 수 있는 사본을 만든다.
