@@ -178,7 +178,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             {
                 // With Ctrl or Alt held the key falls through to the base handling, so shortcuts
                 // such as Ctrl+Tab keep working.
-                if (!Common.ControlUtil.IsControlPress() && !Common.ControlUtil.IsAltPress())
+                if (!Common::ControlUtil.IsControlPress() && !Common::ControlUtil.IsAltPress())
                 {
                     // Returning true swallows Tab even when nothing subscribes to KeyDown, so
                     // focus then stays on this control.
@@ -190,7 +190,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             }
             else if (keyData == (Keys.Shift | Keys.Tab))
             {
-                if (!Common.ControlUtil.IsControlPress() && !Common.ControlUtil.IsAltPress())
+                if (!Common::ControlUtil.IsControlPress() && !Common::ControlUtil.IsAltPress())
                 {
                     if (this.KeyDown != null)
                         this.KeyDown(this, new DzKeyEventArgs(keyData));
@@ -208,7 +208,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                 case Keys.Return:
                     // Any modifier makes the key fall through to base, so Shift+Arrow and
                     // Ctrl+Enter keep their default behaviour.
-                    if (!Common.ControlUtil.IsControlPress() && !Common.ControlUtil.IsShiftPress() && !Common.ControlUtil.IsAltPress())
+                    if (!Common::ControlUtil.IsControlPress() && !Common::ControlUtil.IsShiftPress() && !Common::ControlUtil.IsAltPress())
                     {
                         if (keyData == Keys.Left)
                         {
