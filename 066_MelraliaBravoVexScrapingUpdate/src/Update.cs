@@ -520,7 +520,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
                 try
                 {
-                    Common.CheckDirectory(targetXmlPath);
+                    Auth.Common.CheckDirectory(targetXmlPath);
 
                     if (File.Exists(sourceXmlPath))
                     {
@@ -841,12 +841,12 @@ namespace Melralia.BravoVex.Scraping.Update
 
         private void SaveXML(DataTable updateTable)
         {
-            Common.CheckDirectory(_XmlPath);
+            Auth.Common.CheckDirectory(_XmlPath);
 
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
 
-            Common.CreateXML(_XmlPath, "UpdateFileInfo");
+            Auth.Common.CreateXML(_XmlPath, "UpdateFileInfo");
 
             try
             {
