@@ -32,7 +32,7 @@ namespace Melralia.Common.Windows.Forms
         /// <summary>
         /// 화면에 보이는 스플래시폼
         /// </summary>
-        private SbSplashBarForm _form;
+        private SpSplashBarForm _form;
         /// <summary>
         /// 변경되 보이기 값
         /// </summary>
@@ -290,7 +290,7 @@ namespace Melralia.Common.Windows.Forms
             {
                 // The form is created and shown on the worker thread, and the DoEvents calls below
                 // pump that thread's messages.
-                _form = new SbSplashBarForm( this._parent, _message );
+                _form = new SpSplashBarForm( this._parent, _message );
                 _form.TopMost = true;
                 _form.Show();
                 // Visibility is reset to shown, so a Visible = false set before Show does not hide

@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Resources;
 
 #endregion
 

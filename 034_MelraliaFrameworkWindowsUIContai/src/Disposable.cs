@@ -1,6 +1,5 @@
 using System;
 using Melralia.Common.Windows;
-using Melralia.Common.Windows.Form;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 

@@ -14,169 +14,73 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// event never affects another. Adding the same handler twice makes it run twice. Removing
         /// a handler that was never added changes nothing.
         /// </summary>
-        public event DragRowColEventHandler AfterDragRow
-        {
-            add { dg += value; }
-            remove { dg -= value; }
-        }
+        public event DragRowColEventHandler AfterDragRow;
 
-        public event SpCellClickEventHandler CellClick
-        {
-            add { dh += value; }
-            remove { dh -= value; }
-        }
+        // CellClick: declared in SpFlexGrid.cs
 
         /// <summary>
         /// The name matches a standard Control event. A subscription made through a base-typed
         /// reference reaches the base event, not these accessors.
         /// </summary>
-        public event EventHandler DoubleClick
-        {
-            add { di += value; }
-            remove { di -= value; }
-        }
+        public event EventHandler DoubleClick;
 
-        public event DzContextMenuItemClickEventHandler ContextMenuItemClick
-        {
-            add { dj += value; }
-            remove { dj -= value; }
-        }
+        // ContextMenuItemClick: declared in SpFlexGrid.cs
 
-        public event ValidateEditEventHandler ValidateEdit
-        {
-            add { dk += value; }
-            remove { dk -= value; }
-        }
+        // ValidateEdit: declared in SpFlexGrid.cs
 
-        public event RowColEventHandler LeaveEdit
-        {
-            add { dl += value; }
-            remove { dl -= value; }
-        }
+        public event RowColEventHandler LeaveEdit;
 
         /// <summary>
         /// Paired with AfterSort, and each has a separate handler list. A handler on one is not
         /// called for the other.
         /// </summary>
-        public event SortColEventHandler BeforeSort
-        {
-            add { dm += value; }
-            remove { dm -= value; }
-        }
+        // BeforeSort: declared in SpFlexGrid.cs
 
-        public event SortColEventHandler AfterSort
-        {
-            add { dn += value; }
-            remove { dn -= value; }
-        }
+        // AfterSort: declared in SpFlexGrid.cs
 
-        public event System.ComponentModel.ListChangedEventHandler AfterDataRefresh
-        {
-            add { dp += value; }
-            remove { dp -= value; }
-        }
+        public event System.ComponentModel.ListChangedEventHandler AfterDataRefresh;
 
-        public event RangeEventHandler AfterSelChange
-        {
-            add { dq += value; }
-            remove { dq -= value; }
-        }
+        public event RangeEventHandler AfterSelChange;
 
         /// <summary>
         /// The name matches a standard Control event. A subscription made through a base-typed
         /// reference reaches the base event, not these accessors.
         /// </summary>
-        public event EventHandler LostFocus
-        {
-            add { dr += value; }
-            remove { dr -= value; }
-        }
+        public event EventHandler LostFocus;
 
         /// <summary>
         /// The name matches a standard Control event. A subscription made through a base-typed
         /// reference reaches the base event, not these accessors.
         /// </summary>
-        public event EventHandler GotFocus
-        {
-            add { du += value; }
-            remove { du -= value; }
-        }
+        public event EventHandler GotFocus;
 
-        public event SpMergedRangeEventHandler BeforeMergedRange
-        {
-            add { dv += value; }
-            remove { dv -= value; }
-        }
+        public event SpMergedRangeEventHandler BeforeMergedRange;
 
-        public event SpActivateToolTipEventHandler ActivateToolTip
-        {
-            add { dw += value; }
-            remove { dw -= value; }
-        }
+        // ActivateToolTip: declared in SpFlexGrid.cs
 
-        public event SpCheckedChangedEventHandler ChangedChecked
-        {
-            add { eb += value; }
-            remove { eb -= value; }
-        }
+        public event SpCheckedChangedEventHandler ChangedChecked;
 
-        public event SpBeforeCellCheckEventHandler BeforeCellCheck
-        {
-            add { ec += value; }
-            remove { ec -= value; }
-        }
+        // BeforeCellCheck: declared in SpFlexGrid.cs
 
-        public event RowColEventHandler CellButtonClick
-        {
-            add { ed += value; }
-            remove { ed -= value; }
-        }
+        public event RowColEventHandler CellButtonClick;
 
         /// <summary>
         /// Paired with AfterRemoveRow. Both share the delegate type but keep separate handler
         /// lists.
         /// </summary>
-        public event SpRemoveRowEventHandler BeforeRemoveRow
-        {
-            add { ee += value; }
-            remove { ee -= value; }
-        }
+        // BeforeRemoveRow: declared in SpFlexGrid.cs
 
-        public event SpRemoveRowEventHandler AfterRemoveRow
-        {
-            add { ef += value; }
-            remove { ef -= value; }
-        }
+        // AfterRemoveRow: declared in SpFlexGrid.cs
 
-        public event SpBeforeDoubleClickEventHandler BeforeDoubleClick
-        {
-            add { eg += value; }
-            remove { eg -= value; }
-        }
+        // BeforeDoubleClick: declared in SpFlexGrid.cs
 
-        public event SpBeforeContextMenuShowEventHandler BeforeContextMenuShow
-        {
-            add { eh += value; }
-            remove { eh -= value; }
-        }
+        // BeforeContextMenuShow: declared in SpFlexGrid.cs
 
-        public event SpDataSourceChangeEventHandler DataSourceChange
-        {
-            add { ei += value; }
-            remove { ei -= value; }
-        }
+        // DataSourceChange: declared in SpFlexGrid.cs
 
-        public event SpCustomExcelDisplayTextEventHandler CustomExcelDisplayText
-        {
-            add { ej += value; }
-            remove { ej -= value; }
-        }
+        // CustomExcelDisplayText: declared in SpFlexGrid.cs
 
-        public event SpCheckBoxRClickButtonEventHandler checkBoxRClickButton
-        {
-            add { ek += value; }
-            remove { ek -= value; }
-        }
+        public event SpCheckBoxRClickButtonEventHandler checkBoxRClickButton;
 
         /// <summary>
         /// Paired with MouseLeaveCell, and each keeps its own handler list. Unsubscribing from one

@@ -4,16 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
-using System.Runtime.Serialization.Formatters.Soap;
 using System.Security.Cryptography;
 //
 using C1.Win.C1FlexGrid;
+using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
 using C1.Win.C1FlexGrid.Util;
-using C1.C1Excel;
 
 using Melralia.Fuzzy.Framework;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 	/// <summary>
 	/// FlexGrid
@@ -252,25 +250,25 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 
 		#region [---------------- USER EVENT SINK ---------------]
 		void OnCheckBoxRClickButton(object sender, SpCheckBoxRClickButtonEventArgs e) {
-			if(ek != null) ek(sender, e);
+			if(checkBoxRClickButton != null) checkBoxRClickButton(sender, e);
 		}
 
-		void OnAfterRemoveRow(object sender, SpRemoveRowEventArgs e) {
-			if(ef != null) {
+		void OnAfterRemoveRow(object sender, SpAddRowEventArgs e) {
+			if(AfterRemoveRow != null) {
 				// Arguments are logged only when someone has subscribed, and subscribers receive
 				// this wrapper as the sender. The same pattern is used by the other forwarding
 				// handlers here.
 				WriteLog("AfterRemoveRow", "e.Cancel", e.Cancel);
 				WriteLog("AfterRemoveRow", "e.Row", e.Row);
-				ef(this, e);
+				AfterRemoveRow(this, e);
 			}
 		}
 
-		void OnBeforeRemoveRow(object sender, SpRemoveRowEventArgs e) {
-			if(ee != null) {
+		void OnBeforeRemoveRow(object sender, SpAddRowEventArgs e) {
+			if(BeforeRemoveRow != null) {
 				WriteLog("BeforeRemoveRow", "e.Cancel", e.Cancel);
 				WriteLog("BeforeRemoveRow", "e.Row", e.Row);
-				ee(this, e);
+				BeforeRemoveRow(this, e);
 			}
 		}
 
@@ -284,21 +282,21 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		}
 
 		protected virtual void OnDataSourceChange(object sender, SpDataSourceChangeEventArgs e) {
-			if(ei != null) {
+			if(DataSourceChange != null) {
 				WriteLog("DataSourceChange", "e.Col", e.Col);
 				WriteLog("DataSourceChange", "e.DataChangeType", e.DataChangeType);
 				WriteLog("DataSourceChange", "e.OrginEventArgs", e.OrginEventArgs);
 				WriteLog("DataSourceChange", "e.Row", e.Row);
-				ei(this, e);
+				DataSourceChange(this, e);
 			}
 		}
 
 		void OnCustomExcelDisplayText(object sender, SpCustomExcelDisplayTextEventArgs e) {
-			if(ej != null) {
+			if(CustomExcelDisplayText != null) {
 				WriteLog("CustomExcelDisplayText", "e.Col", e.Col);
 				WriteLog("CustomExcelDisplayText", "e.DisplayText", e.DisplayText);
 				WriteLog("CustomExcelDisplayText", "e.Row", e.Row);
-				ej(this, e);
+				CustomExcelDisplayText(this, e);
 			}
 		}
 
@@ -347,38 +345,38 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		}
 
 		protected void OnCellButtonClick(object sender, RowColEventArgs e) {
-			if(ed != null) ed(this, e);
+			if(CellButtonClick != null) CellButtonClick(this, e);
 		}
 
 		protected virtual void OnBeforeCellCheck(object sender, SpBeforeCellCheckEventArgs e) {
-			if(ec != null) {
+			if(BeforeCellCheck != null) {
 				WriteLog("BeforeCellCheck", "e.Cancel", e.Cancel);
 				WriteLog("BeforeCellCheck", "e.CheckState", e.CheckState);
 				WriteLog("BeforeCellCheck", "e.Col", e.Col);
 				WriteLog("BeforeCellCheck", "e.Row", e.Row);
-				ec(this, e);
+				BeforeCellCheck(this, e);
 			}
 		}
 
 		protected virtual void OnChangedChecked(object sender, SpCheckedChangedEventArgs e) {
-			if(eb != null) {
+			if(ChangedChecked != null) {
 				WriteLog("ChangedChecked", "e.Cancel", e.Cancel);
 				WriteLog("ChangedChecked", "e.Col", e.Col);
 				WriteLog("ChangedChecked", "e.Row", e.Row);
 				WriteLog("ChangedChecked", "e.Checked", e.Checked);
-				eb(this, e);
+				ChangedChecked(this, e);
 			}
 		}
 		#endregion
 
 		protected virtual void OnActivateToolTip(SpActivateToolTipEventArgs e) {
-			if((object)dw != null) {
+			if((object)ActivateToolTip != null) {
 				WriteLog("OnActivateToolTip", "e.Cancel", e.Cancel);
 				WriteLog("OnActivateToolTip", "e.Col", e.Col);
 				WriteLog("OnActivateToolTip", "e.Row", e.Row);
 				WriteLog("OnActivateToolTip", "e.Text", e.Text);
 				WriteLog("OnActivateToolTip", "e.Unconditional", e.Unconditional);
-				dw(this, e);
+				ActivateToolTip(this, e);
 			}
 		}
 
@@ -463,24 +461,24 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		/// </summary>
 		protected void m_gridControl_GotFocus(object sender, EventArgs e) {
 			// Focus changes are forwarded with this wrapper as the sender, not the inner grid.
-			if(du != null) du(this, e);
+			if(GotFocus != null) GotFocus(this, e);
 		}
 		/// <summary>
 		/// Gridcontrol 포커스 이벤트
 		/// </summary>
 		protected void m_gridControl_LostFocus(object sender, EventArgs e) {
-			if(dr != null) dr(this, e);
+			if(LostFocus != null) LostFocus(this, e);
 		}
 
 		/// <summary>
 		/// Gridcontrol 합친셀 이벤트
 		/// </summary>
 		protected virtual void OnMergedRange(object sender, SpMergedRangeEventArgs e) {
-			if(dv != null) {
+			if(BeforeMergedRange != null) {
 				WriteLog("BeforeMergedRange", "e.Col", e.Col);
 				WriteLog("BeforeMergedRange", "e.Range", e.Range);
 				WriteLog("BeforeMergedRange", "e.Row", e.Row);
-				dv(this, e);
+				BeforeMergedRange(this, e);
 			}
 		}
 
@@ -512,11 +510,11 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		}
 
 		protected void OnAfterSelChange(object sender, RangeEventArgs e) {
-			if(dq != null) {
+			if(AfterSelChange != null) {
 				WriteLog("AfterSelChange", "e.Cancel", e.Cancel);
 				WriteLog("AfterSelChange", "e.NewRange", e.NewRange);
 				WriteLog("AfterSelChange", "e.OldRange", e.OldRange);
-				dq(this, e);
+				AfterSelChange(this, e);
 			}
 
 		}

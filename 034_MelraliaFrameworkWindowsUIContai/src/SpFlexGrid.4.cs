@@ -16,19 +16,19 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         protected virtual void OnAfterDataRefresh(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            if (dp != null)
+            if (AfterDataRefresh != null)
             {
                 this.WriteLog("AfterDataRefresh", "e.ListChangedType", e.ListChangedType);
                 this.WriteLog("AfterDataRefresh", "e.NewIndex", e.NewIndex);
                 this.WriteLog("AfterDataRefresh", "e.OldIndex", e.OldIndex);
                 this.WriteLog("AfterDataRefresh", "e.PropertyDescriptor", e.PropertyDescriptor);
-                dp(this, e);
+                AfterDataRefresh(this, e);
             }
         }
 
         protected virtual void OnBeforeAddDataRow(object sender, SpAddRowEventArgs e)
         {
-            if (cl != null)
+            if (BeforeAddDataRow != null)
             {
                 this.WriteLog("BeforeAddDataRow", "e.Cancel", e.Cancel);
                 this.WriteLog("BeforeAddDataRow", "e.DataIndex", e.DataIndex);
@@ -36,7 +36,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("BeforeAddDataRow", "e.Row", e.Row);
                 this.WriteLog("BeforeAddDataRow", "e.Selectable", e.Selectable);
                 this.WriteLog("BeforeAddDataRow", "e.SelectableColName", e.SelectableColName);
-                cl(this, e);
+                BeforeAddDataRow(this, e);
             }
         }
 
@@ -65,13 +65,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnBeforeSort(object sender, SortColEventArgs e)
         {
-            if (dm != null)
+            if (BeforeSort != null)
             {
                 this.WriteLog("BeforeSort", "e.Cancel", e.Cancel);
                 this.WriteLog("BeforeSort", "e.Col", e.Col);
                 this.WriteLog("BeforeSort", "e.Handled", e.Handled);
                 this.WriteLog("BeforeSort", "e.Order", e.Order);
-                dm(this, e);
+                BeforeSort(this, e);
             }
         }
 
@@ -80,13 +80,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnAfterSort(object sender, SortColEventArgs e)
         {
-            if (dn != null)
+            if (AfterSort != null)
             {
                 this.WriteLog("AfterSort", "e.Cancel", e.Cancel);
                 this.WriteLog("AfterSort", "e.Col", e.Col);
                 this.WriteLog("AfterSort", "e.Handled", e.Handled);
                 this.WriteLog("AfterSort", "e.Order", e.Order);
-                dn(this, e);
+                AfterSort(this, e);
             }
         }
 
@@ -95,13 +95,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected virtual void OnValidateEdit(object sender, ValidateEditEventArgs e)
         {
-            if (dk != null)
+            if (ValidateEdit != null)
             {
                 this.WriteLog("ValidateEdit", "e.Cancel", e.Cancel);
                 this.WriteLog("ValidateEdit", "e.Checkbox", e.Checkbox);
                 this.WriteLog("ValidateEdit", "e.Col", e.Col);
                 this.WriteLog("ValidateEdit", "e.Row", e.Row);
-                dk(this, e);
+                ValidateEdit(this, e);
             }
         }
 
@@ -110,12 +110,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected virtual void OnLeaveEdit(object sender, RowColEventArgs e)
         {
-            if (dl != null)
+            if (LeaveEdit != null)
             {
                 this.WriteLog("LeaveEdit", "e.Cancel", e.Cancel);
                 this.WriteLog("LeaveEdit", "e.Col", e.Col);
                 this.WriteLog("LeaveEdit", "e.Row", e.Row);
-                dl(this, e);
+                LeaveEdit(this, e);
             }
         }
 
@@ -124,8 +124,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnBeforePopupDropDown(object sender, SpPopupDropDownEventArgs e)
         {
-            if (cu != null)
-                cu(this, e);
+            if (BeforePopupDropDown != null)
+                BeforePopupDropDown(this, e);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnDropDownComplete(object sender, SpDropDownCompletedEventArgs e)
         {
-            if (cv != null)
+            if (DropDownComplete != null)
             {
                 this.WriteLog("DropDownComplete", "e.Cancel", e.Cancel);
                 this.WriteLog("DropDownComplete", "e.Col", e.Col);
@@ -142,7 +142,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("DropDownComplete", "e.OldKeyData", e.OldKeyData);
                 this.WriteLog("DropDownComplete", "e.OldValueData", e.OldValueData);
                 this.WriteLog("DropDownComplete", "e.Row", e.Row);
-                cv(this, e);
+                DropDownComplete(this, e);
             }
         }
 
@@ -151,7 +151,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnHeaderClick(object sender, SpRowColHeaderClickEventArgs e)
         {
-            if (cw != null)
+            if (HeaderClick != null)
             {
                 this.WriteLog("HeaderClick", "e.Button", e.Button);
                 this.WriteLog("HeaderClick", "e.CheckBox", e.CheckBox);
@@ -162,7 +162,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("HeaderClick", "e.Row", e.Row);
                 this.WriteLog("HeaderClick", "e.X", e.X);
                 this.WriteLog("HeaderClick", "e.Y", e.Y);
-                cw(this, e);
+                HeaderClick(this, e);
             }
         }
 
@@ -171,7 +171,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnCellClick(object sender, SpCellClickEventArgs e)
         {
-            if (dh != null)
+            if (CellClick != null)
             {
                 this.WriteLog("CellClick", "e.Button", e.Button);
                 this.WriteLog("CellClick", "e.CheckBox", e.CheckBox);
@@ -181,7 +181,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("CellClick", "e.Row", e.Row);
                 this.WriteLog("CellClick", "e.X", e.X);
                 this.WriteLog("CellClick", "e.Y", e.Y);
-                dh(this, e);
+                CellClick(this, e);
             }
         }
 
@@ -190,9 +190,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         private void OnBeforeDoubleClick(object sender, SpBeforeDoubleClickEventArgs e)
         {
-            if (eg != null)
+            if (BeforeDoubleClick != null)
             {
-                eg(this, e);
+                BeforeDoubleClick(this, e);
             }
         }
 
@@ -201,9 +201,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnDoubleClick(object sender, EventArgs e)
         {
-            if (di != null)
+            if (DoubleClick != null)
             {
-                di(this, e);
+                DoubleClick(this, e);
             }
         }
 
@@ -212,10 +212,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnKeyPressEdit(object sender, KeyPressEditEventArgs e)
         {
-            if (dd != null)
+            if (KeyPressEdit != null)
             {
                 this.WriteLog("KeyPressEdit", "e.KeyChar", e.KeyChar);
-                dd(this, e);
+                KeyPressEdit(this, e);
             }
         }
 
@@ -224,10 +224,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (da != null)
+            if (KeyPress != null)
             {
                 this.WriteLog("KeyPress", "e.KeyChar", e.KeyChar);
-                da(this, e);
+                KeyPress(this, e);
             }
         }
 
@@ -236,10 +236,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnKeyDownEdit(object sender, KeyEditEventArgs e)
         {
-            if (dc != null)
+            if (KeyDownEdit != null)
             {
                 this.WriteLog("KeyDownEdit", "e.KeyValue", e.KeyValue);
-                dc(this, e);
+                KeyDownEdit(this, e);
             }
         }
 
@@ -261,10 +261,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     return;
                 }
             }
-            if (cz != null)
+            if (KeyDown != null)
             {
                 this.WriteLog("KeyDown", "e.KeyValue", e.KeyValue);
-                cz(this, e);
+                KeyDown(this, e);
             }
         }
 
@@ -273,10 +273,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnKeyUpEdit(object sender, KeyEditEventArgs e)
         {
-            if (de != null)
+            if (KeyUpEdit != null)
             {
                 this.WriteLog("KeyUpEdit", "e.KeyValue", e.KeyValue);
-                de(this, e);
+                KeyUpEdit(this, e);
             }
         }
 
@@ -285,10 +285,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnKeyUp(object sender, KeyEventArgs e)
         {
-            if (db != null)
+            if (KeyUp != null)
             {
                 this.WriteLog("KeyUp", "e.KeyValue", e.KeyValue);
-                db(this, e);
+                KeyUp(this, e);
             }
         }
 
@@ -297,13 +297,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnAfterDragRow(object sender, DragRowColEventArgs e)
         {
-            if (dg != null)
+            if (AfterDragRow != null)
             {
                 this.WriteLog("AfterDragRow", "e.Cancel", e.Cancel);
                 this.WriteLog("AfterDragRow", "e.Col", e.Col);
                 this.WriteLog("AfterDragRow", "e.Position", e.Position);
                 this.WriteLog("AfterDragRow", "e.Row", e.Row);
-                dg(this, e);
+                AfterDragRow(this, e);
             }
         }
 
@@ -317,13 +317,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             this.AdjustmentGridSize();
             this.SaveColumnStyles();
             m_footerControl.Invalidate();
-            if (df != null)
+            if (AfterDragColumn != null)
             {
                 this.WriteLog("AfterDragColumn", "e.Cancel", e.Cancel);
                 this.WriteLog("AfterDragColumn", "e.Col", e.Col);
                 this.WriteLog("AfterDragColumn", "e.Position", e.Position);
                 this.WriteLog("AfterDragColumn", "e.Row", e.Row);
-                df(this, e);
+                AfterDragColumn(this, e);
             }
         }
 
@@ -361,8 +361,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnOwnerDrawFixedCell(object sender, OwnerDrawCellEventArgs e)
         {
-            if (cs != null)
-                cs(this, e);
+            if (OwnerDrawFixedCell != null)
+                OwnerDrawFixedCell(this, e);
         }
 
         /// <summary>
@@ -370,8 +370,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnOwnerDrawCell(object sender, OwnerDrawCellEventArgs e)
         {
-            if (ct != null)
-                ct(this, e);
+            if (OwnerDrawCell != null)
+                OwnerDrawCell(this, e);
         }
 
         /// <summary>
@@ -379,12 +379,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnBeforeRowChange(object sender, RangeEventArgs e)
         {
-            if (cq != null)
+            if (BeforeRowChange != null)
             {
                 this.WriteLog("BeforeRowChange", "e.Cancel", e.Cancel);
                 this.WriteLog("BeforeRowChange", "e.NewRange", e.NewRange);
                 this.WriteLog("BeforeRowChange", "e.OldRange", e.OldRange);
-                cq(this, e);
+                BeforeRowChange(this, e);
             }
         }
 
@@ -393,9 +393,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnAfterRowChange(object sender, RangeEventArgs e)
         {
-            if (cr != null)
+            if (AfterRowChange != null)
             {
-                cr(this, e);
+                AfterRowChange(this, e);
             }
             // DisplayContainer runs on every row change, whether or not anyone subscribed to the
             // event.
@@ -407,12 +407,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnBeforeColChange(object sender, RangeEventArgs e)
         {
-            if (co != null)
+            if (BeforeColChange != null)
             {
                 this.WriteLog("BeforeColChange", "e.Cancel", e.Cancel);
                 this.WriteLog("BeforeColChange", "e.NewRange", e.NewRange);
                 this.WriteLog("BeforeColChange", "e.OldRange", e.OldRange);
-                co(this, e);
+                BeforeColChange(this, e);
             }
         }
 
@@ -421,12 +421,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnAfterColChange(object sender, RangeEventArgs e)
         {
-            if (cp != null)
+            if (AfterColChange != null)
             {
                 this.WriteLog("OnAfterColChange", "e.Cancel", e.Cancel);
                 this.WriteLog("OnAfterColChange", "e.NewRange", e.NewRange);
                 this.WriteLog("OnAfterColChange", "e.OldRange", e.OldRange);
-                cp(this, e);
+                AfterColChange(this, e);
             }
         }
 
@@ -435,7 +435,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnAfterAddDataRow(object sender, SpAddRowEventArgs e)
         {
-            if (cm != null)
+            if (AfterAddDataRow != null)
             {
                 this.WriteLog("OnAfterAddDataRow", "e.Cancel", e.Cancel);
                 this.WriteLog("OnAfterAddDataRow", "e.DataIndex", e.DataIndex);
@@ -443,7 +443,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("OnAfterAddDataRow", "e.Row", e.Row);
                 this.WriteLog("OnAfterAddDataRow", "e.Selectable", e.Selectable);
                 this.WriteLog("OnAfterAddDataRow", "e.SelectableColName", e.SelectableColName);
-                cm(this, e);
+                AfterAddDataRow(this, e);
             }
         }
 
@@ -452,7 +452,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnCodeHelp(object sender, SpCodeHelpEventArgs e)
         {
-            if (cn != null)
+            if (CodeHelp != null)
             {
                 this.WriteLog("CodeHelp", "e.Cancel", e.Cancel);
                 this.WriteLog("CodeHelp", "e.CellAutoMoving", e.CellAutoMoving);
@@ -468,7 +468,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 this.WriteLog("CodeHelp", "e.OldData", e.OldData);
                 this.WriteLog("CodeHelp", "e.Row", e.Row);
                 this.WriteLog("CodeHelp", "e.ValueText", e.ValueText);
-                cn(this, e);
+                CodeHelp(this, e);
             }
         }
 
@@ -477,13 +477,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnCellMove(object sender, SpCellMoveEventArgs e)
         {
-            if (ck != null)
+            if (CellMove != null)
             {
                 this.WriteLog("CellMove", "e.Cancel", e.Cancel);
                 this.WriteLog("CellMove", "e.KeyDirection", e.KeyDirection);
                 this.WriteLog("CellMove", "e.NewRange", e.NewRange);
                 this.WriteLog("CellMove", "e.OldRange", e.OldRange);
-                ck(this, e);
+                CellMove(this, e);
             }
         }
 
@@ -492,9 +492,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnEnterCell(object sender, EventArgs e)
         {
-            if (cd != null)
+            if (EnterCell != null)
             {
-                cd(this, e);
+                EnterCell(this, e);
             }
         }
 
@@ -503,9 +503,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnLeaveCell(object sender, EventArgs e)
         {
-            if (ce != null)
+            if (LeaveCell != null)
             {
-                ce(this, e);
+                LeaveCell(this, e);
             }
         }
 
@@ -514,12 +514,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnStartEdit(object sender, RowColEventArgs e)
         {
-            if (cf != null)
+            if (StartEdit != null)
             {
                 this.WriteLog("StartEdit", "e.Cancel", e.Cancel);
                 this.WriteLog("StartEdit", "e.Col", e.Col);
                 this.WriteLog("StartEdit", "e.Row", e.Row);
-                cf(this, e);
+                StartEdit(this, e);
             }
         }
 
@@ -528,12 +528,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         protected void OnSetupEditor(object sender, RowColEventArgs e)
         {
-            if (cg != null)
+            if (SetupEditor != null)
             {
                 this.WriteLog("SetupEditor", "e.Cancel", e.Cancel);
                 this.WriteLog("SetupEditor", "e.Col", e.Col);
                 this.WriteLog("SetupEditor", "e.Row", e.Row);
-                cg(this, e);
+                SetupEditor(this, e);
             }
         }
 
@@ -549,14 +549,14 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             }
             // Handlers run before the footer and binders are updated, so a handler that sets
             // e.Cancel stops both updates and reverts the drop-down selection.
-            if (cj != null)
+            if (FinishEdit != null)
             {
                 this.WriteLog("FinishEdit", "e.Cancel", e.Cancel);
                 this.WriteLog("FinishEdit", "e.Col", e.Col);
                 this.WriteLog("FinishEdit", "e.NewData", e.NewData);
                 this.WriteLog("FinishEdit", "e.OldData", e.OldData);
                 this.WriteLog("FinishEdit", "e.Row", e.Row);
-                cj(this, e);
+                FinishEdit(this, e);
             }
             // Footer totals and binder updates run only when the edit was not cancelled. A
             // cancelled edit leaves the totals and the bound data as they were.
@@ -645,12 +645,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         protected virtual void OnBeforeContextMenuStripShow(SpBeforeContextMenuShowEventArgs e)
         {
-            if (eh != null)
+            if (BeforeContextMenuShow != null)
             {
                 this.WriteLog("BeforeContextMenuShow", "e.Col", e.Col);
                 this.WriteLog("BeforeContextMenuShow", "e.ContextMenuStrip", e.ContextMenuStrip);
                 this.WriteLog("BeforeContextMenuShow", "e.Row", e.Row);
-                eh(this, e);
+                BeforeContextMenuShow(this, e);
             }
         }
 

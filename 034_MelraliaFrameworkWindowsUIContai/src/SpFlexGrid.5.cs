@@ -8,22 +8,15 @@ using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using C1.Win.C1FlexGrid;
+using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
 using C1.Win.C1FlexGrid.Util;
-using Melralia.BravoVex.SmartA.ExpansionPack;
-using Melralia.Common.Controls;
-using Melralia.Common.DataUtils;
-using Melralia.Common.Util;
 using Melralia.Common.Windows;
 using Melralia.Common.Windows.Forms;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Containers;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Fuzzy.Framework;
-using Melralia.Fuzzy.Windows.Controls;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Interface.Business;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids.Properties;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Util;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 {
@@ -124,7 +117,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						FileFlags ff = FileFlags.VisibleOnly | FileFlags.IncludeFixedCells | FileFlags.AsDisplayed | FileFlags.SaveMergedRanges | FileFlags.NoFreezing | FileFlags.OpenXml;
 						bool result = false;
 
-						using (SpSplashBar sp = new SpSplashBar())
+						using (SbSplashBar sp = new SbSplashBar())
 						{
 							Form parent = GetTopParentForm();
 							if (parent != null)
@@ -268,7 +261,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				string msg = string.Empty;
 				FileFlags ff = FileFlags.VisibleOnly | FileFlags.IncludeFixedCells | FileFlags.AsDisplayed | FileFlags.SaveMergedRanges | FileFlags.NoFreezing | FileFlags.OpenXml;
 				bool result = false;
-				SpSplashBar sp = new SpSplashBar();
+				SbSplashBar sp = new SbSplashBar();
 
 				Form parent = GetTopParentForm();
 				if (parent != null)
@@ -364,9 +357,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 			// Subscribers get the event first. If they set Cancel, the built-in handling is
 			// skipped. A sender that is not a ToolStripMenuItem only raises the event.
 			DzContextMenuEventArgs arg = new DzContextMenuEventArgs(item);
-			if (dj != null)
+			if (ContextMenuItemClick != null)
 			{
-				dj(this, arg);
+				ContextMenuItemClick(this, arg);
 			}
 			if (arg.Cancel)
 			{
@@ -613,7 +606,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				{
 					string msg = string.Empty;
 
-					SpSplashBar sp = new SpSplashBar();
+					SbSplashBar sp = new SbSplashBar();
 					Form parent = GetTopParentForm();
 					if (parent != null)
 					{
@@ -675,7 +668,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				{
 					string msg = string.Empty;
 
-					SpSplashBar sp = new SpSplashBar();
+					SbSplashBar sp = new SbSplashBar();
 					Form parent = GetTopParentForm();
 					if (parent != null)
 					{

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
 
-using Melralia.Common.Util;
 using Melralia.Framework.Windows.Interfaces;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
@@ -1197,12 +1196,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 			// The style is added again on every call under the same name, and the cell is then
 			// pointed at whichever style the name currently resolves to.
-			CellStyle cs = this.m_gridControl.Styles.Add(stylename);
+			CellStyle OwnerDrawFixedCell = this.m_gridControl.Styles.Add(stylename);
 
-			cs.BackColor = color;
+			OwnerDrawFixedCell.BackColor = color;
 
-			CellRange cr = m_gridControl.GetCellRange(row, col, row, col);
-			cr.Style = this.m_gridControl.Styles[stylename];
+			CellRange AfterRowChange = m_gridControl.GetCellRange(row, col, row, col);
+			AfterRowChange.Style = this.m_gridControl.Styles[stylename];
 		}
 
 		/// <summary>

@@ -6,14 +6,11 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
+using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
 
-using Melralia.Common.Forms.Help;
-using Melralia.Common.Util;
-using Melralia.Common.Forms;
 using Melralia.Common;
 
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Controls;
 
 using Melralia.Fuzzy.Windows.Interface;
 
@@ -27,8 +24,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
     public delegate void SpAddRowEventHandler(object sender, SpAddRowEventArgs e);
     public delegate void SpCodeHelpEventHandler(object sender, SpCodeHelpEventArgs e);
     public delegate void SpMergedRangeEventHandler(object sender, SpMergedRangeEventArgs e);
-    public delegate void SpBeforePopupDropDownEventHandler(object sender, SpBeforePopupDropDownEventArgs e);
-    public delegate void SpDropDownCompletedEventHandler(object sender, SpDropDownCompleteEventArgs e);
+    public delegate void SpBeforePopupDropDownEventHandler(object sender, SpPopupDropDownEventArgs e);
+    public delegate void SpDropDownCompletedEventHandler(object sender, SpDropDownCompletedEventArgs e);
     public delegate void SpActivateToolTipEventHandler(object sender, SpActivateToolTipEventArgs e);
     public delegate void SpCheckedChangedEventHandler(object sender, SpCheckedChangedEventArgs e);
     public delegate void SpBeforeCellCheckEventHandler(object sender, SpBeforeCellCheckEventArgs e);
@@ -38,14 +35,14 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
     /// </summary>
     public delegate void SpRemoveRowEventHandler(object sender, SpAddRowEventArgs e);
     public delegate void SpBeforeDoubleClickEventHandler(object sender, SpBeforeDoubleClickEventArgs e);
-    public delegate void SpBeforeContextMenuShowEventHandler(object sender, SpContextMenuEventArgs e);
-    public delegate void SpDataSourceChangeEventHandler(object sender, SpDataChangedEventArgs e);
+    public delegate void SpBeforeContextMenuShowEventHandler(object sender, SpBeforeContextMenuShowEventArgs e);
+    public delegate void SpDataSourceChangeEventHandler(object sender, SpDataSourceChangeEventArgs e);
     /// <summary>
     /// Lets a handler replace the text written for a cell during C1Excel export without changing
     /// the text shown in the grid.
     /// </summary>
-    public delegate void SpCustomExcelDisplayTextEventHandler(object sender, SpGetDisplayValueEventArgs e);
-    public delegate void SpCheckBoxRClickButtonEventHandler(object sender, SpCheckBoxRClickEventArgs e);
+    public delegate void SpCustomExcelDisplayTextEventHandler(object sender, SpCustomExcelDisplayTextEventArgs e);
+    public delegate void SpCheckBoxRClickButtonEventHandler(object sender, SpCheckBoxRClickButtonEventArgs e);
     #endregion Eventhandler 선언
 
     [ToolboxItem(true)]

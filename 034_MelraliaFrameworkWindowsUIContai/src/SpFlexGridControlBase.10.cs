@@ -8,13 +8,9 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Melralia.Common.FpUtil;
-using Melralia.Common.BpControls;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
 using System.ComponentModel.Design.Serialization;
-using Melralia.Common.BpComponents;
-using Melralia.Controls.SpreadsheetGear.UI.Windows.Forms;
 
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids

@@ -7,8 +7,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Melralia.Windows.Print.Utility;
-using Melralia.WinControl.ExportToExcel;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 {

@@ -12,10 +12,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 	using C1.Win.C1FlexGrid;
     using C1.Win.C1FlexGrid.Util;
-    using C1.Win.C1FlexGrid.Util.Design;
 
-    using Melralia.Common.Util;
-    using Melralia.Windows.Print;
     #endregion
 
 	public partial class SpFlexGridControlBase : C1FlexGrid
@@ -870,33 +867,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <summary>
         /// 데이터 소스가 변경될때 발생.
         /// </summary>
-        public event SpDataSourceChangeEventHandler DataSourceChange {
-            // Subscribing uses a compare-and-swap loop: the new combined delegate is stored only
-            // if fs has not changed since it was read, otherwise it retries with the fresher
-            // value, so concurrent adds are not lost.
-            add {
-                SpDataSourceChangeEventHandler spdataSourceEvent = fs;
-                SpDataSourceChangeEventHandler spdataSourceEvent2;
-                do {
-                    spdataSourceEvent2 = spdataSourceEvent;
-                    SpDataSourceChangeEventHandler spdataSourceEvent3 = (SpDataSourceChangeEventHandler)Delegate.Combine(spdataSourceEvent2, value);
-                    spdataSourceEvent = Interlocked.CompareExchange<SpDataSourceChangeEventHandler>(ref fs, spdataSourceEvent3, spdataSourceEvent2);
-                }
-                while (spdataSourceEvent != spdataSourceEvent2);
-            }
-            // Removal uses the same retry loop, so a concurrent add or remove cannot overwrite
-            // this one.
-            remove {
-                SpDataSourceChangeEventHandler spdataSourceEvent = fs;
-                SpDataSourceChangeEventHandler spdataSourceEvent2;
-                do {
-                    spdataSourceEvent2 = spdataSourceEvent;
-                    SpDataSourceChangeEventHandler spdataSourceEvent3 = (SpDataSourceChangeEventHandler)Delegate.Remove(spdataSourceEvent2, value);
-                    spdataSourceEvent = Interlocked.CompareExchange<SpDataSourceChangeEventHandler>(ref fs, spdataSourceEvent3, spdataSourceEvent2);
-                }
-                while (spdataSourceEvent != spdataSourceEvent2);
-            }
-        }
+        public event SpDataSourceChangeEventHandler DataSourceChange;
 
         /// <summary>
         /// OnDataSourceChange
@@ -913,8 +884,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 }
             }
             // Listeners are called only when at least one is subscribed.
-            if (fs != null) {
-                fs(this, e);
+            if (DataSourceChange != null) {
+                DataSourceChange(this, e);
             }
         }
 

@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Melralia.Common.BpControls;
 using Melralia.Common.Windows;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
@@ -188,9 +187,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         {
             try
             {
-                if (this.fd != null)
+                if (this.customExcelDisplayText != null)
                 {
-                    this.fd(this, e);
+                    this.customExcelDisplayText(this, e);
                 }
             }
             catch(Exception ex)
@@ -375,42 +374,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <summary>
         /// Cell을 override하여 고정행과 관련한 기능을 구현하는 이벤트
         /// </summary>
-        public event OwnerDrawCellEventHandler OwnerDrawFixedCell
-        {
-            add
-            {
-                OwnerDrawCellEventHandler handler2;
-                OwnerDrawCellEventHandler ft = this.ft;
-                // The add and remove accessors use a compare-and-swap loop, so concurrent
-                // subscribers are never lost; the loop retries until no other thread has changed
-                // the field in between.
-                do
-                {
-                    handler2 = ft;
-                    OwnerDrawCellEventHandler handler3 = (OwnerDrawCellEventHandler)Delegate.Combine(handler2, value);
-                    ft = Interlocked.CompareExchange<OwnerDrawCellEventHandler>(ref this.ft, handler3, handler2);
-                }
-                while (ft != handler2);
-            }
-            remove
-            {
-                OwnerDrawCellEventHandler handler2;
-                OwnerDrawCellEventHandler ft = this.ft;
-                do
-                {
-                    handler2 = ft;
-                    OwnerDrawCellEventHandler handler3 = (OwnerDrawCellEventHandler)Delegate.Remove(handler2, value);
-                    ft = Interlocked.CompareExchange<OwnerDrawCellEventHandler>(ref this.ft, handler3, handler2);
-                }
-                while (ft != handler2);
-            }
-        }
+        public event OwnerDrawCellEventHandler OwnerDrawFixedCell;
 
         protected virtual void OnOwnerDrawFixedCell(OwnerDrawCellEventArgs e)
         {
-            if (this.ft != null)
+            if (this.OwnerDrawFixedCell != null)
             {
-                this.ft(this, e);
+                this.OwnerDrawFixedCell(this, e);
             }
         }
 

@@ -8,10 +8,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 
-using Melralia.Common.Controls;
-using Melralia.Common.Forms;
-using Melralia.Windows.Print;
-using Melralia.Framework.Windows.UI.Grids;
 using System.Diagnostics;
 using System.Drawing.Text;
 

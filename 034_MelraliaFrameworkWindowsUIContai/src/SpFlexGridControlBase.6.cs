@@ -5,20 +5,10 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Melralia.Common.Forms.Controls;
-using Melralia.Windows.Print;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Designer;
-using Melralia.Common.Security;
 using System.Resources;
-using Melralia.Common.Util;
-using Melralia.ERPU.Excel;
 using System.Collections.Generic;
 using C1.Win.C1FlexGrid.Util;
 using Application = System.Windows.Forms.Application;
-using Melralia.BravoVex.Windows.MultiLanguage;
-using C1.C1Excel;
-using Melralia.Framework.Windows.UI.Misc;
-using Melralia.Security.Fuzzy;
 
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
@@ -231,12 +221,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnBeforeColChange( RangeEventArgs e )
 		{
-			if( fh != null ) fh( this, e );
+			if( beforeColChange != null ) beforeColChange( this, e );
 		}
 
 		protected virtual void OnBeforeRowChange( RangeEventArgs e )
 		{
-			if( fi != null ) fi( this, e );
+			if( beforeRowChange != null ) beforeRowChange( this, e );
 		}
 
 		protected virtual void OnAfterColChange( RangeEventArgs e )
@@ -291,7 +281,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				}
 			}
 
-			if( fj != null ) fj( this, e );
+			if( afterColChange != null ) afterColChange( this, e );
 		}
 
 		protected virtual void OnAfterRowChange( RangeEventArgs e )
@@ -351,7 +341,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						}
 					}
 
-					if( fk != null ) fk( this, e );
+					if( afterRowChange != null ) afterRowChange( this, e );
 				}
 			}
 			catch(Exception ex)
@@ -543,26 +533,22 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnBeforeAddDataRow( SpAddRowEventArgs e )
 		{
-			if( ff != null ) ff( this, e );
+			if( beforeAddDataRow != null ) beforeAddDataRow( this, e );
 		}
 
 		protected virtual void OnAfterAddDataRow( SpAddRowEventArgs e )
 		{
-			if( fe != null ) fe( this, e );
+			if( afterAddDataRow != null ) afterAddDataRow( this, e );
 		}
 
 
 		/// <summary>
 		/// 선택되어지는 셀이 check 셀인 경우 발생하는 이벤트이다.
 		/// </summary>
-		public event SpBeforeCellCheckEventHandler BeforeCellCheck
-		{
-			add { this.fu += value; }
-			remove { this.fu -= value; }
-		}
+		public event SpBeforeCellCheckEventHandler BeforeCellCheck;
 		protected virtual void OnBeforeCellCheck( SpBeforeCellCheckEventArgs e )
 		{
-			if( fu != null ) fu( this, e );
+			if( BeforeCellCheck != null ) BeforeCellCheck( this, e );
 		}
 
 		internal bool RaiseBeforeCellCheck( int row, int col, CheckEnum check )
@@ -574,7 +560,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnChangedChecked( SpCheckedChangedEventArgs e )
 		{
-			if( fp != null ) fp( this, e );
+			if( changedChecked != null ) changedChecked( this, e );
 		}
 
 		internal void RaiseChangedChecked( int row, int col, CheckEnum check )
@@ -618,9 +604,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 			if( this.AllowSorting == AllowSortingEnum.SingleColumn
 				&& this.Row == 1 && m_tempSortedFlag)
 			{
-				if(fk != null)
+				if(afterRowChange != null)
 				{
-					fk( this, e );
+					afterRowChange( this, e );
 					m_tempSortedFlag = false;
 				}
 			}
@@ -1077,14 +1063,14 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		#region Code Help Event
 		protected virtual void OnCodeHelp( SpCodeHelpEventArgs e )
 		{
-			if(this.fg != null)
-				this.fg(this, e);
+			if(this.codeHelp != null)
+				this.codeHelp(this, e);
 		}
 		#endregion
 
 		protected virtual void OnFinishEdit( SpFinishEditEventArgs e )
 		{
-			if(this.fb != null) this.fb( this, e );
+			if(this.finishEdit != null) this.finishEdit( this, e );
 		}
 
 		// 키보드로 입력할 경우 onafterrowcol 발생하지않음
@@ -1112,7 +1098,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		/// <returns></returns>
 		public bool ForceRaiseAfterRowChange(int row, int col)
 		{
-			if(this.fk != null)
+			if(this.afterRowChange != null)
 			{
 				CellRange oldRange = new CellRange();
 				// The old row is -1 so that subscribers always see a row change.
@@ -1122,7 +1108,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				newRange.r1 = row;
 				newRange.c1 = col;
 				RangeEventArgs e = new RangeEventArgs(oldRange, newRange);
-				this.fk(this, e);
+				this.afterRowChange(this, e);
 				return e.Cancel;
 			}
 			return false;

@@ -316,8 +316,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		{
 			try
 			{
-				if (fc != null)
-					fc.Invoke(this, e);
+				if (cellMove != null)
+					cellMove.Invoke(this, e);
 				if (e.Cancel)
 					m_isKeyPending = false;
 			}
@@ -443,8 +443,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		}
 		protected virtual void OnHeaderClick(SpRowColHeaderClickEventArgs e)
 		{
-			if (fo != null)
-				fo.Invoke(this, e);
+			if (headerClick != null)
+				headerClick.Invoke(this, e);
 		}
 
 		/// <summary>
@@ -802,7 +802,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnCellClick(SpCellClickEventArgs e)
 		{
-			if (fl != null) fl.Invoke(this, e);
+			if (cellClick != null) cellClick.Invoke(this, e);
 		}
 
 
@@ -813,7 +813,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnBeforeDoubleClick2(SpBeforeDoubleClickEventArgs e)
 		{
-			if (fq != null) fq.Invoke(this, e);
+			if (beforeDoubleClick2 != null) beforeDoubleClick2.Invoke(this, e);
 		}
 
 		protected override void OnDoubleClick(EventArgs e)

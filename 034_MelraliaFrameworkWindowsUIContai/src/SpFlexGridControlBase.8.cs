@@ -8,9 +8,6 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
     using System.Collections;
     using System.ComponentModel;
 
-    using Melralia.Framework.Windows.UI.Common;
-    using Melralia.Framework.Windows.UI.Controls;
-    using Melralia.Framework.Windows.UI.PageTemplates;
     using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 
     using C1.Win.C1FlexGrid;
@@ -134,7 +131,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 {
                     // A failed sort is traced and swallowed, so the grid keeps its previous
                     // binding and no exception reaches the header click.
-                    Melralia.Framework.Windows.UI.Common.TraceUtil.TraceExceptionCatched(e1);
+                    TraceUtil.TraceExceptionCatched(e1);
                 }
                 finally
                 {
@@ -217,8 +214,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         protected virtual void OnBeforePopupDropDown(SpPopupDropDownEventArgs e)
         {
-            if (this.fm != null)
-                this.fm.Invoke(this, e);
+            if (this.beforePopupDropDown != null)
+                this.beforePopupDropDown.Invoke(this, e);
         }
 
         /// <summary>

@@ -8,9 +8,7 @@ using System.Data;
 
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using Melralia.Common.BpControls;
 using Melralia.Interface.Business;
-using Melralia.BravoVex.SmartA.ExpansionPack;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 {
@@ -419,8 +417,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected virtual void OnDropDownComplete(SpDropDownCompletedEventArgs e)
 		{
-			if (fn != null)
-				fn(this, e);
+			if (dropDownComplete != null)
+				dropDownComplete(this, e);
 		}
 
 		void host_DropDownCompleted(object sender, SpDropDownCompletedEventArgs e)

@@ -1,10 +1,5 @@
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using Melralia.Common.BpControls.Util;
-using Melralia.Common.Dialogs;
-using Melralia.Common.Forms;
-using Melralia.Common.Util;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,10 +7,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Melralia.Common.Util.OSHelper;
 
-using System.Runtime.Serialization.Formatters.Soap;
-using Melralia.Common.FileSearcher;
 
 // Common
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids

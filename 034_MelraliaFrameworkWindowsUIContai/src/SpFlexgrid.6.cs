@@ -7,10 +7,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 	using System.Drawing;
 	using System.Drawing.Design;
 	using System.Windows.Forms;
-	using Melralia.Windows.Print;
 	using C1.Win.C1FlexGrid;
-	using Melralia.Windows.Controls.Design;
-	using Melralia.Utility;
 	using System.Security.Cryptography;
     using System.Security.Cryptography.Xml;
     using System.Xml;
@@ -18,7 +15,6 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 	using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 	using Melralia.Framework.Windows.Interfaces;
 
-	using Melralia.Windows.Forms;
 
 	using Melralia.Fuzzy.Windows.Interface;
 

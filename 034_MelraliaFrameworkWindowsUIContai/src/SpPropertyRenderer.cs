@@ -5,9 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using Melralia.Windows.Forms;
-using Melralia.Windows.Forms.Grid;
-using DzH=DzHelper;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 {

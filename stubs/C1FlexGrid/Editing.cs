@@ -22,8 +22,8 @@ namespace C1.Win.C1FlexGrid
             set { if (_editing) _editor = value; else _nextEditor = value; }
         }
 
-        public void StartEditing() { StartEditing(_row, _col, '\0', false); }
-        public void StartEditing(int row, int col) { StartEditing(row, col, '\0', false); }
+        public bool StartEditing() { return StartEditing(_row, _col, '\0', false); }
+        public bool StartEditing(int row, int col) { return StartEditing(row, col, '\0', false); }
         public virtual bool StartEditing(int row, int col, char key) { return StartEditing(row, col, key, false); }
         protected virtual bool StartEditing(int row, int col, Point ptMouse, bool dblClick) { return StartEditing(row, col, '\0', false); }
 

@@ -1,0 +1,26 @@
+// Plain stand-in for the remote-desktop application virtualization layer (file paths through \\tsclient and
+// starting files on the client machine); on this machine the client is the local machine.
+using System.Diagnostics;
+
+namespace Melralia.BravoVex.AppVirtualzation.IO
+{
+    public static class FileSystem
+    {
+        /// <summary>클라이언트 경로(\\tsclient\...)에 해당하는 서버 쪽 경로. 로컬에서는 같은 경로입니다.</summary>
+        public static string GetServerPath(string clientPath) { return clientPath; }
+    }
+}
+
+namespace Melralia.BravoVex.AppVirtualzation
+{
+    public static class API
+    {
+        /// <summary>파일을 (클라이언트에서) 엽니다.</summary>
+        public static void ExecuteFile(string path, string arguments, string workingDirectory)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(path, arguments ?? string.Empty) { UseShellExecute = true };
+            if (!string.IsNullOrEmpty(workingDirectory)) psi.WorkingDirectory = workingDirectory;
+            Process.Start(psi);
+        }
+    }
+}
