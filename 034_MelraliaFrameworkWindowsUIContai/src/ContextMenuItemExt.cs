@@ -528,6 +528,17 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
             // The parent is added before its children are known and is removed again when none of
             // the three Excel options is enabled, so an empty export submenu is never shown.
+            if (this.m_grid.UseContextMenuWithCSVTotal)
+            {
+                item = new SpToolStripMenuItemExt();
+                item.Name = "mnuCsv_Total";
+                item.Text = "CSV변환(전체)";
+                item.BackColor = Color.White;
+                item.Click += new EventHandler(this.m_grid.OnContextMenuClick);
+                parent.DropDown.Items.Add(item);
+                nCount += 1;
+            }
+
             if (!(nCount > 0))
                 menu.Items.Remove(parent);
         }

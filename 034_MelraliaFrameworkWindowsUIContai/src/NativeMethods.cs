@@ -46,22 +46,73 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         public static int COLORREFToRGB(int argb) { return ((argb & 0xFF) << 16) | (argb & 0xFF00) | ((argb >> 16) & 0xFF); }
 
-        [DllImport("user32.dll")] public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
-        [DllImport("user32.dll")] public static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
-        [DllImport("user32.dll")] public static extern bool PostMessage(IntPtr hWnd, int msg, int wParam, int lParam);
-        [DllImport("user32.dll")] public static extern bool PeekMessage(ref MSG msg, IntPtr hWnd, int filterMin, int filterMax, int remove);
-        [DllImport("user32.dll")] public static extern bool TranslateMessage(ref MSG msg);
-        [DllImport("user32.dll")] public static extern IntPtr DispatchMessage(ref MSG msg);
-        [DllImport("user32.dll")] public static extern bool ShowWindow(IntPtr hWnd, int cmd);
-        [DllImport("user32.dll")] public static extern bool SetWindowPos(IntPtr hWnd, IntPtr after, int x, int y, int cx, int cy, int flags);
-        [DllImport("user32.dll")] public static extern bool GetWindowRect(int hWnd, ref RECT rect);
+        static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+        // Window messages, showing windows and DC text state go through Melralia.Framework.Win32, which
+        // calls user32/gdi32 on Windows and Mono's Windows Forms elsewhere.
+        public static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam) { return (IntPtr)Melralia.Framework.Win32.User32.SendMessage(hWnd, msg, wParam.ToInt32(), lParam); }
+        public static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam) { return (IntPtr)Melralia.Framework.Win32.User32.SendMessage(hWnd, msg, wParam, (IntPtr)lParam); }
+        public static bool PostMessage(IntPtr hWnd, int msg, int wParam, int lParam) { return Melralia.Framework.Win32.User32.PostMessage(hWnd, msg, wParam, lParam); }
+        public static bool ShowWindow(IntPtr hWnd, int cmd) { return Melralia.Framework.Win32.User32.ShowWindow(hWnd, cmd); }
+        public static int ReleaseDC(IntPtr hWnd, IntPtr hDC) { return Melralia.Framework.Win32.User32.ReleaseDC(hWnd, hDC); }
+        public static int DrawText(IntPtr hDC, string text, int count, ref RECT rect, int format)
+        {
+            Melralia.Framework.Win32.RECT r = new Melralia.Framework.Win32.RECT { Left = rect.left, Top = rect.top, Right = rect.right, Bottom = rect.bottom };
+            return Melralia.Framework.Win32.User32.DrawText(hDC, text, count, ref r, format);
+        }
+        public static IntPtr SelectObject(IntPtr hDC, IntPtr obj) { return Melralia.Framework.Win32.GDI32.SelectObject(hDC, obj); }
+        public static bool DeleteObject(IntPtr obj) { return Melralia.Framework.Win32.GDI32.DeleteObject(obj); }
+        public static int SetTextColor(IntPtr hDC, int color) { return Melralia.Framework.Win32.GDI32.SetTextColor(hDC, color); }
+        public static int SetBkMode(IntPtr hDC, int mode) { return Melralia.Framework.Win32.GDI32.SetBkMode(hDC, mode); }
+
+        /// <summary>창 위치/크기/순서를 바꿉니다 (Windows 밖에서는 컨트롤로).</summary>
+        public static bool SetWindowPos(IntPtr hWnd, IntPtr after, int x, int y, int cx, int cy, int flags)
+        {
+            if (IsWindows) return Native.SetWindowPos(hWnd, after, x, y, cx, cy, flags);
+            System.Windows.Forms.Control c = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (c == null) return false;
+            if ((flags & (int)SWPFlags.SWP_NOMOVE) == 0) c.Location = new System.Drawing.Point(x, y);
+            if ((flags & (int)SWPFlags.SWP_NOSIZE) == 0) c.Size = new System.Drawing.Size(cx, cy);
+            if ((flags & (int)SWPFlags.SWP_NOZORDER) == 0) c.BringToFront();
+            if ((flags & (int)SWPFlags.SWP_SHOWWINDOW) != 0) c.Visible = true;
+            return true;
+        }
+
+        public static bool GetWindowRect(int hWnd, ref RECT rect)
+        {
+            if (IsWindows) return Native.GetWindowRect(hWnd, ref rect);
+            System.Windows.Forms.Control c = System.Windows.Forms.Control.FromHandle((IntPtr)hWnd);
+            if (c == null) return false;
+            System.Drawing.Rectangle r = c.Parent == null ? c.Bounds : c.Parent.RectangleToScreen(c.Bounds);
+            rect = RECT.FromXYWH(r.X, r.Y, r.Width, r.Height);
+            return true;
+        }
+
+        /// <summary>대기 중인 메시지를 꺼냅니다 (Windows 밖에서는 없음).</summary>
+        public static bool PeekMessage(ref MSG msg, IntPtr hWnd, int filterMin, int filterMax, int remove) { return IsWindows && Native.PeekMessage(ref msg, hWnd, filterMin, filterMax, remove); }
+        public static bool TranslateMessage(ref MSG msg) { return IsWindows && Native.TranslateMessage(ref msg); }
+        public static IntPtr DispatchMessage(ref MSG msg) { return IsWindows ? Native.DispatchMessage(ref msg) : IntPtr.Zero; }
+
+        // The input method (Hangul/English) is switched only where imm32 exists.
+        public static IntPtr ImmGetContext(IntPtr hWnd) { return IsWindows ? Native.ImmGetContext(hWnd) : IntPtr.Zero; }
+        public static bool ImmReleaseContext(IntPtr hWnd, IntPtr hImc) { return IsWindows && Native.ImmReleaseContext(hWnd, hImc); }
+        public static bool ImmGetConversionStatus(IntPtr hImc, ref int conversion, ref int sentence) { return IsWindows && Native.ImmGetConversionStatus(hImc, ref conversion, ref sentence); }
+        public static bool ImmSetConversionStatus(IntPtr hImc, int conversion, int sentence) { return IsWindows && Native.ImmSetConversionStatus(hImc, conversion, sentence); }
+
+        static class Native
+        {
+            [DllImport("user32.dll")] public static extern bool PeekMessage(ref MSG msg, IntPtr hWnd, int filterMin, int filterMax, int remove);
+            [DllImport("user32.dll")] public static extern bool TranslateMessage(ref MSG msg);
+            [DllImport("user32.dll")] public static extern IntPtr DispatchMessage(ref MSG msg);
+            [DllImport("user32.dll")] public static extern bool SetWindowPos(IntPtr hWnd, IntPtr after, int x, int y, int cx, int cy, int flags);
+            [DllImport("user32.dll")] public static extern bool GetWindowRect(int hWnd, ref RECT rect);
+            [DllImport("imm32.dll")] public static extern IntPtr ImmGetContext(IntPtr hWnd);
+            [DllImport("imm32.dll")] public static extern bool ImmReleaseContext(IntPtr hWnd, IntPtr hImc);
+            [DllImport("imm32.dll")] public static extern bool ImmGetConversionStatus(IntPtr hImc, ref int conversion, ref int sentence);
+            [DllImport("imm32.dll")] public static extern bool ImmSetConversionStatus(IntPtr hImc, int conversion, int sentence);
+        }
+
         [DllImport("user32.dll")] public static extern IntPtr GetWindowDC(IntPtr hWnd);
-        [DllImport("user32.dll")] public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
-        [DllImport("user32.dll", CharSet = CharSet.Unicode)] public static extern int DrawText(IntPtr hDC, string text, int count, ref RECT rect, int format);
-        [DllImport("gdi32.dll")] public static extern IntPtr SelectObject(IntPtr hDC, IntPtr obj);
-        [DllImport("gdi32.dll")] public static extern bool DeleteObject(IntPtr obj);
-        [DllImport("gdi32.dll")] public static extern int SetTextColor(IntPtr hDC, int color);
-        [DllImport("gdi32.dll")] public static extern int SetBkMode(IntPtr hDC, int mode);
         [DllImport("gdi32.dll")] public static extern int GetClipBox(IntPtr hDC, ref RECT rect);
         [DllImport("gdi32.dll")] public static extern int IntersectClipRect(IntPtr hDC, int left, int top, int right, int bottom);
         [DllImport("gdi32.dll")] public static extern int SelectClipRgn(IntPtr hDC, IntPtr rgn);
@@ -71,10 +122,6 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         [DllImport("gdi32.dll", CharSet = CharSet.Unicode)] public static extern bool GetTextExtentPoint32(IntPtr hDC, string text, int count, ref SIZE size);
         [DllImport("gdi32.dll", CharSet = CharSet.Ansi)] public static extern bool GetTextMetricsA(IntPtr hDC, ref TEXTMETRICA tm);
         [DllImport("gdi32.dll", CharSet = CharSet.Unicode)] public static extern bool GetTextMetricsW(IntPtr hDC, ref TEXTMETRICW tm);
-        [DllImport("imm32.dll")] public static extern IntPtr ImmGetContext(IntPtr hWnd);
-        [DllImport("imm32.dll")] public static extern bool ImmReleaseContext(IntPtr hWnd, IntPtr hImc);
-        [DllImport("imm32.dll")] public static extern bool ImmGetConversionStatus(IntPtr hImc, ref int conversion, ref int sentence);
-        [DllImport("imm32.dll")] public static extern bool ImmSetConversionStatus(IntPtr hImc, int conversion, int sentence);
     }
 
     internal static class CommonConst

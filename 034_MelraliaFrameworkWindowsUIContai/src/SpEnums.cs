@@ -2,8 +2,8 @@ using System;
 
 namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 {
-    /// <summary>행 상태 (ROW_STATE 열의 값)</summary>
-    public enum SpRowStateEnum { None, UnChanged, Added, Modified, Inserted, NoEditable }
+    /// <summary>행 상태 (ROW_STATE 열의 값). 추가 행(Added)은 1 이하라서 정렬 결과(ROW_STATE &gt; 1)에서 빠졌다가 다시 붙습니다.</summary>
+    public enum SpRowStateEnum { None = 0, Added = 1, UnChanged = 2, Modified = 3, Inserted = 4, NoEditable = 5 }
     /// <summary>행 종류 (ROW_TYPE 열의 값)</summary>
     public enum SpRowTypeEnum { None, SubTotal, AccTotal }
     /// <summary>Enter 키와 셀 이동의 방향</summary>

@@ -16,6 +16,16 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <summary>병합 범위를 계산할 때</summary>
         public event SpMergedRangeEventHandler BeforeMergedRange;
 
+        /// <summary>병합 범위. BeforeMergedRange 처리기가 범위를 바꿀 수 있습니다.</summary>
+        public override CellRange GetMergedRange(int row, int col, bool clip)
+        {
+            CellRange rg = base.GetMergedRange(row, col, clip);
+            if (BeforeMergedRange == null) return rg;
+            SpMergedRangeEventArgs e = new SpMergedRangeEventArgs(row, col, clip, rg);
+            BeforeMergedRange(this, e);
+            return e.Range;
+        }
+
         internal bool IsCellValid(int row, int col)
         {
             return row >= 0 && col >= 0 && row < Rows.Count && col < base.Cols.Count;

@@ -21,7 +21,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             _hBar.Visible = false; _vBar.Visible = false;
             _hBar.Scroll += delegate (object s, ScrollEventArgs e) { OnHScroll(s, e); };
             _vBar.Scroll += delegate (object s, ScrollEventArgs e) { OnVScroll(s, e); };
+            // Layout waits until the derived control has built its own children.
+            SuspendLayout();
             Controls.Add(_hBar); Controls.Add(_vBar);
+            ResumeLayout(false);
         }
 
         [Browsable(false)] public HScrollBar HScrollBar { get { return _hBar; } }

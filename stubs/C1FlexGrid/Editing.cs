@@ -86,41 +86,52 @@ namespace C1.Win.C1FlexGrid
             if (emb != null) emb.C1EditorUpdateBounds(inner); else _editor.Bounds = inner;
         }
 
+        bool _finishing, _cancelRequested;
+
         public bool FinishEditing() { return FinishEditing(false); }
+        /// <summary>
+        /// Ends editing: ValidateEdit (editor still active), LeaveEdit, then the editor is put away and the
+        /// value is written to the cell (so Editor is null while the data changes), then AfterEdit.
+        /// </summary>
         public bool FinishEditing(bool cancel)
         {
             if (!_editing || _editor == null) return true;
-            Control ed = _editor;
-            int row = _editRow, col = _editCol;
-            if (!cancel)
-            {
-                IC1EmbeddedEditor emb = ed as IC1EmbeddedEditor;
-                if (emb != null && !emb.C1EditorValueIsValid()) return false;
-                ValidateEditEventArgs v = new ValidateEditEventArgs(row, col, CheckEnum.None);
-                OnValidateEdit(v);
-                if (v.Cancel) return false;
-                if (!_editing || _editor != ed) return true; // the handler finished the edit itself
-                object value = emb != null ? emb.C1EditorGetValue() : ed.Text;
-                if (row < _rows.Count && col < _cols.Count && !Equals(Str(GetData(row, col)), Str(value)))
-                    if (!SetData(row, col, value)) return false;
-            }
-            _editing = false;
-            ed.KeyDown -= Editor_KeyDown; ed.KeyPress -= Editor_KeyPress; ed.KeyUp -= Editor_KeyUp; ed.TextChanged -= Editor_TextChanged;
-            ed.Leave -= Editor_Leave;
-            bool hadFocus = ed.ContainsFocus;
-            ed.Visible = false;
-            if (ed.Parent == this) Controls.Remove(ed);
-            if (hadFocus) Focus();
-            _editor = ed; _editing = true; // Editor stays readable through LeaveEdit/AfterEdit
+            if (_finishing) { if (cancel) _cancelRequested = true; return true; }
+            _finishing = true;
             try
             {
-                RowColEventArgs e = new RowColEventArgs(row, col);
-                OnLeaveEdit(e);
-                if (!cancel) OnAfterEdit(new RowColEventArgs(row, col));
+                Control ed = _editor;
+                int row = _editRow, col = _editCol;
+                IC1EmbeddedEditor emb = ed as IC1EmbeddedEditor;
+                object value = null;
+                if (!cancel)
+                {
+                    if (emb != null && !emb.C1EditorValueIsValid()) return false;
+                    ValidateEditEventArgs v = new ValidateEditEventArgs(row, col, CheckEnum.None);
+                    OnValidateEdit(v);
+                    if (v.Cancel) return false;
+                    if (!_editing || _editor != ed) return true; // the handler finished the edit itself
+                    value = emb != null ? emb.C1EditorGetValue() : ed.Text;
+                }
+                OnLeaveEdit(new RowColEventArgs(row, col));
+                if (_cancelRequested) cancel = true;
+                _editing = false;
+                _editor = null;
+                ed.KeyDown -= Editor_KeyDown; ed.KeyPress -= Editor_KeyPress; ed.KeyUp -= Editor_KeyUp; ed.TextChanged -= Editor_TextChanged;
+                ed.Leave -= Editor_Leave;
+                bool hadFocus = ed.ContainsFocus;
+                ed.Visible = false;
+                if (ed.Parent == this) Controls.Remove(ed);
+                if (hadFocus) Focus();
+                if (!cancel)
+                {
+                    if (row < _rows.Count && col < _cols.Count && !Equals(Str(GetData(row, col)), Str(value))) SetData(row, col, value);
+                    OnAfterEdit(new RowColEventArgs(row, col));
+                }
+                Invalidate();
+                return true;
             }
-            finally { if (_editor == ed) { _editing = false; _editor = null; } }
-            Invalidate();
-            return true;
+            finally { _finishing = false; _cancelRequested = false; }
         }
         static string Str(object o) { return o == null || o == DBNull.Value ? "" : o.ToString(); }
 
@@ -283,7 +294,6 @@ namespace C1.Win.C1FlexGrid
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (_resizeCol >= 0) { _cols[_resizeCol].Width = Math.Max(Math.Max(_cols.MinSize, 4), e.X - _resizeStart); return; }
             HitTestInfo h = HitTest(e.X, e.Y);
             Cursor = h.Type == HitTestTypeEnum.ColumnResize ? Cursors.VSplit : Cursors.Default;
             SetMouseCell(h.Row, h.Column);
@@ -291,12 +301,24 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            base.OnMouseUp(e);
             if (_resizeCol >= 0)
             {
                 int c = _resizeCol; _resizeCol = -1; Capture = false;
+                _cols[c].Width = Math.Max(Math.Max(_cols.MinSize, 4), e.X - _resizeStart);
                 OnAfterResizeColumn(new RowColEventArgs(-1, c));
             }
+            base.OnMouseUp(e);
+        }
+
+        /// <summary>Column resizing follows the mouse here, below the mouse-move handlers a derived grid may override.</summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0200 && _resizeCol >= 0) // WM_MOUSEMOVE
+            {
+                int x = (short)(m.LParam.ToInt64() & 0xFFFF);
+                _cols[_resizeCol].Width = Math.Max(Math.Max(_cols.MinSize, 4), x - _resizeStart);
+            }
+            base.WndProc(ref m);
         }
 
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); SetMouseCell(-1, -1); }

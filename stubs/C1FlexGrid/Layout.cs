@@ -11,10 +11,13 @@ namespace C1.Win.C1FlexGrid
         int[] _rowPos, _colPos;   // content offsets (before scrolling) of each row/column, one extra at the end
         bool _layoutDirty = true;
 
+        bool _painting;
+
         internal void LayoutChanged()
         {
             _layoutDirty = true;
-            if (_init == 0 && _redraw && IsHandleCreated) { UpdateScrollBars(); Invalidate(); }
+            // a change made while painting (by an owner-draw handler) is picked up by the next paint
+            if (_init == 0 && _redraw && IsHandleCreated && !_painting) { UpdateScrollBars(); Invalidate(); }
         }
 
         void EnsureLayout()
@@ -220,7 +223,7 @@ namespace C1.Win.C1FlexGrid
 
         #region merging
         public CellRange GetMergedRange(int row, int col) { return GetMergedRange(row, col, true); }
-        public CellRange GetMergedRange(int row, int col, bool clip)
+        public virtual CellRange GetMergedRange(int row, int col, bool clip)
         {
             CellRange rg = new CellRange(this, row, col, row, col);
             if (row < 0 || col < 0 || row >= _rows.Count || col >= _cols.Count) return rg;
@@ -265,6 +268,14 @@ namespace C1.Win.C1FlexGrid
         protected override void OnPaint(PaintEventArgs e)
         {
             if (!_redraw) return;
+            _painting = true;
+            try { PaintGrid(e); }
+            finally { _painting = false; }
+            base.OnPaint(e);
+        }
+
+        void PaintGrid(PaintEventArgs e)
+        {
             EnsureLayout();
             Graphics g = e.Graphics;
             using (SolidBrush b = new SolidBrush(_styles.EmptyArea.BackColor)) g.FillRectangle(b, ClientRectangle);
@@ -283,7 +294,6 @@ namespace C1.Win.C1FlexGrid
             }
             g.Clip = saved;
             for (int r = 0; r < FixedRows; r++) if (_rows[r].Visible) DrawRow(e, r);
-            base.OnPaint(e);
         }
 
         protected virtual void DrawRow(PaintEventArgs e, int row)

@@ -30,7 +30,7 @@ namespace C1.Win.C1FlexGrid
         public string ComboList { get; set; } = "";
         public IDictionary DataMap { get; set; }
         public System.Windows.Forms.Control Editor { get; set; }
-        public CellStyle Style { get { return _style; } set { _style = value; Changed(); } }
+        public CellStyle Style { get { return _style; } set { if (_style != value) { _style = value; Changed(); } } }
         public CellStyle StyleNew { get { if (_style == null && grid != null) _style = grid.Styles.Add(Guid.NewGuid().ToString("N"), null); return _style; } }
         public abstract object this[int i] { get; set; }
         internal void Changed() { if (grid != null) grid.LayoutChanged(); }
@@ -67,7 +67,7 @@ namespace C1.Win.C1FlexGrid
             }
         }
         public object DataSource { get { return view; } }
-        public int Height { get { return size; } set { size = value; Changed(); } }
+        public int Height { get { return size; } set { if (size != value) { size = value; Changed(); } } }
         public int HeightDisplay { get { return Visible ? (size < 0 ? grid.Rows.DefaultSize : size) : 0; } set { Height = value; } }
         public int Top { get { return grid.RowTop(index); } }
         public int Bottom { get { return Top + HeightDisplay; } }
@@ -87,12 +87,12 @@ namespace C1.Win.C1FlexGrid
             get { if (grid != null && grid.Rows.Fixed > 0) { object o; return grid.Rows[0].values.TryGetValue(this, out o) && o != null ? o.ToString() : ""; } return _caption ?? ""; }
             set { _caption = value; if (grid != null && grid.Rows.Fixed > 0) grid.Rows[0].values[this] = value; }
         }
-        public int Width { get { return size; } set { size = value; Changed(); } }
+        public int Width { get { return size; } set { if (size != value) { size = value; Changed(); } } }
         public int WidthDisplay { get { return Visible ? (size < 0 ? grid.Cols.DefaultSize : size) : 0; } set { Width = value; } }
         public int Left { get { return grid.ColLeft(index); } }
         public int Right { get { return Left + WidthDisplay; } }
-        public TextAlignEnum TextAlign { get { return _align ?? TextAlignEnum.GeneralCenter; } set { _align = value; Changed(); } }
-        public TextAlignEnum TextAlignFixed { get { return _alignFixed ?? TextAlignEnum.CenterCenter; } set { _alignFixed = value; Changed(); } }
+        public TextAlignEnum TextAlign { get { return _align ?? TextAlignEnum.GeneralCenter; } set { if (_align != value) { _align = value; Changed(); } } }
+        public TextAlignEnum TextAlignFixed { get { return _alignFixed ?? TextAlignEnum.CenterCenter; } set { if (_alignFixed != value) { _alignFixed = value; Changed(); } } }
         internal bool HasTextAlign { get { return _align.HasValue; } }
         public ImageAlignEnum ImageAlign { get; set; } = ImageAlignEnum.LeftCenter;
         public bool ImageAndText { get; set; } = true;
@@ -108,8 +108,8 @@ namespace C1.Win.C1FlexGrid
     {
         internal C1FlexGridBase grid;
         int _fixed, _frozen;
-        public int Fixed { get { return _fixed; } set { _fixed = Math.Max(0, value); if (grid != null) grid.LayoutChanged(); } }
-        public int Frozen { get { return _frozen; } set { _frozen = Math.Max(0, value); if (grid != null) grid.LayoutChanged(); } }
+        public int Fixed { get { return _fixed; } set { value = Math.Max(0, value); if (_fixed != value) { _fixed = value; if (grid != null) grid.LayoutChanged(); } } }
+        public int Frozen { get { return _frozen; } set { value = Math.Max(0, value); if (_frozen != value) { _frozen = value; if (grid != null) grid.LayoutChanged(); } } }
         public int DefaultSize { get; set; }
         public int MinSize { get; set; }
         public int MaxSize { get; set; }
