@@ -48,7 +48,7 @@ namespace Examples
             return 0;
         }
 
-        internal static SpFlexGrid MakeGrid(Form form, string name)
+        public static SpFlexGrid MakeGrid(Form form, string name)
         {
             SpFlexGrid grid = new SpFlexGrid { Name = name, Dock = DockStyle.Fill };
             form.Controls.Add(grid);
@@ -66,7 +66,7 @@ namespace Examples
             return grid;
         }
 
-        internal static DataTable MakeTable()
+        public static DataTable MakeTable()
         {
             DataTable t = new DataTable("ledger");
             t.Columns.Add("S", typeof(string));
@@ -100,7 +100,7 @@ namespace Examples
         }
 
         /// <summary>Types text into a cell through the grid's own editor, as a user would.</summary>
-        internal static void EditCell(SpFlexGrid grid, int row, string colName, string text)
+        public static void EditCell(SpFlexGrid grid, int row, string colName, string text)
         {
             SpFlexGridControlBase inner = grid.InnerGridControl;
             int col = grid.Cols[colName].Index;
@@ -192,8 +192,8 @@ namespace Examples
                 }
             }
             string before = string.Join(",", Directory.GetFiles(outDir));
-            ClickMenu(grid, "mnuExcel_Display", null);
-            Console.WriteLine("[xlsx] display export (date-gated): new files {0}", string.Join(",", Directory.GetFiles(outDir)) == before ? "none" : "written");
+            bool asked = ClickMenu(grid, "mnuExcel_Display", null);
+            Console.WriteLine("[xlsx] display export (date-gated): asked for a password or folder: {0}; new files: {1}", asked, string.Join(",", Directory.GetFiles(outDir)) == before ? "none" : "written");
 
             // layout: widen a column by dragging its header border, then a new grid loads the width
             int amt = grid.Cols["AMT"].Index;
@@ -223,7 +223,7 @@ namespace Examples
         /// Builds the grid's right-click menu the way the hosting framework does and clicks one item.
         /// A file dialog that opens is answered with fileName, and a yes/no question with No.
         /// </summary>
-        internal static void ClickMenu(SpFlexGrid grid, string itemName, string fileName)
+        public static bool ClickMenu(SpFlexGrid grid, string itemName, string fileName)
         {
             IContextMenu menuSource = grid;
             int count = menuSource.GetItemCount();
@@ -236,6 +236,7 @@ namespace Examples
             DialogAnswerer answerer = new DialogAnswerer(fileName);
             try { item.PerformClick(); }
             finally { answerer.Stop(); }
+            return answerer.Answered;
         }
 
         static ToolStripItem FindItem(ToolStripItemCollection items, string name)
@@ -263,6 +264,8 @@ namespace Examples
             }
 
             public void Stop() { _timer.Stop(); _timer.Dispose(); }
+            /// <summary>Whether any dialog came up.</summary>
+            public bool Answered { get; private set; }
 
             void Answer()
             {
@@ -276,17 +279,26 @@ namespace Examples
                         ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                         Button save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                         name.Text = _fileName;
+                        Answered = true;
                         save.PerformClick();
                         return;
                     }
                     if (f.GetType().Name == "MessageBoxForm")
                     {
+                        Answered = true;
                         foreach (Control c in f.Controls)
                         {
                             Button b = c as Button;
                             if (b != null && (b.DialogResult == DialogResult.No || b.DialogResult == DialogResult.OK)) { b.PerformClick(); return; }
                         }
                         f.DialogResult = DialogResult.No;
+                        return;
+                    }
+                    if (f.Modal && !(f is HostForm))
+                    {
+                        // any other question (message box, password): cancel it
+                        Answered = true;
+                        f.DialogResult = DialogResult.Cancel;
                         return;
                     }
                 }
@@ -296,7 +308,7 @@ namespace Examples
         static IEnumerable<Form> Cast(this FormCollection forms) { foreach (Form f in forms) yield return f; }
 
         /// <summary>The hosting screen: a business item with an S+ workspace, so the grid can keep its column layout per business.</summary>
-        internal sealed class HostForm : Form, IBusinessItem
+        public sealed class HostForm : Form, IBusinessItem
         {
             public HostForm(string businessId)
             {
@@ -309,7 +321,7 @@ namespace Examples
             public IBusinessItem ParentBusinessItem { get { return null; } }
         }
 
-        internal sealed class Workspace : IWorkspaceContext, IBusinessInfo
+        public sealed class Workspace : IWorkspaceContext, IBusinessInfo
         {
             public Workspace(string businessId) { BusinessID = businessId; BusinessType = BusinessTypeEnum.SPlus; }
             public string ID { get { return "WS-" + BusinessID; } }
