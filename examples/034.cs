@@ -60,6 +60,7 @@ namespace Examples
             grid.SetColStyle(3, "ITEM", 120, true, typeof(string));
             grid.SetColStyle(4, "AMT", 100, true, typeof(decimal));
             grid.SetColStyle(5, "MEMO", 120, true, typeof(string));
+            grid.Cols["AMT"].MaskType = SpMaskTypeEnum.Currency;
             grid.SetCodeHelp("ITEM", "ITEM_HELP");
             grid.SetEnd();
             grid.EndInit();

@@ -59,6 +59,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TypedDigitsAreGroupedByTheNumberEditorAndStoredAsANumber()
+        {
+            WithGrid((form, grid) =>
+            {
+                SpFlexGridControlBase inner = grid.InnerGridControl;
+                int row = RowOf(grid, "fee"), col = grid.Cols["AMT"].Index;
+                inner.Select(row, col);
+                Assert.True(inner.StartEditing(row, col, '1'));
+                foreach (char c in "234")
+                {
+                    Message m = Message.Create(inner.Editor.Handle, 0x0102, (IntPtr)c, (IntPtr)1);
+                    inner.Editor.WindowTarget.OnMessage(ref m);
+                }
+                Assert.IsType<SpNumericEditor>(inner.Editor);
+                Assert.Equal("1,234", ((SpNumericEditor)inner.Editor).FormattedText);
+                inner.FinishEditing();
+                Assert.Equal(1234m, grid.GetData(row, "AMT"));
+            });
+        }
+
+        [Fact]
         public void EditingALookupColumnRaisesCodeHelp()
         {
             WithGrid((form, grid) =>

@@ -703,6 +703,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 			// null at this point.
 			SetDefaultControlStyle();
 			SetDefaultGridSetting();
+			SetCultureInfo();
 
             // These two images draw the checked and unchecked states of the header check-all box.
             m_CheckAllImage =   GridImages.chkbox1_click;

@@ -59,12 +59,7 @@ namespace C1.Win.C1FlexGrid
             }
             else ed.Text = value == null || value == DBNull.Value ? "" : (value is IFormattable && !(value is DateTime) ? value.ToString() : GetDataDisplay(row, col));
             ed.Font = s.Font;
-            if (key != '\0' && ed is TextBoxBase && key >= ' ')
-            {
-                ed.Text = key.ToString();
-                ((TextBoxBase)ed).SelectionStart = ed.Text.Length;
-            }
-            else if (ed is TextBoxBase) ((TextBoxBase)ed).SelectAll();
+            if (ed is TextBoxBase) ((TextBoxBase)ed).SelectAll();
             OnSetupEditor(e);
             if (e.Cancel) { _editing = false; _editor = null; return false; }
             ed.KeyDown += Editor_KeyDown; ed.KeyPress += Editor_KeyPress; ed.KeyUp += Editor_KeyUp; ed.TextChanged += Editor_TextChanged;
@@ -74,6 +69,12 @@ namespace C1.Win.C1FlexGrid
             ed.Visible = true;
             ed.BringToFront();
             ed.Focus();
+            if (key >= ' ')
+            {
+                // the key that started editing is typed into the editor
+                Message m = Message.Create(ed.Handle, 0x0102, (IntPtr)key, (IntPtr)1); // WM_CHAR
+                ed.WindowTarget.OnMessage(ref m);
+            }
             return true;
         }
 
