@@ -260,9 +260,13 @@ namespace Melralia.BravoVex.NewsTicker
             this._browser.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(_browser_DocumentCompleted);
             _browser = null;
 
-            IntPtr pMainWindow = GetCurrentProcess();
-            // Passing -1 for both sizes asks Windows to trim the process working set.
-            SetProcessWorkingSetSize(pMainWindow, -1, -1); // minimize the physical ram usage 
+            // Passing -1 for both sizes asks Windows to trim the process working set; kernel32 is
+            // only there on Windows.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                IntPtr pMainWindow = GetCurrentProcess();
+                SetProcessWorkingSetSize(pMainWindow, -1, -1); // minimize the physical ram usage 
+            }
             
         }
 

@@ -1,0 +1,14 @@
+namespace Melralia.BravoVex.NewsTicker
+{
+    /// <summary>
+    /// The product whose skin the ticker takes.
+    /// </summary>
+    public enum ProductType
+    {
+        Iplus,
+        Icube,
+        Iu,
+        SbooK,
+        Splus
+    }
+}
