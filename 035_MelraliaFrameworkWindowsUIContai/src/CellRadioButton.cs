@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Melralia.Framework.Windows.UI.Xml;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
 using Melralia.Framework.UI.Windows.Themes;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Melralia.Framework.Windows.UI.Xml;
 
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {

@@ -9,7 +9,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 	/// <summary>
 	/// <para>ValidateEditEventArgs delegate에 대한 argument code를 구현한다.</para>
 	/// </summary>
-	public class SpMelraliaValidateEditEventArgs : SpMelraliaCancelEventArgs
+	public class MelraliaValidateEditEventArgs : SpMelraliaCancelEventArgs
 	{
 		/// <summary>
 		/// <para>column position</para>
@@ -23,7 +23,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// Argument order is row, then column. Row and Col read the public row and col fields, so a
 		/// handler that writes those fields changes what later handlers read.
 		/// </summary>
-		public SpMelraliaValidateEditEventArgs(int row, int col)
+		public MelraliaValidateEditEventArgs(int row, int col)
 		{
 			this.row = row;
 			this.col = col;
@@ -72,7 +72,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// <param name="newData">새로운 셀 값.</param>
 		public SpMelraliaCellValueChangedEventArgs(string cellId, int row, int col, object oldData, object newData) 
 		{
-			// Argument order differs from SpMelraliaValidateEditEventArgs: cell id first, then row,
+			// Argument order differs from MelraliaValidateEditEventArgs: cell id first, then row,
 			// column, old value and new value. There are no setters, so handlers can read these
 			// but not replace them.
 			this.cellId = cellId;
@@ -132,7 +132,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 	/// <summary>
 	/// <para>SpMelraliaCellInfoChangedEventHandler delegate에 대한 argument code를 구현한다.</para>
 	/// </summary>
-	public class SpMelraliaCellInfoChangedEventArgs : SpMelraliaEventArgs
+	public class MelraliaCellInfoChangedEventArgs : SpMelraliaEventArgs
 	{
 		/// <summary>
 		/// <para>id로 식별되어지는 cell.</para>
@@ -150,7 +150,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// <summary>
 		/// SpMelraliaCellInfoChangedEventArgs의 생성자.
 		/// </summary>
-		public SpMelraliaCellInfoChangedEventArgs(string cellId, int row, int col)
+		public MelraliaCellInfoChangedEventArgs(string cellId, int row, int col)
 		{
 			// Readonly fields, fixed at construction.
 			CellID = cellId;

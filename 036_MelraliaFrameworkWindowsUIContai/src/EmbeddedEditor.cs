@@ -7,8 +7,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Melralia.Framework.Windows.UI.Controls.Common;
-using Melralia.Framework.Windows.UI.Controls.TextEditor;
 
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {

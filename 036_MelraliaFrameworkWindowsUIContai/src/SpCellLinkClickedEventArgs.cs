@@ -1,6 +1,6 @@
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {
-	public class SpCellLinkClickedEventArgs : SpMelraliaEventArgs
+	public class CellLinkClickedEventArgs : SpMelraliaEventArgs
 	{
 		private int m_row = -1;
 		private int m_col = -1;
@@ -15,7 +15,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// Only these values are captured; Row, Col and CellID identify the clicked cell and cannot
         /// be changed by handlers.
         /// </summary>
-        public SpCellLinkClickedEventArgs(int row, int col, string cellId, string text)
+        public CellLinkClickedEventArgs(int row, int col, string cellId, string text)
 		{
 			m_row = row;
 			m_col = col;

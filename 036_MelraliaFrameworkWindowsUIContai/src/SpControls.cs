@@ -38,7 +38,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			// Every button starts with the same shared Image instance until Image is set.
 			m_image = HelpIcon;
 			// This replaces the field's Color.Empty default.
-			m_foreColor = SpGridColors.StaticForeColor;
+			m_foreColor = GridColors.StaticForeColor;
 			m_width = GridConstants.DefaultHelpButtonWidth;
 		}
 

@@ -74,18 +74,18 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
     }
 
     /// <summary>
-    /// SpBeforeShowCellLabelEventArgs
+    /// BeforeShowCellLabelEventArgs
     /// </summary>
-    public class SpBeforeShowCellLabelEventArgs : SpMelraliaCancelEventArgs
+    public class BeforeShowCellLabelEventArgs : SpMelraliaCancelEventArgs
     {
         /// <summary>
-        /// SpBeforeShowCellLabelEventArgs
+        /// BeforeShowCellLabelEventArgs
         /// </summary>
         /// <param name="cellId"></param>
         /// <param name="row"></param>
         /// <param name="col"></param>
         /// <param name="text"></param>
-        public SpBeforeShowCellLabelEventArgs(string cellId, int row, int col, string text)
+        public BeforeShowCellLabelEventArgs(string cellId, int row, int col, string text)
         {
             // Text is the only settable member, so a handler may change the label shown for the
             // cell or cancel it through the base class.

@@ -2,12 +2,12 @@ using System.Drawing;
 
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {
-	public sealed class SpGridColors
+	public sealed class GridColors
 	{
 		/// <summary>
 		/// Instances add nothing; every member is static.
 		/// </summary>
-		public SpGridColors()
+		public GridColors()
 		{
 		}
 

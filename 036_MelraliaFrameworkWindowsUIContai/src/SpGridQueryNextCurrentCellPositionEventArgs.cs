@@ -3,14 +3,14 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 	/// <summary>
 	/// Summary description for SpQueryNextCurrentCellPositionEventArgs.
 	/// </summary>
-	public class SpGridQueryNextCurrentCellPositionEventArgs : SpMelraliaHandledEventArgs
+	public class GridQueryNextCurrentCellPositionEventArgs : SpMelraliaHandledEventArgs
 	{
 		private SpDirectionType direction;
 		private int rowIndex;
 		private int colIndex;
 		private bool result;
 
-		public SpGridQueryNextCurrentCellPositionEventArgs(SpDirectionType direction, int rowIndex, int colIndex)
+		public GridQueryNextCurrentCellPositionEventArgs(SpDirectionType direction, int rowIndex, int colIndex)
 		{
 			this.direction = direction;
 			this.rowIndex = rowIndex;

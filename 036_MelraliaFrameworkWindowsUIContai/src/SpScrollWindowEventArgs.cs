@@ -8,7 +8,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid {
 	/// 다른 이벤트에 정보를 넘겨 줄 때 사용하는 
 	/// ScrollWindowEventArgs 클래스입니다.
 	/// </summary>
-	public sealed class SpScrollWindowEventArgs : SpMelraliaEventArgs {
+	public sealed class ScrollWindowEventArgs : SpMelraliaEventArgs {
 
         /// <summary>
         /// XAmount.
@@ -43,7 +43,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid {
         /// <param name="rect">rect</param>
         /// <param name="clipRect">clipRect</param>
         /// <param name="updateRect">updateRect</param>
-        public SpScrollWindowEventArgs(int xAmount, 
+        public ScrollWindowEventArgs(int xAmount, 
             int yAmount, 
             Rectangle rect, 
             Rectangle clipRect, 

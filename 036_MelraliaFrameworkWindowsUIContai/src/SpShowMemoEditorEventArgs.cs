@@ -4,7 +4,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
     /// Every value is fixed by the constructor and has no setter, so handlers can only read what
     /// the grid passed in.
     /// </summary>
-    public class SpShowMemoEditorEventArgs : SpMelraliaEventArgs
+    public class ShowMemoEditorEventArgs : SpMelraliaEventArgs
     {
         #region private member
 
@@ -21,7 +21,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// Argument order here is row, col, then cellId, while the key and button event args take
         /// cellId first.
         /// </summary>
-        public SpShowMemoEditorEventArgs(int row, int col, string cellId, string title, string content, SpMemoEditorStateEnum state, SpMemoInitInfo info)            
+        public ShowMemoEditorEventArgs(int row, int col, string cellId, string title, string content, SpMemoEditorStateEnum state, SpMemoInitInfo info)            
         {
             this.m_row = row;
             this.m_col = col;
