@@ -123,6 +123,7 @@ namespace Examples
             public string 사용자ID { get { return "example"; } }
             public string 프로그램명 { get { return "Examples"; } }
             public IWorkspaceContext Clone() { return this; }
+            public IBusinessItemContainer Container { get { return null; } }
             public DatabaseTypeEnum DBType { get; set; }
             public string 서버IP { get; set; }
             public string 서버Port { get; set; }

@@ -37,7 +37,7 @@ namespace Melralia.BravoVex.NewsTicker
                 conn.Open();
                 new DzDBDataAdapter(QUERY, conn).Fill(ds);
             }
-            return new Result(ds);
+            return new LoadedNotices(ds);
         }
 
         public bool IsRead(string key)
@@ -65,11 +65,12 @@ namespace Melralia.BravoVex.NewsTicker
             WC = null;
         }
 
-        private class Result : IDataResult
+        private class LoadedNotices : IDataResult
         {
             private readonly DataSet _ds;
-            public Result(DataSet ds) { _ds = ds; }
+            public LoadedNotices(DataSet ds) { _ds = ds; }
             public DataSet ResultDataSet { get { return _ds; } }
+            public bool Result { get { return true; } }
         }
     }
 }

@@ -1000,7 +1000,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                         {
                             try
                             {
-                                text = MaskUtil.ApplyMaskFormatting(mask, text);
+                                text = SpMaskUtil.ApplyMaskFormatting(mask, text);
                             }
                             catch (Exception)
                             {

@@ -5,6 +5,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 	using System.Drawing.Drawing2D;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using Melralia.Framework.Windows.Shared.Drawing;
 
 
 	public class CellNote : System.Windows.Forms.Form

@@ -1,6 +1,6 @@
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {
-    using Interface.Business;
+    using Melralia.Interface.Business;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System;

@@ -126,7 +126,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			// Text boxes use the shared rule before the generic key list below.
 			if (m_editor is TextBoxBase)
 			{
-				return SpTextEditorBase.KeyDownFinishEdit((TextBoxBase)m_editor, e);
+				return TextEditorBase.KeyDownFinishEdit((TextBoxBase)m_editor, e);
 			}
 
 			switch (e.KeyCode)

@@ -651,7 +651,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                 // Out-of-range indexes are ignored without error.
                 if (index >= 0 && index < renderer.Buttons.Count)
                 {
-                    SpCellButton button = renderer.GetButton(index);
+                    SpCellButton button = (SpCellButton)renderer.GetButton(index);
                     if (button != null)
                     {
                         if (button.ClassName == "CheckBox")
@@ -685,7 +685,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             {
                 if (index >= 0 && index < renderer.Buttons.Count)
                 {
-                    SpCellButton button = renderer.GetButton(index);
+                    SpCellButton button = (SpCellButton)renderer.GetButton(index);
                     if (button != null)
                     {
                         if (button.ClassName == "CheckBox")
@@ -925,7 +925,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             }
                             catch (Exception) { }
                         }
-                        else if (SpUtilities.IsNumber(txt))
+                        else if (Utilities.IsNumber(txt))
                         {
                             try
                             {
@@ -938,7 +938,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                     else if (CellType == SpCellTypeEnum.Static
                             && Style.Format != null
                             && Style.Format != string.Empty
-                            && SpUtilities.IsNumber(text))
+                            && Utilities.IsNumber(text))
                     {
                         try
                         {

@@ -40,5 +40,10 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
 		public static Color FixedTitleBackColor = Color.FromArgb(220, 227, 232);
 		public static Color StepColor_One = Color.FromArgb(220, 247, 220);
+		// The deeper steps of the same green, for the 2nd to 5th level.
+		public static Color StepColor_Two = Color.FromArgb(200, 238, 200);
+		public static Color StepColor_Three = Color.FromArgb(180, 228, 180);
+		public static Color StepColor_Four = Color.FromArgb(160, 218, 160);
+		public static Color StepColor_Five = Color.FromArgb(140, 208, 140);
 	}
 }

@@ -5,19 +5,19 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 	/// </summary>
 	public class GridQueryNextCurrentCellPositionEventArgs : SpMelraliaHandledEventArgs
 	{
-		private SpDirectionType direction;
+		private DirectionType direction;
 		private int rowIndex;
 		private int colIndex;
 		private bool result;
 
-		public GridQueryNextCurrentCellPositionEventArgs(SpDirectionType direction, int rowIndex, int colIndex)
+		public GridQueryNextCurrentCellPositionEventArgs(DirectionType direction, int rowIndex, int colIndex)
 		{
 			this.direction = direction;
 			this.rowIndex = rowIndex;
 			this.colIndex = colIndex;
 		}
 
-		public SpDirectionType Direction
+		public DirectionType Direction
 		{
 			get { return this.direction; }
 			set { this.direction = value; }

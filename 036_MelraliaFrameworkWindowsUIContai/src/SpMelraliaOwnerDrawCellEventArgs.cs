@@ -42,12 +42,12 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		{
 			if ((flags & SpDrawCellFlagEnum.Background) != 0)
 			{
-				SpBrushPaint.FillRectangle(this.graphics, this.Bounds, this.Style.BackColor);
+				BrushPaint.FillRectangle(this.graphics, this.Bounds, this.Style.BackColor);
 			}
 
 			if ((flags & SpDrawCellFlagEnum.Border) != 0)
 			{
-				SpCellBorderPaint.DrawBorders(
+				CellBorderPaint.DrawBorders(
 					this.graphics,
 					this.Style.Borders,
 					this.Bounds,

@@ -11,17 +11,17 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         private int m_row;
         private int m_col;
         private string m_cellId;
-        private SpMemoInitInfo m_memoInfo;
+        private MemoInitInfo m_memoInfo;
         private string m_title;
         private string m_content;
-        private SpMemoEditorStateEnum m_state;
+        private MemoEditorStateEnum m_state;
         #endregion
 
         /// <summary>
         /// Argument order here is row, col, then cellId, while the key and button event args take
         /// cellId first.
         /// </summary>
-        public ShowMemoEditorEventArgs(int row, int col, string cellId, string title, string content, SpMemoEditorStateEnum state, SpMemoInitInfo info)            
+        public ShowMemoEditorEventArgs(int row, int col, string cellId, string title, string content, MemoEditorStateEnum state, MemoInitInfo info)            
         {
             this.m_row = row;
             this.m_col = col;
@@ -36,7 +36,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// <summary>
         /// 메모 편집모드
         /// </summary>
-        public SpMemoEditorStateEnum State
+        public MemoEditorStateEnum State
         {
             get { return this.m_state; }
         }
@@ -79,7 +79,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// <summary>
         /// 메모초기화 정보
         /// </summary>
-        public SpMemoInitInfo Info
+        public MemoInitInfo Info
         {
             get {return this.m_memoInfo; }
         }

@@ -24,7 +24,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
     public enum EnterKeyActionEnum { Right, Down }
     public enum CultureChangedReason { ThreadCulture }
     public enum MemoEditorStateEnum { None, Add, Modify, Delete }
-    public enum GridFontEnum { Default }
+    public enum GridFontEnum { Normal, Static, Header, HelpButton, CellLabel }
     public enum GridScrollCurrentCellReason { Any, Activate, MoveTo, BeginEdit }
     [Flags] public enum GridSetCurrentCellOptions { None = 0, ScrollInView = 1 }
     [Flags] public enum GridRangeOptions { None = 0, MergeAllSpannedCells = 1 }

@@ -336,5 +336,32 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap search_butt1_click {
+            get {
+                object obj = ResourceManager.GetObject("search_butt1_click", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap search_butt1_normal {
+            get {
+                object obj = ResourceManager.GetObject("search_butt1_normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap search_butt2_click {
+            get {
+                object obj = ResourceManager.GetObject("search_butt2_click", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap search_butt2_normal {
+            get {
+                object obj = ResourceManager.GetObject("search_butt2_normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }
