@@ -6,7 +6,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
     public enum CellTypeEnum { NONE, Default, Normal, Static, Header, TextBox, MultiLineTextBox, MaskEditBox, CurrencyEditBox, CheckBox, RadioButton, Button, PushButton, Image }
     public enum CellAttrEnum { NORMAL, JOIN, JOINED }
-    public enum CellBorderSideEnum { Left, Top, Right, Bottom }
+    [Flags] public enum CellBorderSideEnum { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8 }
     public enum CellBorderStyleEnum { NotSet, None, Solid, Dotted, DashDot, DashDotDot }
     public enum CellStartEditModeEnum { Select, Clear, Front, Remain, OneClick }
     public enum CheckStateEnum { None, Unchecked, Checked }
