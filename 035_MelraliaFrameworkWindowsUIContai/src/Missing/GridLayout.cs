@@ -342,12 +342,12 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             for (int i = 0; i < rows.Count; i++)
             {
                 int y = RowTop(rows[i]), h = _grid.GetRowHeight(rows[i]);
-                if (y < rect.Bottom && y + h > rect.Top) { top = Math.Min(top, i); bottom = Math.Max(bottom, i); }
+                if (y < rect.Bottom && (y + h > rect.Top || (h == 0 && y >= rect.Top))) { top = Math.Min(top, i); bottom = Math.Max(bottom, i); }
             }
             for (int i = 0; i < cols.Count; i++)
             {
                 int x = ColLeft(cols[i]), w = _grid.GetColWidth(cols[i]);
-                if (x < rect.Right && x + w > rect.Left) { left = Math.Min(left, i); right = Math.Max(right, i); }
+                if (x < rect.Right && (x + w > rect.Left || (w == 0 && x >= rect.Left))) { left = Math.Min(left, i); right = Math.Max(right, i); }
             }
             if (bottom < 0 || right < 0) { top = left = 0; bottom = right = -1; return false; }
             return true;

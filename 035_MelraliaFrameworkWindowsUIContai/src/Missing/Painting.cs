@@ -22,7 +22,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
         private static void DrawLine(Graphics g, CellBorder b, int x1, int y1, int x2, int y2)
         {
-            if (b == null || b.IsEmpty || b.Style == CellBorderStyleEnum.None || b.Style == CellBorderStyleEnum.NotSet) return;
+            if (b == null || b.Style == CellBorderStyleEnum.None || b.Style == CellBorderStyleEnum.NotSet) return;
             using (Pen pen = new Pen(b.Color, Math.Max(1, b.Weight)))
             {
                 switch (b.Style)

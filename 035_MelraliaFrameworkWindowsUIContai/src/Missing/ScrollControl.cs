@@ -253,8 +253,12 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         protected virtual void OnControlLostFocus() { }
         protected virtual void OnDeactivated(EventArgs e) { }
 
-        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); OnControlGotFocus(); }
-        protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); OnControlLostFocus(); }
+        /// <summary>
+        /// The control counts as focused while it or one of its children (an editor) has the
+        /// focus, so these follow Enter and Leave.
+        /// </summary>
+        protected override void OnEnter(EventArgs e) { base.OnEnter(e); OnControlGotFocus(); }
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); OnControlLostFocus(); }
 
         private Form _form;
         protected override void OnParentChanged(EventArgs e)

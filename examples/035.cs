@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using Melralia.Framework.Windows.UI.Containers.OneGrid;
+
+namespace Examples
+{
+    // 035: OneGrid. Examples.exe 035 [name] [amount] [screenshot.png]
+    // Lays a grid out from a layout script, binds it to a DataTable by cell id, types a name and an
+    // amount into their cells (read back from the table), asks for a lookup on the code cell (the
+    // screen's CodeHelp handler fills it), shows a cell's memo from a memo table, and prints the table.
+    public static class Example035
+    {
+        // One layout script line per cell: CELL(left,top,right,bottom,_,text colour,back colour,
+        // back mode,_,brush,_,row,col,cell attr,lines,align,text,format,_,_,_,cell id,_,_,_,_,_,_,mask,_)
+        public static string Layout()
+        {
+            var sb = new StringBuilder();
+            sb.Append("FONT(-12,0,\"굴림\",400,0,0,0,0,0)\n");
+            for (int side = 0; side < 4; side++) sb.AppendFormat("LINETYPE({0},0,1,0)\n", side);
+            string[,] cells =
+            {
+                { "이름", "@0:NAME", "", "EX(20)" }, { "코드", "@0:CODE", "", "EX(10)" },
+                { "금액", "@0:AMT", "", "E9(12,0)" }, { "일자", "@0:DT", "0000-00-00", "EX(10)" },
+                { "비고", "@0:NOTE", "", "M" },      { "상태", "@0:STATE", "", "S" },
+            };
+            for (int i = 0; i < cells.GetLength(0); i++)
+            {
+                int row = i / 2, col = (i % 2) * 2, top = row * 24, left = col * 90;
+                sb.Append(Cell(left, top, left + 60, top + 24, row, col, cells[i, 0], "", "S", 15790320, 37));
+                sb.Append(Cell(left + 60, top, left + 180, top + 24, row, col + 1, cells[i, 1], cells[i, 2], cells[i, 3], 16777215, 36));
+            }
+            return sb.ToString();
+        }
+
+        static string Cell(int l, int t, int r, int b, int row, int col, string text, string format, string mask, int back, int align)
+        {
+            return string.Format("CELL({0},{1},{2},{3},0,0,{4},1,0,0,0,{5},{6},4096,15,{7},\"{8}\",\"{9}\",0,0,0,\"\",0,0,0,0,0,0,\"{10}\",0)\n",
+                l, t, r, b, back, row, col, align, text, format, mask);
+        }
+
+        public static DataTable Data()
+        {
+            var table = new DataTable("T");
+            foreach (string c in new[] { "KEY", "NAME", "CODE", "AMT", "DT", "NOTE", "STATE" }) table.Columns.Add(c);
+            table.Rows.Add("0", "", "", "0", "20240101", "", "신규");
+            return table;
+        }
+
+        public static SpOneGrid Grid(DataTable data)
+        {
+            var grid = new SpOneGrid { Location = new Point(10, 10), Size = new Size(380, 90), AllowEditing = true, UseMemo = true };
+            grid.CellInfo = Layout();
+            grid.SetDataSource(data, "KEY");
+            grid.SetCodeHelp("0:CODE", "CUSTOMER");
+            return grid;
+        }
+
+        public static int Run(string[] args)
+        {
+            string name = args.Length > 0 ? args[0] : "Kim";
+            string amount = args.Length > 1 ? args[1] : "1500000";
+            string shot = args.Length > 2 ? args[2] : null;
+
+            DataTable data = Data();
+            var form = new Form { Text = "035 OneGrid", ClientSize = new Size(400, 200) };
+            SpOneGrid grid = Grid(data);
+            form.Controls.Add(grid);
+            ((OneGridControlBase)grid).FinishEdit += (s, e) => Console.WriteLine("finish edit {0}: '{1}' -> '{2}'", e.CellID, e.OldData, e.NewData);
+            if (Environment.GetEnvironmentVariable("SCRIPT_DEBUG") != null) ((OneGridControlBase)grid).FinishEdit += (s, e) => Console.Error.WriteLine(Environment.StackTrace);
+            ((OneGridControlBase)grid).CodeHelp += (s, e) =>
+            {
+                Console.WriteLine("lookup {0} on {1} ({2})", e.HelpID, e.CellID, e.HelpAction);
+                grid.SetData("0:CODE", "C-0042");          // the screen's lookup answers with a code
+            };
+
+            var memo = new DataTable("MEMO");
+            foreach (string c in new[] { "ID_CELL", "NM_MEMO_TITLE", "NM_MEMO" }) memo.Columns.Add(c);
+            memo.Rows.Add("0:AMT", "금액 메모", "부가세 포함 금액");
+
+            var script = new Script(form);
+            script.Do(() =>
+            {
+                Console.WriteLine("layout: {0} cells, cell 0:NAME is {1}", grid.Cells.Count, grid.GetCell("0:NAME").CellType);
+                grid.SetMemoDataSource(memo, new MemoInitInfo());
+                grid.Focus();
+                grid.Select("0:NAME");
+            });
+            script.Chars(name).Key(Keys.Enter);
+            script.Do(() => grid.Select("0:AMT")).Chars(amount).Key(Keys.Enter);
+            script.Do(() => grid.Select("0:CODE")).Key(Keys.F2);
+            script.Do(() =>
+            {
+                Console.WriteLine("table: NAME='{0}' CODE='{1}' AMT='{2}' DT='{3}'", data.Rows[0]["NAME"], data.Rows[0]["CODE"], data.Rows[0]["AMT"], data.Rows[0]["DT"]);
+                Console.WriteLine("grid: 0:NAME='{0}' 0:AMT='{1}' memo on 0:AMT: '{2}'", grid.GetData("0:NAME"), grid.GetData("0:AMT"), grid.GetCell("0:AMT").MemoContent);
+                Rectangle r = grid.GetCell("0:AMT").Rectangle;
+                Melralia.Framework.Win32.User32.PostMessage(grid.Handle, 0x0200, 0, (r.X + 5) | ((r.Y + 5) << 16));   // WM_MOUSEMOVE over the memo cell
+            });
+            for (int i = 0; i < 5; i++) script.Do(() => { });
+            if (shot != null) script.Do(() => Screenshot.Save(form, shot));
+            return script.Run();
+        }
+    }
+}
