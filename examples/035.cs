@@ -23,8 +23,8 @@ namespace Examples
             string[,] cells =
             {
                 { "이름", "@0:NAME", "", "EX(20)" }, { "코드", "@0:CODE", "", "EX(10)" },
-                { "금액", "@0:AMT", "", "E9(12,0)" }, { "일자", "@0:DT", "0000-00-00", "EX(10)" },
-                { "비고", "@0:NOTE", "", "M" },      { "상태", "@0:STATE", "", "S" },
+                { "금액", "@0:AMT", "", "E9(12,0)" }, { "일자", "@0:DT", "yyyy-MM-dd", "EX(10)" },
+                { "비고", "@0:NOTE", "", "M" },      { "사업자", "@0:BIZ", "###-##-#####", "EX(12)" },
             };
             for (int i = 0; i < cells.GetLength(0); i++)
             {
@@ -44,8 +44,8 @@ namespace Examples
         public static DataTable Data()
         {
             var table = new DataTable("T");
-            foreach (string c in new[] { "KEY", "NAME", "CODE", "AMT", "DT", "NOTE", "STATE" }) table.Columns.Add(c);
-            table.Rows.Add("0", "", "", "0", "20240101", "", "신규");
+            foreach (string c in new[] { "KEY", "NAME", "CODE", "AMT", "DT", "NOTE", "BIZ" }) table.Columns.Add(c);
+            table.Rows.Add("0", "", "", "0", "20240101", "", "1208147521");
             return table;
         }
 
@@ -90,15 +90,19 @@ namespace Examples
             });
             script.Chars(name).Key(Keys.Enter);
             script.Do(() => grid.Select("0:AMT")).Chars(amount).Key(Keys.Enter);
+            script.Do(() => grid.Select("0:DT")).Chars("20241231").Key(Keys.Enter);
             script.Do(() => grid.Select("0:CODE")).Key(Keys.F2);
             script.Do(() =>
             {
-                Console.WriteLine("table: NAME='{0}' CODE='{1}' AMT='{2}' DT='{3}'", data.Rows[0]["NAME"], data.Rows[0]["CODE"], data.Rows[0]["AMT"], data.Rows[0]["DT"]);
+                Console.WriteLine("table: NAME='{0}' CODE='{1}' AMT='{2}' DT='{3}' BIZ='{4}'", data.Rows[0]["NAME"], data.Rows[0]["CODE"], data.Rows[0]["AMT"], data.Rows[0]["DT"], data.Rows[0]["BIZ"]);
                 Console.WriteLine("grid: 0:NAME='{0}' 0:AMT='{1}' memo on 0:AMT: '{2}'", grid.GetData("0:NAME"), grid.GetData("0:AMT"), grid.GetCell("0:AMT").MemoContent);
                 Rectangle r = grid.GetCell("0:AMT").Rectangle;
-                Melralia.Framework.Win32.User32.PostMessage(grid.Handle, 0x0200, 0, (r.X + 5) | ((r.Y + 5) << 16));   // WM_MOUSEMOVE over the memo cell
+                Point mark = new Point(r.Right - 3, r.Top + 2);                 // the memo mark at the cell's top right
+                Cursor.Position = grid.PointToScreen(mark);
+                Melralia.Framework.Win32.User32.PostMessage(grid.Handle, 0x0200, 0, mark.X | (mark.Y << 16));   // WM_MOUSEMOVE
             });
             for (int i = 0; i < 5; i++) script.Do(() => { });
+            script.Do(() => { foreach (Form f in Application.OpenForms) if (f is CellNote) Console.WriteLine("memo note shown: {0} at {1}", f.Visible, f.Location); });
             if (shot != null) script.Do(() => Screenshot.Save(form, shot));
             return script.Run();
         }

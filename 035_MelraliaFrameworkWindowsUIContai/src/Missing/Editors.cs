@@ -30,7 +30,28 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         public string Mask
         {
             get { return _provider == null ? string.Empty : _provider.Mask; }
-            set { _provider = string.IsNullOrEmpty(value) ? null : new MaskedTextProvider(value, CultureInfo.CurrentCulture, true, '_', '\0', false); }
+            set { _provider = string.IsNullOrEmpty(value) ? null : new MaskedTextProvider(ToProviderMask(value), CultureInfo.CurrentCulture, true, '_', '\0', false); }
+        }
+
+        /// <summary>
+        /// The grid's mask characters (SpMaskUtil's: # digit, 9 optional digit, ? letter, A/a
+        /// letter or digit, &amp;/C any character) and date formats (yyyy-MM-dd) as a
+        /// MaskedTextProvider mask.
+        /// </summary>
+        private static string ToProviderMask(string format)
+        {
+            StringBuilder mask = new StringBuilder();
+            foreach (char c in format)
+            {
+                switch (c)
+                {
+                    case '#': case 'y': case 'M': case 'd': mask.Append('0'); break;
+                    case '?': mask.Append('L'); break;
+                    case '0': case 'L': case '$': mask.Append('\\').Append(c); break;
+                    default: mask.Append(c); break;
+                }
+            }
+            return mask.ToString();
         }
 
         protected override void InitializeEditor(object value, IDictionary attr)

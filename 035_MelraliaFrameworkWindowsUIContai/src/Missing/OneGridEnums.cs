@@ -48,12 +48,14 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
     public enum SpTreeTableNodeColor { Red, Black }
     public enum SpCasingNormalize { none, changeToUpper, changeToLower, changeToBoth }
     public enum SpMaskedUsageMode { Edit, Display }
+    // In the order of SpMaskUtil's mask characters: # . , : / \ & > < A a 9 C ? y x X
     public enum SpMaskCharTypes
     {
-        maskCharDigitRequired, maskCharDigitOptional, maskCharLetterRequired, maskCharLetterOptional,
-        maskCharCharacterRequired, maskCharCharacterOptional, maskCharAplhaNumericRequired, maskCharAlphaNumericOptional,
-        maskCharHexaDecimalRequired, maskCharHexaDecimalOptional, maskCharDecimal, maskCharThousands,
-        maskCharTimeSep, maskCharDateSep, maskCharUppercase, maskCharLowercase, maskCharEscape
+        maskCharDigitRequired, maskCharDecimal, maskCharThousands, maskCharTimeSep, maskCharDateSep,
+        maskCharEscape, maskCharCharacterRequired, maskCharUppercase, maskCharLowercase,
+        maskCharAplhaNumericRequired, maskCharAlphaNumericOptional, maskCharDigitOptional,
+        maskCharCharacterOptional, maskCharLetterRequired, maskCharLetterOptional,
+        maskCharHexaDecimalOptional, maskCharHexaDecimalRequired
     }
 
     public delegate void MelraliaStartEditEventHandler(object sender, MelraliaStartEditEventArgs e);
