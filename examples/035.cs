@@ -35,7 +35,7 @@ namespace Examples
             return sb.ToString();
         }
 
-        static string Cell(int l, int t, int r, int b, int row, int col, string text, string format, string mask, int back, int align)
+        public static string Cell(int l, int t, int r, int b, int row, int col, string text, string format, string mask, int back, int align)
         {
             return string.Format("CELL({0},{1},{2},{3},0,0,{4},1,0,0,0,{5},{6},4096,15,{7},\"{8}\",\"{9}\",0,0,0,\"\",0,0,0,0,0,0,\"{10}\",0)\n",
                 l, t, r, b, back, row, col, align, text, format, mask);
@@ -69,7 +69,6 @@ namespace Examples
             SpOneGrid grid = Grid(data);
             form.Controls.Add(grid);
             ((OneGridControlBase)grid).FinishEdit += (s, e) => Console.WriteLine("finish edit {0}: '{1}' -> '{2}'", e.CellID, e.OldData, e.NewData);
-            if (Environment.GetEnvironmentVariable("SCRIPT_DEBUG") != null) ((OneGridControlBase)grid).FinishEdit += (s, e) => Console.Error.WriteLine(Environment.StackTrace);
             ((OneGridControlBase)grid).CodeHelp += (s, e) =>
             {
                 Console.WriteLine("lookup {0} on {1} ({2})", e.HelpID, e.CellID, e.HelpAction);

@@ -80,8 +80,7 @@ namespace Examples
 
         static void Post(int msg, int code)
         {
-            var fh = (IntPtr)Melralia.Framework.Win32.User32.GetFocus(); if (Environment.GetEnvironmentVariable("SCRIPT_DEBUG") != null) Console.Error.WriteLine("post {0:x} {1} to {2}", msg, code, Control.FromHandle(fh));
-            Melralia.Framework.Win32.User32.PostMessage(fh, msg, code, 0);
+            Melralia.Framework.Win32.User32.PostMessage((IntPtr)Melralia.Framework.Win32.User32.GetFocus(), msg, code, 0);
         }
 
         public Script Key(Keys key) { return Do(() => { Post(0x0100, (int)key); Post(0x0101, (int)key); }); } // WM_KEYDOWN, WM_KEYUP

@@ -210,8 +210,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         }
 
         /// <summary>
-        /// Lays the buttons out left to right in the cell, each its width plus its text, and
-        /// draws them.
+        /// Lays the buttons out left to right in the cell, each with its text from the style's
+        /// choice list, and draws them.
         /// </summary>
         public void Draw(Graphics g, Rectangle rect, int row, int col, CellStyle style)
         {
@@ -226,7 +226,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                 if (b.Pushed) state |= ButtonState.Pushed;
                 if (!b.Enabled) state |= ButtonState.Inactive;
                 b.DrawButton(g, r, state, style);
-                b.DrawText(g, b.Text, r, style, !b.Enabled);
+                string text = style != null && style.ChoiceList != null && i < style.ChoiceList.Count ? Convert.ToString(style.ChoiceList[i]) : b.Text;
+                b.DrawText(g, text, r, style, !b.Enabled);
             }
         }
     }
