@@ -76,8 +76,8 @@ namespace Examples
             };
 
             var memo = new DataTable("MEMO");
-            foreach (string c in new[] { "ID_CELL", "NM_MEMO_TITLE", "NM_MEMO" }) memo.Columns.Add(c);
-            memo.Rows.Add("0:AMT", "금액 메모", "부가세 포함 금액");
+            foreach (string c in new[] { "PRD", "FORM", "PAGE", "GRP", "CODE", "ID_CELL", "NM_MEMO_TITLE", "NM_MEMO" }) memo.Columns.Add(c);
+            memo.Rows.Add("2024", "F035", "1", "", "", "0:AMT", "금액 메모", "부가세 포함 금액");
 
             var script = new Script(form);
             script.Do(() =>
