@@ -16,6 +16,8 @@ namespace Examples
         public class TextField : SpTextEditorBase { }
         public class MaskedField : SpMaskedEditorBase { }
         public class NumberField : SpNumericEditorBase { }
+        public class RichField : SpRichTextEditorBase { }
+        public class ChoiceBox : SpComboBoxBase { }
 
         public static int Run(string[] args)
         {
@@ -30,11 +32,14 @@ namespace Examples
             var day = new MaskedField { Location = new Point(110, 40), Size = new Size(150, 21), Mask = "0000-00-00", Validate = SpValidateEnum.FullDate };
             var biz = new MaskedField { Location = new Point(110, 70), Size = new Size(150, 21), Mask = "000-00-00000", Validate = SpValidateEnum.BusinessNo };
             var amount = new NumberField { Location = new Point(110, 100), Size = new Size(150, 21), DownDecimalPlaces = 2 };
+            var remark = new RichField { Location = new Point(110, 130), Size = new Size(150, 21) };
+            var kind = new ChoiceBox { Location = new Point(110, 160), Size = new Size(150, 21), DropDownStyle = ComboBoxStyle.DropDownList };
+            kind.Items.AddRange(new object[] { "개인", "법인", "단체" });
             var calendar = new SpCalendarBase { Location = new Point(270, 10) };
-            string[] labels = { "Name", "Date", "Business no", "Amount" };
+            string[] labels = { "Name", "Date", "Business no", "Amount", "Remark", "Kind" };
             for (int i = 0; i < labels.Length; i++)
                 form.Controls.Add(new Label { Text = labels[i], Location = new Point(10, 13 + 30 * i), AutoSize = true });
-            form.Controls.AddRange(new Control[] { name, day, biz, amount, calendar });
+            form.Controls.AddRange(new Control[] { name, day, biz, amount, remark, kind, calendar });
             calendar.DateSelected += (s, e) => Console.WriteLine("calendar picked {0} ({1:yyyy-MM-dd})", e.strSelectDate, e.SelectDate);
             name.FinishEdit += (s, e) => Console.WriteLine("name edit finished: '{0}' -> '{1}'", e.OldValue, e.NewValue);
 
@@ -45,12 +50,16 @@ namespace Examples
             Script.Type(script, day, date);
             Script.Type(script, biz, bizNo);
             Script.Type(script, amount, number);
+            Script.Type(script, remark, "rich " + text);
+            script.Do(() => kind.Focus()).Key(Keys.Down).Key(Keys.Down);
             script.Do(() =>
             {
                 Console.WriteLine("name: '{0}'", name.Text);
                 Console.WriteLine("date: '{0}'", day.Text);
                 Console.WriteLine("business no: '{0}' alert={1}", biz.Text, biz.Alert);
                 Console.WriteLine("amount: '{0}'", amount.Text);
+                Console.WriteLine("remark: '{0}'", remark.Text);
+                Console.WriteLine("kind: '{0}'", kind.SelectedItem);
                 calendar.calendar.Focus();
                 calendar.calendar.SelectDate(DateTime.ParseExact(date, "yyyyMMdd", null));
             });

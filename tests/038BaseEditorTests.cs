@@ -63,6 +63,32 @@ namespace Tests
         }
 
         [Fact]
+        public void RichTextFieldTakesTypedText()
+        {
+            var form = new Form();
+            var remark = Field(form, 10, new Example038.RichField());
+            var script = new Script(form);
+            Script.Type(script, remark, "line one");
+            Assert.Equal(0, script.Run());
+            Assert.Equal("line one", remark.Text);
+        }
+
+        [Fact]
+        public void DebugLogWritesTimedLinesOnlyWhileOn()
+        {
+            // The log's fixed path C:\dztext.txt is the folder "C:" under the working folder here.
+            if (!System.IO.File.Exists("C:\\dztext.txt")) System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath("C:\\dztext.txt")));
+            var log = new LogTest();
+            log.WriteLog("ignored while off");
+            log.IsLog = true;
+            log.WriteLog("first");
+            log.IsLog = false;
+            string[] lines = System.IO.File.ReadAllLines("C:\\dztext.txt");
+            Assert.Single(lines);
+            Assert.StartsWith("first\t", lines[0]);
+        }
+
+        [Fact]
         public void CalendarReportsThePickedDate()
         {
             var form = new Form();
