@@ -68,6 +68,18 @@ namespace Examples
             var form = new Form { Text = "035 OneGrid", ClientSize = new Size(400, 200) };
             SpOneGrid grid = Grid(data);
             form.Controls.Add(grid);
+            var navigator = new NavigatorBar { Location = new Point(10, 110), Size = new Size(200, 24), Text = "1 / 3" };
+            form.Controls.Add(navigator);
+            navigator.ArrowButtonClick += (s, e) => Console.WriteLine("navigator arrow: {0}", e.ArrowType);
+            ContextMenuStripExt menu = null;
+            grid.BeforeShowContextMenu += (s, e) => { menu = e.ContextMenuStrip; Console.WriteLine("context menu on {0}: {1} items", e.CellID, e.ContextMenuStrip.Items.Count); };
+            grid.ShowMemoEditor += (s, e) => Console.WriteLine("memo editor {0} for {1}: '{2}'", e.State, e.CellID, e.Content);
+            string fontFile = args.Length > 3 ? args[3] : "/usr/share/fonts/truetype/nanum/NanumGothic.ttf";
+            if (System.IO.File.Exists(fontFile))
+            {
+                FontFamily family = Melralia.Framework.UI.Windows.Themes.FontUtil.AddFontFile(fontFile);
+                Console.WriteLine("private font: {0} (found again: {1})", family.Name, Melralia.Framework.UI.Windows.Themes.FontUtil.GetPrivateFont(family.Name) != null);
+            }
             ((OneGridControlBase)grid).FinishEdit += (s, e) => Console.WriteLine("finish edit {0}: '{1}' -> '{2}'", e.CellID, e.OldData, e.NewData);
             ((OneGridControlBase)grid).CodeHelp += (s, e) =>
             {
@@ -100,6 +112,14 @@ namespace Examples
                 Cursor.Position = grid.PointToScreen(mark);
                 Melralia.Framework.Win32.User32.PostMessage(grid.Handle, 0x0200, 0, mark.X | (mark.Y << 16));   // WM_MOUSEMOVE
             });
+            script.Do(() =>
+            {
+                Rectangle r = grid.GetCell("0:AMT").Rectangle;
+                Melralia.Framework.Win32.User32.PostMessage(grid.Handle, 0x0204, 2, (r.X + 10) | ((r.Y + 10) << 16));   // WM_RBUTTONDOWN: the context menu
+                Melralia.Framework.Win32.User32.PostMessage(navigator.Handle, 0x0201, 1, 10 | (10 << 16));             // the first arrow
+                Melralia.Framework.Win32.User32.PostMessage(navigator.Handle, 0x0202, 0, 10 | (10 << 16));
+            });
+            script.Do(() => { if (menu != null) foreach (ToolStripItem item in menu.Items) if (item.Name == "TSM_MEMO_MODIFY") item.PerformClick(); if (menu != null) menu.Close(); });
             for (int i = 0; i < 5; i++) script.Do(() => { });
             script.Do(() => { foreach (Form f in Application.OpenForms) if (f is CellNote) Console.WriteLine("memo note shown: {0} at {1}", f.Visible, f.Location); });
             if (shot != null) script.Do(() => Screenshot.Save(form, shot));
