@@ -225,7 +225,7 @@ namespace Melralia.Fuzzy.Data.OleDb
         #endregion
 
         #region 실행(공통)
-        internal static T Run<T>(IWorkspaceConnection conn, DatabaseTypeEnum eType, Func<Session, T> action)
+        private static T Run<T>(IWorkspaceConnection conn, DatabaseTypeEnum eType, Func<Session, T> action)
         {
             bool own;
             Session s = Open(conn, eType, out own);
