@@ -1,8 +1,5 @@
 using System;
 using Melralia.Framework.Windows.Shared.Common;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperPlus;
-using Melralia.Framework.Windows.UI.UIElements;
-using Melralia.Framework.Windows.UI.UIServices;
 namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 {
 	/// <summary>

@@ -12,13 +12,10 @@ using Melralia.Framework.Windows.UI.BaseUIElements;
 using Melralia.Framework.Windows.UI.Containers;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
-using Melralia.Framework.Windows.UI.Controls;
-using Melralia.Framework.Windows.UI.SuperPlus;
 using Melralia.Interface;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.View;
 using Melralia.Interface.Data;
-using Melralia.Interface.Security;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI;
 

@@ -1,21 +1,10 @@
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Configuration.Helper;
-using Melralia.Framework.Windows.Forms;
-using Melralia.Framework.Windows.Shared.Enum;
-using Melralia.Framework.Windows.Shared.PrintConfig;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperPlus;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
-using Melralia.Framework.Windows.UI.CompositeUI;
-using Melralia.Framework.Windows.UI.CompositeUI.Enum;
-using Melralia.Framework.Windows.UI.Design.PropertyEditors;
-using Melralia.Framework.Windows.UI.UIElements;
-using Melralia.Framework.Windows.UI.UIServices;
 using Melralia.Fuzzy.Windows.UI.CompositeUI;
 using Melralia.Fuzzy.Windows.UI.UIElements;
-using Melralia.Interface.Business.Object.Enum;
 namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 {
     ///<summary>

@@ -1,4 +1,3 @@
-using Melralia.Fuzzy.Windows.SpCommand;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Framework.Win32;
-using Melralia.Fuzzy.Windows.UI.HelpPopup;
 using Melralia.Fuzzy.Framework;
-using Melralia.Fuzzy.Framework.Processor;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Melralia.Interface.Business;
@@ -13,7 +11,6 @@ using Melralia.Interface.Business.Object;
 using Melralia.Framework.Business.Impl;
 using Melralia.Framework.Business.Impl.View;
 using System.Drawing;
-using Melralia.Fuzzy.Windows.UI.CodeHelpWithGrid;
 
 namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 
-using Melralia.Fuzzy.Common.Serialization;
-using Melralia.Fuzzy.Common.Construction;
 
 namespace Melralia.Fuzzy.Windows.UI.Configure
 {

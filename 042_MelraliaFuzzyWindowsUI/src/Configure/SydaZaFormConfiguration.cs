@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Melralia.Framework.Configuration;
 using Melralia.Fuzzy.Windows.Interface;
 using System.Collections.ObjectModel;
 using Melralia.Digital.SystemRepository;

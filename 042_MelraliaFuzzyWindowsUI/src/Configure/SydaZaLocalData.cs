@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
-using Melralia.Framework.Configuration.Helper;
 
 namespace Melralia.Fuzzy.Windows.UI.Configure
 {

@@ -13,12 +13,7 @@ using System.Resources;
 using System.IO;
 using System.Text;
 
-using Melralia.Common.Controls;
 using Melralia.Common.BpControls;
-using Melralia.Common.Forms;
-using Melralia.Common.Forms.Help;
-using Melralia.Common.Util;
-using Melralia.Common.Util.Logging;
 using Melralia.Common.Windows.Forms;
 
 using Melralia.Fuzzy.Windows.Interface;
@@ -28,11 +23,9 @@ using Melralia.Framework.Windows.Interface;
 using Melralia.Framework.Windows.Interface.EventArgs;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Framework.Windows.UI;
-using Melralia.Framework.Windows.UI.Controls;
 using Melralia.Framework.Windows.UI.Containers;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
-using Melralia.Framework.Windows.UI.Configure;
 
 using Melralia.Fuzzy.Data.OleDb;
 using Melralia.Fuzzy.Framework;
@@ -44,17 +37,13 @@ using Melralia.Framework.Business.Impl;
 using Melralia.Framework.Business.Impl.View;
 
 using Melralia.Interface;
-using Melralia.Interface.Windows;
 using Melralia.Interface.Business;
-using Melralia.Interface.Business.Helper;
 using Melralia.Interface.Business.DB;
 using Melralia.Interface.Business.Object.Resources;
 using Melralia.Interface.Business.View;
 using Melralia.Interface.Business.Logic;
-using Melralia.Interface.Business.Logic.ResourceInterface;
 using Melralia.Interface.Data;
 using Melralia.Interface.Data.DB;
-using Melralia.Interface.Design;
 using Melralia.Interface.Resources;
 
 using Melralia.Digital.SystemRepository;

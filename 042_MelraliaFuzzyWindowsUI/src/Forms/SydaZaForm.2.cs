@@ -19,9 +19,6 @@ using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.Resources.Controls;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panels;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panes;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panes.Borders;
 using Melralia.Fuzzy.Windows.UI.Configure;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 using Melralia.Interface;
@@ -29,7 +26,6 @@ using Melralia.Interface.Business.Object;
 using Melralia.Interface.Business.Object.Resources;
 using Melralia.Interface.Resources;
 using System.IO;
-using Melralia.BravoVex.AppVirtualzation;
 using DzUpdater.LocalComm.Interface;
 
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Melralia.Framework.Business.Impl.View;
 using Melralia.Framework.Windows.Interface.EventArgs;
-using Melralia.Framework.Windows.Interface.View;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Framework.Windows.Interface;
 using Melralia.Fuzzy.Windows.Resources.Controls;
@@ -16,12 +15,9 @@ using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 using Melralia.Fuzzy.Windows.Interface;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperPlus;
 using Melralia.Framework.Win32;
 using System.ComponentModel;
 using Melralia.Interface.Business.Object.Resources;
-using Melralia.Framework.Windows.Interface.ObjectModel;
-using Melralia.BravoVex.AppVirtualzation;
 using System.IO;
 
 namespace Melralia.Fuzzy.Windows.UI.Forms

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Melralia.BravoVex.AppVirtualzation;
 using Melralia.Common.Windows.Forms;
 using Melralia.Digital.SystemRepository;
 using Melralia.Framework.Windows.Interfaces;

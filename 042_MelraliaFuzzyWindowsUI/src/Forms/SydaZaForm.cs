@@ -7,38 +7,22 @@ using System.Diagnostics;
 
 using Melralia.Framework.Windows.UI;
 using Melralia.Fuzzy.Framework;
-using Melralia.Framework.Configuration;
-using Melralia.Framework.Configuration.Helper;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI.UIElements;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperPlus;
 using Melralia.Framework.Windows.Interfaces;
 
-using Melralia.Framework.Windows.Utils;
-using Melralia.Framework.Windows.UI.Localization;
 
 using Melralia.Framework.Win32;
 
-using Melralia.Common.Forms;
 using Melralia.Common.BpControls;
-using Melralia.Common.Util;
-using Melralia.Common.Controls;
-using Melralia.Common.Controls.NClAddIn;
 
-using Melralia.Fuzzy.Windows.Resources.Controls.SuperPlus;
-using Melralia.Framework.Windows.UI.Containers.OneGrid.SuperPlus;
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Business.Impl.Model;
 
-using Melralia.Fuzzy.Windows.UI.Localization;
 
 using Melralia.Fuzzy.Windows.UI.Configure;
-using Melralia.Common.Forms.Help;
 
 using Melralia.Digital.Diagnostics;
-using Melralia.Digital.SystemRepository.Configure;
 
-using Melralia.Fuzzy.Windows.Drawing.SuperPlus;
 
 using System.Resources;
 using Melralia.Framework.Windows.Shared;

@@ -5,18 +5,14 @@ using System.Windows.Forms;
 
 using Melralia.Common.BpControls;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Fuzzy.Framework.Event;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 
 using SC = Melralia.Fuzzy.Windows.Resources.Controls;
 using SCD = Melralia.Fuzzy.Windows.Drawing;
 using SydaZaDrawing = Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Windows.Print;
-using Melralia.Tools;
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Business.Impl.Framework;
 
-using Melralia.BravoVex.AppVirtualization;
 
 namespace Melralia.Fuzzy.Windows.UI.Forms
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Melralia.Common.Windows.Forms;
 
-using Melralia.Framework.Windows.UI.SuperPlus;
 using Melralia.Fuzzy.Framework;
 
 using Melralia.Interface.Business.Object.Resources;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Melralia.Fuzzy.Windows.A0SystemManager.Win;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 

@@ -8,22 +8,11 @@ using System.Threading;
 
 using System.Windows.Forms;
 using System.ComponentModel.Design;
-using Melralia.Framework.Windows.Forms;
-using Melralia.Framework.Windows.UI.UIServices;
-using Melralia.Framework.Windows.UI.UIElements;
-using Melralia.Framework.Windows.UI.CompositeUI;
-using Melralia.Framework.Windows.UI.CompositeUI.Enum;
-using Melralia.Framework.Windows.UI.CompositeUI.SpecialForm;
-using Melralia.Framework.Configuration.Helper;
-using Melralia.Framework.Windows.UI.Design.PropertyEditors;
-using Melralia.Framework.Windows.Shared.PrintConfig;
-using Melralia.Framework.Windows.Shared.Enum;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
 
 using Melralia.Framework.Business.Impl.View;
 using System.Drawing.Design;
-using Melralia.Fuzzy.Framework.Common;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Melralia.Fuzzy.Windows.Drawing;
-using Melralia.Fuzzy.Windows.Resources.ToolBar;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {

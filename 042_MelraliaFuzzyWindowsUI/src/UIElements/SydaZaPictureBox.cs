@@ -4,16 +4,11 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Melralia.Framework.Windows.UI.UIElements;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 
 using Melralia.Fuzzy.Windows.Drawing;
-using Melralia.Fuzzy.Windows.Framework;
 using Melralia.Fuzzy.Windows.Interface;
-using Melralia.Fuzzy.Common.Serialization;
-using Melralia.Fuzzy.Framework.Data;
 using Melralia.Fuzzy.Framework;
-using Melralia.Fuzzy.Diagnostics;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {    

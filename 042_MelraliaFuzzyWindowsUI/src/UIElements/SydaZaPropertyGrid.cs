@@ -2,7 +2,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using Melralia.Framework.Windows.UI.Helper;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements

@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Melralia.Framework.Windows.UI.UIElements;
 using System.ComponentModel;
-using Melralia.Common.Forms;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Fuzzy.Windows.Interface;
-using Melralia.Fuzzy.Common.Forms;
-using Melralia.Fuzzy.Diagnostics;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Framework.Configuration.Helper;
-using Melralia.BravoVex.AppVirtualzation;
 using Melralia.Framework.Win32;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 

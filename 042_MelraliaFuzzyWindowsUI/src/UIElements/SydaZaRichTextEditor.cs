@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms; 
 using System.Data.Common; 
 
-using Melralia.Common.Forms; 
 using Melralia.Common.BpControls; 
-using Melralia.Common.Util; 
 using Melralia.Fuzzy.Windows.Interface; 
 using Melralia.Fuzzy.Windows.Drawing; 
 using Melralia.Fuzzy.Windows.Resources.Controls; 

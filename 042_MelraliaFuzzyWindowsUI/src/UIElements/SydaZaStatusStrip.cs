@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using Melralia.Fuzzy.Windows.UI;
 using Melralia.Framework.Windows.UI;
-using Melralia.Framework.Windows.UI.Prints;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 

@@ -5,7 +5,6 @@ using Melralia.Fuzzy.Windows.Drawing;
 using System.Collections;
 using Melralia.Fuzzy.Windows.Resources;
 using Melralia.Fuzzy.Windows.Resources.Controls;
-using Melralia.Fuzzy.Windows.UI.Data;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements

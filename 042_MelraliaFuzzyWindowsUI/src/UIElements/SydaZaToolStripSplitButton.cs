@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Melralia.Fuzzy.Windows.Drawing;
 using System.Drawing;
 using Melralia.Framework.Windows.UI;
-using Melralia.Framework.Windows.UI.Prints;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {

@@ -2,8 +2,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 
 using Melralia.Framework.Windows.UI;
-using Melralia.Fuzzy.Windows.Localization;
-using Melralia.Framework.Windows.UI.Localization;
 
 namespace Melralia.Fuzzy.Windows.UI.Configure.EAF.Link
 {
