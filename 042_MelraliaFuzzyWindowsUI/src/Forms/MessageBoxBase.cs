@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Melralia.Fuzzy.Windows.UI.UIElements;
+using Melralia.Common.Windows.Forms;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Digital.Diagnostics;

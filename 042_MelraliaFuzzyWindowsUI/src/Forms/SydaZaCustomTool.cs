@@ -8,7 +8,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
     using System.Windows.Forms;
 
     using Melralia.Fuzzy.Windows.Drawing;
-    using Melralia.Windows.Forms.SuperPlus;
 
     #endregion
 

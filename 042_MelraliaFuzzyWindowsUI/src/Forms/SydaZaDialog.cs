@@ -13,7 +13,6 @@ using System.Resources;
 using System.IO;
 using System.Text;
 
-using Melralia.Common.BpControls;
 using Melralia.Common.Windows.Forms;
 
 using Melralia.Fuzzy.Windows.Interface;

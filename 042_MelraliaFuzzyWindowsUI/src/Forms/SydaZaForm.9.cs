@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
@@ -1358,14 +1358,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         }
 
         /// <summary>
-        /// This delegate type allows the message box call to be marshalled onto the UI thread with
-        /// Invoke.
-        /// </summary>
-        private delegate DialogResult MsgBoxShowDelegate(string str, SydaZaMessageBoxButtons msbButtons);
-
-        private delegate string RemoteWorkerHandler(int iRemoteDonwloadType, string strFileOrFolderName, string strSessonID);
-
-        /// <summary>
         /// The values start at 2 and are given explicitly, so the numbers matter and must not be
         /// renumbered.
         /// </summary>
@@ -1374,12 +1366,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             SmartA = 2,
             IU = 3,
         }
-
-        /// <summary>
-        /// Handlers receive the toolbar button category together with the name of the control that
-        /// raised the event.
-        /// </summary>
-        public delegate void eventDelegate(CustomToolButtonCategory category, string controlName);
 
         #endregion
     }

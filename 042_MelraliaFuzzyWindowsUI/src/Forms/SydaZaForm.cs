@@ -14,7 +14,6 @@ using Melralia.Framework.Windows.Interfaces;
 
 using Melralia.Framework.Win32;
 
-using Melralia.Common.BpControls;
 
 using Melralia.Framework.Business.Impl.View;
 

@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Melralia.Common.BpControls;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 
 using SC = Melralia.Fuzzy.Windows.Resources.Controls;
 using SCD = Melralia.Fuzzy.Windows.Drawing;
 using SydaZaDrawing = Melralia.Fuzzy.Windows.Drawing;
-using Melralia.Windows.Print;
 using Melralia.Framework.Business.Impl.View;
 
 

@@ -110,3 +110,14 @@ namespace Melralia.Fuzzy.Framework
         }
     }
 }
+
+namespace Melralia.Fuzzy.Framework
+{
+    public static partial class FuzzyFramework
+    {
+        /// <summary>
+        /// 프로그램이 넘긴 그림 자원(없으면 null).
+        /// </summary>
+        public static Melralia.Interface.Resources.IResources Resources { get; set; }
+    }
+}

@@ -9,9 +9,6 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 	using System.Windows.Forms;
 	using Melralia.Fuzzy.Windows.Drawing;
 	using Melralia.Fuzzy.Windows.UI.UIElements;
-	using Melralia.Fuzzy.Windows.UI.Resources;
-	using Melralia.Fuzzy.Windows.UI.Utils;
-	using Melralia.Framework.Exceptions;
 	using Melralia.Framework.Windows.UI.BaseUIElements;
 
 	/// <summary>

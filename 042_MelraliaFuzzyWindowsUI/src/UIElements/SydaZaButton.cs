@@ -1,3 +1,6 @@
+﻿using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
@@ -52,6 +55,131 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         /// Disable
         /// </summary>
         Disable = 4,
+    }
+    #endregion
+
+    #region - SydaZaButton : 업무 버튼 -
+    /// <summary>
+    /// 업무 화면의 버튼: 일반, 코드도움, 화살표, 메뉴 모양. Click은 DzMouseEventHandler로 알린다(마우스와 키보드 모두).
+    /// </summary>
+    [ToolboxItem(true)]
+    public class SydaZaButton : Melralia.Framework.Windows.UI.BaseUIElements.SpButtonBase, Melralia.Framework.Windows.Interfaces.IText
+    {
+        public enum ButtonStyle
+        {
+            Normal, CodeHelp, Arrow_1, Arrow_2, MenuButton
+        }
+
+        public enum ArrowDirection
+        {
+            Left, Right, Up, Down
+        }
+
+        private ButtonStyle _style = ButtonStyle.Normal;
+        private ArrowDirection _arrow = ArrowDirection.Right;
+        private TSB_State _state = TSB_State.Normal;
+        private bool _isSmallHeight;
+
+        public SydaZaButton()
+        {
+            this.TextKey = string.Empty;
+            this.MenuItems = new string[0];
+            this.Focusable = true;
+        }
+
+        [Category("_Melralia"), Description("버튼 스타일을 지정 합니다.")]
+        public ButtonStyle NowButtonStyle
+        {
+            get { return _style; }
+            set { _style = value; Invalidate(); }
+        }
+
+        [Category("_Melralia"), Description("화살표 방향을 지정 합니다.")]
+        public ArrowDirection ArrowBtnDirection
+        {
+            get { return _arrow; }
+            set { _arrow = value; Invalidate(); }
+        }
+
+        [Category("_Melralia")]
+        public string TextKey { get; set; }
+
+        [Category("_Melralia")]
+        public string GuideKey { get; set; }
+
+        [Category("_Melralia")]
+        public string CodeHelpID { get; set; }
+
+        [Category("_Melralia")]
+        public string BindText { get; set; }
+
+        [Category("_Melralia"), Description("포커스를 받을지를 선택한다")]
+        public bool Focusable { get; set; }
+
+        /// <summary>
+        /// 메뉴 버튼(MenuButton)이 누르면 펼치는 항목.
+        /// </summary>
+        [Category("_Melralia")]
+        public string[] MenuItems { get; set; }
+
+        /// <summary>
+        /// 낮은 버튼(높이 18).
+        /// </summary>
+        [Category("_Melralia")]
+        public bool IsSmallHeight
+        {
+            get { return _isSmallHeight; }
+            set { _isSmallHeight = value; if (value) Height = 18; }
+        }
+
+        public new event Melralia.Framework.Windows.Interfaces.DzMouseEventHandler Click;
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (_style == ButtonStyle.MenuButton && MenuItems != null && MenuItems.Length > 0)
+            {
+                ContextMenuStrip menu = new ContextMenuStrip();
+                foreach (string item in MenuItems) menu.Items.Add(item);
+                menu.Show(this, 0, Height);
+            }
+            if (Click != null)
+                Click(this, e as Melralia.Framework.Windows.Interfaces.DzMouseEventArgs ?? new Melralia.Framework.Windows.Interfaces.DzMouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
+        protected override void OnMouseEnter(EventArgs e) { _state = TSB_State.MouseOver; base.OnMouseEnter(e); }
+        protected override void OnMouseLeave(EventArgs e) { _state = TSB_State.Normal; base.OnMouseLeave(e); }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (_style == ButtonStyle.Normal || _style == ButtonStyle.MenuButton) return;
+            // 코드도움은 점 세 개, 화살표는 한 겹 또는 두 겹 삼각형을 가운데에 그린다.
+            Rectangle r = ClientRectangle;
+            Point c = new Point(r.Width / 2, r.Height / 2);
+            using (Brush b = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+            {
+                if (_style == ButtonStyle.CodeHelp)
+                {
+                    for (int i = -1; i <= 1; i++) e.Graphics.FillRectangle(b, c.X + i * 3 - 1, c.Y + 2, 2, 2);
+                    return;
+                }
+                int n = _style == ButtonStyle.Arrow_2 ? 2 : 1;
+                for (int i = 0; i < n; i++)
+                {
+                    int o = n == 1 ? 0 : (i == 0 ? -3 : 3);
+                    Point[] p;
+                    switch (_arrow)
+                    {
+                        case ArrowDirection.Left: p = new[] { new Point(c.X - 2 + o, c.Y), new Point(c.X + 2 + o, c.Y - 4), new Point(c.X + 2 + o, c.Y + 4) }; break;
+                        case ArrowDirection.Up: p = new[] { new Point(c.X, c.Y - 2 + o), new Point(c.X - 4, c.Y + 2 + o), new Point(c.X + 4, c.Y + 2 + o) }; break;
+                        case ArrowDirection.Down: p = new[] { new Point(c.X, c.Y + 2 + o), new Point(c.X - 4, c.Y - 2 + o), new Point(c.X + 4, c.Y - 2 + o) }; break;
+                        default: p = new[] { new Point(c.X + 2 + o, c.Y), new Point(c.X - 2 + o, c.Y - 4), new Point(c.X - 2 + o, c.Y + 4) }; break;
+                    }
+                    e.Graphics.FillPolygon(b, p);
+                }
+            }
+        }
     }
     #endregion
 }

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -16,12 +16,6 @@ using System.Drawing.Design;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {
-    /// <summary>
-    /// Carries a single date from the one-month calendar, or a start and end pair from the
-    /// two-month calendar.
-    /// </summary>
-    public delegate void SydaZaCalendarEventHandler(object sender, SydaZaCalendarEventArgs e);
-
     /// <summary>
     /// Non-visual component that places a MonthCalOne or MonthCalTwo dialog beside a control or the
     /// current grid cell and passes on the chosen date.

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms; 
 using System.Data.Common; 
 
-using Melralia.Common.BpControls; 
 using Melralia.Fuzzy.Windows.Interface; 
 using Melralia.Fuzzy.Windows.Drawing; 
 using Melralia.Fuzzy.Windows.Resources.Controls; 
