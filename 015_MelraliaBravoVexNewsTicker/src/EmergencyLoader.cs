@@ -70,6 +70,7 @@ namespace Melralia.BravoVex.NewsTicker
             private readonly DataSet _ds;
             public Result(DataSet ds) { _ds = ds; }
             public DataSet ResultDataSet { get { return _ds; } }
+            bool IDataResult.Result { get { return _ds != null; } }
         }
     }
 }
