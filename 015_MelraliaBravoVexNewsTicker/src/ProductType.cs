@@ -9,6 +9,7 @@ namespace Melralia.BravoVex.NewsTicker
         Icube,
         Iu,
         SbooK,
-        Splus
+        Splus,
+        FruzonE
     }
 }

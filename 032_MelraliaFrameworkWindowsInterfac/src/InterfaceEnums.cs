@@ -15,6 +15,7 @@ namespace Melralia.Framework.Windows.Interfaces
 		EditBox = 7,
 		Date = 8,
 		Copy = 9,
+		SearchArea = 10,
 	}
 
 	/// <summary>

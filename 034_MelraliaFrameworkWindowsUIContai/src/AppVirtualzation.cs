@@ -8,6 +8,9 @@ namespace Melralia.BravoVex.AppVirtualzation.IO
     {
         /// <summary>클라이언트 경로(\\tsclient\...)에 해당하는 서버 쪽 경로. 로컬에서는 같은 경로입니다.</summary>
         public static string GetServerPath(string clientPath) { return clientPath; }
+
+        /// <summary>가상화(격리) 실행에서 쓰는 경로. 로컬에서는 같은 경로입니다.</summary>
+        public static string GetIsolationPath(string path) { return path; }
     }
 }
 
@@ -21,6 +24,12 @@ namespace Melralia.BravoVex.AppVirtualzation
             ProcessStartInfo psi = new ProcessStartInfo(path, arguments ?? string.Empty) { UseShellExecute = true };
             if (!string.IsNullOrEmpty(workingDirectory)) psi.WorkingDirectory = workingDirectory;
             Process.Start(psi);
+        }
+
+        /// <summary>주소를 (클라이언트의) 기본 브라우저로 엽니다.</summary>
+        public static void ExecuteUrl(string url)
+        {
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
         }
     }
 }

@@ -1492,6 +1492,15 @@ namespace Melralia.Fuzzy.Windows.Drawing
         연관메뉴_patterntop,
         연관메뉴_rightbottom,
         연관메뉴_rightpattern,
-        연관메뉴_righttop
+        연관메뉴_righttop,
+        CheckBoxUnChecked,
+        EraserChecked,
+        EraserUnChecked,
+        GreenChecked,
+        GreenUnChecked,
+        OrangeChecked,
+        OrangeUnChecked,
+        SubBand_BackCenter,
+        Test_ToolStrip
     }
 }

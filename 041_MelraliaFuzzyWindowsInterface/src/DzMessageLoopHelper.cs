@@ -20,7 +20,13 @@ namespace Melralia.Fuzzy.Windows.Interface {
 		DM_RUNMENU,			// 각모듈의 Main화면이 RunMenu하라는 메시지
 		DM_QUICKMENU,		// 각모듈의 Main화면이 QuickMenu하라는 메시지
 		DM_TOOLBUTTONENABLE,
-		DM_FINDMENU
+		DM_FINDMENU,
+
+		WORKSPACE_EXECUTE_MENU,	// 작업공간(셸)에 메뉴를 열라는 메시지(Param1: DzMenuExecuteEventArgs)
+		DZMESSAGE_SAVE,
+		DZMESSAGE_APPLY,
+		DZMESSAGE_UI_NOTIFY_ChangeButtonEnable,
+		DTM_MENU
 	}
 
 	// 메시지바인드에 사용할 Enum

@@ -25,6 +25,12 @@ namespace Melralia.Digital.Diagnostics
             m_Stopwatch = Stopwatch.StartNew();
         }
 
+        /// <summary>새 구간을 시작합니다.</summary>
+        public static Scope New(string strName)
+        {
+            return new Scope(strName, new object[0]);
+        }
+
         /// <summary>매개변수를 가진 새 구간을 시작합니다.</summary>
         public static Scope NewWithParameters(string strName, object[] parameters)
         {

@@ -13,5 +13,7 @@ namespace Melralia.Framework.Windows.Shared.Common
 		public static bool HfxCheckID(string strPN) { return s_check.HfxCheckID(strPN); }
 		public static bool HfxCheckCID(string strCN) { return s_check.HfxCheckCID(strCN); }
 		public static bool HfxCheckBN(string strBN) { return s_check.HfxCheckBN(strBN); }
+		public static bool HfxIsDigit(string strValue) { return s_check.HfxIsDigit(strValue); }
+		public static string HfxWon(string strWon, bool bMode) { return s_check.HfxWon(strWon, bMode); }
 	}
 }
