@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
+using Melralia.Framework.Configuration.Helper;
 
 namespace Melralia.Fuzzy.Windows.UI.Configure
 {

@@ -26,6 +26,7 @@ using Melralia.Interface.Business.Object;
 using Melralia.Interface.Business.Object.Resources;
 using Melralia.Interface.Resources;
 using System.IO;
+using Melralia.BravoVex.AppVirtualzation;
 using DzUpdater.LocalComm.Interface;
 
 
@@ -226,14 +227,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         #endregion [END][CONTROLS]
 
         #region ENUMERATIONS
-        
-        /// <summary>
-        /// 화면에 표시된 기능모음 기능버튼을 눌렀을 때 'ToolbarButtonClick' 이벤트를 유발하는 이벤트 대리자.
-        /// <para></para>
-        /// eventDelegate to fire the 'ToolbarButtonClick' event when the user clicks
-        /// on the functional buttons of the Buttons of Functions appeared on the screen.
-        /// </summary>
-        new public delegate void eventDelegate(object sender, string BTNID, ModifierKeys modifierKey);
         #endregion [END][ENUMERATIONS]
         /// <summary>
         /// 이 폼(Form)의 기본 생성자.
@@ -489,9 +482,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 // changed.
                 if (args.Cancel) return;
 
-                if (ei != null)
+                if (EAFEvent != null)
                 {
-                    ei(this, args);
+                    EAFEvent(this, args);
                 }
             }
         }
@@ -790,9 +783,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		{
             // A subscribed handler replaces the default delete-all. The built-in OnSysAllDelete
             // runs only when no handler is attached.
-            if (em != null)
+            if (DeletePanel_AllDelete_Click != null)
             {
-                em(this, new EventArgs());
+                DeletePanel_AllDelete_Click(this, new EventArgs());
             }
             else
             {

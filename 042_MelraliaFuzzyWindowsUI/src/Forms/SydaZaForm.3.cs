@@ -25,7 +25,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			// In dialog style no title-bar buttons are built, so pbox_min, pbox_max, pbox_Close
 			// and top_rbtn_help stay unassigned and their handlers are never wired.
 			if (m_ShowDialogStyle) return;
-			Size windowSize = new Size(this._panel_도움말_버튼영역_Width, this._dzStatusStrip1_Height);
+			Size windowSize = new Size(_panel_도움말_버튼영역_Width, _dzStatusStrip1_Height);
 			this.pbox_Close = new PictureBox();
 			this.pbox_max = new PictureBox();
 			this.pbox_min = new PictureBox();
@@ -91,22 +91,22 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
 
 			//최소화버튼 
-			this.top_rbtn_mini_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_normal);
-			this.top_rbtn_mini_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_over);
-			this.top_rbtn_mini_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_click);
-			this.top_rbtn_mini_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_disable);
+			this.top_rbtn_mini_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_normal);
+			this.top_rbtn_mini_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_over);
+			this.top_rbtn_mini_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_click);
+			this.top_rbtn_mini_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_mini_disable);
 
 			//최대화버튼
-			this.top_rbtn_max_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_normal);
-			this.top_rbtn_max_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_over);
-			this.top_rbtn_max_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_click);
-			this.top_rbtn_max_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_disable);
+			this.top_rbtn_max_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_normal);
+			this.top_rbtn_max_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_over);
+			this.top_rbtn_max_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_click);
+			this.top_rbtn_max_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_max_disable);
 
 			//화면닫기버튼 
-			this.top_rbtn_close_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_normal);
-			this.top_rbtn_close_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_over);
-			this.top_rbtn_close_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_click);
-			this.top_rbtn_close_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_disable);
+			this.top_rbtn_close_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_normal);
+			this.top_rbtn_close_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_over);
+			this.top_rbtn_close_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_click);
+			this.top_rbtn_close_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_close_disable);
 
 
 			this.pbox_min.Image = this.top_rbtn_mini_normal;		//최소화버튼
@@ -126,10 +126,10 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			this.top_rbtn_help.Size = windowSize;
 
 			//도움말 버튼  
-			top_rbtn_help_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_normal);
-			top_rbtn_help_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_over);
-			top_rbtn_help_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_click);
-			top_rbtn_help_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_disable);
+			top_rbtn_help_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_normal);
+			top_rbtn_help_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_over);
+			top_rbtn_help_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_click);
+			top_rbtn_help_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_help_disable);
 
 			// The help button is sized to the same windowSize as the window buttons but sits alone
 			// at (0, 0) in its own panel.
@@ -169,46 +169,46 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			top_cbtn_close.BackColor = System.Drawing.Color.Transparent;
 
 			//코드도움  
-			top_cbtn_code_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_normal);
-			top_cbtn_code_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_over);
-			top_cbtn_code_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_click);
-			top_cbtn_code_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_disable);
+			top_cbtn_code_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_normal);
+			top_cbtn_code_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_over);
+			top_cbtn_code_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_click);
+			top_cbtn_code_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_code_disable);
 
 			//선택삭제
-			top_cbtn_del_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_normal);
-			top_cbtn_del_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_over);
-			top_cbtn_del_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_click);
-			top_cbtn_del_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_disable);
+			top_cbtn_del_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_normal);
+			top_cbtn_del_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_over);
+			top_cbtn_del_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_click);
+			top_cbtn_del_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_del_disable);
 
 			//검색버튼
-			top_cbtn_search_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_normal);
-			top_cbtn_search_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_over);
-			top_cbtn_search_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_click);
-			top_cbtn_search_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_disable);
+			top_cbtn_search_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_normal);
+			top_cbtn_search_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_over);
+			top_cbtn_search_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_click);
+			top_cbtn_search_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_search_disable);
 
 			//구분자프린트
-			top_rbtn_division_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_normal);
-			top_rbtn_division_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_over);
-			top_rbtn_division_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_click);
-			top_rbtn_division_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_disable);
+			top_rbtn_division_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_normal);
+			top_rbtn_division_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_over);
+			top_rbtn_division_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_click);
+			top_rbtn_division_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_rbtn_division_disable);
 
 			//인쇄
-			top_cbtn_print_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_normal);
-			top_cbtn_print_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_over);
-			top_cbtn_print_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_click);
-			top_cbtn_print_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_disable);
+			top_cbtn_print_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_normal);
+			top_cbtn_print_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_over);
+			top_cbtn_print_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_click);
+			top_cbtn_print_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_print_disable);
 
 			//조건찾기
-			top_cbtn_condition_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_normal);
-			top_cbtn_condition_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_over);
-			top_cbtn_condition_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_click);
-			top_cbtn_condition_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_disable);
+			top_cbtn_condition_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_normal);
+			top_cbtn_condition_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_over);
+			top_cbtn_condition_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_click);
+			top_cbtn_condition_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_condition_disable);
 
 			//닫기
-			top_cbtn_close_normal = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_normal);
-			top_cbtn_close_over = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_over);
-			top_cbtn_close_click = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_click);
-			top_cbtn_close_disable = base.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_disable);
+			top_cbtn_close_normal = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_normal);
+			top_cbtn_close_over = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_over);
+			top_cbtn_close_click = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_click);
+			top_cbtn_close_disable = this.ImageManager(SydaZaForm.IMAGELLIST.top_cbtn_close_disable);
 
 			//
 			this.top_cbtn_code.Image = this._toolButton_Code_Enable ? top_cbtn_code_normal : top_cbtn_code_disable;
@@ -289,7 +289,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			// 삭제버튼패널
 			if (this._enableDeletePanel) {
 				this._delete_Panel = new ToolDeleteButtonPanel();
-				this._delete_Panel.Location = new System.Drawing.Point(82, this._panel_창제어관련_버튼영역_Width);
+				this._delete_Panel.Location = new System.Drawing.Point(82, _panel_창제어관련_버튼영역_Width);
 				this._delete_Panel.Name = "_delete_Panel";
 				this._delete_Panel.Visible = false;
 				this.Controls.Add(this._delete_Panel);
@@ -303,7 +303,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			// set in both modes. It is added to the panel only in the normal mode.
 			_pbPlatform.BackColor = System.Drawing.Color.Transparent;
 			_pbPlatform.Location = new System.Drawing.Point(0, 0);
-			_pbPlatform.Size = new System.Drawing.Size(this._panel_MenuButton_Height, this._panel_기수_창_제어영역_Height);
+			_pbPlatform.Size = new System.Drawing.Size(_panel_MenuButton_Height, _panel_기수_창_제어영역_Height);
 
 			if (m_ShowDialogStyle) return;
 
@@ -365,18 +365,18 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 				int lbYearNewPositionX = this.panel_도움말_버튼영역.Left - 4 - this.lbYear.Width;
 				// Each label is centred vertically in the info area using the stored height, not
 				// the panel's current Height.
-				this.lbYear.Location = new Point(lbYearNewPositionX, (this._panel_기수_창_제어영역_Height - this.lbYear.Height) / 2);
+				this.lbYear.Location = new Point(lbYearNewPositionX, (_panel_기수_창_제어영역_Height - this.lbYear.Height) / 2);
 
 				int lbGisuNewPositionX = this.lbYear.Left - this.lbGisu.Width;
-				this.lbGisu.Location = new Point(lbGisuNewPositionX, (this._panel_기수_창_제어영역_Height - this.lbGisu.Height) / 2);
+				this.lbGisu.Location = new Point(lbGisuNewPositionX, (_panel_기수_창_제어영역_Height - this.lbGisu.Height) / 2);
 
 				int lbComponyNewPositionX = this.lbGisu.Left - this.lbCompony.Width;
-				this.lbCompony.Location = new Point(lbComponyNewPositionX, (this._panel_기수_창_제어영역_Height - this.lbCompony.Height) / 2);
+				this.lbCompony.Location = new Point(lbComponyNewPositionX, (_panel_기수_창_제어영역_Height - this.lbCompony.Height) / 2);
 			}
 
 			// The detached-menu label takes the form's Text as it stands at this point. Later
 			// changes to Text do not reach it through this code.
-			this.lbDetachMenu.Location = new Point(this._client_Location_Y, (this._panel_기수_창_제어영역_Height - this.lbDetachMenu.Height) / 2);
+			this.lbDetachMenu.Location = new Point(_client_Location_Y, (_panel_기수_창_제어영역_Height - this.lbDetachMenu.Height) / 2);
 
 			// The form's caption is kept in _DzTitle and lbTitle is cleared, so the caption is
 			// drawn only where _DzTitle is used.

@@ -772,8 +772,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// <param name="e"></param>
 		protected virtual void OnMaxWindow(EventArgs e)
 		{
-			if (el != null)
-				el(this, e);
+			if (MaxWindow != null)
+				MaxWindow(this, e);
 		}
 
 		/// <summary>
@@ -782,8 +782,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// <param name="e"></param>
 		protected virtual void OnMinWindow(EventArgs e)
 		{
-			if (ek != null)
-				ek(this, e);
+			if (MinWindow != null)
+				MinWindow(this, e);
 		}
 
 		/// <summary>

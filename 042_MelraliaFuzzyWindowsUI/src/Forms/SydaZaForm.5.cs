@@ -15,6 +15,7 @@ using Melralia.Interface.Business;
 using Melralia.Interface.Business.Object;
 using Melralia.BravoVex.NewsTicker;
 using Melralia.Fuzzy.Framework;
+using Melralia.BravoVex.AppVirtualzation; 
 using Melralia.BravoVex.AppVirtualzation.IO;
 using Melralia.Digital.Diagnostics;
 using Melralia.Interface.Business.DB;

@@ -20,6 +20,7 @@ using System.ComponentModel;
 using Melralia.Interface.Business.Object.Resources;
 using System.IO;
 
+using ImageEnum = Melralia.Fuzzy.Windows.Drawing.ImageEnum;
 namespace Melralia.Fuzzy.Windows.UI.Forms
 {
     /// <summary>

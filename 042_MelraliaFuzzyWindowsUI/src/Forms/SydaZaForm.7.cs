@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using Melralia.BravoVex.AppVirtualzation;
 using Melralia.Common.Windows.Forms;
 using Melralia.Digital.SystemRepository;
 using Melralia.Framework.Windows.Interfaces;
@@ -626,6 +627,37 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
 
         private delegate string RemoteWorkerHandler( string addr, string file );
+
+        /// <summary>
+        /// 이 메뉴의 활용 팁 동영상(목록 XML의 UpdateVersion 폴더)을 wmvPath로 내려받기 시작한다.
+        /// 끝나면 RemoteWorkerAsyncCallback이 "주소￡파일￡크기￡성공여부"를 받는다.
+        /// </summary>
+        private void WmvUpdate()
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXml( xmlPath );
+            DataRow[] rows = ds.Tables[0].Select( string.Format( "FileName LIKE '{0}_01.wmv%'", MenuID ) );
+            string version = rows.Length > 0 ? rows[0]["UpdateVersion"].ToString() : string.Empty;
+            string url = "http://download.vendor.example/VSiPlus/" + version + "/Util/WMV/" + ( MenuID + "_01.wmv" );
+
+            isDownLoadingWmv = true;
+            RemoteWorkerHandler worker = new RemoteWorkerHandler( DownloadWmv );
+            worker.BeginInvoke( url, wmvPath, new AsyncCallback( RemoteWorkerAsyncCallback ), worker );
+        }
+
+        private string DownloadWmv( string addr, string file )
+        {
+            try
+            {
+                using( System.Net.WebClient client = new System.Net.WebClient() )
+                    client.DownloadFile( addr, file );
+                return addr + "￡" + file + "￡" + new FileInfo( file ).Length + "￡true";
+            }
+            catch( Exception )
+            {
+                return addr + "￡" + file + "￡0￡false";
+            }
+        }
 
         /// <summary>
         /// Runs on the thread that completed the asynchronous delegate, not the UI thread. That is

@@ -293,7 +293,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
         protected override void OnFormClosed(FormClosedEventArgs e) {
             base.OnFormClosed(e);
             // Clears the focus-form reference so a closed form is not kept as the focused one.
-            this.m_FocusForm = null;
+            m_FocusForm = null;
         }
         protected override void OnActivated(EventArgs e) {
             this.isActivated = true;
@@ -324,7 +324,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
 
             IBusinessForm calc = Framework.FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Form.Calculator.SuperPlus.BusinessDialog", base.WorkspaceContext, "Form.Calculator.SuperPlus.dll");
             // Tells the calculator whether anyone subscribes to the completion event.
-            calc.Inputs["USE_CALCULATECOMPLETED_EVENT"] = (CalculateSpCompleted != null) ? true : false;
+            calc.Inputs["USE_CALCULATECOMPLETED_EVENT"] = (CalculateCompleted != null) ? true : false;
 
             if (GetFocusControl() is Melralia.Framework.Windows.UI.Containers.FlexGrids.SpFlexGrid) {
                 SpFlexGrid grid = GetFocusControl() as SpFlexGrid;
@@ -357,10 +357,10 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
             // The completion event fires only on an OK result, and only when both the control and
             // the result are present; the result must be a boxed double for the cast to succeed.
             if (((Form)sender).DialogResult == DialogResult.OK) {
-                if (CalculateSpCompleted != null) {
+                if (CalculateCompleted != null) {
                     IDataView calc = (IDataView)sender;
                     if (calc.Inputs.ContainsKey("ControlObject") && calc.Outputs.ContainsKey("Result"))
-                        CalculateSpCompleted(this, new CalculateSpCompletedEventArgs(calc.Inputs["ControlObject"], (double)calc.Outputs["Result"]));
+                        CalculateCompleted(this, new CalculateSpCompletedEventArgs(calc.Inputs["ControlObject"], (double)calc.Outputs["Result"]));
                 }
             }
         }

@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
@@ -1272,6 +1272,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// The unsaved-changes flag. Forms set it when data is edited and clear it after a save; it
 		/// is read back through the field ep, declared in another part of this partial class.
 		/// </summary>
+        private bool ep;
+
 		public bool IsModified
 		{ 
 			get
@@ -1366,6 +1368,12 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             SmartA = 2,
             IU = 3,
         }
+
+        /// <summary>
+        /// Handlers receive the toolbar button category together with the name of the control that
+        /// raised the event.
+        /// </summary>
+        public delegate void eventDelegate(CustomToolButtonCategory category, string controlName);
 
         #endregion
     }

@@ -96,9 +96,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
             // When en has a handler, it takes the click and the default OnClickCustomToolButton is
             // not called. Only one of the two ever runs.
-            if (en != null)
+            if (CustomToolButtonClick != null)
             {
-                en(s.ResultCategory, s.ControlName);
+                CustomToolButtonClick(s.ResultCategory, s.ControlName);
             }
             else
             {

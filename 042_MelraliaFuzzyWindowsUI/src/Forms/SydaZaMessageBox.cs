@@ -281,23 +281,23 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 {
                     case SydaZaMessageBoxIcon.None:
                         arg.Title_Color = Color.FromArgb(61, 90, 143);
-                        arg.MessageBox_Icon = MsgBoxIcon.None;
+                        arg.MessageBox_Icon = Melralia.Common.Windows.Forms.MsgBoxIcon.None;
                         break;
                     case SydaZaMessageBoxIcon.Information:
                         arg.Title_Color = Color.FromArgb(61, 90, 143);
-                        arg.MessageBox_Icon = MsgBoxIcon.Information;
+                        arg.MessageBox_Icon = Melralia.Common.Windows.Forms.MsgBoxIcon.Information;
                         break;
                     case SydaZaMessageBoxIcon.Question:
                         arg.Title_Color = Color.FromArgb(22, 105, 229);
-                        arg.MessageBox_Icon = MsgBoxIcon.Question;
+                        arg.MessageBox_Icon = Melralia.Common.Windows.Forms.MsgBoxIcon.Question;
                         break;
                     case SydaZaMessageBoxIcon.Warning:
                         arg.Title_Color = Color.FromArgb(241, 103, 38);
-                        arg.MessageBox_Icon = MsgBoxIcon.Warning;
+                        arg.MessageBox_Icon = Melralia.Common.Windows.Forms.MsgBoxIcon.Warning;
                         break;
                     case SydaZaMessageBoxIcon.Error:
                         arg.Title_Color = Color.FromArgb(195, 17, 3);
-                        arg.MessageBox_Icon = MsgBoxIcon.Error;
+                        arg.MessageBox_Icon = Melralia.Common.Windows.Forms.MsgBoxIcon.Error;
                         break;
                 }
             }
@@ -305,13 +305,13 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             switch (defaultButton)
             {
                 case SydaZaMessageBoxDefaultButton.Button1:
-                    arg.DefBtn = MsgBoxDefaultButton.Button1;
+                    arg.DefBtn = Melralia.Common.Windows.Forms.MsgBoxDefaultButton.Button1;
                     break;
                 case SydaZaMessageBoxDefaultButton.Button2:
-                    arg.DefBtn = MsgBoxDefaultButton.Button2;
+                    arg.DefBtn = Melralia.Common.Windows.Forms.MsgBoxDefaultButton.Button2;
                     break;
                 case SydaZaMessageBoxDefaultButton.Button3:
-                    arg.DefBtn = MsgBoxDefaultButton.Button3;
+                    arg.DefBtn = Melralia.Common.Windows.Forms.MsgBoxDefaultButton.Button3;
                     break;
             }
 

@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -75,9 +75,14 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             Left, Right, Up, Down
         }
 
+        public enum State
+        {
+            Normal = 1, MouseOver = 2, MouseDown = 3, Disable = 4
+        }
+
         private ButtonStyle _style = ButtonStyle.Normal;
         private ArrowDirection _arrow = ArrowDirection.Right;
-        private TSB_State _state = TSB_State.Normal;
+        private State _state = State.Normal;
         private bool _isSmallHeight;
 
         public SydaZaButton()
@@ -147,8 +152,26 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 Click(this, e as Melralia.Framework.Windows.Interfaces.DzMouseEventArgs ?? new Melralia.Framework.Windows.Interfaces.DzMouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
-        protected override void OnMouseEnter(EventArgs e) { _state = TSB_State.MouseOver; base.OnMouseEnter(e); }
-        protected override void OnMouseLeave(EventArgs e) { _state = TSB_State.Normal; base.OnMouseLeave(e); }
+        /// <summary>
+        /// 그리는 상태(눌린 채로 보이게 할 때 MouseDown).
+        /// </summary>
+        [Browsable(false)]
+        public State ButtonState
+        {
+            get { return _state; }
+            set { _state = value; Invalidate(); }
+        }
+
+        public new event Melralia.Framework.Windows.Interfaces.DzKeyEventHandler KeyDown;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (KeyDown != null) KeyDown(this, new Melralia.Framework.Windows.Interfaces.DzKeyEventArgs(e.KeyData));
+        }
+
+        protected override void OnMouseEnter(EventArgs e) { _state = State.MouseOver; base.OnMouseEnter(e); }
+        protected override void OnMouseLeave(EventArgs e) { _state = State.Normal; base.OnMouseLeave(e); }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -16,6 +16,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         private SydaZaContextMenuStrip _strip;
         private Rectangle _stripArea;
         private ToolTip _toolTipText;
+        private bool _isSprit;
 
         /// <summary>
         /// Tool tip message를 설정합니다.

@@ -7,6 +7,7 @@ using Melralia.Fuzzy.Windows.Resources;
 using Melralia.Fuzzy.Windows.Resources.Controls;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 
+using ImageEnum = Melralia.Fuzzy.Windows.Drawing.ImageEnum;
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {
 	/// <summary>

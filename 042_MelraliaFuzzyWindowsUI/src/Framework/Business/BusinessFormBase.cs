@@ -16,6 +16,7 @@ namespace Melralia.Framework.Business.Impl.View
         private IWorkspaceContext workspaceContext;
         private IBusinessItemContainer businessItemContainer;
         private readonly Dictionary<string, object> inputs = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> outputs = new Dictionary<string, object>();
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IWorkspaceContext WorkspaceContext
@@ -64,11 +65,25 @@ namespace Melralia.Framework.Business.Impl.View
             get { return inputs; }
         }
 
+        /// <summary>
+        /// 화면이 닫힐 때 돌려주는 값(계산기의 "Result" 등).
+        /// </summary>
+        [Browsable(false)]
+        public IDictionary<string, object> Outputs
+        {
+            get { return outputs; }
+        }
+
         [Browsable(false)]
         public Form SystemForm
         {
             get { return this; }
         }
+
+        /// <summary>
+        /// 프로그램이 작업 중 진행 창을 쓰는지.
+        /// </summary>
+        public static bool UseProgressWindow { get; set; }
 
         /// <summary>
         /// 입력값을 받아 화면에 요청한다(OnRequest).
