@@ -118,6 +118,7 @@ namespace Examples
             public string ID { get { return "example"; } }
             public IBusinessInfo Business { get { return null; } }
             public IWorkspaceConnection Connection { get { return this; } }
+            public IBusinessItemContainer Container { get { return null; } }
             public string 제품코드 { get { return "SPLUS"; } }
             public string 키락ID { get { return "example"; } }
             public string 사용자ID { get { return "example"; } }
