@@ -1,0 +1,134 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Melralia.Framework.Windows.Interface.EventArgs;
+using Melralia.Fuzzy.Data.OleDb;
+using Melralia.Fuzzy.Framework;
+using Melralia.Fuzzy.Windows.Interface;
+using Melralia.Fuzzy.Windows.UI.Forms;
+using Melralia.Interface.Business;
+using Melralia.Interface.Business.DB;
+using Melralia.Interface.Business.View;
+using Melralia.Interface.Data;
+
+namespace Examples
+{
+    // The shortest workspace shell: it creates the workspace and its context, opens the menu given on the command line,
+    // and opens every menu that a screen asks for with WORKSPACE_EXECUTE_MENU.
+    //   Examples.exe 042 [sqlite|mysql] [seconds]
+    // sqlite (default): a database file under the temp folder; mysql: the MariaDB on 127.0.0.1 (database/user/password fuzzy042).
+    public static class Example042
+    {
+        static IWorkspaceContext context;
+        static int seconds;
+
+        public static int Run(string[] args)
+        {
+            bool mysql = args.Length > 0 && args[0] == "mysql";
+            seconds = args.Length > 1 ? int.Parse(args[1]) : 3;
+            WorkspaceContext wc = new WorkspaceContext { ID = "example", 사용자ID = "admin", 제품코드 = "1", 프로그램명 = "Examples" };
+            wc.Connection.회사 = "1000";
+            wc.Connection.년도 = "2026";
+            wc.Connection.기수 = "5";
+            wc.Connection.Data["회사명"] = "멜라리아상사";
+            if (mysql)
+            {
+                wc.Connection.DBType = DatabaseTypeEnum.MySQL;
+                wc.Connection.서버IP = "127.0.0.1";
+                wc.Connection.서버Port = "3306";
+                wc.Connection.Data["Database"] = wc.Connection.Data["User"] = wc.Connection.Data["Password"] = "fuzzy042";
+            }
+            else
+            {
+                wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
+                wc.Connection.Data["Database"] = Path.Combine(Path.GetTempPath(), "fuzzy042.db");
+            }
+            context = wc;
+            FuzzyFramework.Workspace = new Workspace(wc);
+            FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+
+            // The company's accounts, written through the framework's own command.
+            DzDirectCommand command = new DzDirectCommand(wc);
+            command.ExecuteNonQuery(DatabaseTypeEnum.Business, "DROP TABLE IF EXISTS FTA_ACCOUNT");
+            command.ExecuteNonQuery(DatabaseTypeEnum.Business, "CREATE TABLE FTA_ACCOUNT (CD_COMPANY VARCHAR(10), CD_ACCT VARCHAR(10), NM_ACCT VARCHAR(40))");
+            command.ExecuteBatchNonQuery(DatabaseTypeEnum.Business, "INSERT INTO FTA_ACCOUNT VALUES ({0}, {1}, {2})", new object[][]
+            {
+                new object[] { "1000", "10100", "현금" }, new object[] { "1000", "10300", "보통예금" },
+                new object[] { "1000", "40100", "상품매출" }, new object[] { "2000", "10100", "현금" },
+            });
+
+            OpenMenu(new DzMenuExecuteEventArgs("FA", "회계", "Examples.AccountScreen042", "계정 조회"));
+            Application.Run();
+            return 0;
+        }
+
+        // WORKSPACE_EXECUTE_MENU: the menu ID names the screen class, loaded as "classID@assembly" with a copy of the context.
+        static void Screen_DzMessage(object sender, DzMessageEventArg e)
+        {
+            if (e.Message == DzMessageEnum.WORKSPACE_EXECUTE_MENU)
+                OpenMenu((DzMenuExecuteEventArgs)e.Param1);
+        }
+
+        static void OpenMenu(DzMenuExecuteEventArgs menu)
+        {
+            Console.WriteLine("WORKSPACE_EXECUTE_MENU " + menu.ModuleID + "/" + menu.MenuID + " " + menu.MenuName);
+            IWorkspaceContext menuContext = context.Clone();
+            menuContext.Business.ModuleID = menu.ModuleID;
+            menuContext.Business.ModuleName = menu.ModuleName;
+            menuContext.Business.BusinessID = menu.MenuID;
+            menuContext.Business.BusinessName = menu.MenuName;
+            IBusinessForm form = FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, menu.MenuID, menuContext, "Examples.exe");
+            SydaZaForm screen = (SydaZaForm)form.SystemForm;
+            screen.DzMessage += Screen_DzMessage;
+            screen.FormClosed += delegate { if (Application.OpenForms.Count == 0) Application.ExitThread(); };
+            screen.Show();
+            Timer close = new Timer { Interval = seconds * 1000 };
+            close.Tick += delegate { close.Stop(); screen.Close(); };
+            close.Start();
+        }
+    }
+
+    // First menu: the accounts of the workspace's company, queried through SydaZaForm.ExecuteSelectCommand; it then asks
+    // the workspace for the second menu.
+    public class AccountScreen042 : SydaZaForm
+    {
+        readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
+
+        public AccountScreen042()
+        {
+            Text = "계정 조회";
+            Size = new System.Drawing.Size(700, 420);
+            Controls.Add(grid);
+        }
+
+        protected override void OnInitLoadData()
+        {
+            IDataResult result = ExecuteSelectCommand(DatabaseTypeEnum.Business,
+                "SELECT CD_ACCT, NM_ACCT FROM FTA_ACCOUNT WHERE CD_COMPANY = {0} ORDER BY CD_ACCT", new object[] { WorkspaceContext.Connection.회사 });
+            DataTable table = result.ResultDataSet.Tables[0];
+            grid.DataSource = table;
+            foreach (DataRow row in table.Rows) Console.WriteLine("  " + row["CD_ACCT"] + " " + row["NM_ACCT"]);
+            ExecuteMenu("FA", "회계", "Examples.CountScreen042", "계정 수");
+        }
+    }
+
+    // Second menu: the number of accounts, through ExecuteScalar.
+    public class CountScreen042 : SydaZaForm
+    {
+        readonly Label label = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+
+        public CountScreen042()
+        {
+            Text = "계정 수";
+            Controls.Add(label);
+        }
+
+        protected override void OnInitLoadData()
+        {
+            object count = ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", new object[] { WorkspaceContext.Connection.회사 });
+            label.Text = WorkspaceContext.Connection.회사 + ": " + count;
+            Console.WriteLine("  accounts of " + WorkspaceContext.Connection.회사 + ": " + count);
+        }
+    }
+}
