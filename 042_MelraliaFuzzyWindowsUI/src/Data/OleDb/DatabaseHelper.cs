@@ -29,6 +29,50 @@ namespace Melralia.Fuzzy.Data.OleDb
             public Provider Provider;
         }
 
+        /// <summary>
+        /// OleDbCommand와 OleDbParameter의 내용. Mono의 OleDb 클래스는 CommandText와 값 쓰기 말고는
+        /// NotImplementedException을 던지므로, 명령의 종류와 매개변수를 여기 따로 적어 둔다.
+        /// </summary>
+        internal class CommandShadow
+        {
+            public CommandType Type = CommandType.Text;
+            public string Text;
+            public readonly List<ParameterShadow> Parameters = new List<ParameterShadow>();
+        }
+
+        internal class ParameterShadow
+        {
+            public OleDbParameter Parameter;
+            public string Name;
+            public object Value;
+            public ParameterDirection Direction = ParameterDirection.Input;
+            public int Size;
+        }
+
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<OleDbCommand, CommandShadow> commandShadows = new System.Runtime.CompilerServices.ConditionalWeakTable<OleDbCommand, CommandShadow>();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<OleDbParameter, ParameterShadow> parameterShadows = new System.Runtime.CompilerServices.ConditionalWeakTable<OleDbParameter, ParameterShadow>();
+
+        internal static OleDbParameter NewParameter(string name, object value, ParameterDirection direction, int size, OleDbType type, byte scale)
+        {
+            OleDbParameter p = new OleDbParameter();
+            parameterShadows.Add(p, new ParameterShadow { Parameter = p, Name = name, Value = value ?? DBNull.Value, Direction = direction, Size = size });
+            p.ParameterName = name;
+            p.OleDbType = type;
+            p.Direction = direction;
+            if (size > 0) p.Size = size;
+            p.Scale = scale;
+            p.Value = value ?? DBNull.Value;
+            return p;
+        }
+
+        internal static void AddParameter(OleDbCommand cmd, OleDbParameter p)
+        {
+            ParameterShadow shadow;
+            if (!parameterShadows.TryGetValue(p, out shadow))
+                shadow = new ParameterShadow { Parameter = p, Name = p.ParameterName, Value = p.Value, Direction = p.Direction, Size = p.Size };
+            commandShadows.GetOrCreateValue(cmd).Parameters.Add(shadow);
+        }
+
         private static readonly Dictionary<string, Session> transactions = new Dictionary<string, Session>();
         private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<IWorkspaceConnection, string> keys = new System.Runtime.CompilerServices.ConditionalWeakTable<IWorkspaceConnection, string>();
 
@@ -123,7 +167,7 @@ namespace Melralia.Fuzzy.Data.OleDb
         /// <summary>
         /// "{n}"는 n번째 값의 매개변수로, 따옴표 밖의 "?"는 차례로 매개변수로 바꾼다.
         /// </summary>
-        private static DbCommand Prepare(Session s, string text, CommandType type, IList<OleDbParameter> parameters, object[] values)
+        private static DbCommand Prepare(Session s, string text, CommandType type, IList<ParameterShadow> parameters, object[] values)
         {
             DbCommand cmd = s.Connection.CreateCommand();
             cmd.Transaction = s.Transaction;
@@ -140,8 +184,8 @@ namespace Melralia.Fuzzy.Data.OleDb
                 if (type == CommandType.Text) text = ReplaceMarks(text, () => "@q" + n++);
                 for (int i = 0; i < parameters.Count; i++)
                 {
-                    OleDbParameter p = parameters[i];
-                    string name = (type == CommandType.Text && n > 0) ? "@q" + i : p.ParameterName;
+                    ParameterShadow p = parameters[i];
+                    string name = (type == CommandType.Text && n > 0) ? "@q" + i : p.Name;
                     if (!string.IsNullOrEmpty(name) && name[0] != '@' && s.Provider != Provider.Oracle) name = "@" + name;
                     list.Add(NewParameter(cmd, name, p.Value, p.Direction, p.Size));
                 }
@@ -178,8 +222,9 @@ namespace Melralia.Fuzzy.Data.OleDb
         private static void CopyOutputs(DbCommand cmd, OleDbCommand source)
         {
             if (source == null) return;
-            for (int i = 0; i < source.Parameters.Count && i < cmd.Parameters.Count; i++)
-                if (source.Parameters[i].Direction != ParameterDirection.Input) source.Parameters[i].Value = cmd.Parameters[i].Value;
+            IList<ParameterShadow> list = Params(source);
+            for (int i = 0; i < list.Count && i < cmd.Parameters.Count; i++)
+                if (list[i].Direction != ParameterDirection.Input) list[i].Parameter.Value = list[i].Value = cmd.Parameters[i].Value;
         }
 
         private static DataSet Fill(DbCommand cmd)
@@ -243,7 +288,7 @@ namespace Melralia.Fuzzy.Data.OleDb
         {
             return Run(conn, eType, s =>
             {
-                using (DbCommand c = Prepare(s, cmd != null ? cmd.CommandText : text, cmd != null ? cmd.CommandType : CommandType.Text, Params(cmd), values))
+                using (DbCommand c = Prepare(s, cmd != null ? TextOf(cmd) : text, cmd != null ? TypeOf(cmd) : CommandType.Text, Params(cmd), values))
                 {
                     Trace(conn, c.CommandText);
                     DataSet ds = Fill(c);
@@ -257,7 +302,7 @@ namespace Melralia.Fuzzy.Data.OleDb
         {
             return Run(conn, eType, s =>
             {
-                using (DbCommand c = Prepare(s, cmd != null ? cmd.CommandText : text, cmd != null ? cmd.CommandType : CommandType.Text, Params(cmd), values))
+                using (DbCommand c = Prepare(s, cmd != null ? TextOf(cmd) : text, cmd != null ? TypeOf(cmd) : CommandType.Text, Params(cmd), values))
                 {
                     Trace(conn, c.CommandText);
                     int n = c.ExecuteNonQuery();
@@ -271,7 +316,7 @@ namespace Melralia.Fuzzy.Data.OleDb
         {
             return Run(conn, eType, s =>
             {
-                using (DbCommand c = Prepare(s, cmd != null ? cmd.CommandText : text, cmd != null ? cmd.CommandType : CommandType.Text, Params(cmd), values))
+                using (DbCommand c = Prepare(s, cmd != null ? TextOf(cmd) : text, cmd != null ? TypeOf(cmd) : CommandType.Text, Params(cmd), values))
                 {
                     Trace(conn, c.CommandText);
                     object v = c.ExecuteScalar();
@@ -322,12 +367,27 @@ namespace Melralia.Fuzzy.Data.OleDb
             return rows.ToArray();
         }
 
-        private static IList<OleDbParameter> Params(OleDbCommand cmd)
+        private static IList<ParameterShadow> Params(OleDbCommand cmd)
         {
             if (cmd == null) return null;
-            List<OleDbParameter> list = new List<OleDbParameter>();
-            foreach (OleDbParameter p in cmd.Parameters) list.Add(p);
+            CommandShadow shadow;
+            if (commandShadows.TryGetValue(cmd, out shadow)) return shadow.Parameters;
+            List<ParameterShadow> list = new List<ParameterShadow>();
+            foreach (OleDbParameter p in cmd.Parameters)
+                list.Add(new ParameterShadow { Parameter = p, Name = p.ParameterName, Value = p.Value, Direction = p.Direction, Size = p.Size });
             return list;
+        }
+
+        private static string TextOf(OleDbCommand cmd)
+        {
+            CommandShadow shadow;
+            return commandShadows.TryGetValue(cmd, out shadow) && shadow.Text != null ? shadow.Text : cmd.CommandText;
+        }
+
+        private static CommandType TypeOf(OleDbCommand cmd)
+        {
+            CommandShadow shadow;
+            return commandShadows.TryGetValue(cmd, out shadow) ? shadow.Type : cmd.CommandType;
         }
 
         internal static int Execute(DbCommand c) { return c.ExecuteNonQuery(); }
@@ -463,13 +523,20 @@ namespace Melralia.Fuzzy.Data.OleDb
 
         public static OleDbCommand CreateOleDbCommand()
         {
-            return new OleDbCommand();
+            return CreateOleDbCommand(CommandType.Text, string.Empty);
         }
 
+        /// <summary>
+        /// 명령 종류와 매개변수는 이 계층이 따로 기억한다(Mono의 OleDbCommand는 그것을 담지 못한다).
+        /// </summary>
         public static OleDbCommand CreateOleDbCommand(CommandType cmdType, string cmdText)
         {
-            OleDbCommand cmd = new OleDbCommand(cmdText);
-            cmd.CommandType = cmdType;
+            OleDbCommand cmd = new OleDbCommand();
+            GC.SuppressFinalize(cmd);
+            cmd.CommandText = cmdText;
+            CommandShadow shadow = commandShadows.GetOrCreateValue(cmd);
+            shadow.Type = cmdType;
+            shadow.Text = cmdText;
             return cmd;
         }
 

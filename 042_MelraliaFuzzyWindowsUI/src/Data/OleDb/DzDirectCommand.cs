@@ -119,21 +119,21 @@ namespace Melralia.Fuzzy.Data.OleDb
             return DatabaseHelper.CreateOleDbCommand(cmdType, cmdText);
         }
 
-        public void AddParameter(OleDbCommand cmd, OleDbParameter param) { cmd.Parameters.Add(param); }
-        public void AddParameter(OleDbCommand cmd, string paramName, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, int size, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, size, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, int size, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, size, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, int paramLength, int paramScale, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, paramLength, paramScale, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, int paramLength, int paramScale, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, paramLength, paramScale, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DatabaseTypeEnum dbType, DzDomainType domainType, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, dbType, domainType, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DatabaseTypeEnum dbType, DzDomainType domainType, ParameterDirection paramDirection, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, dbType, domainType, paramDirection, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, ParameterDirection paramDirection, int paramLength, int paramScale, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, paramDirection, paramLength, paramScale, objValue)); }
-        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, ParameterDirection paramDirection, int paramLength, int paramScale, object objValue) { cmd.Parameters.Add(CreateOleDbParameter(paramName, paramType, paramDirection, paramLength, paramScale, objValue)); }
+        public void AddParameter(OleDbCommand cmd, OleDbParameter param) { DatabaseHelper.AddParameter(cmd, param); }
+        public void AddParameter(OleDbCommand cmd, string paramName, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, int size, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, size, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, int size, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, size, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, int paramLength, int paramScale, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, paramLength, paramScale, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, int paramLength, int paramScale, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, paramLength, paramScale, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DatabaseTypeEnum dbType, DzDomainType domainType, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, dbType, domainType, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DatabaseTypeEnum dbType, DzDomainType domainType, ParameterDirection paramDirection, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, dbType, domainType, paramDirection, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, OleDbType paramType, ParameterDirection paramDirection, int paramLength, int paramScale, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, paramDirection, paramLength, paramScale, objValue)); }
+        public void AddParameter(OleDbCommand cmd, string paramName, DzDataType paramType, ParameterDirection paramDirection, int paramLength, int paramScale, object objValue) { DatabaseHelper.AddParameter(cmd, CreateOleDbParameter(paramName, paramType, paramDirection, paramLength, paramScale, objValue)); }
 
-        public OleDbParameter CreateOleDbParameter() { return new OleDbParameter(); }
-        public OleDbParameter CreateOleDbParameter(string paramName, object objValue) { return new OleDbParameter(paramName, objValue ?? DBNull.Value); }
+        public OleDbParameter CreateOleDbParameter() { return DatabaseHelper.NewParameter(null, null, ParameterDirection.Input, 0, OleDbType.VarWChar, 0); }
+        public OleDbParameter CreateOleDbParameter(string paramName, object objValue) { return DatabaseHelper.NewParameter(paramName, objValue, ParameterDirection.Input, 0, OleDbType.VarWChar, 0); }
         public OleDbParameter CreateOleDbParameter(string paramName, OleDbType paramType, object objValue) { return CreateOleDbParameter(paramName, paramType, ParameterDirection.Input, 0, 0, objValue); }
         public OleDbParameter CreateOleDbParameter(string paramName, DzDataType paramType, object objValue) { return CreateOleDbParameter(paramName, ToOleDbType(paramType), objValue); }
         public OleDbParameter CreateOleDbParameter(string paramName, OleDbType paramType, int size, object objValue) { return CreateOleDbParameter(paramName, paramType, ParameterDirection.Input, size, 0, objValue); }
@@ -146,12 +146,7 @@ namespace Melralia.Fuzzy.Data.OleDb
 
         public OleDbParameter CreateOleDbParameter(string paramName, OleDbType paramType, ParameterDirection paramDirection, int paramLength, int paramScale, object objValue)
         {
-            OleDbParameter p = new OleDbParameter(paramName, paramType);
-            p.Direction = paramDirection;
-            if (paramLength > 0) p.Size = paramLength;
-            p.Scale = (byte)paramScale;
-            p.Value = objValue ?? DBNull.Value;
-            return p;
+            return DatabaseHelper.NewParameter(paramName, objValue, paramDirection, paramLength, paramType, (byte)paramScale);
         }
 
         private static OleDbType ToOleDbType(DzDataType type)

@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.IO;
+using System.Windows.Forms;
+using Melralia.Framework.Windows.Interface.EventArgs;
+using Melralia.Fuzzy.Data.OleDb;
+using Melralia.Fuzzy.Framework;
+using Melralia.Fuzzy.Windows.Interface;
+using Melralia.Fuzzy.Windows.UI.Configure;
+using Melralia.Fuzzy.Windows.UI.Forms;
+using Melralia.Interface.Business;
+using Melralia.Interface.Business.DB;
+using Melralia.Interface.Business.Logic;
+using Melralia.Interface.Data;
+using Xunit;
+
+namespace Tests
+{
+    // A workspace on a fresh SQLite file (or the MariaDB that .ci/run starts) with the FTA_ACCOUNT table.
+    static class Fuzzy042
+    {
+        public static WorkspaceContext Workspace(string provider = "sqlite")
+        {
+            WorkspaceContext wc = new WorkspaceContext { ID = "test", 사용자ID = "tester", 제품코드 = "1" };
+            wc.Business.ModuleID = "FA";
+            wc.Business.BusinessID = "FA0001";
+            wc.Connection.회사 = "1000";
+            wc.Connection.년도 = "2026";
+            wc.Connection.기수 = "5";
+            if (provider == "mysql")
+            {
+                wc.Connection.DBType = DatabaseTypeEnum.MySQL;
+                wc.Connection.서버IP = "127.0.0.1";
+                wc.Connection.Data["Database"] = wc.Connection.Data["User"] = wc.Connection.Data["Password"] = "fuzzy042";
+            }
+            else
+            {
+                string root = Path.Combine(Path.GetTempPath(), "fuzzy042-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(root);
+                wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
+                wc.Connection.Data["DatabaseRoot"] = root;
+                wc.Connection.Data["Database"] = Path.Combine(root, "FUZZY.db");
+            }
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DROP TABLE IF EXISTS FTA_ACCOUNT");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTA_ACCOUNT (CD_COMPANY VARCHAR(10), CD_ACCT VARCHAR(10), NM_ACCT VARCHAR(40))");
+            foreach (string[] row in new[] { new[] { "1000", "10100", "현금" }, new[] { "1000", "40100", "매출" }, new[] { "2000", "10100", "현금" } })
+                DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTA_ACCOUNT VALUES ({0}, {1}, {2})", row);
+            return wc;
+        }
+
+        public static int Count(IWorkspaceContext wc)
+        {
+            return Convert.ToInt32(new DzDirectCommand(wc).ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT"));
+        }
+    }
+
+    // A business-logic plug-in, loaded by "classID@assembly".
+    public class AccountCountLogic042 : ILogic, IWorkspaceContextContainer
+    {
+        public IWorkspaceContext WorkspaceContext { get; set; }
+        public IDataResult Execute() { return Execute(new object[0]); }
+        public IDataResult Execute(DataRow row) { return Execute(row.ItemArray); }
+        public IDataResult Execute(DataTable table) { return Execute(table.Rows[0]); }
+        public IDataResult Execute(params IDataParameter[] parameters) { return Execute(Array.ConvertAll(parameters, p => p.Value)); }
+        public IDataResult Execute(params object[] parameters)
+        {
+            return new DzDirectCommand(WorkspaceContext).ExecuteSelectCommand(DatabaseTypeEnum.Business, "SELECT COUNT(*) AS N FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", parameters);
+        }
+    }
+
+    public class FuzzyDataTests
+    {
+        [Fact]
+        public void QueryCollectionReturnsOneTablePerSelectInOrder()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DzQueryCollection queries = new DzQueryCollection();
+            queries.Add("SELECT NM_ACCT FROM FTA_ACCOUNT WHERE CD_COMPANY = {0} AND CD_ACCT = {1}", new object[] { "1000", "40100" }, DzQueryCollection.DzCommandType.Format);
+            queries.Add("UPDATE FTA_ACCOUNT SET NM_ACCT = {0} WHERE CD_COMPANY = {1}", new object[] { "x", "2000" }, DzQueryCollection.DzCommandType.NonQuery);
+            queries.Add("SELECT COUNT(*) FROM FTA_ACCOUNT WHERE NM_ACCT = {0}", new object[] { "x" }, DzQueryCollection.DzCommandType.SelectCommand);
+            IDataResult result = DatabaseHelper.ExecuteQueryCollection(wc, DatabaseTypeEnum.Business, queries);
+            Assert.Equal(2, result.ResultDataSet.Tables.Count);
+            Assert.Equal("매출", result.ResultDataSet.Tables[0].Rows[0][0]);
+            Assert.Equal(1L, Convert.ToInt64(result.ResultDataSet.Tables[1].Rows[0][0]));
+        }
+
+        [Fact]
+        public void RollbackDropsAndCommitKeepsTheConnectionsWork()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DatabaseHelper.BeginTransaction(wc.Connection);
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DELETE FROM FTA_ACCOUNT");
+            DatabaseHelper.Rollback(wc.Connection);
+            Assert.Equal(3, Fuzzy042.Count(wc));
+            DatabaseHelper.BeginTransaction(wc.Connection);
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DELETE FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", "2000");
+            DatabaseHelper.Commit(wc.Connection);
+            Assert.Equal(2, Fuzzy042.Count(wc));
+        }
+
+        [Fact]
+        public void OleDbMarksBindInOrderButNotInsideQuotes()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DzDirectCommand command = new DzDirectCommand(wc);
+            OleDbCommand cmd = command.CreateOleDbCommand(CommandType.Text, "SELECT COUNT(*) FROM FTA_ACCOUNT WHERE CD_COMPANY = ? AND CD_ACCT = ? AND NM_ACCT <> '?'");
+            command.AddParameter(cmd, "@company", "1000");
+            command.AddParameter(cmd, "@acct", "10100");
+            Assert.Equal(1L, Convert.ToInt64(command.ExecuteScalar(DatabaseTypeEnum.Business, cmd)));
+        }
+
+        [Fact]
+        public void BatchStopsWholeWhenOneRowFails()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DzDirectCommand command = new DzDirectCommand(wc);
+            Assert.ThrowsAny<Exception>(() => command.ExecuteBatchNonQuery(DatabaseTypeEnum.Business, "INSERT INTO FTA_ACCOUNT VALUES ({0}, {1}, {2})",
+                new object[][] { new object[] { "3000", "1", "a" }, new object[] { "3000", "2" } }));
+            Assert.Equal(3, Fuzzy042.Count(wc));
+        }
+
+        [Fact]
+        public void NamedDatabaseCommandFillsTheClientFunctions()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DzDirectDatabaseCommand whg = new DzDirectDatabaseCommand(wc, "FUZZYWHG");
+            whg.ExecuteNonQueryCommand("CREATE TABLE WHG_LOG (CD VARCHAR(10), ID_INSERT VARCHAR(20), DT_INSERT DATETIME)", null, null);
+            whg.ExecuteNonQueryCommand("INSERT INTO WHG_LOG VALUES ({0}, SDB_CONN_NAME(), GETDATE())", new object[] { "A" }, new[] { "SDB_CONN_NAME", "GETDATE" });
+            DataTable table = whg.ExecuteSelectCommand("SELECT CD, ID_INSERT FROM WHG_LOG", null).ResultDataSet.Tables[0];
+            Assert.Equal("tester", table.Rows[0]["ID_INSERT"]);
+            Assert.True(File.Exists(Path.Combine(wc.Connection.Data["DatabaseRoot"], "FUZZYWHG.db")));
+        }
+
+        [Fact]
+        public void SqlServerTypeFailsAsARefusedConnection()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            wc.Connection.서버IP = "127.0.0.1";
+            wc.Connection.서버Port = "1";
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => new DzDirectCommand(wc).ExecuteScalar(DatabaseTypeEnum.MSSQL, "SELECT 1"));
+        }
+
+        [Fact]
+        public void MySqlTypeReachesMariaDb()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace("mysql");
+            Assert.Equal(3, Fuzzy042.Count(wc));
+        }
+
+        [Fact]
+        public void ACloneChangesItsOwnConnectionOnly()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            IWorkspaceContext copy = wc.Clone();
+            copy.Connection.DBType = DatabaseTypeEnum.Oracle;
+            copy.Connection.Data["Database"] = "other";
+            Assert.Equal(DatabaseTypeEnum.Sqlite, wc.Connection.DBType);
+            Assert.NotEqual("other", wc.Connection.Data["Database"]);
+        }
+
+        [Fact]
+        public void ClosedPeriodIsReadFromTheAdminDatabase()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            Assert.False(EAFChecker.GetValue(wc));
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTS_EAF (ID_MODULE VARCHAR(2), ID_GROUP INT, TY_EAF INT)");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTS_EAF VALUES ('FA', 0, 1)");
+            Assert.True(EAFChecker.GetValue(wc));
+        }
+
+        [Fact]
+        public void StoredProcedureLogicReportsFailureInsteadOfThrowing()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            ILogic logic = FuzzyFramework.Loader.StoredProcedureLoader.LoadDirectly(null, "SP.USP_RELATIONMENU_MR_SELECT", wc);
+            Assert.False(logic.Execute("FA0001").Result);
+        }
+    }
+
+    // A business screen and a dialog on the test's workspace.
+    public class Screen042 : SydaZaForm
+    {
+        public DataTable Accounts;
+        public Screen042() { Text = "계정"; }
+        protected override void OnInitLoadData()
+        {
+            Accounts = ExecuteSelectCommand(DatabaseTypeEnum.Business, "SELECT CD_ACCT FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", new object[] { WorkspaceContext.Connection.회사 }).ResultDataSet.Tables[0];
+        }
+        public void Open(string menuID) { ExecuteMenu("FA", "회계", menuID, "다음 메뉴"); }
+        public IDataResult Logic(params object[] values) { return ExcuteLogic("Tests.AccountCountLogic042", "Tests.dll", values); }
+        public int Delete(string company)
+        {
+            BeginTransaction(DatabaseTypeEnum.Business);
+            int n = ExecuteNonQuery(DatabaseTypeEnum.Business, "DELETE FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", new object[] { company });
+            Rollback(DatabaseTypeEnum.Business);
+            return n;
+        }
+    }
+
+    public class Dialog042 : SydaZaDialog
+    {
+        public object Count() { return ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT", new object[0]); }
+    }
+
+    [Collection("WinForms")]
+    public class FuzzyScreenTests
+    {
+        static Screen042 Load(WorkspaceContext wc)
+        {
+            FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+            Screen042 screen = (Screen042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Tests.Screen042", wc, "Tests.dll").SystemForm;
+            screen.Show();
+            return screen;
+        }
+
+        [Fact]
+        public void ScreenRunsItsQueryOnTheWorkspaceCompany()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                Assert.Equal(2, screen.Accounts.Rows.Count);
+                Assert.Equal(1, screen.Delete("2000"));
+                Assert.Equal(3, Fuzzy042.Count(screen.WorkspaceContext));
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void ExecuteMenuAsksTheWorkspaceForTheMenu()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                DzMenuExecuteEventArgs asked = null;
+                screen.DzMessage += (s, e) => { if (e.Message == DzMessageEnum.WORKSPACE_EXECUTE_MENU) asked = (DzMenuExecuteEventArgs)e.Param1; };
+                screen.Open("FA0002");
+                Assert.Equal("FA0002", asked.MenuID);
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void LogicPluginIsLoadedByClassAndAssembly()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                Assert.Equal(2L, Convert.ToInt64(screen.Logic("1000").ResultDataSet.Tables[0].Rows[0]["N"]));
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void FunctionButtonHotKeyRaisesItsClick()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                string clicked = null;
+                screen.CustomToolButtonClick += (category, name) => clicked = category + "/" + name;
+                screen.AddCustomToolButton(CustomToolButtonCategory.계산, "btnSum", "합계", new[] { Keys.ControlKey, Keys.D1 }, true, true);
+                Assert.True(screen.CheckCustomToolButtonHotKey(new[] { Keys.ControlKey, Keys.D1 }));
+                Assert.Equal("계산/btnSum", clicked);
+                Assert.False(screen.CheckCustomToolButtonHotKey(new[] { Keys.ControlKey, Keys.D2 }));
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void DialogQueriesThroughItsWorkspace()
+        {
+            Dialog042 dialog = new Dialog042 { WorkspaceContext = Fuzzy042.Workspace() };
+            Assert.Equal(3L, Convert.ToInt64(dialog.Count()));
+            dialog.Dispose();
+        }
+
+        [Fact]
+        public void MessageBoxReturnsThePressedButton()
+        {
+            Timer press = new Timer { Interval = 300 };
+            press.Tick += delegate
+            {
+                press.Stop();
+                foreach (Form f in Application.OpenForms)
+                    if (f is Melralia.Common.Windows.Forms.SpMsgBoxBase || f.Modal) { f.DialogResult = DialogResult.No; break; }
+            };
+            press.Start();
+            Assert.Equal(DialogResult.No, SydaZaMessageBox.Show("계속할까요?", "확인", SydaZaMessageBoxButtons.YesNo));
+        }
+
+        [Fact]
+        public void FormSettingsSurviveWriteAndRead()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "fuzzy042-" + Guid.NewGuid().ToString("N") + ".config");
+            SydaZaFormConfiguration config = SydaZaFormConfiguration.Read(file);
+            DzContainerConfigurationItem item = new DzContainerConfigurationItem { Name = "조회조건" };
+            item.DzCompositeItems.Add(new DzCompositeItem { Name = "거래처", Visible = false });
+            config.SetContainerItem(item);
+            config.Write();
+            SydaZaFormConfiguration read = SydaZaFormConfiguration.Read(file);
+            Assert.False(read.ContainerItems[0].DzCompositeItems[0].Visible);
+            File.Delete(file);
+        }
+    }
+}
