@@ -35,6 +35,8 @@ namespace Melralia.Framework.Windows.Interfaces
 		None = 5,
 		Next = 6,
 		Current = 7,
+		Prev = 8,
+		Tab = 9,
 	}
 
 	/// <summary>
@@ -47,6 +49,8 @@ namespace Melralia.Framework.Windows.Interfaces
 		Parent = 2,
 		MyFocus = 3,
 		Editor = 4,
+		AutoComplete = 5,
+		Normal = 6,
 	}
 
 	/// <summary>
@@ -60,5 +64,7 @@ namespace Melralia.Framework.Windows.Interfaces
 		/// Auto leaves the choice of first or last to the implementing control.
 		/// </summary>
 		Auto = 2,
+		FirstCell = 3,
+		LastCell = 4,
 	}
 }

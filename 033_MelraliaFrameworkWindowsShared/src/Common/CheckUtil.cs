@@ -15,5 +15,7 @@ namespace Melralia.Framework.Windows.Shared.Common
 		public static bool HfxCheckBN(string strBN) { return s_check.HfxCheckBN(strBN); }
 		public static bool HfxIsDigit(string strValue) { return s_check.HfxIsDigit(strValue); }
 		public static string HfxWon(string strWon, bool bMode) { return s_check.HfxWon(strWon, bMode); }
+		public static int HfxGetLastDay(int nYear, int nMonth) { return s_check.HfxGetLastDay(nYear, nMonth); }
+		public static bool HfxIsDate(string sYear, string sMonth, string sDay) { return s_check.HfxIsDigit(sYear + sMonth + sDay) && s_check.HfxIsDate(sYear + sMonth + sDay); }
 	}
 }
