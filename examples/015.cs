@@ -118,12 +118,12 @@ namespace Examples
             public string ID { get { return "example"; } }
             public IBusinessInfo Business { get { return null; } }
             public IWorkspaceConnection Connection { get { return this; } }
+            public IBusinessItemContainer Container { get { return null; } }
             public string 제품코드 { get { return "SPLUS"; } }
             public string 키락ID { get { return "example"; } }
             public string 사용자ID { get { return "example"; } }
             public string 프로그램명 { get { return "Examples"; } }
             public IWorkspaceContext Clone() { return this; }
-            public IBusinessItemContainer Container { get { return null; } }
             public DatabaseTypeEnum DBType { get; set; }
             public string 서버IP { get; set; }
             public string 서버Port { get; set; }

@@ -19,9 +19,6 @@ using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.Drawing;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.Resources.Controls;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panels;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panes;
-using Melralia.Fuzzy.Windows.Resources.Controls.Panes.Borders;
 using Melralia.Fuzzy.Windows.UI.Configure;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 using Melralia.Interface;
@@ -230,14 +227,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         #endregion [END][CONTROLS]
 
         #region ENUMERATIONS
-        
-        /// <summary>
-        /// 화면에 표시된 기능모음 기능버튼을 눌렀을 때 'ToolbarButtonClick' 이벤트를 유발하는 이벤트 대리자.
-        /// <para></para>
-        /// eventDelegate to fire the 'ToolbarButtonClick' event when the user clicks
-        /// on the functional buttons of the Buttons of Functions appeared on the screen.
-        /// </summary>
-        new public delegate void eventDelegate(object sender, string BTNID, ModifierKeys modifierKey);
         #endregion [END][ENUMERATIONS]
         /// <summary>
         /// 이 폼(Form)의 기본 생성자.
@@ -493,9 +482,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 // changed.
                 if (args.Cancel) return;
 
-                if (ei != null)
+                if (EAFEvent != null)
                 {
-                    ei(this, args);
+                    EAFEvent(this, args);
                 }
             }
         }
@@ -794,9 +783,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		{
             // A subscribed handler replaces the default delete-all. The built-in OnSysAllDelete
             // runs only when no handler is attached.
-            if (em != null)
+            if (DeletePanel_AllDelete_Click != null)
             {
-                em(this, new EventArgs());
+                DeletePanel_AllDelete_Click(this, new EventArgs());
             }
             else
             {

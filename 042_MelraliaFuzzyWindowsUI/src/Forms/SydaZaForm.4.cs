@@ -14,14 +14,12 @@ using Melralia.Framework.Windows.Interfaces;
 using Melralia.Fuzzy.Windows.UI.Configure;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
-using MELRALIA.Framework.Login.Object.User;
 using Melralia.Framework.Windows.Interface;
 using Melralia.Fuzzy.Data.OleDb;
 using Melralia.Fuzzy.Windows.UI.CompositeUI;
 using Melralia.Common.Windows.Forms;
 using Melralia.Fuzzy.Framework;
 using System.Text;
-using Melralia.Framework.Login.Object.Nodes;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
 using System.Reflection;
 using Melralia.Framework.Win32;
@@ -774,8 +772,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// <param name="e"></param>
 		protected virtual void OnMaxWindow(EventArgs e)
 		{
-			if (el != null)
-				el(this, e);
+			if (MaxWindow != null)
+				MaxWindow(this, e);
 		}
 
 		/// <summary>
@@ -784,8 +782,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// <param name="e"></param>
 		protected virtual void OnMinWindow(EventArgs e)
 		{
-			if (ek != null)
-				ek(this, e);
+			if (MinWindow != null)
+				MinWindow(this, e);
 		}
 
 		/// <summary>

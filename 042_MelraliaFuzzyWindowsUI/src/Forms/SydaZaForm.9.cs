@@ -1272,6 +1272,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		/// The unsaved-changes flag. Forms set it when data is edited and clear it after a save; it
 		/// is read back through the field ep, declared in another part of this partial class.
 		/// </summary>
+        private bool ep;
+
 		public bool IsModified
 		{ 
 			get
@@ -1356,14 +1358,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             icon_taxos_tax = 54,
             icon_taxos_business = 55,
         }
-
-        /// <summary>
-        /// This delegate type allows the message box call to be marshalled onto the UI thread with
-        /// Invoke.
-        /// </summary>
-        private delegate DialogResult MsgBoxShowDelegate(string str, SydaZaMessageBoxButtons msbButtons);
-
-        private delegate string RemoteWorkerHandler(int iRemoteDonwloadType, string strFileOrFolderName, string strSessonID);
 
         /// <summary>
         /// The values start at 2 and are given explicitly, so the numbers matter and must not be

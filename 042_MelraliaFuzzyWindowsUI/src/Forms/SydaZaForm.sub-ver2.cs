@@ -3,20 +3,14 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Melralia.Common.BpControls;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Fuzzy.Framework.Event;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 
 using SC = Melralia.Fuzzy.Windows.Resources.Controls;
 using SCD = Melralia.Fuzzy.Windows.Drawing;
 using SydaZaDrawing = Melralia.Fuzzy.Windows.Drawing;
-using Melralia.Windows.Print;
-using Melralia.Tools;
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Business.Impl.Framework;
 
-using Melralia.BravoVex.AppVirtualization;
 
 namespace Melralia.Fuzzy.Windows.UI.Forms
 {
@@ -102,9 +96,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
             // When en has a handler, it takes the click and the default OnClickCustomToolButton is
             // not called. Only one of the two ever runs.
-            if (en != null)
+            if (CustomToolButtonClick != null)
             {
-                en(s.ResultCategory, s.ControlName);
+                CustomToolButtonClick(s.ResultCategory, s.ControlName);
             }
             else
             {

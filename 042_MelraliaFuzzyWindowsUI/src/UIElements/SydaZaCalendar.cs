@@ -8,31 +8,14 @@ using System.Threading;
 
 using System.Windows.Forms;
 using System.ComponentModel.Design;
-using Melralia.Framework.Windows.Forms;
-using Melralia.Framework.Windows.UI.UIServices;
-using Melralia.Framework.Windows.UI.UIElements;
-using Melralia.Framework.Windows.UI.CompositeUI;
-using Melralia.Framework.Windows.UI.CompositeUI.Enum;
-using Melralia.Framework.Windows.UI.CompositeUI.SpecialForm;
-using Melralia.Framework.Configuration.Helper;
-using Melralia.Framework.Windows.UI.Design.PropertyEditors;
-using Melralia.Framework.Windows.Shared.PrintConfig;
-using Melralia.Framework.Windows.Shared.Enum;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
 
 using Melralia.Framework.Business.Impl.View;
 using System.Drawing.Design;
-using Melralia.Fuzzy.Framework.Common;
 
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {
-    /// <summary>
-    /// Carries a single date from the one-month calendar, or a start and end pair from the
-    /// two-month calendar.
-    /// </summary>
-    public delegate void SydaZaCalendarEventHandler(object sender, SydaZaCalendarEventArgs e);
-
     /// <summary>
     /// Non-visual component that places a MonthCalOne or MonthCalTwo dialog beside a control or the
     /// current grid cell and passes on the chosen date.

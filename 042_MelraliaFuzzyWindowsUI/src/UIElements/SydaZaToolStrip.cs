@@ -5,9 +5,9 @@ using Melralia.Fuzzy.Windows.Drawing;
 using System.Collections;
 using Melralia.Fuzzy.Windows.Resources;
 using Melralia.Fuzzy.Windows.Resources.Controls;
-using Melralia.Fuzzy.Windows.UI.Data;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 
+using ImageEnum = Melralia.Fuzzy.Windows.Drawing.ImageEnum;
 namespace Melralia.Fuzzy.Windows.UI.UIElements
 {
 	/// <summary>
