@@ -18,7 +18,6 @@ using Melralia.ReportDesigner.Components.DataSchema;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Tools;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.RunTime;
 using Melralia.ReportDesigner.Components.Commands;
 using Melralia.ReportDesigner.FileManager;
 using System.Drawing.Text;

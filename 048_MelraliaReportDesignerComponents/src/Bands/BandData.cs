@@ -13,16 +13,9 @@ using Melralia.ReportDesigner.Components.Controls.CrossTab;
 using Melralia.ReportDesigner.Components.DataSchema;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Environment.Attribute;
-using Melralia.ReportDesigner.Components.Environment.UITypeEditor;
-using Melralia.ReportDesigner.Components.Event;
-using Melralia.ReportDesigner.CodeEditor;
-using Melralia.ReportDesigner.Components.Event.ControlObject;
-using Melralia.ReportDesigner.Components.Event.Band;
 using Melralia.ReportDesigner.Components.Interface;
 using Localization;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.ClipboardData;
 using System.Text;
 
 namespace Melralia.ReportDesigner.Components.Bands

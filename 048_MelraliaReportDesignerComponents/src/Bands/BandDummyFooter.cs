@@ -8,12 +8,7 @@ using Melralia.ReportDesigner.Components;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Report;
-using Melralia.ReportDesigner.Components.UITypeEditors;
 using Melralia.ReportDesigner.Components.DataSchema;
-using Melralia.ReportDesigner.Components.Environment.DialogBox;
-using Melralia.ReportDesigner.FormatValue;
-using Melralia.ReportDesigner.Components.Keyboard;
 using Localization;
 
 

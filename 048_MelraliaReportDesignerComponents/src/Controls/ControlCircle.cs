@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using Melralia.ReportDesigner.Components.Drawing;
-using Melralia.ReportDesigner.Components.Environment.Common;
+using static Melralia.ReportDesigner.Components.Environment.Common;
 using System.Drawing.Drawing2D;
 using Localization;
 using System.ComponentModel;

@@ -8,16 +8,12 @@ using System.Reflection;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Runtime.Serialization.Formatters.Binary;
-using Melralia.ReportDesigner.Components.Binding;
 using Melralia.ReportDesigner.Components.Bands;
 using System.Windows.Forms;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.BravoVex.AppVirtualzation;
 using System.Drawing.Text;
 using Melralia.ReportDesigner.Components.Interface;
-using Melralia.ReportDesigner.Components.Paint;
-using Melralia.ReportDesigner.Components.Util;
-using Melralia.BarcodeLib;
 using System.ComponentModel.Design;
 using Localization;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 
-using Melralia.ReportDesigner.Components.Controls.Bind;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Drawing;

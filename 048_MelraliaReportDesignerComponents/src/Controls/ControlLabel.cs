@@ -12,7 +12,6 @@ using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Interface;
-using Melralia.ReportDesigner.Components.Module;
 using ThoughtWorks.QRCode.Codec;
 using BarcodeLib;
 using System.Windows.Forms.Design;

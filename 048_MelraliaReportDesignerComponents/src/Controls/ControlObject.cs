@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Environment.ComponentRightsManager;
-using Melralia.ReportDesigner.Components.UI;
 using Localization;
 
 namespace Melralia.ReportDesigner.Components.Controls

@@ -6,8 +6,7 @@ using System.Windows.Forms;
 
 using System.ComponentModel;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Environment.Common;
-using Melralia.ReportDesigner.Components.Datas;
+using static Melralia.ReportDesigner.Components.Environment.Common;
 using Melralia.ReportDesigner.Components.Drawing;
 using Localization;
 using DevExpress.XtraPrinting;

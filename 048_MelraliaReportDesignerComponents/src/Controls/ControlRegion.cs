@@ -9,7 +9,6 @@ using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.Components.Layers;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.ToolBox;
 
 using System.ComponentModel;
 using System.ComponentModel.Design;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using System.Drawing.Design;
-using Melralia.ReportDesigner.Components.Environment.ComponentRightsManager;
 
 namespace Melralia.ReportDesigner.Components.Controls
 {

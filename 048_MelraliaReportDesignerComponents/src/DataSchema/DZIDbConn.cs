@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using System.Collections.Generic;
-using Melralia.Data.Adapter.SqlServer;
 using Melralia.Data.Adapter;
 using System.Windows.Forms;
 using System.Xml.Serialization;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FileManager.XsdSerialize;
 using System.Windows.Forms;
 using Melralia.Data.Adapter;
-using Melralia.ReportDesigner.FileManager.XmlSerialize;
 
 namespace Melralia.ReportDesigner.Components.DataSchema
 {

@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using DevExpress.XtraPrinting.Export;
-using DevExpress.XtraPrinting.Preview;
 
 using FC = Melralia.ReportDesigner.FileManager.FileControl;
-using Melralia.ReportDesigner.Components.Constants;
 using Melralia.ReportDesigner.Components.Interface;
 using System.IO;
 using System.Drawing.Imaging;

@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraPrinting.Export;
 using DevExpress.XtraPrinting.Export.Pdf;
-using DevExpress.XtraPrinting.Preview;
 
 using FC = Melralia.ReportDesigner.FileManager.FileControl;
 

@@ -6,10 +6,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.FileManager;
-using Melralia.ReportDesigner.Components.Parser;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Properties;
 
 namespace Melralia.ReportDesigner.Components.Environment
 {

@@ -7,17 +7,13 @@ using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.DataControls;
-using Melralia.ReportDesigner.Components.Data;
 using Melralia.ReportDesigner.Components.DataSchema;
 using System.Windows.Forms;
-using Melralia.Commons.ExportForm;
 
 using Localization;
 
 using Melralia.ReportDesigner.FileManager;
 using System.Data;
-using Melralia.ReportDesigner.Components.Formulas;
 using DevExpress.XtraPrinting;
 
 namespace Melralia.ReportDesigner.Components.ReportFrame

@@ -4,26 +4,14 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Melralia.ReportDesigner.Components.BarCode;
-using Melralia.ReportDesigner.Components.Barcode;
 using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Controls.Chart;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
 using Melralia.ReportDesigner.Components.Controls.DynamicTable;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Graphics;
-using Melralia.ReportDesigner.Components.InterfaceObject;
-using Melralia.ReportDesigner.Components.QRCode;
-using Melralia.ReportDesigner.Components.Undo;
-using Melralia.ReportDesigner.Components.UndoEdit;
-using Melralia.ReportDesigner.Components.Enums;
-using Melralia.ReportDesigner.Components.RulesObject;
-using Melralia.ReportDesigner.Components.Paint;
-using Melralia.ReportDesigner.Components.Drawing.Objects.util;
 
 namespace Melralia.ReportDesigner.Components.ReportFrame
 {

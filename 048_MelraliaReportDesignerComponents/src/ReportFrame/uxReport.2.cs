@@ -16,10 +16,8 @@ using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Layers;
 using Melralia.ReportDesigner.Components.Commands;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Utilities;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Drawing.Rulers;
 using Melralia.ReportDesigner.Components.Controls.DynamicTable;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
 

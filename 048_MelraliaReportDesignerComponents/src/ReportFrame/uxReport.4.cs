@@ -6,15 +6,12 @@ using System.Collections;
 using DevExpress.XtraPrinting;
 using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Controls.Diagram;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Commands;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Paper;
 using System.Drawing;
 using System.Drawing.Printing;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.DesignerControls;
 using System.Data.OleDb;
 using Melralia.ReportDesigner.Components.DataSchema;
 

@@ -6,21 +6,13 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Bands;
-using Melralia.ReportDesigner.Components.Clipboards;
 using Melralia.ReportDesigner.Components.Commands;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Dialog;
-using Melralia.ReportDesigner.Components.Dialog.Designer;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Histories;
 using Melralia.ReportDesigner.Components.Properties;
 using Melralia.ReportDesigner.DataSchema;
-using Melralia.ReportDesigner.DataSchema.ExtensionUtility;
-using Melralia.ReportDesigner.DataSchema.Extended;
-using Melralia.ReportDesigner.ScriptEngine.Scripting;
-using Melralia.ReportDesigner.Components.Enum;
-using Melralia.ReportDesigner.Components.Controls.Rich;
 
 namespace Melralia.ReportDesigner.Components.ReportFrame
 {

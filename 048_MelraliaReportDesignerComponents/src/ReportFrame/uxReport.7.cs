@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Melralia.ReportDesigner.Components.Data;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using System.ComponentModel.Design.Serialization;
@@ -9,7 +8,6 @@ using Melralia.ReportDesigner.Components.Tools;
 using Melralia.ReportDesigner.Components.Controls;
 using System.Drawing.Printing;
 
-using Melralia.ReportDesigner.Components.ControlDesigner;
 using Melralia.ReportDesigner.FileManager;
 using Melralia.ReportDesigner.Components.DataSchema;
 

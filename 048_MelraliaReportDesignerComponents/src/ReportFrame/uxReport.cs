@@ -9,17 +9,13 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
     using System.Windows.Forms;
     using Melralia.ReportDesigner.Components;
     using Melralia.ReportDesigner.Components.Bands;
-    using Melralia.ReportDesigner.Components.Changer;
-    using Melralia.ReportDesigner.Components.Changer.Language;
     using Melralia.ReportDesigner.Components.Commands;
     using Melralia.ReportDesigner.Components.Controls;
     using Melralia.ReportDesigner.Components.Controls.Table;
     using Melralia.ReportDesigner.Components.Drawing;
     using Melralia.ReportDesigner.Components.Environment;
-    using Melralia.ReportDesigner.Components.Holder;
     using Melralia.ReportDesigner.Components.Layers;
     using Localization;
-    using Melralia.ReportDesigner.Components.Controls.Chart;
 
     /// <summary>
     /// 보고서 컨트롤

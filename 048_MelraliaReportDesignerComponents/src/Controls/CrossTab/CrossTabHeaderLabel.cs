@@ -4,8 +4,6 @@ using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Environment;
 using System.ComponentModel;
 using Melralia.ReportDesigner.Components.Drawing;
-using Melralia.ReportDesigner.Components.Design;
-using Melralia.ReportDesigner.Components.Property;
 
 using Localization;
 

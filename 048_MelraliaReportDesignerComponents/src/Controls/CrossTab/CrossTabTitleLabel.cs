@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using DzLayout = Melralia.ReportDesigner.Components.Drawing.Layout;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Controls.Table;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Controls.Table;
-using Melralia.ReportDesigner.Components.Datas;
 using Melralia.ReportDesigner.Components.Environment;
 using Localization;
 

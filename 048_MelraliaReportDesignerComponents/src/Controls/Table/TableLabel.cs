@@ -6,11 +6,8 @@ using System.Xml.Serialization;
 
 using Melralia.ReportDesigner.Components.Drawing;
 using System.Drawing.Drawing2D;
-using Melralia.ReportDesigner.Components.Design;
 using System.Windows.Forms;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
-using Melralia.ReportDesigner.Components.Controls.Bind;
-using Melralia.ReportDesigner.Components.Command;
 using Localization;
 using Melralia.ReportDesigner.Components.Environment;
 

@@ -1,0 +1,119 @@
+using System;
+using System.Drawing;
+using System.Xml.Serialization;
+
+namespace Melralia.ReportDesigner.Components.Drawing
+{
+    /// <summary>
+    /// 보고서 구성요소의 실수 사각형 (직렬화, 복제 가능)
+    /// </summary>
+    [Serializable]
+    public class DzRectangle : ICloneable
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+        public float Width { get; set; }
+        public float Height { get; set; }
+
+        public DzRectangle() { }
+
+        public DzRectangle(float x, float y, float width, float height)
+        {
+            X = x;
+            Y = y;
+            Width = width;
+            Height = height;
+        }
+
+        public DzRectangle(DzPoint location, DzSize size) : this(location.X, location.Y, size.Width, size.Height) { }
+
+        public DzRectangle(RectangleF r) : this(r.X, r.Y, r.Width, r.Height) { }
+
+        [XmlIgnore]
+        public float Left { get { return X; } }
+        [XmlIgnore]
+        public float Top { get { return Y; } }
+        [XmlIgnore]
+        public float Right { get { return X + Width; } }
+        [XmlIgnore]
+        public float Bottom { get { return Y + Height; } }
+
+        [XmlIgnore]
+        public DzPoint Location
+        {
+            get { return new DzPoint(X, Y); }
+            set { X = value.X; Y = value.Y; }
+        }
+
+        [XmlIgnore]
+        public DzSize Size
+        {
+            get { return new DzSize(Width, Height); }
+            set { Width = value.Width; Height = value.Height; }
+        }
+
+        public bool Contains(float x, float y)
+        {
+            return X <= x && x < X + Width && Y <= y && y < Y + Height;
+        }
+
+        public bool Contains(PointF p)
+        {
+            return Contains(p.X, p.Y);
+        }
+
+        public bool Contains(RectangleF r)
+        {
+            return X <= r.X && r.Right <= Right && Y <= r.Y && r.Bottom <= Bottom;
+        }
+
+        public bool IntersectsWith(RectangleF r)
+        {
+            return r.X < Right && X < r.Right && r.Y < Bottom && Y < r.Bottom;
+        }
+
+        public void Offset(float x, float y)
+        {
+            X += x;
+            Y += y;
+        }
+
+        public void Inflate(float x, float y)
+        {
+            X -= x;
+            Y -= y;
+            Width += 2 * x;
+            Height += 2 * y;
+        }
+
+        public object Clone()
+        {
+            return new DzRectangle(X, Y, Width, Height);
+        }
+
+        public static implicit operator RectangleF(DzRectangle r)
+        {
+            return r == null ? RectangleF.Empty : new RectangleF(r.X, r.Y, r.Width, r.Height);
+        }
+
+        public static implicit operator DzRectangle(RectangleF r)
+        {
+            return new DzRectangle(r.X, r.Y, r.Width, r.Height);
+        }
+
+        public static implicit operator DzRectangle(Rectangle r)
+        {
+            return new DzRectangle(r.X, r.Y, r.Width, r.Height);
+        }
+
+        public static explicit operator Rectangle(DzRectangle r)
+        {
+            return new Rectangle((int)r.X, (int)r.Y, (int)r.Width, (int)r.Height);
+        }
+
+        public override string ToString()
+        {
+            return "{X=" + X + ",Y=" + Y + ",Width=" + Width + ",Height=" + Height + "}";
+        }
+    }
+}
