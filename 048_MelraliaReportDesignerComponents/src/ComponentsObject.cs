@@ -375,7 +375,7 @@ namespace Melralia.ReportDesigner.Components
                     List<string> similarNames = null;
 					if (this is ReportTemplate)
 					{
-                        similarNames = Common.GetSimilarNameList(this, typeof(ReportTemplate).Name);
+                        similarNames = Environment.Common.GetSimilarNameList(this, typeof(ReportTemplate).Name);
 					}
 					else
 					{
@@ -383,11 +383,11 @@ namespace Melralia.ReportDesigner.Components
                         {
                             if (this is Report)
                             {
-                                similarNames = Common.GetSimilarNameList(parent, typeof(Report).Name);
+                                similarNames = Environment.Common.GetSimilarNameList(parent, typeof(Report).Name);
                             }
                             else
                             {
-                                similarNames = Common.GetSimilarNameList(parent, typeof(ReportTemplate).Name);
+                                similarNames = Environment.Common.GetSimilarNameList(parent, typeof(ReportTemplate).Name);
                             }
                         }
                         else
@@ -398,7 +398,7 @@ namespace Melralia.ReportDesigner.Components
                             {
                                 parent = parent.Parent;
                             }
-                            similarNames = Common.GetSimilarNameList(parent, this.GetType().Name);
+                            similarNames = Environment.Common.GetSimilarNameList(parent, this.GetType().Name);
                         }
 					}
 
@@ -736,11 +736,11 @@ namespace Melralia.ReportDesigner.Components
                 {
                     if (deltaX != 0)
                     {
-                        this._rectangle.X = Common.getGridSnapWidth(this._rectangle.X);
+                        this._rectangle.X = Environment.Common.getGridSnapWidth(this._rectangle.X);
                     }
                     if (deltaY != 0)
                     {
-                        this._rectangle.Y = Common.getGridSnapHeight(this._rectangle.Y);
+                        this._rectangle.Y = Environment.Common.getGridSnapHeight(this._rectangle.Y);
                     }
                 }
 
@@ -808,11 +808,11 @@ namespace Melralia.ReportDesigner.Components
 				{
 					if (deltaX != 0)
 					{
-						this._rectangle.X = Common.getGridSnapWidth(this._rectangle.X);
+						this._rectangle.X = Environment.Common.getGridSnapWidth(this._rectangle.X);
 					}
 					if (deltaY != 0)
 					{
-						this._rectangle.Y = Common.getGridSnapHeight(this._rectangle.Y);
+						this._rectangle.Y = Environment.Common.getGridSnapHeight(this._rectangle.Y);
 					}
 				}
 
@@ -863,11 +863,11 @@ namespace Melralia.ReportDesigner.Components
                 {
                     if (deltaX != 0)
                     {
-                        this._rectangle.X = Common.getGridSnapWidth(this._rectangle.X);
+                        this._rectangle.X = Environment.Common.getGridSnapWidth(this._rectangle.X);
                     }
                     if (deltaY != 0)
                     {
-                        this._rectangle.Y = Common.getGridSnapHeight(this._rectangle.Y);
+                        this._rectangle.Y = Environment.Common.getGridSnapHeight(this._rectangle.Y);
                     }
                 }
 
@@ -1013,7 +1013,7 @@ namespace Melralia.ReportDesigner.Components
 
 				Brush brush;
 
-                if (this.Equals(Common.LastSelectedObejct))
+                if (this.Equals(Environment.Common.LastSelectedObejct))
 					brush = Brushes.Magenta;
 				else
 					brush = Brushes.Blue;
@@ -1094,11 +1094,11 @@ namespace Melralia.ReportDesigner.Components
 				}
 				catch (System.Exception ex)
 				{
-					Common.AddScript("***************************************");
-					Common.AddScript("PageNumber : " + dzPrintInfo.PageNumber);
+					Environment.Common.AddScript("***************************************");
+					Environment.Common.AddScript("PageNumber : " + dzPrintInfo.PageNumber);
 					if (dzPrintInfo.globalInfo.Report != null)
 					{
-						Common.AddScript("Report : " + dzPrintInfo.globalInfo.Report.Name);
+						Environment.Common.AddScript("Report : " + dzPrintInfo.globalInfo.Report.Name);
 						var tempParent = this.Parent;
 						// Walks up until the nearest BandObject ancestor. If none exists, the walk
 						// ends at null and no band line is logged.
@@ -1108,12 +1108,12 @@ namespace Melralia.ReportDesigner.Components
 						}
                         if (tempParent != null)
 						{
-							Common.AddScript("Band : " + tempParent.Name);
+							Environment.Common.AddScript("Band : " + tempParent.Name);
 						}
 					}
-					Common.AddScript("Components : " + this.Name);
-					Common.AddScript("");
-					Common.AddScript(ex.Message);
+					Environment.Common.AddScript("Components : " + this.Name);
+					Environment.Common.AddScript("");
+					Environment.Common.AddScript(ex.Message);
 				}
 				finally
 				{
@@ -1166,37 +1166,37 @@ namespace Melralia.ReportDesigner.Components
 
 		protected virtual void OnlavelPropertyChangeBefore()
 		{
-			if (Common.UxReport != null)
+			if (Environment.Common.UxReport != null)
 			{
-				Common.UxReport.LabelPropertyChangeBefore();
+				Environment.Common.UxReport.LabelPropertyChangeBefore();
 			}
 		}
 
 		protected virtual void OnlavelPropertyChangeAfter()
 		{
-			if (Common.UxReport != null)
+			if (Environment.Common.UxReport != null)
 			{
-				Common.UxReport.LabelpropertyChangeAfter();
+				Environment.Common.UxReport.LabelpropertyChangeAfter();
 			}
 		}
 		protected virtual void OnlavelPropertyChangeBefore(bool isSaveTable)
 		{
-			if (Common.UxReport != null)
+			if (Environment.Common.UxReport != null)
 			{
 				// The flag is set only for the duration of the hook call, so the hook can see that
 				// this change is a table save.
-				Common._isSaveTable = true;
-				Common.UxReport.LabelPropertyChangeBefore();
-				Common._isSaveTable = false;
+				Environment.Common._isSaveTable = true;
+				Environment.Common.UxReport.LabelPropertyChangeBefore();
+				Environment.Common._isSaveTable = false;
 			}
 		}
 		protected virtual void OnlavelPropertyChangeAfter(bool isSaveTable)
 		{
-			if (Common.UxReport != null)
+			if (Environment.Common.UxReport != null)
 			{
-				Common._isSaveTable = true;
-				Common.UxReport.LabelpropertyChangeAfter();
-				Common._isSaveTable = false;
+				Environment.Common._isSaveTable = true;
+				Environment.Common.UxReport.LabelpropertyChangeAfter();
+				Environment.Common._isSaveTable = false;
 			}
 		}
         public virtual bool ReplaceComponentObjects(ComponentsObject com)
@@ -1250,11 +1250,11 @@ namespace Melralia.ReportDesigner.Components
 			// The source-object link depends on a global clone mode. CreateObject points back to
 			// this original, SelfObject points to the clone itself, and any other mode keeps the
 			// original's source.
-			if (Common.SourceObjectCloneType == CloneType.CreateObject)
+			if (Environment.Common.SourceObjectCloneType == CloneType.CreateObject)
 			{
 				componentObject._sourceObject = this;
 			}
-			else if (Common.SourceObjectCloneType == CloneType.SelfObject)
+			else if (Environment.Common.SourceObjectCloneType == CloneType.SelfObject)
 			{
 				componentObject._sourceObject = componentObject;
 			}

@@ -395,7 +395,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             {
                 // A child band is drawn only when its area crosses the clip rectangle, after the
                 // rectangle is moved into the child's own coordinates.
-                RectangleF visualRegion = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+                RectangleF visualRegion = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
                 visualRegion.Offset(-childBand.AbsoluteOffset.X, -childBand.AbsoluteOffset.Y);
                 if (visualRegion.IntersectsWith(new RectangleF(childBand.AllBandLocation, childBand.AllBandSize)))
                 {
@@ -403,7 +403,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 }
             }
             // 데이터 밴드 일 때의 ID 타입 출력
-            RectangleF visualRegion2 = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+            RectangleF visualRegion2 = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
             visualRegion2.Offset(-AbsoluteOffset.X, -AbsoluteOffset.Y);
             if (visualRegion2.IntersectsWith(Rectangle))
             {
@@ -421,7 +421,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             }
             foreach (BandObject childBand in ChildFooterBands)
             {
-                RectangleF visualRegion = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+                RectangleF visualRegion = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
                 visualRegion.Offset(-childBand.AbsoluteOffset.X, -childBand.AbsoluteOffset.Y);
                 if (visualRegion.IntersectsWith(new RectangleF(childBand.AllBandLocation, childBand.AllBandSize)))
                 {
@@ -960,7 +960,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                         // DynamicTable가 밴드 내부에 있을경우 출력 후 PrintStartposition에 변화가 있을경우
                         // 값을 보관 한 후 출력 이후 돌려줌
                         var savePrintStartPosition = printInfo.PrintStartPosition;
-                        if (printInfo.IsRealDraw || control is ControlRegion || Common.IsVirtualization)
+                        if (printInfo.IsRealDraw || control is ControlRegion || Environment.Common.IsVirtualization)
                         {
                             control.DrawBinding(printInfo);
                         }
@@ -1192,9 +1192,9 @@ namespace Melralia.ReportDesigner.Components.Bands
             }
             // A new label is given a fixed size of 100 by 50 from the drop point.
             PointF sizePointf = new PointF(pointf.X + 100, pointf.Y + 50);
-			Common.ActiveType = typeof(ControlLabel);
+			Environment.Common.ActiveType = typeof(ControlLabel);
 
-            ControlLabel control = ((LabelTool)Common._tools[Common.DrawType[Common.ActiveType]]).AddNewContolLabel(Common.UxReport, 
+            ControlLabel control = ((LabelTool)Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]]).AddNewContolLabel(Environment.Common.UxReport, 
 															pointf,  
 															sizePointf,  
 															type);
@@ -1290,12 +1290,12 @@ namespace Melralia.ReportDesigner.Components.Bands
         {
             // When a schema exists, the band takes the first schema and, if that schema has
             // tables, its first table.
-            if (Common.UxReport != null && Common.UxReport.ReportTemplate.DataTree.DZIList.Count > 0)
+            if (Environment.Common.UxReport != null && Environment.Common.UxReport.ReportTemplate.DataTree.DZIList.Count > 0)
             {
-                this.DziName = Common.UxReport.ReportTemplate.DataTree.DZIList[0].Name;
+                this.DziName = Environment.Common.UxReport.ReportTemplate.DataTree.DZIList[0].Name;
 
-                if (Common.UxReport.ReportTemplate.DataTree.DZIList[0].DZITableList.Count > 0)
-                    this.DataTableName = Common.UxReport.ReportTemplate.DataTree.DZIList[0].DZITableList[0].Name;
+                if (Environment.Common.UxReport.ReportTemplate.DataTree.DZIList[0].DZITableList.Count > 0)
+                    this.DataTableName = Environment.Common.UxReport.ReportTemplate.DataTree.DZIList[0].DZITableList[0].Name;
             }
         }
 

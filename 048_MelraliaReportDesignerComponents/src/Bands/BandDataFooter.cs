@@ -115,9 +115,9 @@ namespace Melralia.ReportDesigner.Components.Bands
 			// gives a label from (20, 30) to (120, 80).
 			PointF pointf1 = new PointF(pointf.X + 100, pointf.Y + 50);
 			// ActiveType must be set first because it picks the tool through DrawType.
-			Common.ActiveType = typeof (ControlLabel);
+			Environment.Common.ActiveType = typeof (ControlLabel);
 
-			ControlLabel newLabel = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointf1, dateType);
+			ControlLabel newLabel = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointf1, dateType);
 			SetLabelDziData(newLabel, dragItem);
 		}
 

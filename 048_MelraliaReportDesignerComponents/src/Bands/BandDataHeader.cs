@@ -125,8 +125,8 @@ namespace Melralia.ReportDesigner.Components.Bands
             }
             // The dropped label spans 100 by 50 units from the drop point.
             PointF pointB = new PointF(pointf.X + 100, pointf.Y + 50);
-            Common.ActiveType = typeof(ControlLabel);
-            ControlLabel cl = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointB, dt);
+            Environment.Common.ActiveType = typeof(ControlLabel);
+            ControlLabel cl = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointB, dt);
             SetLabelDziData(cl, dragItem);
         }
         [Browsable(false)]

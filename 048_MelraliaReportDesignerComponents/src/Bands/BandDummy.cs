@@ -151,9 +151,9 @@ namespace Melralia.ReportDesigner.Components.Bands
 
 			// The new label is 100 wide and 50 high, anchored at the drop point.
 			PointF pointf1 = new PointF(pointf.X + 100, pointf.Y + 50);
-			Common.ActiveType = typeof(ControlLabel);
+			Environment.Common.ActiveType = typeof(ControlLabel);
 
-			ControlLabel newLabel = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointf1, dateType);
+			ControlLabel newLabel = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointf1, dateType);
 			SetLabelDziData(newLabel, dragItem);
 		}
 	}

@@ -98,8 +98,8 @@ namespace Melralia.ReportDesigner.Components.Bands
 			PointF pointf2 = new PointF(pointf.X + 100, pointf.Y + 50);
 
 			// ActiveType must be set before the DrawType lookup on the next line.
-			Common.ActiveType = typeof(ControlLabel);
-			ControlLabel labelCont = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointf2, type);
+			Environment.Common.ActiveType = typeof(ControlLabel);
+			ControlLabel labelCont = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointf2, type);
 
 			SetLabelDziData(labelCont, dragItem);
 		}

@@ -159,7 +159,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                             comp.Location = this.Location;
                             bandO.ChildFooterBands.Add(comp);
 
-                            Common.SetParent(bandO);
+                            Environment.Common.SetParent(bandO);
                         }
                     }
                 }                

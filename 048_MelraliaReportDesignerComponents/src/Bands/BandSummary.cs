@@ -119,8 +119,8 @@ namespace Melralia.ReportDesigner.Components.Bands
             PointF pointB = new PointF(pointf.X + 100, pointf.Y + 50);
             // ActiveType is set first because it selects the tool through DrawType that creates
             // the label.
-            Common.ActiveType = typeof(ControlLabel);
-            ControlLabel cl = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointB, dt);
+            Environment.Common.ActiveType = typeof(ControlLabel);
+            ControlLabel cl = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointB, dt);
             SetLabelDziData(cl, dragItem);
         }
         [Browsable(false)]

@@ -84,8 +84,8 @@ namespace Melralia.ReportDesigner.Components.Bands
                 return;
             }
             PointF pointB = new PointF(pointf.X + 100, pointf.Y + 50);
-            Common.ActiveType = typeof(ControlLabel);
-            ControlLabel cl = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointB, dt);
+            Environment.Common.ActiveType = typeof(ControlLabel);
+            ControlLabel cl = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointB, dt);
             SetLabelDziData(cl, dragItem);
         }
         [Browsable(false)]
@@ -119,7 +119,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 RunScriptOnBind(dzPrintInfo);
                 // Controls draw only on a real draw or in virtualization mode; otherwise the pass
                 // only measures and runs scripts.
-                if (dzPrintInfo.IsRealDraw || Common.IsVirtualization)
+                if (dzPrintInfo.IsRealDraw || Environment.Common.IsVirtualization)
                 {
                     foreach (ControlObject co in band.ControlList)
                     {

@@ -137,8 +137,8 @@ namespace Melralia.ReportDesigner.Components.Bands
                 return;
             }
             PointF pointB = new PointF(pointf.X + 100, pointf.Y + 50);
-            Common.ActiveType = typeof(ControlLabel);
-            ControlLabel cl = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, pointf, pointB, dt);
+            Environment.Common.ActiveType = typeof(ControlLabel);
+            ControlLabel cl = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, pointf, pointB, dt);
             SetLabelDziData(cl, dragItem);
         }
         [Browsable(false)]
@@ -192,7 +192,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             {
                 // The clip rectangle is mapped to report coordinates and moved into each band's
                 // space. A band paints only where it overlaps the clip.
-                RectangleF rect = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+                RectangleF rect = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
                 rect.Offset(-band.AbsoluteOffset.X, -band.AbsoluteOffset.Y);
                 if (rect.IntersectsWith(new RectangleF(band.AllBandLocation, band.AllBandSize)))
                 {
@@ -200,7 +200,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 }
             }
             {
-                RectangleF rect1 = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+                RectangleF rect1 = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
                 rect1.Offset(-AbsoluteOffset.X,-AbsoluteOffset.Y);
                 if (rect1.IntersectsWith(Rectangle))
                 {
@@ -214,7 +214,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 }
                 foreach (BandObject band in this.ChildFooterBands)
                 {
-                    RectangleF rect = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+                    RectangleF rect = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
                     rect.Offset(-band.AbsoluteOffset.X, -band.AbsoluteOffset.Y);
                     if (rect.IntersectsWith(new RectangleF(band.AllBandLocation, band.AllBandSize)))
                     {

@@ -264,7 +264,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
 				// DPItoPrintingValue. The stored value stays in screen units. For example, a left
 				// width of 1 with a factor of 3 prints as 3.
 				if (DrawingSources == EDrawingSources.Printer)
-					return new SBorderThickness { Left = _borderThickness.Left * Common.DPItoPrintingValue, Top = _borderThickness.Top * Common.DPItoPrintingValue, Right = _borderThickness.Right * Common.DPItoPrintingValue, Bottom = _borderThickness.Bottom * Common.DPItoPrintingValue };
+					return new SBorderThickness { Left = _borderThickness.Left * Environment.Common.DPItoPrintingValue, Top = _borderThickness.Top * Environment.Common.DPItoPrintingValue, Right = _borderThickness.Right * Environment.Common.DPItoPrintingValue, Bottom = _borderThickness.Bottom * Environment.Common.DPItoPrintingValue };
 				else
 					return _borderThickness; 
 			}
@@ -423,7 +423,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
                 // With no font of its own, the label reports the shared Common.Font. A null _font
                 // therefore never reaches callers.
                 if(_font == null) {
-                    return Common.Font;
+                    return Environment.Common.Font;
                 }else
 				    return _font;
 			}
@@ -454,16 +454,16 @@ namespace Melralia.ReportDesigner.Components.Controls {
 			set {
                 // A value equal to Common.FontString is skipped entirely. The label then keeps
                 // _font, which may be null, and Font falls back to Common.Font.
-                if (Common.FontString.Equals(value) == false) {
+                if (Environment.Common.FontString.Equals(value) == false) {
 					if (_initialing == false)
 						OnlavelPropertyChangeBefore();
 					_serializeFontAttribute = value;
                     // Fonts are cached by their serialized string in Common.FontPool, so labels
                     // with the same font text share one Font instance. Disposing that instance
                     // would affect all of them.
-                    if(Common.FontPool.ContainsKey(_serializeFontAttribute) == false)
-                        Common.FontPool.Add(_serializeFontAttribute, FontXmlConverter.ConvertToFont(value));
-                    Font = Common.FontPool[_serializeFontAttribute];
+                    if(Environment.Common.FontPool.ContainsKey(_serializeFontAttribute) == false)
+                        Environment.Common.FontPool.Add(_serializeFontAttribute, FontXmlConverter.ConvertToFont(value));
+                    Font = Environment.Common.FontPool[_serializeFontAttribute];
 					if (_initialing == false)
 						OnlavelPropertyChangeAfter();
 				}
@@ -796,7 +796,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
 				// This uses the same printer scaling as BorderThickness. Only the returned value
 				// is scaled, never _circleLineThickness itself.
 				if (DrawingSources == EDrawingSources.Printer)
-					return _circleLineThickness * Common.DPItoPrintingValue;
+					return _circleLineThickness * Environment.Common.DPItoPrintingValue;
 				else
 					return _circleLineThickness; 
 			}
@@ -866,8 +866,8 @@ namespace Melralia.ReportDesigner.Components.Controls {
 					// thicknesses. Repeated printer reads would otherwise multiply them again each
 					// time.
 					LBIndexUnderLine tmp = (LBIndexUnderLine)_IndexUnderLine.Clone();
-					tmp.FirstLineThickness = _IndexUnderLine.FirstLineThickness * Common.DPItoPrintingValue;
-					tmp.SecondLineThickness = _IndexUnderLine.SecondLineThickness * Common.DPItoPrintingValue;
+					tmp.FirstLineThickness = _IndexUnderLine.FirstLineThickness * Environment.Common.DPItoPrintingValue;
+					tmp.SecondLineThickness = _IndexUnderLine.SecondLineThickness * Environment.Common.DPItoPrintingValue;
 					return tmp;
 				}
 				return _IndexUnderLine;

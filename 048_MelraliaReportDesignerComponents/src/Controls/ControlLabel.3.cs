@@ -1189,9 +1189,9 @@ namespace Melralia.ReportDesigner.Components.Controls
             bool init = _initialing;
             _initialing = true;
             
-            if (Common._formatDic1 != null && Common._formatDic1.Count > 0)
+            if (Environment.Common._formatDic1 != null && Environment.Common._formatDic1.Count > 0)
             {
-                foreach (KeyValuePair<EformatType, string> kvp in Common._formatDic1)
+                foreach (KeyValuePair<EformatType, string> kvp in Environment.Common._formatDic1)
                 {
                     // Entries with empty format strings are skipped, so they never overwrite a
                     // format that has already been stored for that type.

@@ -307,10 +307,10 @@ namespace Melralia.ReportDesigner.Components.Controls
                     if (_rotatedAngle > 0)
                     {
                         //회전할 Label 경우 폰트를 설정할 변경하면 안되기 때문에 flag를 바교시키면 Font를 임시로 출력한다.
-                        bool flag = Common._fontStyle.IsUseOutSideData;
-                        Common._fontStyle.IsUseOutSideData = false;
+                        bool flag = Environment.Common._fontStyle.IsUseOutSideData;
+                        Environment.Common._fontStyle.IsUseOutSideData = false;
                         SetInfoFromViewer(dzPrintInfo);
-                        Common._fontStyle.IsUseOutSideData = flag;
+                        Environment.Common._fontStyle.IsUseOutSideData = flag;
                     }
                     else
                     {
@@ -330,7 +330,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                 }
             }
             //Virtual Image 관련 코드 
-            if(Common.IsVirtualization && 
+            if(Environment.Common.IsVirtualization && 
                 this.DrawingType == EdrawType.Image)
             {
                 ReportTemplate _templateParent = GetReportTemplateParent();
@@ -417,11 +417,11 @@ namespace Melralia.ReportDesigner.Components.Controls
 
         private void SetInfoFromViewer(DzPrintInfo dzPrintInfo)
         {
-            if (Common._fontStyle.IsUseOutSideData)
+            if (Environment.Common._fontStyle.IsUseOutSideData)
             {
-                if (Common._fontStyle.OutSideData is FontValues)
+                if (Environment.Common._fontStyle.OutSideData is FontValues)
                 {
-                    FontValues appearance = Common._fontStyle.OutSideData as FontValues;
+                    FontValues appearance = Environment.Common._fontStyle.OutSideData as FontValues;
 
                     float fontSize = this.Font.Size;
                     FontStyle fontStyle = this.Font.Style;
@@ -484,9 +484,9 @@ namespace Melralia.ReportDesigner.Components.Controls
             }
             else
             {
-                if (Common._fontStyle.OutSideData is FontValues)
+                if (Environment.Common._fontStyle.OutSideData is FontValues)
                 {
-                    FontValues appearance = Common._fontStyle.OutSideData as FontValues;
+                    FontValues appearance = Environment.Common._fontStyle.OutSideData as FontValues;
                     FontStyle fontStyle = this.Font.Style;
                     float fontSize = this.Font.Size;
                     String fontName = this.Font.Name;
@@ -525,15 +525,15 @@ namespace Melralia.ReportDesigner.Components.Controls
                 }
             }
 
-            if (Common._autoFont.IsUseOutSideData)
+            if (Environment.Common._autoFont.IsUseOutSideData)
             {
-                if (Common._autoFont.OutSideData != null)
+                if (Environment.Common._autoFont.OutSideData != null)
                 {
-                    if (Common._autoFont.OutSideData is bool)
+                    if (Environment.Common._autoFont.OutSideData is bool)
                     {
                         // The outside flag can only switch AutoSmall on. A false value leaves the
                         // current squeeze mode as it was.
-                        bool IsVectorCharacter = (bool)Common._autoFont.OutSideData;
+                        bool IsVectorCharacter = (bool)Environment.Common._autoFont.OutSideData;
                         if (IsVectorCharacter == true)
                         {
                             _isVectorCharacter = EVectorCharacter.AutoSmall;

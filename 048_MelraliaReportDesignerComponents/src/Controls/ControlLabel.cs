@@ -372,12 +372,12 @@ namespace Melralia.ReportDesigner.Components.Controls
                         // IndentWidth for each leading space counted in _leftSpaceLength. For
                         // example, with 2 spaces, an IndentWidth of 5, a margin of 3 and no white
                         // space, X is Rectangle.X + 13.
-                        _vitualRec.X = this.Rectangle.X + (_leftWhiteSpace + Common._BasicInnerMargin + (_leftSpaceLength * this.IndentLB.IndentWidth));
+                        _vitualRec.X = this.Rectangle.X + (_leftWhiteSpace + Environment.Common._BasicInnerMargin + (_leftSpaceLength * this.IndentLB.IndentWidth));
                         // Width takes away the right white space and margin and also the same left
                         // offset that was added to X, so the area stays inside the rectangle. For
                         // example, a width of 100 with margins of 3 and an indent of 10 gives 100
                         // - 3 - 13 = 84.
-                        _vitualRec.Width = (this.Rectangle.Width - (_rightWhiteSpace + Common._BasicInnerMargin)) - ((_leftWhiteSpace + Common._BasicInnerMargin) + (_leftSpaceLength * this.IndentLB.IndentWidth));
+                        _vitualRec.Width = (this.Rectangle.Width - (_rightWhiteSpace + Environment.Common._BasicInnerMargin)) - ((_leftWhiteSpace + Environment.Common._BasicInnerMargin) + (_leftSpaceLength * this.IndentLB.IndentWidth));
                     }
                     else
                     {
@@ -389,8 +389,8 @@ namespace Melralia.ReportDesigner.Components.Controls
                 {
                     if (this.IsUseBasicInnerMargin)
                     {
-                        _vitualRec.X = this.Rectangle.X + (_leftWhiteSpace + Common._BasicInnerMargin);
-                        _vitualRec.Width = (this.Rectangle.Width - (_rightWhiteSpace + Common._BasicInnerMargin)) - (_leftWhiteSpace + Common._BasicInnerMargin);
+                        _vitualRec.X = this.Rectangle.X + (_leftWhiteSpace + Environment.Common._BasicInnerMargin);
+                        _vitualRec.Width = (this.Rectangle.Width - (_rightWhiteSpace + Environment.Common._BasicInnerMargin)) - (_leftWhiteSpace + Environment.Common._BasicInnerMargin);
                     }
                     else
                     {

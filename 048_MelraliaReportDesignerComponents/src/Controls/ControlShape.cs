@@ -49,7 +49,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 				// stores raw screen units, so a value read back for the printer is not in the same
 				// units as what was set.
 				if (this.DrawingSources == EDrawingSources.Printer)
-					return this._thickness * Common.DPItoPrintingValue;
+					return this._thickness * Environment.Common.DPItoPrintingValue;
 				else
 					return this._thickness;
 			}

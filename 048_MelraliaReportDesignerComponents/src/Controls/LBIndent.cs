@@ -55,8 +55,8 @@ namespace Melralia.ReportDesigner.Components.Controls
             // Converts between the stored width and the grid unit through Common.ConversionValue.
             // Each direction rounds to DECIMAL_FRACTION_LIMIT places, so a value set here need not
             // read back unchanged.
-            get { return (float)Math.Round((this.IndentWidth / Common.ConversionValue), DzDrawing.DECIMAL_FRACTION_LIMIT); }
-            set { this.IndentWidth = (float)Math.Round((value * Common.ConversionValue), DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            get { return (float)Math.Round((this.IndentWidth / Environment.Common.ConversionValue), DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            set { this.IndentWidth = (float)Math.Round((value * Environment.Common.ConversionValue), DzDrawing.DECIMAL_FRACTION_LIMIT); }
         }
 
         public override bool Equals(object obj)

@@ -92,11 +92,11 @@ namespace Melralia.ReportDesigner.Components.Controls
             // Stored value divided by Common.ConversionValue, rounded to
             // DzDrawing.DECIMAL_FRACTION_LIMIT decimal places. For example, with a factor of 2 and
             // 2 places, a stored 5 shows as 2.5.
-            get { return (float)Math.Round(left / Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            get { return (float)Math.Round(left / Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
             // Multiplied back and rounded again, so a round trip may not be exact. With a factor
             // of 2 and 2 places, entering 1.234 stores 2.47, which then shows as 1.24 (1.235
             // rounded to even).
-            set { left = (float)Math.Round(value * Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            set { left = (float)Math.Round(value * Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
         }
 
         [LocalizationDisplayName("DISPLAYNAME_TOP")]
@@ -104,8 +104,8 @@ namespace Melralia.ReportDesigner.Components.Controls
         public float TopForGrid
         {
             // Same conversion and rounding as the left margin.
-            get { return (float)Math.Round(top / Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
-            set { top = (float)Math.Round(value * Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            get { return (float)Math.Round(top / Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            set { top = (float)Math.Round(value * Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
         }
 
         [XmlIgnore]
@@ -113,8 +113,8 @@ namespace Melralia.ReportDesigner.Components.Controls
         public float RightForGrid
         {
             // Same conversion and rounding as the left margin.
-            get { return (float)Math.Round(right / Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
-            set { right = (float)Math.Round(value * Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            get { return (float)Math.Round(right / Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            set { right = (float)Math.Round(value * Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
         }
 
         [LocalizationDisplayName("DISPLAYNAME_BOTTOM")]
@@ -122,8 +122,8 @@ namespace Melralia.ReportDesigner.Components.Controls
         public float BottomForGrid
         {
             // Same conversion and rounding as the left margin.
-            get { return (float)Math.Round(bottom / Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
-            set { bottom = (float)Math.Round(value * Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            get { return (float)Math.Round(bottom / Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
+            set { bottom = (float)Math.Round(value * Environment.Common.ConversionValue, DzDrawing.DECIMAL_FRACTION_LIMIT); }
         }
         #endregion
  

@@ -455,8 +455,8 @@ namespace Melralia.ReportDesigner.Components.Dialog
         private void uxYes_Click(object sender, EventArgs e)
         {
             // The flag is raised for the rebuild and cleared at the end of this handler.
-            Common._isSaveTable = true;
-            Common.UxReport.LabelPropertyChangeBefore();
+            Environment.Common._isSaveTable = true;
+            Environment.Common.UxReport.LabelPropertyChangeBefore();
 
             List<object> array = new List<object>();
             // The three lists are rebuilt from the list views in their displayed order, so the Up
@@ -539,8 +539,8 @@ namespace Melralia.ReportDesigner.Components.Dialog
             // LabelpropertyChangeAfter pair.
             _crossTabTable.ReMakeTableLabels();
 
-            Common.UxReport.LabelpropertyChangeAfter();
-            Common._isSaveTable = false;
+            Environment.Common.UxReport.LabelpropertyChangeAfter();
+            Environment.Common._isSaveTable = false;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
     /// 보고서 구성요소의 실수 사각형 (직렬화, 복제 가능)
     /// </summary>
     [Serializable]
-    public class DzRectangle : ICloneable
+    public class DzRectangle : ICloneable, IDisposable
     {
         public float X { get; set; }
         public float Y { get; set; }
@@ -85,6 +85,9 @@ namespace Melralia.ReportDesigner.Components.Drawing
             Width += 2 * x;
             Height += 2 * y;
         }
+
+        /// <summary>Holds no resources; callers release rectangles they no longer use.</summary>
+        public void Dispose() { }
 
         public object Clone()
         {

@@ -145,7 +145,7 @@ namespace Melralia.ReportDesigner.Components.Layers
 				BandObject band = (BandObject)_bandList[i];
 
 				RectangleF clipRect;
-				clipRect = Common.GetGlovalReverseRectangleF(e.ClipRectangle);
+				clipRect = Environment.Common.GetGlovalReverseRectangleF(e.ClipRectangle);
 				// X is reset to 0 so the horizontal test starts at the left edge and the check
 				// depends mainly on vertical overlap.
 				clipRect.X = 0;

@@ -97,7 +97,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 					System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Warning) == DialogResult.OK)
 				{
                     // Undo history is discarded before the report leaves the list.
-                    Common.UxReport.UndoManager.DeleteHistoryFolder();
+                    Environment.Common.UxReport.UndoManager.DeleteHistoryFolder();
 					ReportObejct.Remove(selectReport);
 				}
 			}

@@ -32,15 +32,15 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     // The state is snapshotted before the edit so the history entry can restore
                     // the table as it was. _isSaveTable is cleared only after the command has been
                     // recorded.
-                    Common._isSaveTable = true;
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._isSaveTable = true;
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                     (ob.Parent as ControlTable).ExchangeLabelContents();
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
                         // A history entry is added only when a before-state command exists,
                         // pairing the old layer state with the state after the edit.
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
                     RefreshTest();
                 }
@@ -56,8 +56,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 // Any other AddColPosition value still records an undo step, but the table is left
                 // unchanged.
                 if (colPostion == AddColPosition.ColLeft)
@@ -68,10 +68,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     (ob.Parent as ControlTable).InsertRightColumn();
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -86,8 +86,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 if (rowPostion == AddRowPosition.RowTop)
                 {
                     (ob.Parent as ControlTable).InsertTopRow();
@@ -96,10 +96,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     (ob.Parent as ControlTable).InsertBottomRow();
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -114,14 +114,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlTable).DeleteColumnLabels();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -132,14 +132,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlTable).DeleteRowLabels();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -154,14 +154,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is DynamicTableTitleLabel || ob is DynamicTableValueLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlDynamicTable).ChangeTitletoValue();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 } 
                 RefreshTest();
             }
@@ -353,7 +353,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     control.ParentID = ob.ParentID;
                     control.Parent = ob.Parent;
                     control.Name = getNextComponentName(control.GetType().Name);
-                    Common.SetParent(control);
+                    Environment.Common.SetParent(control);
                     (ob.Parent as BandObject).ControlList.Add(control);
                     (ob.Parent as BandObject).ControlList.Remove(ob);
                     control.Selected = true;
@@ -365,7 +365,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 // would throw.
                 controlList.Clear();
                 controlList.AddRange(tableList);
-                Common._isReDrawTreeNode = true;
+                Environment.Common._isReDrawTreeNode = true;
                 SelectEvent();
                 LabelpropertyChangeAfter();
             }

@@ -33,8 +33,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     // While moving, the whole rectangle is snapped by its top-left corner, and
                     // width and height are kept.
-                    float x = Common.getGridSnapWidth(rect.X);
-                    float y = Common.getGridSnapHeight(rect.Y);
+                    float x = Environment.Common.getGridSnapWidth(rect.X);
+                    float y = Environment.Common.getGridSnapHeight(rect.Y);
 
                     Pen p = new Pen(Brushes.Gray);
                     try
@@ -84,14 +84,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         // switch in MoveHandleTo.
                         switch (SelectedHandleNumber)
                         {
-                            case 1: x = Common.getGridSnapWidth(AssistRectangle.X); y = Common.getGridSnapHeight(AssistRectangle.Y); break;
-                            case 2: y = Common.getGridSnapHeight(AssistRectangle.Y); break;
-                            case 3: right = Common.getGridSnapWidth(AssistRectangle.Right); y = Common.getGridSnapHeight(AssistRectangle.Y); break;
-                            case 4: right = Common.getGridSnapWidth(AssistRectangle.Right); break;
-                            case 5: right = Common.getGridSnapWidth(AssistRectangle.Right); bottom = Common.getGridSnapHeight(AssistRectangle.Bottom); break;
-                            case 6: bottom = Common.getGridSnapHeight(AssistRectangle.Bottom); break;
-                            case 7: x = Common.getGridSnapWidth(AssistRectangle.X); bottom = Common.getGridSnapHeight(AssistRectangle.Bottom); break;
-                            case 8: x = Common.getGridSnapWidth(AssistRectangle.X); break;
+                            case 1: x = Environment.Common.getGridSnapWidth(AssistRectangle.X); y = Environment.Common.getGridSnapHeight(AssistRectangle.Y); break;
+                            case 2: y = Environment.Common.getGridSnapHeight(AssistRectangle.Y); break;
+                            case 3: right = Environment.Common.getGridSnapWidth(AssistRectangle.Right); y = Environment.Common.getGridSnapHeight(AssistRectangle.Y); break;
+                            case 4: right = Environment.Common.getGridSnapWidth(AssistRectangle.Right); break;
+                            case 5: right = Environment.Common.getGridSnapWidth(AssistRectangle.Right); bottom = Environment.Common.getGridSnapHeight(AssistRectangle.Bottom); break;
+                            case 6: bottom = Environment.Common.getGridSnapHeight(AssistRectangle.Bottom); break;
+                            case 7: x = Environment.Common.getGridSnapWidth(AssistRectangle.X); bottom = Environment.Common.getGridSnapHeight(AssistRectangle.Bottom); break;
+                            case 8: x = Environment.Common.getGridSnapWidth(AssistRectangle.X); break;
                         }
                         g.DrawLine(p, new PointF(x, 0f), new PointF(x, y));
                         g.DrawLine(p, new PointF(x, bottom), new PointF(x,Report.PaperSize.Height));
@@ -270,11 +270,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             // checked only within the current report.
             if (componentType.Equals(typeof(Report).Name))
             {
-                similarNameList = Common.GetSimilarNameList(ReportTemplate, componentType);
+                similarNameList = Environment.Common.GetSimilarNameList(ReportTemplate, componentType);
             }
             else
             {
-                similarNameList = Common.GetSimilarNameList(Report, componentType);
+                similarNameList = Environment.Common.GetSimilarNameList(Report, componentType);
             }
 
             string nextComponentName = componentType + 1;
@@ -362,7 +362,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 //BandList에서도 선택 해야함.
                 BandObject bandObject = componentObject.Parent.Parent as BandObject;
-                if (bandObject != null && Common.UxReport.ReportTemplate.SelectedObjectList.Contains(componentObject.Parent))
+                if (bandObject != null && Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Contains(componentObject.Parent))
                 {
                     bandObject.ControlList.GroupSelected(componentObject.Parent as ControlObject);
                 }
@@ -379,11 +379,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             // The old-state snapshot is taken once, on the first before-change event of a batch,
             // and only if no snapshot is pending. The counter increases on every before and after
             // event.
-            if (Common._commandFactory.commandChangeState == null && Common._changeEventCount == 1)
+            if (Environment.Common._commandFactory.commandChangeState == null && Environment.Common._changeEventCount == 1)
             {
-                Common._commandFactory.CommandChangeStateExcute(Report.Layers);
+                Environment.Common._commandFactory.CommandChangeStateExcute(Report.Layers);
             }
-            Common._changeEventCount++;
+            Environment.Common._changeEventCount++;
         }
         public void LabelpropertyChangeAfter()
         {
@@ -391,11 +391,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             // the counter reaches twice the selection count, the whole batch is recorded as a
             // single undo step. For example, with 3 selected labels the step is recorded when the
             // counter reaches 6.
-            if (Common._changeEventCount >= ReportTemplate.SelectedObjectList.Count*2)
+            if (Environment.Common._changeEventCount >= ReportTemplate.SelectedObjectList.Count*2)
             {
-                _undoManager.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Report.Layers));
+                _undoManager.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Report.Layers));
             }
-            else Common._changeEventCount++;
+            else Environment.Common._changeEventCount++;
         }
 
         private void uxReport_DragDrop(object sender, DragEventArgs e)
@@ -412,7 +412,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             else if (e.Data.GetDataPresent(DataFormats.FileDrop, false) == true) // Image를 끌어다 놨을 때
             {
                 // 끝점
-                System.Drawing.PointF endpoint = (System.Drawing.PointF)Common.UxReport.PointToClient(new Point(e.X, e.Y));
+                System.Drawing.PointF endpoint = (System.Drawing.PointF)Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y));
 
 
                 ComponentsObject control = GetHitTestControl(endpoint);
@@ -431,11 +431,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
 
                     // 시작점
-                    System.Drawing.PointF p = (System.Drawing.PointF)Common.UxReport.PointToClient(new Point(e.X, e.Y));
+                    System.Drawing.PointF p = (System.Drawing.PointF)Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y));
                     // 끝점
                     System.Drawing.PointF p1 = new PointF(p.X + 100f, p.Y + 50f);
-                    Common.ActiveType = typeof(ControlLabel);
-                    ControlLabel l = Common._tools[Common.DrawType[Common.ActiveType]].AddNewContolLabel(Common.UxReport, p, p1, Melralia.ReportDesigner.Components.Environment.DataTypes.NomalLabel);
+                    Environment.Common.ActiveType = typeof(ControlLabel);
+                    ControlLabel l = Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]].AddNewContolLabel(Environment.Common.UxReport, p, p1, Melralia.ReportDesigner.Components.Environment.DataTypes.NomalLabel);
                     l.DrawingType = EdrawType.Image;
                     string[] path = (string[])e.Data.GetData(DataFormats.FileDrop);
                     l.Text = path[0];
@@ -502,7 +502,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             {
                 // The delete command is built before removal so that it captures the state to
                 // restore on undo.
-                AddCommandToHistory(Common._commandFactory.CommandDeleteExcute(Report.Layers));
+                AddCommandToHistory(Environment.Common._commandFactory.CommandDeleteExcute(Report.Layers));
 
                 ReportTemplate.ReportList.DeleteSelection();
                 ReportTemplate.SelectedObjectList.Clear();
@@ -523,11 +523,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         }
         public void AllSelectControl()
         {
-            if (Common.UxReport.Report != null)
+            if (Environment.Common.UxReport.Report != null)
             {
                 ReportTemplate.SelectedObjectList.Clear();
 
-                foreach (BandObject band in Common.UxReport.Report.GetChildComponent<BandObject>(true))
+                foreach (BandObject band in Environment.Common.UxReport.Report.GetChildComponent<BandObject>(true))
                 {
                     foreach (ControlObject ctrl in band.ControlList)
                     {
@@ -535,7 +535,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         ReportTemplate.SelectedObjectList.Add(ctrl);
                     }
                 }
-                Common.IsReDrawTreeNode = true;
+                Environment.Common.IsReDrawTreeNode = true;
                 SelectEvent();
             }
         }
@@ -692,7 +692,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     ctrlptr.Name = getNextComponentName(ctrlptr.GetType().Name);
                     //컨트롤자리에 컨트롤이 이미 존재하면 컨트롤을 10pixel 아래로 옮겨준다
                     ctrlptr.Location.Y += 10 * _pasteCount;
-                    Common.SetParent(ctrlptr);
+                    Environment.Common.SetParent(ctrlptr);
                     parentObject.ControlList.Add((ControlObject)ctrlptr);
                     ctrlptr.Selected = true;
 
@@ -714,7 +714,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     {
                         // 1px 이상 넘어가는 경우
                         parentObject.Size.Height += offSetH - parentObject.Size.Height + 10;
-                        Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
+                        Environment.Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
                     }
                     if (parentObject.Size.Width < offSetW)
                     {
@@ -727,9 +727,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 // control was actually pasted.
                 if (pasteControlCount > 0)
                 {
-                    Common.UxReport.UnselectAll();
-                    Common.UxReport.ReportTemplate.SelectedObjectList.AddRange(pasteControlList.ToArray());
-                    Common.UxReport.AddCommandExcute();
+                    Environment.Common.UxReport.UnselectAll();
+                    Environment.Common.UxReport.ReportTemplate.SelectedObjectList.AddRange(pasteControlList.ToArray());
+                    Environment.Common.UxReport.AddCommandExcute();
                 }
             }
         }

@@ -135,10 +135,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                 // A selected Report receives the bands; with any other selection
                                 // they go to this control's Report. An empty selection list throws
                                 // here.
-                                if (Common.UxReport.ReportTemplate.SelectedObjectList[0] is Report)
+                                if (Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] is Report)
                                 {
-                                    selectedBand.Parent = Common.UxReport.ReportTemplate.SelectedObjectList[0];
-                                    (Common.UxReport.ReportTemplate.SelectedObjectList[0] as Report).Layers.ActiveLayer.Bands.Add(selectedBand);
+                                    selectedBand.Parent = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0];
+                                    (Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as Report).Layers.ActiveLayer.Bands.Add(selectedBand);
                                 }
                                 else
                                 {
@@ -147,20 +147,20 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                 }
                                 // The name is taken after the band is added to the layer.
                                 selectedBand.Name = getNextComponentName(selectedBand.GetType().Name);
-                                Common.SetParent(selectedBand);
+                                Environment.Common.SetParent(selectedBand);
                                 selectedBand.Selected = true;
 
                             }
 
                                 // InSequence runs once after all bands are added so their vertical
                                 // order is recomputed in a single pass.
-                                Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
+                                Environment.Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
 
-                            Common.UxReport.UnselectAll();
+                            Environment.Common.UxReport.UnselectAll();
                             // The pasted bands become the new selection before the add command is
                             // recorded.
-                            Common.UxReport.ReportTemplate.SelectedObjectList.AddRange(bandList.ToArray());
-                            Common.UxReport.AddCommandExcute();
+                            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.AddRange(bandList.ToArray());
+                            Environment.Common.UxReport.AddCommandExcute();
                         }
                         #endregion
                             #region Report
@@ -174,7 +174,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                     foreach (BandObject band in layer.Bands)
                                     {
                                         band.Parent = Report;
-                                        Common.SetParent(band);
+                                        Environment.Common.SetParent(band);
                                     }
 
                                     // Each pasted layer's band list replaces the band list of the
@@ -194,7 +194,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                         stringReader.Close();
 
-                        Common.IsReDrawTreeNode = true;
+                        Environment.Common.IsReDrawTreeNode = true;
                         SelectEvent();
                     }
                 }
@@ -232,7 +232,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                             // Text의 클립보드 Paste에 대한 처리 완료
 
-                            Common.IsReDrawTreeNode = true;
+                            Environment.Common.IsReDrawTreeNode = true;
 
 
 
@@ -487,7 +487,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 if ( nCountTable++ > 0 )
                 {
                     // 하나이상일 경우 선택상태를 그대로 놔두드록, 하나씩에 대해선 일단 이렇게
-                    Common.UxReport.UnselectAll ();
+                    Environment.Common.UxReport.UnselectAll ();
                     _Band.Selected = true;
                     ReportTemplate.SelectedObjectList.Add ( _Band );
                 }
@@ -501,9 +501,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 tableTop = fixedtable.Rectangle.Y + fixedtable.Rectangle.Height;
                 // 여러 Table을 붙여 넣을 수 있도록 위치조정
                 // 중앙 정렬로 한다. 
-                Common.UxReport.AlignBandCenter();
+                Environment.Common.UxReport.AlignBandCenter();
 
-                Common.IsReDrawTreeNode = true;
+                Environment.Common.IsReDrawTreeNode = true;
                 SelectEvent ();
             }
            
@@ -605,8 +605,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 }
                 // 여러 Table을 붙여 넣을 수 있도록 위치조정
                 // 가운데 정렬로 한다. 
-                Common.UxReport.AlignBandCenter();
-                Common.IsReDrawTreeNode = true;
+                Environment.Common.UxReport.AlignBandCenter();
+                Environment.Common.IsReDrawTreeNode = true;
                 SelectEvent();
             }
             catch (Exception exp)
@@ -664,7 +664,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             // The band menu handlers all take the first selected object as a band; a non-band or
             // empty selection throws.
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
             // Top-level bands move within the active layer; child bands move within the header or
             // footer list of their parent band and the parent then relays them from its own top.
@@ -694,7 +694,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// </summary>
         private void ToolStripMenuGoDown_Click(object sender, EventArgs e)
         {
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
             if (_band.Parent is Report)
             {
@@ -722,15 +722,15 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// </summary>
         private void ToolStripMenuDataHeaderBand_Click(object sender, System.EventArgs e)
         {
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
-            Common.UxReport.UnselectAll();
+            Environment.Common.UxReport.UnselectAll();
 
             BandDataHeader _bandDataHeader = new BandDataHeader();
             // The initialising flag is held while name, Id, parent and order are set, and cleared
             // only after the band is added and selected.
             _bandDataHeader._initialing = true;
-            _bandDataHeader.Name = Common.UxReport.getNextComponentName(_bandDataHeader.GetType().Name);
+            _bandDataHeader.Name = Environment.Common.UxReport.getNextComponentName(_bandDataHeader.GetType().Name);
             _bandDataHeader.Id = Guid.NewGuid().ToString();
             _bandDataHeader.Parent = _band;
             // 밴드의 ParentID추가 및 Order추가
@@ -740,16 +740,16 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             _band.ChildHeaderBands.Add(_bandDataHeader);
             _bandDataHeader.Selected = true;
             _bandDataHeader._initialing = false;
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDataHeader);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDataHeader);
 
             _band.InSequence(_band.AllBandLocation.Y);
             (_band.Parent as Report).Layers.ActiveLayer.Bands.InSequence();
 
-            Common.IsReDrawTreeNode = true;
-            Common.UxReport.OnAddComponents();
+            Environment.Common.IsReDrawTreeNode = true;
+            Environment.Common.UxReport.OnAddComponents();
 
             // 밴드 추가 히스토리
-			Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandAddExcute(Common.UxReport.Report.Layers));
+			Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandAddExcute(Environment.Common.UxReport.Report.Layers));
         }
 
         /// <summary>
@@ -757,13 +757,13 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// </summary>
         private void ToolStripMenuDataFooter_Click(object sender, System.EventArgs e)
         {
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
-            Common.UxReport.UnselectAll();
+            Environment.Common.UxReport.UnselectAll();
 
             BandDataFooter _bandDataFooter = new BandDataFooter();
             _bandDataFooter._initialing = true;
-            _bandDataFooter.Name = Common.UxReport.getNextComponentName(_bandDataFooter.GetType().Name);
+            _bandDataFooter.Name = Environment.Common.UxReport.getNextComponentName(_bandDataFooter.GetType().Name);
             _bandDataFooter.Id = Guid.NewGuid().ToString();
             _bandDataFooter.Parent = _band;
             // 밴드의 ParentID추가 및 Order추가
@@ -773,16 +773,16 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             _band.ChildFooterBands.Add(_bandDataFooter);
             _bandDataFooter.Selected = true;
             _bandDataFooter._initialing = false;
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDataFooter);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDataFooter);
 
             _band.InSequence(_band.AllBandLocation.Y);
             (_band.Parent as Report).Layers.ActiveLayer.Bands.InSequence();
 
-            Common.IsReDrawTreeNode = true;
-            Common.UxReport.OnAddComponents();
+            Environment.Common.IsReDrawTreeNode = true;
+            Environment.Common.UxReport.OnAddComponents();
 
             // 밴드 추가 히스토리
-			Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandAddExcute(Common.UxReport.Report.Layers));
+			Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandAddExcute(Environment.Common.UxReport.Report.Layers));
         }
                       
 
@@ -791,13 +791,13 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// </summary>
         private void ToolStripMenuGroupBand_Click(object sender, System.EventArgs e)
         {
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
-            Common.UxReport.UnselectAll();
+            Environment.Common.UxReport.UnselectAll();
 
             BandGroupHeader _bandGroupHeader = new BandGroupHeader();
             _bandGroupHeader._initialing = true;
-            _bandGroupHeader.Name = Common.UxReport.getNextComponentName(_bandGroupHeader.GetType().Name);
+            _bandGroupHeader.Name = Environment.Common.UxReport.getNextComponentName(_bandGroupHeader.GetType().Name);
             _bandGroupHeader.Id = Guid.NewGuid().ToString();
             _bandGroupHeader.Parent = _band;
             // The group header is placed one unit above the band and the footer one unit below, so
@@ -810,11 +810,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             _band.ChildHeaderBands.Add(_bandGroupHeader);
             _bandGroupHeader.Selected = true;
             _bandGroupHeader._initialing = false;
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandGroupHeader);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandGroupHeader);
 
             BandGroupFooter _bandGroupFooter = new BandGroupFooter();
             _bandGroupFooter._initialing = true;
-            _bandGroupFooter.Name = Common.UxReport.getNextComponentName(_bandGroupFooter.GetType().Name);
+            _bandGroupFooter.Name = Environment.Common.UxReport.getNextComponentName(_bandGroupFooter.GetType().Name);
             _bandGroupFooter.Id = Guid.NewGuid().ToString();
             _bandGroupFooter.Parent = _band;
             _bandGroupFooter.Location.Y = _band.Rectangle.Y + 1;
@@ -825,16 +825,16 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             _band.ChildFooterBands.Add(_bandGroupFooter);
             _bandGroupFooter.Selected = true;
             _bandGroupFooter._initialing = false;
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandGroupFooter);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandGroupFooter);
 
             _band.InSequence(_band.AllBandLocation.Y);
-            Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
+            Environment.Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
 
-            Common.IsReDrawTreeNode = true;
-            Common.UxReport.OnAddComponents();
+            Environment.Common.IsReDrawTreeNode = true;
+            Environment.Common.UxReport.OnAddComponents();
 
             // 밴드 추가 히스토리
-			Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandAddExcute(Common.UxReport.Report.Layers));
+			Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandAddExcute(Environment.Common.UxReport.Report.Layers));
         }                
 
 
@@ -843,13 +843,13 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// </summary>
         private void ToolStripMenuDummyHeader_Click(object sender, System.EventArgs e)
         {
-            BandObject _band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject _band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
-            Common.UxReport.UnselectAll();
+            Environment.Common.UxReport.UnselectAll();
 
             BandDummyHeader _bandDummyHeader = new BandDummyHeader();
             _bandDummyHeader._initialing = true;
-            _bandDummyHeader.Name = Common.UxReport.getNextComponentName(_bandDummyHeader.GetType().Name);
+            _bandDummyHeader.Name = Environment.Common.UxReport.getNextComponentName(_bandDummyHeader.GetType().Name);
             _bandDummyHeader.Id = Guid.NewGuid().ToString();
             // Unlike the other band additions, adding a dummy header records no history command.
             _bandDummyHeader.Location.Y = _band.Rectangle.Y - 1;
@@ -861,13 +861,13 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             _band.ChildHeaderBands.Add(_bandDummyHeader);
             _bandDummyHeader.Selected = true;
             _bandDummyHeader._initialing = false;
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDummyHeader);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(_bandDummyHeader);
 
             _band.InSequence(_band.AllBandLocation.Y);
-            Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
+            Environment.Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
 
-            Common.IsReDrawTreeNode = true;
-            Common.UxReport.OnAddComponents();
+            Environment.Common.IsReDrawTreeNode = true;
+            Environment.Common.UxReport.OnAddComponents();
         }
         #endregion
 

@@ -37,11 +37,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             // The target band is read before UnselectAll, so the first selected item at click time
             // becomes the parent. If that item is not a BandObject, band is null.
-            BandObject band = Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
+            BandObject band = Environment.Common.UxReport.ReportTemplate.SelectedObjectList[0] as BandObject;
 
             // The selection is cleared first so the new section is added to an otherwise empty
             // selection list.
-            Common.UxReport.UnselectAll();
+            Environment.Common.UxReport.UnselectAll();
 
             BandDummyFooter dummyBand = new BandDummyFooter();
             // _initialing stays true while the name, id, location and parent are assigned. It is
@@ -50,7 +50,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
             // The name comes from the type name through getNextComponentName, so repeated
             // additions get distinct names.
-            dummyBand.Name = Common.UxReport.getNextComponentName(dummyBand.GetType().Name);
+            dummyBand.Name = Environment.Common.UxReport.getNextComponentName(dummyBand.GetType().Name);
             dummyBand.Id = Guid.NewGuid().ToString();
 
             // The section starts one unit above the parent's top, for example 119 for a band at Y
@@ -69,17 +69,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
             dummyBand._initialing = false;
             // The section is added to the selection only after _initialing is reset.
-            Common.UxReport.ReportTemplate.SelectedObjectList.Add(dummyBand);
+            Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Add(dummyBand);
             // The child sections are laid out from the parent's AllBandLocation.Y first, and then
             // every band in the active layer is resequenced. Both run after the new section is
             // attached, so it is included.
             band.InSequence(band.AllBandLocation.Y);
-            Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
+            Environment.Common.UxReport.Report.Layers.ActiveLayer.Bands.InSequence();
 
             // The flag is set before OnAddComponents so the component tree is rebuilt with the new
             // section.
-            Common.IsReDrawTreeNode = true;
-            Common.UxReport.OnAddComponents();
+            Environment.Common.IsReDrawTreeNode = true;
+            Environment.Common.UxReport.OnAddComponents();
         }
         private void ToolStripMenuLeft_Click(object sender, EventArgs e)
         {
@@ -94,7 +94,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             try
             {
-                return Common.UxReport.ReportTemplate.SelectedObjectList;
+                return Environment.Common.UxReport.ReportTemplate.SelectedObjectList;
             }
             catch (Exception ex)
             {
@@ -232,9 +232,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             try
             {
-                Common.UxReport.LabelPropertyChangeBefore();
+                Environment.Common.UxReport.LabelPropertyChangeBefore();
                 OneStepRear(GetSelectedControl());
-                Common.UxReport.LabelpropertyChangeAfter();
+                Environment.Common.UxReport.LabelpropertyChangeAfter();
                 RefreshTest();
             }
             catch (Exception ex)
@@ -357,28 +357,28 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             // The redraw flag is set before the table is changed so the tree reflects the new
             // cells. SelectEvent then refreshes the selection.
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
             InsertColumn(AddColPosition.ColLeft);
             SelectEvent();
         }
 
         private void ToolStripMenuAddRight_Click(object sender, EventArgs e)
         {
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
             InsertColumn(AddColPosition.ColRight);
             SelectEvent();
         }
 
         private void ToolStripMenuAddUp_Click(object sender, EventArgs e)
         {
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
             InsertRow(AddRowPosition.RowTop);
             SelectEvent();
         }
 
         private void ToolStripMenuAddDown_Click(object sender, EventArgs e)
         {
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
             InsertRow(AddRowPosition.RowBottom);
             SelectEvent();
         }
@@ -423,12 +423,12 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> selectedControlList = GetSelectedControl();
             try
             {
-                if (Common.UxReport != null)
+                if (Environment.Common.UxReport != null)
                 {
                     // A snapshot of the layers is taken before any change. The same pattern is
                     // used in every edit below: snapshot, change, new state, then history.
-                    Common._isSaveTable = true;
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._isSaveTable = true;
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                     for (int i = 0; i < selectedControlList.Count; i++)
                     {
@@ -443,10 +443,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                     // A history entry is added, and _isSaveTable is cleared, only when a
                     // change-state command exists. Otherwise the flag stays true.
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
                     RefreshTest();
                 }
@@ -467,12 +467,12 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             {
                 if (moveGap)
                 {
-                    dX *= Common.GridGap.Width;
-                    dY *= Common.GridGap.Height;
+                    dX *= Environment.Common.GridGap.Width;
+                    dY *= Environment.Common.GridGap.Height;
                 }
                 List<ComponentsObject> selectedControlList = GetSelectedControl();
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // The last selected item decides the mode. If it is a table cell, the table moves
                 // its own cell selection and nothing else moves.
@@ -519,10 +519,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                     #endregion
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -557,8 +557,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 }
                 float standardX = menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.X;
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // The loop stops before the last item because that item is the reference.
                 for (int i = 0; i < menuSameWidthControlList.Count - 1; i++)
@@ -566,10 +566,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     float dx = standardX - menuSameWidthControlList[i].Rectangle.X;
                     menuSameWidthControlList[i].Move((float)dx, 0, false);
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -601,8 +601,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     return;
                 }
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 float standardX = ( menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.X + ( menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.Width / 2 ) );
 
@@ -614,10 +614,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     menuSameWidthControlList[i].Move((float)dx, 0, false);
 
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -648,8 +648,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     return;
                 }
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 
                 float standardX = ( menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.X + menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.Width );
 
@@ -659,10 +659,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     dx = dx - menuSameWidthControlList[i].Rectangle.X;
                     menuSameWidthControlList[i].Move((float)dx, 0, false);
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -690,18 +690,18 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     return;
                 }
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 float standardY = menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.Y;
                 for (int i = 0; i < menuSameWidthControlList.Count - 1; i++)
                 {
                     float dy = standardY - menuSameWidthControlList[i].Rectangle.Y;
                     menuSameWidthControlList[i].Move(0, (float)dy, false);
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -731,8 +731,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     return;
                 }
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // For example, a reference at Y 50 with height 20 has its middle at 60, so an item
                 // of height 10 goes to Y 55.
@@ -743,10 +743,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     dy = dy - menuSameWidthControlList[i].Rectangle.Y;
                     menuSameWidthControlList[i].Move(0, (float)dy, true);
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -766,7 +766,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> menuSameWidthControlList = new List<ComponentsObject>();
             try
             {
-                Common.UxReport.LabelPropertyChangeBefore();
+                Environment.Common.UxReport.LabelPropertyChangeBefore();
                 foreach (ComponentsObject componentsObject in selectedControlList)
                 {
                     if (!(componentsObject is TableLabel))
@@ -776,8 +776,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     return;
                 }
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 // For example, a reference at Y 50 with height 20 has its bottom at 70, so an item
                 // of height 30 goes to Y 40.
                 float standardY = menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.Y + menuSameWidthControlList[menuSameWidthControlList.Count - 1].Rectangle.Height;
@@ -788,10 +788,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     dy = dy - menuSameWidthControlList[i].Rectangle.Y;
                     menuSameWidthControlList[i].Move(0, (float)dy, true);
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -810,8 +810,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> selectedControlList = GetSelectedControl();
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 foreach (ComponentsObject componentsObject in selectedControlList)
                 {
@@ -822,10 +822,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         componentsObject.Move(minX, 0, true);
                     }
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -845,8 +845,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> selectedControlList = GetSelectedControl();
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 foreach (ComponentsObject componentsObject in selectedControlList)
                 {
@@ -857,10 +857,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         componentsObject.Move(minX, 0, true);
                     }
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -879,8 +879,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> selectedControlList = GetSelectedControl();
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 foreach (ComponentsObject componentsObject in selectedControlList)
                 {
@@ -891,10 +891,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         componentsObject.Move(minX, 0, true);
                     }
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -912,8 +912,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             List<ComponentsObject> selectedControlList = GetSelectedControl();
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 foreach (ComponentsObject componentsObject in selectedControlList)
                 {
@@ -924,10 +924,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         componentsObject.Move(0, miny, true);
                     }
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }

@@ -32,10 +32,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             {
                 // The flag is set before the snapshot. It is cleared only after the new state is
                 // recorded, so it stays true if no state command exists or an exception is thrown.
-                Common._isSaveTable = true;
+                Environment.Common._isSaveTable = true;
                 // The layers are captured before any item moves, so the history entry can restore
                 // the earlier positions.
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 float delta;
                 foreach (ComponentsObject componentsObject in objlist)
@@ -54,12 +54,12 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
                     // The before and after layer states become one history entry, so the whole
                     // alignment undoes in a single step.
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -81,8 +81,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 foreach (ComponentsObject componentsObject in objlist)
                 {
@@ -98,10 +98,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -123,7 +123,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 if (selectedone.Count == 0)
                     return;
 
-                Common._isSaveTable = true;
+                Environment.Common._isSaveTable = true;
 
                 // The last selected item is the reference. Every other item is resized so its
                 // right edge matches it.
@@ -135,7 +135,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     // Each item's change is bracketed by these calls one item at a time. No layer
                     // snapshot is taken in this method.
-                    Common.UxReport.LabelPropertyChangeBefore();
+                    Environment.Common.UxReport.LabelPropertyChangeBefore();
 
                     delta = lastright - c.Rectangle.Right;
 
@@ -155,11 +155,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         c.MoveHandleTo(delta, 0.0f, (int)eMakePosition.RIGHT, true);
                     }
 
-                    Common.UxReport.LabelpropertyChangeAfter();
+                    Environment.Common.UxReport.LabelpropertyChangeAfter();
 
                 }
 
-                Common._isSaveTable = false;
+                Environment.Common._isSaveTable = false;
 
                 RefreshTest();
             }
@@ -181,8 +181,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 if (selectedone.Count == 0)
                     return;
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // The last selected item's left edge is the target for all the others.
                 float lastleft = selectedone[selectedone.Count - 1].Rectangle.Left;
@@ -210,10 +210,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -234,9 +234,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 if (selectedone.Count == 0)
                     return;
-                Common._isSaveTable = true;
+                Environment.Common._isSaveTable = true;
 
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // The last selected item's width is the target. The width is changed by moving
                 // each item's right edge.
@@ -262,10 +262,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -287,8 +287,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 if (selectedone.Count == 0)
                     return;
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 // The last selected item's height is the target. Each item is resized by moving
                 // its bottom edge.
@@ -312,10 +312,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -358,8 +358,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 float ww = 0;
                 float gap = 0;
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 for (int i = 0; i < layoutObjects.Count; i++)
                 {
@@ -383,10 +383,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     layoutObjects[i].Move(delta, 0, true);
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -428,8 +428,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 float hh = 0;
                 float gap = 0;
 
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 for (int i = 0; i < layoutObjects.Count; i++)
                 {
@@ -451,10 +451,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     layoutObjects[i].Move(0, delta, true);
                 }
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -471,20 +471,20 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             try
             {
-                Common._isSaveTable = true;
+                Environment.Common._isSaveTable = true;
                 // The snapshot is taken before the z-order changes, so undo restores the previous
                 // stacking.
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 List<ComponentsObject> selectedone = GetSelectedControl();
 
                 // Moves every selected item to the top of the drawing order.
                 BringOnTheFront(selectedone);
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -501,17 +501,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 List<ComponentsObject> selectedone = this.GetSelectedControl();
                 // Moves the selection up one position in the drawing order.
                 OneStepFront(selectedone);
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -528,17 +528,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         {
             try
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 List<ComponentsObject> selectedone = GetSelectedControl();
                 // Sends every selected item to the bottom of the drawing order.
                 BringOnTheRear(selectedone);
 
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -578,7 +578,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                     // Only the control list is captured here, since grouping changes membership
                     // and not geometry.
-                    Common._commandFactory.CommandControlListChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._commandFactory.CommandControlListChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                     foreach (ComponentsObject c in objectlist)
                     {
@@ -597,9 +597,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
 
 
-                    if (Common._commandFactory.commandControlListChangeState != null)
+                    if (Environment.Common._commandFactory.commandControlListChangeState != null)
                     {
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandControlListChangeNewStateExcute(Common.UxReport.Report.Layers));
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandControlListChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
                     }
                 }
             }
@@ -636,9 +636,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 // Both snapshots are taken before any change. Unlike DoGroupVer, this runs even
                 // when the list is empty.
-                Common._commandFactory.CommandControlListChangeStateExcute(Common.UxReport.Report.Layers);
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandControlListChangeStateExcute(Environment.Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 if (objectlist.Count != 0)
                 {
@@ -689,14 +689,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         }
 
 
-                        if (Common._commandFactory.commandChangeState != null)
+                        if (Environment.Common._commandFactory.commandChangeState != null)
                         {
-                            controlStateRecord.Add(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                            Common._isSaveTable = false;
+                            controlStateRecord.Add(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                            Environment.Common._isSaveTable = false;
                         }
 
-                        controlStateRecord.Add(Common._commandFactory.CommandControlListChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandGroupeExcute(controlStateRecord));
+                        controlStateRecord.Add(Environment.Common._commandFactory.CommandControlListChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandGroupeExcute(controlStateRecord));
 
                         RefreshTest();
                     }
@@ -736,9 +736,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 List<Command> controlStateRecord = new List<Command>();
 
 
-                Common._commandFactory.CommandControlListChangeStateExcute(Common.UxReport.Report.Layers);
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandControlListChangeStateExcute(Environment.Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 if (objectlist.Count != 0)
                 {
@@ -787,14 +787,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         }
 
 
-                        if (Common._commandFactory.commandChangeState != null)
+                        if (Environment.Common._commandFactory.commandChangeState != null)
                         {
-                            controlStateRecord.Add(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                            Common._isSaveTable = false;
+                            controlStateRecord.Add(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                            Environment.Common._isSaveTable = false;
                         }
 
-                        controlStateRecord.Add(Common._commandFactory.CommandControlListChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandGroupeExcute(controlStateRecord));
+                        controlStateRecord.Add(Environment.Common._commandFactory.CommandControlListChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandGroupeExcute(controlStateRecord));
 
                         RefreshTest();
                     }
@@ -814,7 +814,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             try
             {
                 // The control list is captured before ungrouping so undo restores the groups.
-                Common._commandFactory.CommandControlListChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._commandFactory.CommandControlListChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 List<ComponentsObject> objectlist = GetSelectedControl();
 
@@ -831,9 +831,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         }
                     }
                 }
-                if (Common._commandFactory.commandControlListChangeState != null)
+                if (Environment.Common._commandFactory.commandControlListChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandControlListChangeNewStateExcute(Common.UxReport.Report.Layers));
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandControlListChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
                 }
             }
             catch (Exception ex)
@@ -855,17 +855,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 if (obj is TableLabel)
                 {
-                    Common._isSaveTable = true;
+                    Environment.Common._isSaveTable = true;
 
                     // The table state is captured before the merge, so one undo restores the
                     // separate cells.
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                     (obj.Parent as ControlTable).MergeLabels();
 
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
 
                     RefreshTest();
@@ -884,11 +884,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 if (obj is TableLabel)
                 {
-                    Common._isSaveTable = true;
+                    Environment.Common._isSaveTable = true;
 
                     // The snapshot is taken before the dialog opens. A cancelled dialog still
                     // records a history entry with no change.
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                     dlgCellSplit dlg = new dlgCellSplit();
 
@@ -900,10 +900,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         (obj.Parent as ControlTable).DivideLabels((int)(decimal)objArray[0], (int)(decimal)objArray[1]);
                     }
 
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
                     RefreshTest();
                 }
@@ -921,17 +921,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 if (obj is TableLabel)
                 {
-                    Common._isSaveTable = true;
+                    Environment.Common._isSaveTable = true;
 
                     // The table state is captured before the swap, so one undo restores the
                     // original cell order.
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                     (obj.Parent as ControlTable).SwapLabels();
 
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
                     RefreshTest();
                 }

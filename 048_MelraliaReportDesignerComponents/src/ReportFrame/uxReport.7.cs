@@ -15,11 +15,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 {
     #region Report
     /// <summary>
-    /// Designer surface for one report page; it declares the column and row insertion sides and the
-    /// delegates used for property-window, selection and add-component notifications.
+    /// Designer surface for one report page: the column and row insertion sides. Its attributes and
+    /// delegates stand in uxReport.cs.
     /// </summary>
-    [Serializable]
-    public class uxReport : UserControl
+    public partial class uxReport : UserControl
     {
         public enum AddColPosition
         {
@@ -32,10 +31,6 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             RowTop,
             RowBottom
         }
-
-        public delegate void ShowPorpertyWindow(object sender, EventArgs e);
-        public delegate void SelectObjects();
-        public delegate void AddComponentsEvent();
     }
     #endregion
 }

@@ -20,8 +20,8 @@ namespace Melralia.ReportDesigner.Components.Tools
             // Both corners are snapped to the grid so the rubber band and the final element line
             // up with it.
             _startPoint = report.BackTrackMouse(new PointF(e.X, e.Y));
-            _startPoint.X = Common.getGridSnapWidth(_startPoint.X);
-            _startPoint.Y = Common.getGridSnapHeight(_startPoint.Y);
+            _startPoint.X = Environment.Common.getGridSnapWidth(_startPoint.X);
+            _startPoint.Y = Environment.Common.getGridSnapHeight(_startPoint.Y);
 
             report._lineStart = _startPoint;
             report.NetRectangle = (DzRectangle)GetNormalizedRectangle(_startPoint, _startPoint);
@@ -32,8 +32,8 @@ namespace Melralia.ReportDesigner.Components.Tools
             if (e.Button == MouseButtons.Left)
             {
                 _endPoint = uxreport.BackTrackMouse(new PointF(e.X, e.Y));
-                _endPoint.X = Common.getGridSnapWidth(_endPoint.X);
-                _endPoint.Y = Common.getGridSnapHeight(_endPoint.Y);
+                _endPoint.X = Environment.Common.getGridSnapWidth(_endPoint.X);
+                _endPoint.Y = Environment.Common.getGridSnapHeight(_endPoint.Y);
 
                 uxreport._lineStart = _startPoint;
                 uxreport._lineEnd = _endPoint;
@@ -62,7 +62,7 @@ namespace Melralia.ReportDesigner.Components.Tools
 
             // The dialog, if any, returns its constructor arguments through Tag; it gets the
             // report via the same Tag on the way in.
-            Form dlg = ControlDialogManager.GetInstance().GetDialog(report, Common.ActiveType);
+            Form dlg = ControlDialogManager.GetInstance().GetDialog(report, Environment.Common.ActiveType);
             if (dlg != null)
             {
                 dlg.Tag = report;
@@ -74,7 +74,7 @@ namespace Melralia.ReportDesigner.Components.Tools
                 {
                     // Cancelling disarms the tool and adds nothing; base.OnMouseUp is skipped, so
                     // capture is left as it was.
-                    Common.ActiveType = typeof(int);
+                    Environment.Common.ActiveType = typeof(int);
                     isLoop = false;
                 }
                 

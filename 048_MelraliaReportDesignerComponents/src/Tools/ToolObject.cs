@@ -35,13 +35,13 @@ namespace Melralia.ReportDesigner.Components.Tools
                 al.AddRange(args);
             }
 
-            if (Common.ActiveType == typeof(ControlLine))
+            if (Environment.Common.ActiveType == typeof(ControlLine))
             {
-                al.Add(Common.UxReport._lineType);
+                al.Add(Environment.Common.UxReport._lineType);
                 al.Add(_startPoint);
                 al.Add(_endPoint);
             }
-            else if (Common.ActiveType == typeof(ControlFixedTable) || Common.ActiveType == typeof(ControlDynamicTable))
+            else if (Environment.Common.ActiveType == typeof(ControlFixedTable) || Environment.Common.ActiveType == typeof(ControlDynamicTable))
             {
                 // For tables, al[3] is the third dialog argument after the rectangle; it throws if
                 // the dialog supplied fewer than three. "0" keeps the drawn rectangle as is.
@@ -67,12 +67,12 @@ namespace Melralia.ReportDesigner.Components.Tools
                     }
                 }
             }
-            else if (Common.ActiveType == typeof(ControlApprovalBox))
+            else if (Environment.Common.ActiveType == typeof(ControlApprovalBox))
             {
                 // An approval box is built as a fixed table: the type is switched before creation,
                 // and the four extra constructor arguments follow the rectangle and any dialog
                 // arguments.
-                Common.ActiveType = typeof(ControlFixedTable);
+                Environment.Common.ActiveType = typeof(ControlFixedTable);
                 al.Add(3);
                 al.Add(2);
                 al.Add(0);
@@ -96,12 +96,12 @@ namespace Melralia.ReportDesigner.Components.Tools
                 if (cho is ControlLabel)
                 {
                     // 라벨의 타입정보를 유지.
-                    (cho as ControlLabel).DataType = Common.DataType;
-                    (cho as ControlLabel).DrawingType = Common.DrawingType;
+                    (cho as ControlLabel).DataType = Environment.Common.DataType;
+                    (cho as ControlLabel).DrawingType = Environment.Common.DrawingType;
                 }
                 // The drawing type is reset to Label after each control so a special label kind
                 // does not carry over to the next one drawn.
-                Common.DrawingType = EdrawType.Label;
+                Environment.Common.DrawingType = EdrawType.Label;
 
                 cho._initialing = true;
                 AddNewControl(uxreport, _startPoint, _endPoint, cho as ControlObject);
@@ -121,7 +121,7 @@ namespace Melralia.ReportDesigner.Components.Tools
             uxreport.AddCommandToHistory(_commnadFactory.CommandAddExcute(uxreport.Report.Layers));
 
             uxreport.Capture = true;
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Melralia.ReportDesigner.Components.Tools
 
         private ComponentsObject CreateNewComponent(params object[] createArguments)
         {
-            ComponentsObject cmp = Activator.CreateInstance(Common.ActiveType, createArguments) as ComponentsObject;
+            ComponentsObject cmp = Activator.CreateInstance(Environment.Common.ActiveType, createArguments) as ComponentsObject;
             return cmp;
         }
 
@@ -235,7 +235,7 @@ namespace Melralia.ReportDesigner.Components.Tools
         public override void OnMouseUp(uxReport report, MouseEventArgs e)
         {
             // typeof(int) marks that no component type is armed, ending the one-shot placement.
-            Common.ActiveType = typeof(int);
+            Environment.Common.ActiveType = typeof(int);
             report.Capture = false;
         }
 
@@ -262,9 +262,9 @@ namespace Melralia.ReportDesigner.Components.Tools
                 if (cho is ControlLabel)
                 {
                     (cho as ControlLabel).DataType = dataType;
-                    (cho as ControlLabel).DrawingType = Common.DrawingType;
+                    (cho as ControlLabel).DrawingType = Environment.Common.DrawingType;
                 }
-                Common.DrawingType = EdrawType.Label;
+                Environment.Common.DrawingType = EdrawType.Label;
 
                 cho._initialing = true;
 
@@ -275,11 +275,11 @@ namespace Melralia.ReportDesigner.Components.Tools
             uxreport.AddCommandToHistory(_commnadFactory.CommandAddExcute(uxreport.Report.Layers));
 
             uxreport.Capture = true;
-            Common.IsReDrawTreeNode = true;
+            Environment.Common.IsReDrawTreeNode = true;
 
             // Unlike AddNewComponent, this path disarms the tool itself and returns null when the
             // created type is not a label.
-            Common.ActiveType = typeof(int);
+            Environment.Common.ActiveType = typeof(int);
             uxreport.OnAddComponents();
 
             return (cho as ControlLabel);

@@ -197,7 +197,7 @@ namespace Melralia.ReportDesigner.Components.Tools
 								uxreport.ReportTemplate.SelectedObjectList.Remove(child);
 
 							BandObject parentBand = child.Parent as BandObject;
-							if (parentBand != null && Common.UxReport.ReportTemplate.SelectedObjectList.Contains(child))
+							if (parentBand != null && Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Contains(child))
 								parentBand.ControlList.GroupSelected(child as ControlObject);
 						}
 					}
@@ -211,10 +211,10 @@ namespace Melralia.ReportDesigner.Components.Tools
 			{
 				if (dx != 0f || dy != 0f)
 				{
-					Common._isSaveTable = true;
+					Environment.Common._isSaveTable = true;
 					// Snapshot before the change. Line 282 pairs it with the new state as one undo
 					// step.
-					Common._commandFactory.CommandChangeStateExcute(uxreport.Report.Layers);
+					Environment.Common._commandFactory.CommandChangeStateExcute(uxreport.Report.Layers);
 					if (_resizedObject != null)
 					{
 						foreach (ComponentsObject obj in uxreport.ReportTemplate.SelectedObjectList)
@@ -256,8 +256,8 @@ namespace Melralia.ReportDesigner.Components.Tools
 			{
 				if (dx != 0f || dy != 0f)
 				{
-					Common._isSaveTable = true;
-					Common._commandFactory.CommandChangeStateExcute(uxreport.Report.Layers);
+					Environment.Common._isSaveTable = true;
+					Environment.Common._commandFactory.CommandChangeStateExcute(uxreport.Report.Layers);
 
 					// The smallest allowed move among the selected objects applies to all, so the
 					// group keeps its layout. Example: dx 30, limits 12 and 20, so all move 12.
@@ -315,10 +315,10 @@ namespace Melralia.ReportDesigner.Components.Tools
 			uxreport.Capture = false;
 
 			// History is recorded only if a change-state snapshot was started during this gesture.
-			if (Common._commandFactory.commandChangeState != null)
+			if (Environment.Common._commandFactory.commandChangeState != null)
 			{
-				uxreport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(uxreport.Report.Layers));
-				Common._isSaveTable = false;
+				uxreport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(uxreport.Report.Layers));
+				Environment.Common._isSaveTable = false;
 			}
 			_selectMode = SelectionMode.None;
 		}
@@ -455,7 +455,7 @@ namespace Melralia.ReportDesigner.Components.Tools
 			if (hitObject is ControlObject)
 			{
 				BandObject parentBand = hitObject.Parent as BandObject;
-				if (parentBand != null && Common.UxReport.ReportTemplate.SelectedObjectList.Contains(hitObject))
+				if (parentBand != null && Environment.Common.UxReport.ReportTemplate.SelectedObjectList.Contains(hitObject))
 					parentBand.ControlList.GroupSelected(hitObject as ControlObject);
 			}
 		}
