@@ -46,9 +46,12 @@ namespace Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output;
+                System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(180000))
+                {
+                    process.Kill();
+                }
+                return output.Result;
             }
         }
 

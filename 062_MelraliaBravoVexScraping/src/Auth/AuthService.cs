@@ -27,7 +27,6 @@ namespace Melralia.BravoVex.Scraping.Auth
         /// </summary>
         public static bool ScrapingAuth(object[] param)
         {
-            Common.Delete5DaysOverLog(Path.GetDirectoryName(Common._AuthLogPath), "AUTH");
             string userCode = ReadAuthNode(AuthNode.UserCode);
             if (string.IsNullOrEmpty(userCode))
             {
