@@ -196,6 +196,18 @@ namespace Examples
             bool asked = ClickMenu(grid, "mnuExcel_Display", null);
             Console.WriteLine("[xlsx] display export (date-gated): asked for a password or folder: {0}; new files: {1}", asked, string.Join(",", Directory.GetFiles(outDir)) == before ? "none" : "written");
 
+            // tooltip: the pointer entering a cell asks ActivateToolTip for the cell's text
+            grid.Cols["MEMO"].UseToolTip = true;
+            grid.ActivateToolTip += delegate (object s, SpActivateToolTipEventArgs e) { Console.WriteLine("[tooltip] ActivateToolTip row {0} col {1}: '{2}'", e.Row, e.Col, e.Text); };
+            Rectangle memoCell = grid.InnerGridControl.GetCellRect(FindDataRow(grid, "fee2"), grid.Cols["MEMO"].Index, false);
+            Mouse(grid.InnerGridControl, "OnMouseMove", MouseButtons.None, memoCell.X + 5, memoCell.Y + 5);
+
+            // debug window: Ctrl+Alt on the grid opens it (closed again by the host)
+            Answering(delegate
+            {
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.InnerGridControl, new object[] { new KeyEventArgs(Keys.Control | Keys.Alt | Keys.D) });
+            }, f => Console.WriteLine("[debug] window opened: {0}", f.Text));
+
             // layout: widen a column by dragging its header border, then a new grid loads the width
             int amt = grid.Cols["AMT"].Index;
             SpFlexGridControlBase inner = grid.InnerGridControl;
@@ -238,6 +250,19 @@ namespace Examples
             try { item.PerformClick(); }
             finally { answerer.Stop(); }
             return answerer.Answered;
+        }
+
+        /// <summary>Runs job; a modal window it opens is reported to seen and closed.</summary>
+        static void Answering(Action job, Action<Form> seen)
+        {
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast())
+                    if (f.Modal && !(f is HostForm)) { t.Stop(); seen(f); f.DialogResult = DialogResult.Cancel; return; }
+            };
+            t.Start();
+            try { job(); } finally { t.Stop(); t.Dispose(); }
         }
 
         static ToolStripItem FindItem(ToolStripItemCollection items, string name)

@@ -143,11 +143,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         protected override bool ShowWithoutActivation { get { return true; } }
 
-        /// <summary>셀(그리드 좌표)의 오른쪽에 메모를 보입니다.</summary>
+        /// <summary>셀(화면 좌표)의 오른쪽에 메모를 보입니다.</summary>
         public void ShowNote(Rectangle cell)
         {
-            Point p = _owner != null ? _owner.PointToScreen(new Point(cell.Right + 1, cell.Top)) : new Point(cell.Right + 1, cell.Top);
-            Location = p;
+            Location = new Point(cell.Right + 1, cell.Top);
             if (!Visible) Show(_owner != null ? _owner.FindForm() : null);
         }
 
