@@ -37,6 +37,8 @@ namespace Melralia.Framework.Windows.Interfaces
 		Current = 7,
 		Prev = 8,
 		Tab = 9,
+		Lefts = 10,
+		editcell = 11,
 	}
 
 	/// <summary>
@@ -51,6 +53,7 @@ namespace Melralia.Framework.Windows.Interfaces
 		Editor = 4,
 		AutoComplete = 5,
 		Normal = 6,
+		editcell = 7,
 	}
 
 	/// <summary>

@@ -16,6 +16,7 @@ namespace Melralia.Framework.Windows.Shared.Common
 		public static bool HfxIsDigit(string strValue) { return s_check.HfxIsDigit(strValue); }
 		public static string HfxWon(string strWon, bool bMode) { return s_check.HfxWon(strWon, bMode); }
 		public static int HfxGetLastDay(int nYear, int nMonth) { return s_check.HfxGetLastDay(nYear, nMonth); }
+		public static bool BL<T>(T a, T b, T c) where T : System.IComparable<T> { return s_check.BL(a, b, c); }
 		public static bool HfxIsDate(string sYear, string sMonth, string sDay) { return s_check.HfxIsDigit(sYear + sMonth + sDay) && s_check.HfxIsDate(sYear + sMonth + sDay); }
 	}
 }
