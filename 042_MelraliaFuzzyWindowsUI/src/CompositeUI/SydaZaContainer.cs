@@ -13,7 +13,20 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
     [ToolboxItem(true)]
     public class SydaZaContainer : FlowLayoutPanel, IDzConfigurable
     {
+        /// <summary>
+        /// 바탕: 색(BackColor), 부모 바탕을 그대로(NullValue), 스킨 그림(UserPaint).
+        /// </summary>
+        public enum ContainerBgMode
+        {
+            Color,
+            NullValue,
+            UserPaint,
+        }
+
+        private ContainerBgMode _backGroundMode = ContainerBgMode.Color;
+
         public event DzEventHandler EnterCell;
+        public event DzEditEventHandler FinishEdit;
         public event DzMoveFocusEventHandler MoveCell;
         public new event DzKeyEventHandler KeyDown;
         public event DzCodeHelpEventHandler CodeHelp;
@@ -28,6 +41,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 focusable.EnterCell += (s, a) => { if (EnterCell != null) EnterCell(s, a); };
                 focusable.MoveCell += (s, a) => { if (MoveCell != null) MoveCell(s, a); };
             }
+            IEditableBase editable = e.Control as IEditableBase;
+            if (editable != null) editable.FinishEdit += (s, a) => { if (FinishEdit != null) FinishEdit(s, a); };
             IKeyboardBase keyboard = e.Control as IKeyboardBase;
             if (keyboard != null) keyboard.KeyDown += (s, a) => { if (KeyDown != null) KeyDown(s, a); };
             IDzCodeHelpable codeHelpable = e.Control as IDzCodeHelpable;
@@ -35,6 +50,28 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
             {
                 codeHelpable.CodeHelp += (s, a) => { if (CodeHelp != null) CodeHelp(s, a); };
                 codeHelpable.CodeSearch += (s, a) => { if (CodeSearch != null) CodeSearch(s, a); };
+            }
+        }
+
+        /// <summary>
+        /// 안쪽 컨트롤마다 줄을 바꿀지(true면 한 줄에 하나).
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AutoFlowBreak
+        {
+            get { return FlowDirection == FlowDirection.TopDown; }
+            set { FlowDirection = value ? FlowDirection.TopDown : FlowDirection.LeftToRight; }
+        }
+
+        [DefaultValue(ContainerBgMode.Color)]
+        public ContainerBgMode BackGroundMode
+        {
+            get { return _backGroundMode; }
+            set
+            {
+                _backGroundMode = value;
+                BackgroundImage = value == ContainerBgMode.UserPaint ? Melralia.Fuzzy.Windows.Drawing.MelraliaGraphics.GetImage(Melralia.Fuzzy.Windows.Drawing.ImageEnum.SubBand_BackCenter) : null;
+                if (value == ContainerBgMode.NullValue) BackColor = System.Drawing.Color.Transparent;
             }
         }
 

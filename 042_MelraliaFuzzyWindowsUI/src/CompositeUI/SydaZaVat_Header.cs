@@ -1146,7 +1146,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         {
             // Falls back to the parent business item when the container has no business objects.
             // Everything below needs the company profile.
-            if (this.BusinessItemContainer.BusinessObjects == null) BusinessItemContainer = this.ParentBusinessItem;
+            if (this.BusinessItemContainer.BusinessObjects == null) BusinessItemContainer = this.ParentBusinessItem as IBusinessItemContainer;
             if (this.BusinessItemContainer != null && this.BusinessItemContainer.BusinessObjects != null)
             {
                 //회사프로파일
