@@ -69,5 +69,9 @@ namespace Melralia.Framework.Windows.Interfaces
 		Auto = 2,
 		FirstCell = 3,
 		LastCell = 4,
+		ALL = 5,
+		FIRST = 6,
+		FirstComponent = 7,
+		LastFocusedComponent = 8,
 	}
 }

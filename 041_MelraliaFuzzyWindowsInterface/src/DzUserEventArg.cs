@@ -271,7 +271,10 @@ namespace Melralia.Fuzzy.Windows.Interface {
 	//사용자 프레임웍과 i-Plus의 코드헬프 호출을 구분하기위한 모드
 	public enum UIModeEnum {
 		IPLUS = 0,
-		UIFRAMEWORK = 1
+		UIFRAMEWORK = 1,
+		DEFAULT = 2,
+		FLAT = 3,
+		N_LAYER = 4
 	}
 	#endregion
 }
