@@ -226,8 +226,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 			}
 
 			// Subscribers get None for any cell that is not one of the six date parts.
-			if( this.o != null )
-				this.o( enterCellType );
+			if( this.OnEnterCell != null )
+				this.OnEnterCell( enterCellType );
 
 		}
 
@@ -348,9 +348,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 					// Without an end date or quick search, picking the start date completes the
 					// header, so the finish callback runs and focus moves on.
 					if( !m_IsShowEndYMD && !m_IsShowQuickSearch ) {
-						if( this.p != null && isDateCompleteData() ) {
+						if( this.OnFinish != null && isDateCompleteData() ) {
 							this.m_LatestFinishType = SpFinishTypeEnum.StartYMD;
-							this.p( SpFinishTypeEnum.StartYMD );
+							this.OnFinish( SpFinishTypeEnum.StartYMD );
 							// Cancel is set only after the finish callback has run.
 							e.Cancel = true;
 							if( this.m_FinishNextCtl != null ) {
@@ -378,9 +378,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 					this.dzTxtEDay.Text = JMethod.GetAddZeroText( e.SelectDate.Day.ToString() );
                     
 					if( !m_IsShowQuickSearch && m_IsShowEndYMD ) {
-						if( this.p != null && isDateCompleteData() ) {
+						if( this.OnFinish != null && isDateCompleteData() ) {
 							this.m_LatestFinishType = SpFinishTypeEnum.EndYMD;
-							this.p( SpFinishTypeEnum.EndYMD );
+							this.OnFinish( SpFinishTypeEnum.EndYMD );
 							e.Cancel = true;
 							if( this.m_FinishNextCtl != null ) {
 								this.m_FinishNextCtl.Focus();
@@ -570,9 +570,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 				if( !m_IsShowEndYMD ) {
 					if( e.KillControl == dzTxtSDay ) {
 						if( !m_IsShowQuickSearch ) {
-							if( this.p != null && isDateCompleteData() ) {
+							if( this.OnFinish != null && isDateCompleteData() ) {
 								this.m_LatestFinishType = SpFinishTypeEnum.StartYMD;
-								this.p( SpFinishTypeEnum.StartYMD );
+								this.OnFinish( SpFinishTypeEnum.StartYMD );
 								e.Cancel = true;
 								if( this.m_FinishNextCtl != null ) {
 									this.m_FinishNextCtl.Focus();
@@ -588,9 +588,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 				else {
 					if( e.KillControl == dzTxtEDay ) {
 						if( !m_IsShowQuickSearch ) {
-							if( this.p != null && isDateCompleteData() ) {
+							if( this.OnFinish != null && isDateCompleteData() ) {
 								this.m_LatestFinishType = SpFinishTypeEnum.EndYMD;
-								this.p( SpFinishTypeEnum.EndYMD );
+								this.OnFinish( SpFinishTypeEnum.EndYMD );
 								e.Cancel = true;
 								if( this.m_FinishNextCtl != null ) {
 									this.m_FinishNextCtl.Focus();
@@ -646,8 +646,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 				enterCellType = SpEnterCellTypeEnum.Section;
 			}
 
-			if( this.o != null )
-				this.o( enterCellType );
+			if( this.OnEnterCell != null )
+				this.OnEnterCell( enterCellType );
 	
 		}
 	}

@@ -129,7 +129,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                             // a finish handler is attached and both the dates and the quick
                             // searches are complete. Otherwise nothing is signalled and focus
                             // stays where the container puts it.
-                            if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                            if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                             {
                                 // With no end date shown, the header reports a start-date finish.
                                 // With an end date shown, it reports an end-date finish.
@@ -138,12 +138,12 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                                     // The finish type is recorded before the handler runs, so code
                                     // called from the handler already sees the new value.
                                     m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                                 }
                                 else
                                 {
                                     m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                                 }
 
                                 // Cancelling here stops the container's own focus move, so the
@@ -225,17 +225,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 
                         if (m_QS_ShowType == SpQSShowTypeEnum.DOUBLE)
                         {
-                            if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                            if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                             {
                                 if (m_IsShowEndYMD == false)
                                 {
                                     m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                                 }
                                 else
                                 {
                                     m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                                 }
 
                                 e.Cancel = true;
@@ -313,17 +313,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 
                         if (m_QS_ShowType == SpQSShowTypeEnum.TRIPLE)
                         {
-                            if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                            if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                             {
                                 if (m_IsShowEndYMD == false)
                                 {
                                     m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                                 }
                                 else
                                 {
                                     m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                    Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                    OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                                 }
 
                                 e.Cancel = true;
@@ -402,17 +402,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                         // The fourth pair is the last one possible, so its second field always
                         // tries to finish. The other pairs first check that the show type ends at
                         // their own pair.
-                        if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                        if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                         {
                             if (m_IsShowEndYMD == false)
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                             }
                             else
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                             }
 
                             e.Cancel = true;
@@ -647,17 +647,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (e.KillControl == dzTextEditor9)
                     {
-                        if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                        if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                         {
                             if (m_IsShowEndYMD == false)
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                             }
                             else
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                             }
 
                             e.Cancel = true;
@@ -681,17 +681,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (e.KillControl == dzTextEditor13)
                     {
-                        if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                        if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                         {
                             if (m_IsShowEndYMD == false)
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                             }
                             else
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                             }
 
                             e.Cancel = true;
@@ -712,17 +712,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (e.KillControl == dzTextEditor17)
                     {
-                        if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                        if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                         {
                             if (m_IsShowEndYMD == false)
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                             }
                             else
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                             }
 
                             e.Cancel = true;
@@ -743,17 +743,17 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (e.KillControl == dzTextEditor21)
                     {
-                        if (Delg_FINISH_YMD != null && isDateCompleteData() == true && isQSCompleteData() == true)
+                        if (OnFinish != null && isDateCompleteData() == true && isQSCompleteData() == true)
                         {
                             if (m_IsShowEndYMD == false)
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.StartYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.StartYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.StartYMD_QuickSearch);
                             }
                             else
                             {
                                 m_LatestFinishType = SpFinishTypeEnum.EndYMD_QuickSearch;
-                                Delg_FINISH_YMD(SpFinishTypeEnum.EndYMD_QuickSearch);
+                                OnFinish(SpFinishTypeEnum.EndYMD_QuickSearch);
                             }
 
                             e.Cancel = true;

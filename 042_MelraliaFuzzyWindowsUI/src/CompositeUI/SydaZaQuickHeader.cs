@@ -91,8 +91,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         private bool m_IsShowEndYMD;
         private bool m_IsAutoSetPeriodConfig = true;
         private string m_StartYMD;
-        private SpAutoInputEnum m_StartYMDAutoInput = SpAutoInputEnum.STARTMONTH;
-        private SpAutoInputEnum m_EndYMDAutoInput = SpAutoInputEnum.ENDDATE;
+        private SpAutoInputEnum m_StartYMDAutoInput = SpAutoInputEnum.StartYMD;
+        private SpAutoInputEnum m_EndYMDAutoInput = SpAutoInputEnum.EndYMD;
         private string m_EndYMD;
 
         private Control m_LinkControl;
@@ -107,9 +107,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 
         private string m_QS_ButtonText = "조  회";
 
-        private EnterCell m_LatestCell = EnterCell.NONE;
-        private SpFinishTypeEnum m_LatestFinishType = SpFinishTypeEnum.ENTERCELL;
-        private Finish m_LatestFinish = Finish.None;
+        private SpEnterCellTypeEnum m_LatestCell = SpEnterCellTypeEnum.None;
+        private SpFinishTypeEnum m_LatestFinishType = SpFinishTypeEnum.StartYMD;
+        private Finish m_LatestFinish = null;
         private IDzControl m_FOCUS_CONTROL;
 
         private SydaZaContainer dzContainer1;
