@@ -5,7 +5,8 @@ namespace Melralia.ReportDesigner.FileManager
 {
     public enum ZipFolder
     {
-        Config
+        Config,
+        User
     }
 
     /// <summary>
