@@ -398,7 +398,7 @@ namespace Melralia.ReportDesigner.Components
 			public static List<string> GetSimilarNameList(ComponentsObject report, string componentType)
 			{
 				List<string> nameList = new List<string>();
-				List<ComponentsObject> componentList = report.GetChildComponent<ComponentsObject>(true);
+				List<ComponentsObject> componentList = new List<ComponentsObject>(report.GetChildComponent<ComponentsObject>(true));
 				foreach (ComponentsObject item in componentList)
 				{
 					if (!string.IsNullOrEmpty(item.Name) && item.Name.Contains(componentType))
@@ -897,7 +897,7 @@ namespace Melralia.ReportDesigner.Components
 						{
 							// FileInformation and ManyLanguages use pregenerated serializer
 							// classes rather than building an XmlSerializer at run time.
-							XmlSerializer serializer = new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer();
+							XmlSerializer serializer = new XmlSerializer(typeof(FileInformation));
 							fileInformation = serializer.Deserialize(kvp.Value) as FileInformation;
 							if (fileInformation == null)
 							{
@@ -910,7 +910,7 @@ namespace Melralia.ReportDesigner.Components
 							{
                                 try
                                 {
-                                    XmlSerializer serializer = new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer();
+                                    XmlSerializer serializer = new XmlSerializer(typeof(ManyLanguages));
                                     manyLanguages = serializer.Deserialize(kvp.Value) as ManyLanguages;
                                 }
                                 catch (Exception)
@@ -1167,14 +1167,14 @@ namespace Melralia.ReportDesigner.Components
 					entries.Add(folderName + ZipEntries.DataTree.ToString(), stream);
 
 					stream = new MemoryStream();
-					new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer().Serialize(stream, reportTemplate.FileInformation);
+					new XmlSerializer(typeof(FileInformation)).Serialize(stream, reportTemplate.FileInformation);
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.FileInformation.ToString(), stream);
 
 					stream = new MemoryStream();
 					writer = XmlWriter.Create(stream, configSettings);
 
-                    new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer().Serialize(writer, reportTemplate.ManyLanguages);
+                    new XmlSerializer(typeof(ManyLanguages)).Serialize(writer, reportTemplate.ManyLanguages);
 	                
 
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
@@ -1265,13 +1265,13 @@ namespace Melralia.ReportDesigner.Components
 					entries.Add(folderName + ZipEntries.DataTree.ToString(), stream);
 
 					stream = new MemoryStream();
-					new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer().Serialize(stream, reportTemplate.FileInformation);
+					new XmlSerializer(typeof(FileInformation)).Serialize(stream, reportTemplate.FileInformation);
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.FileInformation.ToString(), stream);
 
 					stream = new MemoryStream();
 					writer = XmlWriter.Create(stream, configSettings);
-                    new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer().Serialize(writer, reportTemplate.ManyLanguages);
+                    new XmlSerializer(typeof(ManyLanguages)).Serialize(writer, reportTemplate.ManyLanguages);
                     
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.ManyLanguages.ToString(), stream);
@@ -1617,7 +1617,7 @@ namespace Melralia.ReportDesigner.Components
 			{
 				// Direct children are linked first and then visited recursively, so every
 				// descendant's Parent and ParentID point at its immediate owner.
-				List<ComponentsObject> list = parent.GetChildComponent<ComponentsObject>(false);
+				List<ComponentsObject> list = new List<ComponentsObject>(parent.GetChildComponent<ComponentsObject>(false));
 				foreach (ComponentsObject item in list)
 				{
 					item.Parent = parent;

@@ -15,9 +15,9 @@ namespace Melralia.ReportDesigner.Components
     public class ControlChart : ControlObject
     {
         /// <summary>
-        /// 계열의 X, Y 값으로 고를 필드 이름 목록: 차트의 데이터 테이블에 든 필드들
+        /// 계열의 X, Y 값이 되는 필드 이름: 차트의 데이터 테이블 필드 이름을 적는다.
         /// </summary>
-        public class SeriesFieldNameConverter : FieldNameConverter { }
+        public class SeriesFieldNameConverter : StringConverter { }
 
         private List<DzSeries> _seriesList = new List<DzSeries>();
         private List<DzParameterSet> _parameterSet = new List<DzParameterSet>();

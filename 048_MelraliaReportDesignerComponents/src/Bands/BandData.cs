@@ -840,7 +840,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 }
                 printInfo.Graphics.TranslateTransform(thisClone.Location.X, thisClone.Location.Y);
                 // 차트, 동적영역, 동적 테이블 출력 영역에 맞춰 출력 ,있는 경우 띄어 쓰기 증가
-                foreach (var control in thisClone.ControlList)
+                foreach (ControlObject control in thisClone.ControlList)
                 {
                     if (control is ControlDynamicTable || control is ControlCrossTabTable ||
                         control is ControlRegion || control is ControlChart)
@@ -858,7 +858,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 if (System.Math.Abs(currPos - printInfo.PrintStartPosition) > 1)
                 {
                     // 동적영역이 하나도 없는 경우에 처리
-                    foreach (var control in thisClone.ControlList)
+                    foreach (ControlObject control in thisClone.ControlList)
                     {
                         if (!(control is ControlDynamicTable) && !(control is ControlCrossTabTable) &&
                             !(control is ControlRegion) && !(control is ControlChart))
@@ -955,7 +955,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                     printInfo.Graphics.TranslateTransform(thisClone.Location.X,
                                                thisClone.Location.Y);
 
-                    foreach (var control in thisClone.ControlList)
+                    foreach (ControlObject control in thisClone.ControlList)
                     {
                         // DynamicTable가 밴드 내부에 있을경우 출력 후 PrintStartposition에 변화가 있을경우
                         // 값을 보관 한 후 출력 이후 돌려줌
@@ -988,7 +988,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                     {
                         printInfo.PrintStartPosition += thisClone.Size.Height;
                         // first print
-                        if (printInfo.State == States.None)
+                        if (printInfo.State == States.FirstRowPrinting)
                         {
                             printInfo.State = States.MiddleRowPrinting;
                         }
@@ -1194,7 +1194,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             PointF sizePointf = new PointF(pointf.X + 100, pointf.Y + 50);
 			Environment.Common.ActiveType = typeof(ControlLabel);
 
-            ControlLabel control = ((LabelTool)Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]]).AddNewContolLabel(Environment.Common.UxReport, 
+            ControlLabel control = ((Tools.LabelTool)Environment.Common._tools[Environment.Common.DrawType[Environment.Common.ActiveType]]).AddNewContolLabel(Environment.Common.UxReport, 
 															pointf,  
 															sizePointf,  
 															type);

@@ -294,7 +294,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 
 			using (MemoryStream xmlStream = new MemoryStream())
 			{
-				using (ZipFile compressFile = ZipFile.Read(filePath))
+				using (Ionic.Zip.ZipFile compressFile = Ionic.Zip.ZipFile.Read(filePath))
 				{
 					// Only the first entry of the archive is read, and it holds the gzipped XML.
 					compressFile[0].Extract(xmlStream);
@@ -316,7 +316,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 
 		private void CompressHIS(string entryName, MemoryStream xmlStream, ref MemoryStream CompressMemoryStream)
 		{
-			using (ZipFile compressFile = new ZipFile())
+			using (Ionic.Zip.ZipFile compressFile = new Ionic.Zip.ZipFile())
 			{
 				compressFile.CompressionLevel = Ionic.Zlib.CompressionLevel.BestCompression;
 				compressFile.AddEntry(entryName, xmlStream);

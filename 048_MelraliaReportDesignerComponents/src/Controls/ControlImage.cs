@@ -119,7 +119,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 			// loaded; the next paint sees a non-null image and takes the reload branch.
 			if (this.InnerImage == null) 
 			{
-				this.InnerImage = Melralia.ReportDesigner.Components.ControlResource.no_image;
+				this.InnerImage = Melralia.ReportDesigner.Components.Controls.ControlResource.no_image;
 			}
             else if (ImagePath != string.Empty && this._isImagepathChange)
             {

@@ -409,7 +409,7 @@ namespace Melralia.ReportDesigner.Components.Controls
             // Formatting applies only to text drawing. Image labels keep their Text as a path or
             // data.
             if (this.Format != null
-                && this.DrawingType == EdrawType.Text)
+                && this.DrawingType == EdrawType.Label)
             {
                 this.Text = this.GetTextApplyTextType(this.Text);
             }
@@ -426,9 +426,9 @@ namespace Melralia.ReportDesigner.Components.Controls
                     float fontSize = this.Font.Size;
                     FontStyle fontStyle = this.Font.Style;
                     if (appearance != null
-                        && this.DrawingType == EdrawType.Text)
+                        && this.DrawingType == EdrawType.Label)
                     {
-                        if (_labelTypeForSetFont == ElabelTypeForSetFont.All)
+                        if (_labelTypeForSetFont == ElabelTypeForSetFont.Auto)
                         {
                             switch (DataType)
                             {
@@ -491,9 +491,9 @@ namespace Melralia.ReportDesigner.Components.Controls
                     float fontSize = this.Font.Size;
                     String fontName = this.Font.Name;
                     if (appearance != null
-                        && this.DrawingType == EdrawType.Text)
+                        && this.DrawingType == EdrawType.Label)
                     {
-                        if (_labelTypeForSetFont == ElabelTypeForSetFont.All ||
+                        if (_labelTypeForSetFont == ElabelTypeForSetFont.Auto ||
                             _labelTypeForSetFont == ElabelTypeForSetFont.Content)
                         {
                             switch (DataType)
@@ -723,8 +723,8 @@ namespace Melralia.ReportDesigner.Components.Controls
                 Text = "";
             }
 
-            if (_numberToTextType != EnumToTextType.None
-                && this.DrawingType == EdrawType.Text)//텍스트 일 경우에만 한다.
+            if (_numberToTextType != EnumToTextType.NONE
+                && this.DrawingType == EdrawType.Label)//텍스트 일 경우에만 한다.
             {
                 switch (DataType)
                 {

@@ -39,9 +39,9 @@ namespace Melralia.ReportDesigner.Components.Controls
             // The flag is reset on every paint, before any measuring, so a value left over from an
             // earlier draw never carries into this one.
             _isContainsCircleNum = false;
-            if (this.AutoSize && this.DrawingSources == Environment.LabelSources.None)
+            if (this.AutoSize && this.DrawingSources == EDrawingSources.Designer)
             {
-                if (this.DrawingType == EdrawType.String)
+                if (this.DrawingType == EdrawType.Label)
                 {
                     // A trailing character is appended so the measurement never runs on an empty
                     // string. The auto-sized height therefore always covers at least one text
@@ -82,7 +82,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 
                 // The extra font size is added only when no auto-font mode is active. With an
                 // auto-font mode, the size comes wholly from CheckFontSize.
-                if (this._addFontSize != 0f && this.AutoFontType == Environment.AutoFontType.None)
+                if (this._addFontSize != 0f && this.AutoFontType == EAutoFont.None)
                 {
                     Font font = CheckFontSize(this.AutoFontType, this.Font);
 
@@ -180,7 +180,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                     }
                 }
 
-                if (LabelShape == Environment.LabelShape.Square)
+                if (LabelShape == ELabelShape.Rectangle)
                 {
                     if (GradientLB.IsUseGradient)
                     {
@@ -265,7 +265,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 
                 #region 텍스트 또는 이미지 컨트롤을 그린다.
 
-                if (this.DrawingType == EdrawType.String)
+                if (this.DrawingType == EdrawType.Label)
                 {
 
                     // Bound labels, meaning anything other than a normal label, are clipped to
@@ -295,7 +295,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 
                 // Square labels get four separate side borders. Any other shape gets a single
                 // ellipse outline, and the side border settings are ignored for it.
-                if (LabelShape == Environment.LabelShape.Square)
+                if (LabelShape == ELabelShape.Rectangle)
                 {
                     Drawline(e.Graphics, borderPens, lt, rt, lb, rb);
                 }
@@ -461,7 +461,7 @@ namespace Melralia.ReportDesigner.Components.Controls
             {
                 // Row spans are worked out only for Count grouping with at least one data row.
                 // Otherwise, only the height accumulator for this Id is created.
-                if (this.GroupingRule == Environment.GroupingRule.Count && dzPrintInfo.PrintingData != null && dzPrintInfo.PrintingData.Length > 0)
+                if (this.GroupingRule == GroupingRules.Merge && dzPrintInfo.PrintingData != null && dzPrintInfo.PrintingData.Length > 0)
                 {
                     if (!dzPrintInfo.ValueHeight.ContainsKey(Id))
                     {
@@ -579,7 +579,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 
             // With a number-to-text type set, each line is converted before it is measured, so the
             // distribution checks use the converted text.
-            if(_numberToTextType != NumberToTextType.None)
+            if(_numberToTextType != EnumToTextType.NONE)
             {
                 for (index = 0; index < textArray.Length; index++)
                 {
@@ -625,7 +625,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                 {
                     // In Direction0, vertical distribution spreads the spacing along the lines
                     // (case three). In other directions, case two is used instead.
-                    if (this.TextDirection == TextDirections.Direction0)
+                    if (this.TextDirection == TextDirections.Horizontal)
                     {
                         // 총 글자 길이와 라벨 길이의 차가 5이상 이라서 글자 간격을 늘려줌.
                         this.DrawCaseThree(list.ToArray(), g, drawFont);
@@ -647,7 +647,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                 {
                     // In Direction0, horizontal distribution uses case two. In other directions,
                     // case three is used.
-                    if (this.TextDirection == TextDirections.Direction0)
+                    if (this.TextDirection == TextDirections.Horizontal)
                     {
                         // 가로값이 2개이상이고, 사이 간격이 5 이상 차이가 나서 글자간격을 채워줌.
                         this.DrawCaseTwo(list.ToArray(), g, drawFont);

@@ -10,10 +10,13 @@ namespace Melralia.ReportDesigner.Components.Drawing
     [Serializable]
     public class DzRectangle : ICloneable, IDisposable
     {
-        public float X { get; set; }
-        public float Y { get; set; }
-        public float Width { get; set; }
-        public float Height { get; set; }
+        private readonly DzPoint _location = new DzPoint();
+        private readonly DzSize _size = new DzSize();
+
+        public float X { get { return _location.X; } set { _location.X = value; } }
+        public float Y { get { return _location.Y; } set { _location.Y = value; } }
+        public float Width { get { return _size.Width; } set { _size.Width = value; } }
+        public float Height { get { return _size.Height; } set { _size.Height = value; } }
 
         public DzRectangle() { }
 
@@ -38,17 +41,19 @@ namespace Melralia.ReportDesigner.Components.Drawing
         [XmlIgnore]
         public float Bottom { get { return Y + Height; } }
 
+        /// <summary>The rectangle's own corner: changing its X or Y moves the rectangle.</summary>
         [XmlIgnore]
         public DzPoint Location
         {
-            get { return new DzPoint(X, Y); }
+            get { return _location; }
             set { X = value.X; Y = value.Y; }
         }
 
+        /// <summary>The rectangle's own size: changing its Width or Height resizes the rectangle.</summary>
         [XmlIgnore]
         public DzSize Size
         {
-            get { return new DzSize(Width, Height); }
+            get { return _size; }
             set { Width = value.Width; Height = value.Height; }
         }
 

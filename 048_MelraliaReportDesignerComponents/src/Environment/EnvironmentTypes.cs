@@ -156,6 +156,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 		Menual = 2,
 		[Localization.LocalizationDescription("EVECTORCHARACTER_NONE")]
 		None = 3,
+		AutoSmallLarge = 4,
 	}
 
 	public enum EcrossTabHeaderOption

@@ -168,7 +168,7 @@ namespace Melralia.ReportDesigner.Components.Environment
             this._hssfWorkBook = new HSSFWorkbook();
             this._idataFormat = this._hssfWorkBook.CreateDataFormat();
             // Changes the number format at index 5 to "#,##0" in this workbook.
-            this._hssfWorkBook.Workbook.Formats[5].FormatString = "#,##0";
+            this._hssfWorkBook.Workbook.Formats[5] = new NPOI.HSSF.Record.FormatRecord(this._hssfWorkBook.Workbook.Formats[5].IndexCode, "#,##0");
 
             DocumentSummaryInformation dsi = PropertySetFactory.CreateDocumentSummaryInformation();
             dsi.Company = "LorraBex";
@@ -1289,40 +1289,40 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             {
                                                 if (cl.BorderThickness.Bottom != 0)
                                                 {
-                                                    style.BorderBottom = BorderStyle.Thin;
+                                                    style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     // Border thickness 1 becomes a thin line and
                                                     // anything above 1 becomes a medium line. A
                                                     // thickness of zero leaves that side with no border.
                                                     if (cl.BorderThickness.Bottom > 1)
                                                     {
-                                                        style.BorderBottom = BorderStyle.Medium;
+                                                        style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     style.BottomBorderColor = bottomBorderColor.Indexed;
                                                 }
                                                 if (cl.BorderThickness.Left != 0)
                                                 {
-                                                    style.BorderLeft = BorderStyle.Thin;
+                                                    style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Left > 1)
                                                     {
-                                                        style.BorderLeft = BorderStyle.Medium;
+                                                        style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     style.LeftBorderColor = leftBorderColor.Indexed;
                                                 }
                                                 if (cl.BorderThickness.Top != 0)
                                                 {
-                                                    style.BorderTop = BorderStyle.Thin;
+                                                    style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Top > 1)
                                                     {
-                                                        style.BorderTop = BorderStyle.Medium;
+                                                        style.BorderTop = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     style.TopBorderColor = topBorderColor.Indexed;
                                                 }
                                                 if (cl.BorderThickness.Right != 0)
                                                 {
-                                                    style.BorderRight = BorderStyle.Thin;
+                                                    style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Right > 1)
                                                     {
-                                                        style.BorderRight = BorderStyle.Medium;
+                                                        style.BorderRight = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     style.RightBorderColor = rightBorderColor.Indexed;
                                                 }
@@ -1333,13 +1333,13 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             {
                                                 case HorizontalAlign.Center:
                                                 case HorizontalAlign.Distributed:
-                                                    style.Alignment = HorizontalAlignment.Center;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                                                     break;
                                                 case HorizontalAlign.Left:
-                                                    style.Alignment = HorizontalAlignment.Left;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
                                                     break;
                                                 case HorizontalAlign.Right:
-                                                    style.Alignment = HorizontalAlignment.Right;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Right;
                                                     break;
                                             }
 
@@ -1397,7 +1397,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                                         style.WrapText = true;
                                                         break;
                                                     case ElabelTypeForSetFont.Auto:
-                                                        if (cl.DataType == DataTypes.String || cl.DataType == DataTypes.SystemLabel)
+                                                        if (cl.DataType == DataTypes.NomalLabel || cl.DataType == DataTypes.SystemLabel)
                                                             style.WrapText = true;
                                                         break;
                                                 }
@@ -1834,12 +1834,12 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             style = this._xssfWorkBook.CreateCellStyle();
                                             styleDictionary.Add(hashcode, style.Index);
 
-                                            XSSFColor backColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.BackGroundColor.R, cl.BackGroundColor.G, cl.BackGroundColor.B));
-                                            XSSFColor leftBorderColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.LeftBorderColor.R, cl.LeftBorderColor.G, cl.LeftBorderColor.B));
-                                            XSSFColor rightBorderColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.RightBorderColor.R, cl.RightBorderColor.G, cl.RightBorderColor.B));
-                                            XSSFColor topBorderColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.TopBorderColor.R, cl.TopBorderColor.G, cl.TopBorderColor.B));
-                                            XSSFColor bottomBorderColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.BottomBorderColor.R, cl.BottomBorderColor.G, cl.BottomBorderColor.B));
-                                            XSSFColor foreColor = new XSSFColor(System.Drawing.Color.FromArgb(cl.TextColor.R, cl.TextColor.G, cl.TextColor.B));
+                                            XSSFColor backColor = new XSSFColor(new byte[] { cl.BackGroundColor.R, cl.BackGroundColor.G, cl.BackGroundColor.B });
+                                            XSSFColor leftBorderColor = new XSSFColor(new byte[] { cl.LeftBorderColor.R, cl.LeftBorderColor.G, cl.LeftBorderColor.B });
+                                            XSSFColor rightBorderColor = new XSSFColor(new byte[] { cl.RightBorderColor.R, cl.RightBorderColor.G, cl.RightBorderColor.B });
+                                            XSSFColor topBorderColor = new XSSFColor(new byte[] { cl.TopBorderColor.R, cl.TopBorderColor.G, cl.TopBorderColor.B });
+                                            XSSFColor bottomBorderColor = new XSSFColor(new byte[] { cl.BottomBorderColor.R, cl.BottomBorderColor.G, cl.BottomBorderColor.B });
+                                            XSSFColor foreColor = new XSSFColor(new byte[] { cl.TextColor.R, cl.TextColor.G, cl.TextColor.B });
 
                                             if (cl.BackGroundColor != DrawingColor.White)
                                             {
@@ -1852,37 +1852,37 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             {
                                                 if (cl.BorderThickness.Bottom != 0)
                                                 {
-                                                    style.BorderBottom = BorderStyle.Thin;
+                                                    style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Bottom > 1)
                                                     {
-                                                        style.BorderBottom = BorderStyle.Medium;
+                                                        style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     (style as XSSFCellStyle).SetBottomBorderColor(bottomBorderColor);
                                                 }
                                                 if (cl.BorderThickness.Left != 0)
                                                 {
-                                                    style.BorderLeft = BorderStyle.Thin;
+                                                    style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Left > 1)
                                                     {
-                                                        style.BorderLeft = BorderStyle.Medium;
+                                                        style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     (style as XSSFCellStyle).SetLeftBorderColor(leftBorderColor);
                                                 }
                                                 if (cl.BorderThickness.Top != 0)
                                                 {
-                                                    style.BorderTop = BorderStyle.Thin;
+                                                    style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Top > 1)
                                                     {
-                                                        style.BorderTop = BorderStyle.Medium;
+                                                        style.BorderTop = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     (style as XSSFCellStyle).SetTopBorderColor(topBorderColor);
                                                 }
                                                 if (cl.BorderThickness.Right != 0)
                                                 {
-                                                    style.BorderRight = BorderStyle.Thin;
+                                                    style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
                                                     if (cl.BorderThickness.Right > 1)
                                                     {
-                                                        style.BorderRight = BorderStyle.Medium;
+                                                        style.BorderRight = NPOI.SS.UserModel.BorderStyle.Medium;
                                                     }
                                                     (style as XSSFCellStyle).SetRightBorderColor(rightBorderColor);
                                                 }
@@ -1893,13 +1893,13 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             {
                                                 case HorizontalAlign.Center:
                                                 case HorizontalAlign.Distributed:
-                                                    style.Alignment = HorizontalAlignment.Center;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                                                     break;
                                                 case HorizontalAlign.Left:
-                                                    style.Alignment = HorizontalAlignment.Left;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
                                                     break;
                                                 case HorizontalAlign.Right:
-                                                    style.Alignment = HorizontalAlignment.Right;
+                                                    style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Right;
                                                     break;
                                             }
 
@@ -1952,7 +1952,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                                         style.WrapText = true;
                                                         break;
                                                     case ElabelTypeForSetFont.Auto:
-                                                        if (cl.DataType == DataTypes.String || cl.DataType == DataTypes.SystemLabel)
+                                                        if (cl.DataType == DataTypes.NomalLabel || cl.DataType == DataTypes.SystemLabel)
                                                             style.WrapText = true;
                                                         break;
                                                 }

@@ -6,7 +6,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
     /// <summary>
     /// Orders components left to right by the X of their rectangle, for use with List.Sort.
     /// </summary>
-    public class AxixXComparer : IComparer<ComponentsObject>
+    public class AxixXComparer : IComparer<ComponentsObject>, System.Collections.IComparer
     {
         #region IComparer<ComponentsObject> 멤버
 
@@ -20,6 +20,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             float p2 = co2.Rectangle.X;
 
             return p1.CompareTo(p2);
+        }
+
+        int System.Collections.IComparer.Compare(object x, object y)
+        {
+            return Compare((ComponentsObject)x, (ComponentsObject)y);
         }
 
         #endregion

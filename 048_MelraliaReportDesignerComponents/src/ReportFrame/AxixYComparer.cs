@@ -6,7 +6,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
     /// <summary>
     /// Orders components top to bottom by the Y of their rectangle, for use with List.Sort.
     /// </summary>
-    public class AxixYComparer : IComparer<ComponentsObject>
+    public class AxixYComparer : IComparer<ComponentsObject>, System.Collections.IComparer
     {
         #region IComparer<ComponentsObject> 멤버
 
@@ -20,6 +20,11 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             float p2 = co2.Rectangle.Y;
 
             return p1.CompareTo(p2);
+        }
+
+        int System.Collections.IComparer.Compare(object x, object y)
+        {
+            return Compare((ComponentsObject)x, (ComponentsObject)y);
         }
 
         #endregion

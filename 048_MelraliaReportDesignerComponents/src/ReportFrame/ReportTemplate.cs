@@ -252,9 +252,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     foreach (ControlLabel _control in _report.GetChildComponent<ControlLabel>(true))
                     {
-                        if (_control.DataType == DataTypes.None)
+                        if (_control.DataType == DataTypes.NomalLabel)
                         {
-                            if (_control.DrawingType != EdrawType.Normal && _control.DrawingType != EdrawType.QrBarcode) continue;
+                            if (_control.DrawingType != EdrawType.Label && _control.DrawingType != EdrawType.QrBarcode) continue;
                             
                             if (!String.IsNullOrEmpty(_control.Text)) 
                             {
@@ -265,7 +265,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                 {
                                     if (String.IsNullOrEmpty(_dataRow[language.ToString()].ToString())) 
                                     {
-                                        _control.Text = _dataRow[Languages.ko_KR.ToString()].ToString();
+                                        _control.Text = _dataRow[Languages.KOR.ToString()].ToString();
                                     }
                                     else {
                                         _control.Text = _dataRow[language.ToString()].ToString();
@@ -282,7 +282,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                         {
                                             if (String.IsNullOrEmpty(_dataRow[language.ToString()].ToString()))
                                             {
-                                                _control.Text = _dataRow[Languages.ko_KR.ToString()].ToString();
+                                                _control.Text = _dataRow[Languages.KOR.ToString()].ToString();
                                             }
                                             else {
                                                 _control.Text = _dataRow[language.ToString()].ToString();
@@ -316,14 +316,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             // identical text in two languages resolves to whichever column comes first.
             foreach (DataColumn dc in dt.Columns)
             {
-                if (dc.ColumnName != Languages.ko_KR.ToString())
+                if (dc.ColumnName != Languages.KOR.ToString())
                 {
                     foreach (DataRow row in dt.Rows)
                     {
                         string t = row[dc].ToString();
                         if (text == t)
                         {
-                            text1 = row[Languages.ko_KR.ToString()].ToString();
+                            text1 = row[Languages.KOR.ToString()].ToString();
                             isFinded = true;
                             break;
                         }
@@ -352,9 +352,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     foreach (ControlLabel label in _report.GetChildComponent<ControlLabel>(true))
                     {
-                        if (label.DataType == DataTypes.None)
+                        if (label.DataType == DataTypes.NomalLabel)
                         {
-                            if (label.DrawingType != EdrawType.Normal && label.DrawingType != EdrawType.QrBarcode) continue;
+                            if (label.DrawingType != EdrawType.Label && label.DrawingType != EdrawType.QrBarcode) continue;
                             if (String.IsNullOrEmpty(label.Text)) continue;
 
                             string _temp = string.Empty;
@@ -373,14 +373,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                 {
                                     if (dr[ManyLanguages.SelectedLanguage.ToString()].ToString() == label.Text)
                                     {
-                                        _temp = dr[Languages.ko_KR.ToString()].ToString();
+                                        _temp = dr[Languages.KOR.ToString()].ToString();
                                         break;
                                     }
                                 }
                                 if (string.IsNullOrEmpty(_temp))
                                 {
                                     _drNew = ManyLanguages.ContentData.NewRow();
-                                    _drNew[Languages.ko_KR.ToString()] = label.Text;
+                                    _drNew[Languages.KOR.ToString()] = label.Text;
                                     ManyLanguages.ContentData.Rows.Add(_drNew);
                                 }
                             }
@@ -401,7 +401,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                     // Matching ignores case, so a row whose ko_KR text differs from a label only
                     // in case is kept.
-                    strTemp = list.Find(value => value.Equals(dr[Languages.ko_KR.ToString()].ToString(), StringComparison.InvariantCultureIgnoreCase));
+                    strTemp = list.Find(value => value.Equals(dr[Languages.KOR.ToString()].ToString(), StringComparison.InvariantCultureIgnoreCase));
                     if (String.IsNullOrEmpty(strTemp))
                     {
                         removeIndex.Add(dr);
@@ -451,7 +451,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 int nNullCount = 0;
                 foreach (DataRow dr in ManyLanguages.ContentData.Rows)
                 {
-                    strTemp = list.Find(value => value.Equals(dr[Languages.ko_KR.ToString()].ToString(), StringComparison.InvariantCultureIgnoreCase));
+                    strTemp = list.Find(value => value.Equals(dr[Languages.KOR.ToString()].ToString(), StringComparison.InvariantCultureIgnoreCase));
                     if (String.IsNullOrEmpty(strTemp))
                     {
                         removeIndex.Add(dr);

@@ -238,7 +238,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             // while height comes from the paper size.
             maxRightAllComponents = 0;
             
-            List<ComponentsObject> list=_reportTemplate.GetChildComponent<ComponentsObject>(true);
+            List<ComponentsObject> list=new List<ComponentsObject>(_reportTemplate.GetChildComponent<ComponentsObject>(true));
             foreach (ComponentsObject obj in list)
             {
                 maxRightAllComponents = (maxRightAllComponents > (obj.AbsoluteOffset.X + obj.Rectangle.Right)) ? maxRightAllComponents : (obj.AbsoluteOffset.X + obj.Rectangle.Right);
@@ -383,8 +383,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         private void toolStripMenuShowProperty_Click(object sender, EventArgs e)
         {
             // The handler is invoked only when one is attached.
-            if (cn != null)
-                cn(sender,e);
+            if (OnShowPorpertyWindow != null)
+                OnShowPorpertyWindow(sender,e);
         }
 
         #region Dispose

@@ -166,9 +166,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         }
         public void SelectEvent()
         {
-            if (cl != null)
+            if (OnSelectObjects != null)
             {
-                cl();
+                OnSelectObjects(this, EventArgs.Empty);
             }
         }
 
@@ -196,9 +196,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         }
         public void OnAddComponents()
         {
-            if (ck != null)
+            if (AddComponents != null)
             {
-                ck();
+                AddComponents(this, EventArgs.Empty);
             }
         }
 

@@ -10,7 +10,7 @@ using Melralia.ReportDesigner.Components.Drawing;
 
 namespace Melralia.ReportDesigner.Components.Tools
 {
-    class ToolComponent : ToolObject
+    class ToolComponent : LabelTool
     {
         PointF _startPoint;
         PointF _endPoint;

@@ -145,7 +145,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
             foreach (DataRow item in dtFieldTable.Rows)
             {
-                foreach (var field in this.ColumnZList)
+                foreach (CrossTabField field in this.ColumnZList)
                 {
                     dr = dt.NewRow();
                     dr.ItemArray = item.ItemArray;
@@ -160,7 +160,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
             foreach (CrossTabFieldList item in crossTable)
             {
-                foreach (var field in this.ColumnZList)
+                foreach (CrossTabField field in this.ColumnZList)
                 {
                     newCrossFieldList = item.Clone();
                     newField = field.Clone();

@@ -35,6 +35,21 @@ namespace Melralia.ReportDesigner.Components.Controls.DynamicTable
             MakeDefaultTableLabels();
         }
 
+        /// <summary>
+        /// 도구로 그린 표: 사각형, 열 수, 행 수(제목 한 줄과 값 줄), (늘이기 방식)
+        /// </summary>
+        public ControlDynamicTable(params object[] arguments) : this()
+        {
+            this.Rectangle = arguments[0] as DzRectangle;
+            int cols = arguments.Length > 1 ? Math.Max(1, Convert.ToInt32(arguments[1])) : 3;
+            for (int i = 0; i < cols; i++)
+            {
+                _titles.Add("");
+                _fields.Add("");
+            }
+            MakeDefaultTableLabels();
+        }
+
         public override void MakeDefaultTableLabels()
         {
             _labels.Clear();
@@ -56,7 +71,7 @@ namespace Melralia.ReportDesigner.Components.Controls.DynamicTable
             for (int i = 0; i < valueCount; i++)
             {
                 DynamicTableValueLabel v = new DynamicTableValueLabel(GetNewLabelName(_labels), new DzRectangle(i * vw, (rows - 1) * h, vw, h), this);
-                if (i < _fields.Count)
+                if (i < _fields.Count && Convert.ToString(_fields[i]) != "")
                 {
                     v.DataType = DataTypes.DataLabel;
                     v.FieldName = Convert.ToString(_fields[i]);

@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using Melralia.ReportDesigner.Components.Controls.DynamicTable;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Drawing;
+using Melralia.ReportDesigner.DataSchema;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using Melralia.ReportDesigner.Components.Environment;
 using Localization;
 
@@ -69,6 +72,88 @@ namespace Melralia.ReportDesigner.Components.Controls.FixedTable
             foreach (TableLabel label in this._labels)
                 label.DrawBinding(printInfo);
             printInfo.Graphics.TranslateTransform(-this.Location.X, -this.Location.Y);
+        }
+
+        /// <summary>
+        /// 붙여 넣은 HTML 표(워드, 한글)의 셀마다 라벨을 만든다. 표의 크기는 이 컨트롤의 사각형에 맞춰 늘인다.
+        /// </summary>
+        public void MakeHtmlTableLable(HtmlTable table)
+        {
+            _labels.Clear();
+            float sx = table.Width > 0 ? this._rectangle.Width / table.Width : 1f;
+            float sy = table.Height > 0 ? this._rectangle.Height / table.Height : 1f;
+            foreach (HtmlRow row in table.RowList)
+            {
+                foreach (HtmlCell cell in row.CellList)
+                {
+                    FixedTableLabel label = NewCellLabel(cell.X * sx, cell.Y * sy, cell.Width * sx, cell.Height * sy, cell.Data);
+                    HtmlStyle st = cell.Style;
+                    if (st.Font != null) label.Font = new Font(st.Font, st.Font.Style | cell.fstyle);
+                    label.TextColor = st.FontColor;
+                    label.BackGroundColor = st.BackColor;
+                    label.HorizontalTextAlignment = (HorizontalAlign)(int)st.Alignment.AlignH;
+                    label.VerticalTextAlignment = (VerticalAlign)(int)st.Alignment.AlignV;
+                    SetCellBorder(label, Direction.Top, st.Borders.TopBorder.LineWeight, st.Borders.TopBorder.LineColor, st.Borders.TopBorder.LineDashStyle);
+                    SetCellBorder(label, Direction.Bottom, st.Borders.BottomBorder.LineWeight, st.Borders.BottomBorder.LineColor, st.Borders.BottomBorder.LineDashStyle);
+                    SetCellBorder(label, Direction.Left, st.Borders.LeftBorder.LineWeight, st.Borders.LeftBorder.LineColor, st.Borders.LeftBorder.LineDashStyle);
+                    SetCellBorder(label, Direction.Right, st.Borders.RightBorder.LineWeight, st.Borders.RightBorder.LineColor, st.Borders.RightBorder.LineDashStyle);
+                    _labels.Add(label);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 붙여 넣은 엑셀 표(XML Spreadsheet)의 셀마다 라벨을 만든다. 셀 모양은 styles에서 StyleID로 찾는다.
+        /// </summary>
+        public void MakeXlsTableLable(XlsTable table, XlsStyleList styles)
+        {
+            _labels.Clear();
+            float sx = table.ColumnInfoList.ColumnTotalWidth > 0 ? this._rectangle.Width / table.ColumnInfoList.ColumnTotalWidth : 1f;
+            float sy = table.RowList.RowTotalHeight > 0 ? this._rectangle.Height / table.RowList.RowTotalHeight : 1f;
+            foreach (XlsRow row in table.RowList)
+            {
+                foreach (XlsCell cell in row.CellList)
+                {
+                    FixedTableLabel label = NewCellLabel(cell.X * sx, cell.Y * sy, cell.Width * sx, cell.Height * sy, cell.Data);
+                    XlsStyle st = styles == null || cell.StyleID == null ? null : styles.Find(cell.StyleID);
+                    if (st != null)
+                    {
+                        if (st.Font != null) label.Font = st.Font;
+                        label.TextColor = st.FontColor;
+                        label.BackGroundColor = st.BackColor;
+                        label.HorizontalTextAlignment = (HorizontalAlign)(int)st.Alignment.AlignH;
+                        label.VerticalTextAlignment = (VerticalAlign)(int)st.Alignment.AlignV;
+                        SetCellBorder(label, Direction.Top, st.Borders.TopBorder.LineWeight, st.Borders.TopBorder.LineColor, st.Borders.TopBorder.LineDashStyle);
+                        SetCellBorder(label, Direction.Bottom, st.Borders.BottomBorder.LineWeight, st.Borders.BottomBorder.LineColor, st.Borders.BottomBorder.LineDashStyle);
+                        SetCellBorder(label, Direction.Left, st.Borders.LeftBorder.LineWeight, st.Borders.LeftBorder.LineColor, st.Borders.LeftBorder.LineDashStyle);
+                        SetCellBorder(label, Direction.Right, st.Borders.RightBorder.LineWeight, st.Borders.RightBorder.LineColor, st.Borders.RightBorder.LineDashStyle);
+                    }
+                    _labels.Add(label);
+                }
+            }
+        }
+
+        private FixedTableLabel NewCellLabel(float x, float y, float width, float height, string text)
+        {
+            FixedTableLabel label = new FixedTableLabel(GetNewLabelName(_labels), new DzRectangle(x, y, width, height), this);
+            label.Id = Guid.NewGuid().ToString();
+            label._initialing = true;
+            label.Text = text ?? "";
+            label._initialing = false;
+            return label;
+        }
+
+        private static void SetCellBorder(FixedTableLabel label, Direction side, float weight, Color color, DashStyle dash)
+        {
+            label.SetBorderThickness(side, weight);
+            label.SetBorderDashStyle(side, dash);
+            switch (side)
+            {
+                case Direction.Top: label.TopBorderColor = color; break;
+                case Direction.Bottom: label.BottomBorderColor = color; break;
+                case Direction.Left: label.LeftBorderColor = color; break;
+                case Direction.Right: label.RightBorderColor = color; break;
+            }
         }
 
         /// <summary>
