@@ -77,7 +77,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
             // Reports are saved linked unless PageDivide is set.
             _reportTemplate.IsLinkedReport = !this.PageDivide;
 
-            Common.Save(_reportTemplate, SaveFileType.Binary);
+            Components.Environment.Common.Save(_reportTemplate, SaveFileType.DRF);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
 
             ctrlTitle.NoBorder = true;            
             ctrlTitle.HorizontalTextAlignment = HorizontalAlign.Center;
-            ctrlTitle.VerticalTextAlignment = VerticalAlign.Center;
+            ctrlTitle.VerticalTextAlignment = VerticalAlign.Middle;
             ctrlTitle.Font = new System.Drawing.Font(page.TitleFont.FontName, page.TitleFont.FontSize, System.Drawing.FontStyle.Bold);
             ctrlTitle.BackGroundColor = System.Drawing.Color.Transparent;
             // Centres the title. For example, a report 700 wide and a title 200 wide give X = 350
@@ -168,7 +168,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
                 leftimageLable.BackGroundColor = System.Drawing.Color.Transparent;
                 leftimageLable.NoBorder = true;
                 leftimageLable.Location.X = ctrlTitle.Location.X;
-                leftimageLable.DrawingType = EdrawType.Left;
+                leftimageLable.DrawingType = EdrawType.Image;
                 leftimageLable.Text = TableLeftImagePath;
                 leftimageLable.HorizontalTextAlignment = HorizontalAlign.Right;
                 // Puts the left image's right edge 6 units left of the measured text. For example,
@@ -185,7 +185,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
                 rightimageLable.Editable = EnableViewerEdit;
                 rightimageLable.BackGroundColor = System.Drawing.Color.Transparent;
                 rightimageLable.NoBorder = true;
-                rightimageLable.DrawingType = EdrawType.Left;
+                rightimageLable.DrawingType = EdrawType.Image;
                 rightimageLable.Text = TableRightImagePath;
                 rightimageLable.HorizontalTextAlignment = HorizontalAlign.Left;
                 // Mirrors the left image. With the same numbers, 350 + 100 + 6 = 456.
@@ -196,13 +196,13 @@ namespace Melralia.ReportDesigner.DRFGenerator
             // 리포트의 가운데에 위치한 조건표시 레이블
             ControlLabel ctrlDate = new ControlLabel(new DzRectangle(0, 59.6f, 300, 20));
             ctrlDate.Name = "ControlLable2";
-            ctrlDate.DataType = DataTypes.Report;
+            ctrlDate.DataType = DataTypes.ParameterLabel;
             ctrlDate.ParameterName = "DATE";
             ctrlDate.Editable = EnableViewerEdit;
             ctrlDate.NoBorder = true;
             
             ctrlDate.HorizontalTextAlignment = HorizontalAlign.Center;
-            ctrlDate.VerticalTextAlignment = VerticalAlign.Center;
+            ctrlDate.VerticalTextAlignment = VerticalAlign.Middle;
             ctrlDate.Font = new System.Drawing.Font(page.Condition.Font.FontName, page.Condition.Font.FontSize, System.Drawing.FontStyle.Regular);
             ctrlDate.BackGroundColor = System.Drawing.Color.Transparent;
             // Centres the 300-wide date label. For example, on a 700-wide report X = 350 - 150 =
@@ -213,12 +213,12 @@ namespace Melralia.ReportDesigner.DRFGenerator
 
             ControlLabel ctrlLabel_1 = new ControlLabel(new DzRectangle(0, 188 - 81.6f, 150, 20));
             ctrlLabel_1.Name = "ControlLable4";
-            ctrlLabel_1.DataType = DataTypes.Report;
+            ctrlLabel_1.DataType = DataTypes.ParameterLabel;
             ctrlLabel_1.ParameterName = "CONDITION_01";
             ctrlLabel_1.Editable = EnableViewerEdit;
             ctrlLabel_1.NoBorder = true;
             ctrlLabel_1.HorizontalTextAlignment = HorizontalAlign.Left;
-            ctrlLabel_1.VerticalTextAlignment = VerticalAlign.Center;
+            ctrlLabel_1.VerticalTextAlignment = VerticalAlign.Middle;
             ctrlLabel_1.Font = new System.Drawing.Font(page.Condition.Font.FontName, page.Condition.Font.FontSize, System.Drawing.FontStyle.Regular);
             ctrlLabel_1.BackGroundColor = System.Drawing.Color.Transparent;
             ctrlLabel_1.IsSameWidth = true;
@@ -227,12 +227,12 @@ namespace Melralia.ReportDesigner.DRFGenerator
             // Right-aligned against the report edge so it mirrors CONDITION_01.
             ControlLabel ctrlLabel_2 = new ControlLabel(new DzRectangle(report.Rectangle.Right - 150, 188 - 81.6f, 150, 20));
             ctrlLabel_2.Name = "ControlLable5";
-            ctrlLabel_2.DataType = DataTypes.Report;
+            ctrlLabel_2.DataType = DataTypes.ParameterLabel;
             ctrlLabel_2.ParameterName = "CONDITION_02";
             ctrlLabel_2.Editable = EnableViewerEdit;
             ctrlLabel_2.NoBorder = true;
             ctrlLabel_2.HorizontalTextAlignment = HorizontalAlign.Right;
-            ctrlLabel_2.VerticalTextAlignment = VerticalAlign.Center;
+            ctrlLabel_2.VerticalTextAlignment = VerticalAlign.Middle;
             ctrlLabel_2.Font = new System.Drawing.Font(page.Condition.Font.FontName, page.Condition.Font.FontSize, System.Drawing.FontStyle.Regular);
             ctrlLabel_2.BackGroundColor = System.Drawing.Color.Transparent;
             bandHeader.ControlList.Add(ctrlLabel_2);
@@ -279,7 +279,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
                 // The family comes from the title font and the size from the condition font. Title
                 // labels are switched to bold just below.
                 label.Font = new System.Drawing.Font(page.TitleFont.FontName, page.Condition.Font.FontSize, System.Drawing.FontStyle.Regular);
-                label.IsVectorCharacter = EVectorCharacter.True;
+                label.IsVectorCharacter = EVectorCharacter.AutoSmall;
                 label.Editable = EnableViewerEdit;
                 if (label is DynamicTableTitleLabel)
                 {
@@ -311,7 +311,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
                     // ArgumentOutOfRangeException.
                     column1 = page.Complex.DataColumns[fieldIndex];
                     label.FieldName = column1.Name;
-                    label.HorizontalTextAlignment = column1.TextAlign;
+                    label.HorizontalTextAlignment = (HorizontalAlign)column1.TextAlign;
                     label.Format = column1.Format;
 
                     if (Math.Abs(label.Rectangle.X - 0) < 1) // 첫 라벨
@@ -328,11 +328,11 @@ namespace Melralia.ReportDesigner.DRFGenerator
                     // label's default.
                     if (column1.Type == typeof(decimal))
                     {
-                        label.LabelTextType = ElabelTextType.Int;
+                        label.LabelTextType = ElabelTextType.Number;
                     }
                     else if (column1.Type == typeof(DateTime))
                     {
-                        label.LabelTextType = ElabelTextType.DateTime;
+                        label.LabelTextType = ElabelTextType.Datetime;
                     }
                     // This script runs for each bound row. A row counts as a total when IS_SUM_ROW
                     // is not "0", or when TY_SUM is neither empty nor "0". Total rows get a top
@@ -380,7 +380,7 @@ namespace Melralia.ReportDesigner.DRFGenerator
             _reportTemplate.ReportList.Add(report);
 
             // 각 페이지에 대해 ParentID 를 설정합니다.
-            Common.SetParent(_reportTemplate);
+            Components.Environment.Common.SetParent(_reportTemplate);
 
             // Scales the first fixed row's widths so they fill the report width. For example,
             // widths 30+30+40 = 100 on a 700-wide report give a ratio of 7, so the targets are
