@@ -91,7 +91,15 @@ namespace Melralia.ReportDesigner.Components
             private static string GetShortPath(string path)
             {
                 StringBuilder s = new StringBuilder(MAX_PATH);
-                GetShortPathName(path, s, MAX_PATH);
+                try
+                {
+                    GetShortPathName(path, s, MAX_PATH);
+                }
+                catch (EntryPointNotFoundException)
+                {
+                    // No short names where kernel32 is not there: the long path is used as it is.
+                    return path;
+                }
                 return s.ToString();
             }
 
@@ -498,7 +506,7 @@ namespace Melralia.ReportDesigner.Components
                     fileName = System.IO.Path.GetFileNameWithoutExtension(reportTemplate.SavedLocation);
                     // The DRC sits next to the saved file with the same base name, so "C:\r\a.DRF"
                     // gives "C:\r\a.DRC". A null template gives "".
-                    fileFullPath = string.Format("{0}\\{1}.DRC", filePath, fileName);
+                    fileFullPath = System.IO.Path.Combine(filePath, fileName + ".DRC");
 
                 }
                 return fileFullPath;

@@ -13,7 +13,7 @@ namespace DevExpress.XtraPrinting.Export.Pdf
         private const double PointsPerUnit = 72.0 / 300.0;
         private readonly Stream _stream;
         private readonly PrintingSystemBase _ps;
-        private PdfDocument _document = new PdfDocument();
+        private PdfDocument _document = NewDocument();
         private XGraphics _gfx;
 
         public PdfGraphics(Stream stream, PrintingSystemBase ps)
@@ -139,7 +139,16 @@ namespace DevExpress.XtraPrinting.Export.Pdf
             }
             _document.Save(_stream, false);
             _stream.Flush();
-            _document = new PdfDocument();
+            _document = NewDocument();
+        }
+
+        // Streams are written uncompressed: the deflate checksums written under Mono do not verify.
+        private static PdfDocument NewDocument()
+        {
+            PdfDocument document = new PdfDocument();
+            document.Options.NoCompression = true;
+            document.Options.CompressContentStreams = false;
+            return document;
         }
     }
 }

@@ -414,7 +414,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                     float w = image.Width * ratio, h = image.Height * ratio;
                     dest = new RectangleF(dest.X + (dest.Width - w) / 2f, dest.Y + (dest.Height - h) / 2f, w, h);
                 }
-                if (this.ImageTransparent != null && this.ImageTransparent.IsUseTransParent)
+                if ((object)this.ImageTransparent != null && this.ImageTransparent.IsUseTransParent)
                 {
                     using (ImageAttributes attr = new ImageAttributes())
                     {

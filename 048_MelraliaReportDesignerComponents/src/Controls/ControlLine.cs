@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Melralia.ReportDesigner.Components.Drawing;
 using Localization;
 
@@ -22,12 +23,21 @@ namespace Melralia.ReportDesigner.Components.Controls
         private ELineType _lineType = ELineType.BackSlash;
         private Color _borderColor = Color.Black;
 
+        [XmlIgnore]
         [LocalizationCategory("CATEGORY_APPEARANCE")]
         [LocalizationDisplayName("DISPLAYNAME_BORDERCOLOR")]
         public Color BorderColor
         {
             get { return _borderColor; }
             set { _borderColor = value; }
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        [XmlElement("BorderColor")]
+        public string BorderColorHtml
+        {
+            get { return ColorTranslator.ToHtml(_borderColor); }
+            set { _borderColor = ColorTranslator.FromHtml(value); }
         }
 
         public ELineType LineType

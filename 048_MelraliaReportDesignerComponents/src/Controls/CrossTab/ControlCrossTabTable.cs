@@ -918,7 +918,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
         private TableLabelCollection GetCurrentRowTableCollection(int currentRow, TableLabelCollection currentRowCollection)
         {
             //RowField Summary
-            if (this.cr.CrossTableY[currentRow].ListType == CrossTabFieldListType.None)
+            if (this.cr.CrossTableY[currentRow].ListType == CrossTabFieldListType.Normal)
             {
                 if (this._crossTabOption.ValueTitle == ECrossUseTitle.RowTitle)
                 {
@@ -1179,9 +1179,9 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
                 colWidth += valueWidth;
 
-                // For None, Avg, Count, Max and Min, the summary label is placed below the field
+                // For Sum, Avg, Count, Max and Min, the summary label is placed below the field
                 // label instead.
-                if (ctf.Function == ECrossTabFunctions.None ||
+                if (ctf.Function == ECrossTabFunctions.Sum ||
                     ctf.Function == ECrossTabFunctions.Avg ||
                     ctf.Function == ECrossTabFunctions.Count ||
                     ctf.Function == ECrossTabFunctions.Max ||
@@ -1254,7 +1254,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
                 rowHeihgt += valueHeihgt ;
 
-                if (ctf.Function == ECrossTabFunctions.None ||
+                if (ctf.Function == ECrossTabFunctions.Sum ||
                     ctf.Function == ECrossTabFunctions.Avg ||
                     ctf.Function == ECrossTabFunctions.Count ||
                     ctf.Function == ECrossTabFunctions.Max ||

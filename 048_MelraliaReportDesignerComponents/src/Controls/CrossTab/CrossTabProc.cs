@@ -477,7 +477,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
                     stSubQuery = space + func + query;
 
-                    if (field2.ListType == CrossTabFieldListType.None && fieldylist.ListType == CrossTabFieldListType.None)
+                    if (field2.ListType == CrossTabFieldListType.Normal && fieldylist.ListType == CrossTabFieldListType.Normal)
                     {
                         // Only plain cells are computed here; a failing expression leaves the cell
                         // empty. Subtotal cells are queued for CrossTabSummary.
@@ -495,7 +495,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                             crossSummaryCol.InputListColFlush();
                         }
                     }
-                    else if (field2.ListType == CrossTabFieldListType.Summary && fieldylist.ListType == CrossTabFieldListType.None)
+                    else if (field2.ListType == CrossTabFieldListType.Summary && fieldylist.ListType == CrossTabFieldListType.Normal)
                     {
                         CrossTabInputField inputField = new CrossTabInputField();
                         inputField.InputCol = totalColCnt;
