@@ -298,7 +298,7 @@ namespace Melralia.ReportDesigner.FileManager
                     var suffixNumber = 1;
                     fileName = string.Format("{0}_{1}{2}", fileWithoutExtension, suffixNumber.ToString().PadLeft(2, '0'), fileExtention);
                     
-                    while (File.Exists(string.Format("{0}\\{1}", fileDirectory, fileName)))
+                    while (File.Exists(Path.Combine(fileDirectory, fileName)))
                     {
                         // The suffix is capped at 99. Once every number up to 99 is taken, the
                         // mode switches to Create and report_99 is overwritten instead of failing.
@@ -319,7 +319,7 @@ namespace Melralia.ReportDesigner.FileManager
                 
                 // When an alias is given with CreateNew, the original name is used.
                 // FileMode.CreateNew then throws an IOException if that file already exists.
-                using (FileStream fs = new FileStream(string.Format("{0}\\{1}", fileDirectory, fileName), fileMode))
+                using (FileStream fs = new FileStream(Path.Combine(fileDirectory, fileName), fileMode))
                 {
                     resultMemoryStream.WriteTo(fs);
                 }
