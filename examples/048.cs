@@ -140,6 +140,11 @@ namespace Examples
                 cell.FieldName = fields[i];
                 cell.Font = new Font(FontFamily.GenericSansSerif, 10);
                 cell.VerticalTextAlignment = VerticalAlign.Middle;
+                if (fields[i] == "Amount")
+                {
+                    // A report script: amounts over 40,000 print red and bold.
+                    cell.StartBindScript = "if (DataSource.GetDataRow()[\"Amount\"] > 40000) { This.TextColor = Color.Red; This.FontBold = true; }";
+                }
                 band.ControlList.Add(cell);
             }
 
