@@ -215,6 +215,14 @@ namespace Examples
             foreach (ComponentsObject co in report.GetChildComponent<ComponentsObject>(true))
             {
                 co.DrawingSources = EDrawingSources.Printer;
+                BandData dataBand = co as BandData;
+                if (dataBand != null)
+                {
+                    // Bands with a table or chart print as one block.
+                    dataBand.IsContainTypeDynamicTable = dataBand.ControlList.ContainType(typeof(Melralia.ReportDesigner.Components.Controls.DynamicTable.ControlDynamicTable));
+                    dataBand.IsContainTypeCrossTable = dataBand.ControlList.ContainType(typeof(ControlCrossTabTable));
+                    dataBand.IsContainTypeChart = dataBand.ControlList.ContainType(typeof(ControlChart));
+                }
                 if (co is BandObject)
                     report._dzPrintInfo.SetdrawingBandIndex(co.Id, 0);
             }

@@ -47,6 +47,50 @@ namespace Jint
         {
             Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
             _engine = new Engine(o => o.AllowClr(assemblies));
+            // The old engine kept the .NET members of strings, numbers and booleans that came from
+            // the CLR; scripts call ToString() on them.
+            // The old engine reached every namespace of the loaded assemblies by its full name;
+            // the new one knows only System until a root namespace is imported.
+            foreach (string root in RootNamespaces(assemblies))
+            {
+                _engine.Execute("var " + root + " = importNamespace('" + root + "');");
+            }
+            _engine.Execute("String.prototype.ToString = function () { return String(this); };" +
+                            "Number.prototype.ToString = function () { return String(this); };" +
+                            "Boolean.prototype.ToString = function () { return this == true ? 'True' : 'False'; };");
+        }
+
+        private static readonly Dictionary<Assembly, string[]> _roots = new Dictionary<Assembly, string[]>();
+
+        private static IEnumerable<string> RootNamespaces(Assembly[] assemblies)
+        {
+            HashSet<string> result = new HashSet<string>();
+            foreach (Assembly assembly in assemblies)
+            {
+                string[] roots;
+                lock (_roots)
+                {
+                    if (!_roots.TryGetValue(assembly, out roots))
+                    {
+                        HashSet<string> names = new HashSet<string>();
+                        Type[] types;
+                        try { types = assembly.GetTypes(); }
+                        catch (ReflectionTypeLoadException e) { types = e.Types; }
+                        foreach (Type t in types)
+                        {
+                            if (t == null || string.IsNullOrEmpty(t.Namespace)) continue;
+                            string root = t.Namespace.Split('.')[0];
+                            if (root != "System" && System.Text.RegularExpressions.Regex.IsMatch(root, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                                names.Add(root);
+                        }
+                        roots = new string[names.Count];
+                        names.CopyTo(roots);
+                        _roots[assembly] = roots;
+                    }
+                }
+                result.UnionWith(roots);
+            }
+            return result;
         }
 
         public bool DebugMode { get; private set; }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Data;
+using Melralia.ReportDesigner.Components.Bands;
 using System.Windows.Forms;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
 using Melralia.ReportDesigner.Components.Controls.Table;
@@ -90,14 +92,79 @@ namespace Melralia.ReportDesigner.Components.Controls.DynamicTable
         }
 
         /// <summary>
-        /// 밴드의 현재 데이터 행을 값 셀로 그린다. 제목 셀은 그 밴드의 첫 행에서만 그린다.
+        /// 밴드의 데이터 행을 모두 그린다: 페이지마다 제목 셀을 한 번, 그 아래 행마다 값 셀을 그린다.
+        /// 행이 페이지에 들어가지 않으면 HasMorePage를 켜고 그 행(PrintRow)에서 멈춘다.
         /// </summary>
         public override void DrawBinding(DzPrintInfo printInfo)
         {
             this.RunScriptOnBind(printInfo);
+            BandData band = this.Parent as BandData;
+            DataRow[] rows = band == null ? null : printInfo.GetResultRow(band.DziName, band.DataTableName);
+
+            float titleHeight = 0f;
+            float valueTop = float.MaxValue;
+            float valueBottom = 0f;
+            foreach (TableLabel label in this._labels)
+            {
+                if (label is DynamicTableTitleLabel)
+                {
+                    titleHeight = Math.Max(titleHeight, label.Rectangle.Bottom);
+                }
+                else
+                {
+                    valueTop = Math.Min(valueTop, label.Rectangle.Y);
+                    valueBottom = Math.Max(valueBottom, label.Rectangle.Bottom);
+                }
+            }
+            float rowHeight = valueTop == float.MaxValue ? 0f : valueBottom - valueTop;
+
             printInfo.Graphics.TranslateTransform(this.Location.X, this.Location.Y);
             foreach (TableLabel label in this._labels)
-                label.DrawBinding(printInfo);
+            {
+                if (label is DynamicTableTitleLabel)
+                {
+                    TableLabel title = label.Clone() as TableLabel;
+                    title.Parent = this;
+                    title.DrawBinding(printInfo);
+                }
+            }
+            printInfo.PrintStartPosition += titleHeight;
+
+            int count = rows == null ? 0 : rows.Length;
+            float y = titleHeight;
+            for (int row = printInfo.PrintRow; row < count; row++)
+            {
+                if (!printInfo.PageEveryBottomMargin.Contains(new DzRectangle(0, printInfo.PrintStartPosition, 0, rowHeight)))
+                {
+                    printInfo.PrintRow = row;
+                    printInfo.HasMorePage = true;
+                    printInfo.Graphics.TranslateTransform(-this.Location.X, -this.Location.Y);
+                    return;
+                }
+                printInfo.PrintRow = row;
+                printInfo.BandPrintInfoMap[band.Id].PrintDataRow = rows[row];
+                if (row == count - 1 || !printInfo.PageEveryBottomMargin.Contains(new DzRectangle(0, printInfo.PrintStartPosition + rowHeight, 0, rowHeight)))
+                {
+                    printInfo.State = States.LastRowPrinting;
+                }
+                foreach (TableLabel label in this._labels)
+                {
+                    if (label is DynamicTableTitleLabel) continue;
+                    TableLabel value = label.Clone() as TableLabel;
+                    value.Parent = this;
+                    value.Location.Y = y + (label.Rectangle.Y - valueTop);
+                    value.DrawBinding(printInfo);
+                }
+                if (printInfo.State == States.FirstRowPrinting)
+                {
+                    printInfo.State = States.MiddleRowPrinting;
+                }
+                printInfo.TotalPrintCount++;
+                printInfo.PrintStartPosition += rowHeight;
+                y += rowHeight;
+            }
+            printInfo.State = States.FirstRowPrinting;
+            printInfo.PrintRow = 0;
             printInfo.Graphics.TranslateTransform(-this.Location.X, -this.Location.Y);
         }
 
