@@ -25,11 +25,9 @@ namespace Melralia.PrintHelper.Common.Utility
     {
         /// <summary>
         /// The first character of %SystemRoot%; for example, "C:\Windows" gives "C", so the local
-        /// form folders follow the Windows drive. If the variable is unset, GetEnvironmentVariable
-        /// returns null and Substring throws inside the static initializer. Every later use of this
-        /// class then fails with TypeInitializationException.
+        /// form folders follow the Windows drive. Where the variable is unset, "C" stands in.
         /// </summary>
-        static string Root_Drive = Environment.GetEnvironmentVariable("SystemRoot").Substring(0, 1);
+        static string Root_Drive = (Environment.GetEnvironmentVariable("SystemRoot") ?? "C").Substring(0, 1);
 
         /// <summary>
         /// Posts param as a form body to address and returns the response text. S trims param and
