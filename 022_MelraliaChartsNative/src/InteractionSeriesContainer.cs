@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Melralia.Charts.Extensions;
 
 namespace Melralia.Charts.Native
 {
