@@ -41,10 +41,10 @@ namespace CONTROL.ImageZoom.ImageControls {
 			this.labelPageRight = new System.Windows.Forms.Label();
 			this.imageBoardL = new CONTROL.ImageZoom.ImageControls.ImageBoard();
 			this.imageBoardR = new CONTROL.ImageZoom.ImageControls.ImageBoard();
-			this.btLastPageLeft = new CONTROL.ImageZoom.ImageControls.ImageButton();
-			this.btNextPageLeft = new CONTROL.ImageZoom.ImageControls.ImageButton();
-			this.btLastPageRight = new CONTROL.ImageZoom.ImageControls.ImageButton();
-			this.btNextPageRight = new CONTROL.ImageZoom.ImageControls.ImageButton();
+			this.btLastPageLeft = new CONTROL.ImageZoom.ImageButton();
+			this.btNextPageLeft = new CONTROL.ImageZoom.ImageButton();
+			this.btLastPageRight = new CONTROL.ImageZoom.ImageButton();
+			this.btNextPageRight = new CONTROL.ImageZoom.ImageButton();
 			this.tableLayoutPanel1.SuspendLayout();
 			this.tableLayoutPanel2.SuspendLayout();
 			this.panel3.SuspendLayout();
