@@ -9,6 +9,7 @@ using System.Web;
 using System.Security.Cryptography;
 
 using Melralia.PrintHelper.Common.Utility;
+using MimeTypes;
 
 
 using Zalvinor.Quamevel.Log;

@@ -101,7 +101,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                 }
                 else if (domain.Contains("127.0.0.1"))
                 {
-                    BASE_PATH = "http://127.0.0.1";
+                    BASE_PATH = Util.LocalHost;
                 }
                 else
                 {

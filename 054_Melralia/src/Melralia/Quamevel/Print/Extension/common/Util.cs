@@ -12,6 +12,12 @@ namespace Melralia.Quamevel.Print.Extension.common
 {
     static class Util
     {
+        /// <summary>The local server that a loopback address in a job's URL stands for (setting PrintExtensionLocalHost).</summary>
+        internal static string LocalHost
+        {
+            get { return System.Configuration.ConfigurationManager.AppSettings["PrintExtensionLocalHost"] ?? "http://127.0.0.1"; }
+        }
+
         public static class Encode
         {
             public static string UTF8(string org)

@@ -34,7 +34,7 @@ namespace Melralia.Quamevel.Print.Extension.function
             string api = url.StartsWith("https") ? "https://api.platform.example/smarta/common/service-key/" : "http://dev.api.platform.example/smarta/common/service-key/";
             if (url.Contains("127.0.0.1"))
             {
-                api = "http://127.0.0.1/smarta/common/service-key/";
+                api = Util.LocalHost + "/smarta/common/service-key/";
             }
 
             var baseParams = (JObject)procInfo["BASE_PARAM"];
@@ -218,7 +218,7 @@ namespace Melralia.Quamevel.Print.Extension.function
 
                 if (url.Contains("127.0.0.1"))
                 {
-                    api = "http://127.0.0.1/smarta/common/print/";
+                    api = Util.LocalHost + "/smarta/common/print/";
                 }
 
                 JObject printInfo = new JObject();
