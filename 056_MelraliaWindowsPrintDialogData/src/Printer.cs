@@ -179,13 +179,13 @@ namespace Melralia.Windows.Print.Dialog.Data
             return list;
         }
 
-        /// <summary>The virtual printer list, read from print\common\VirtualPrinter.ini beside the program.</summary>
+        /// <summary>The virtual printer list, read from Print\Common\VirtualPrinter.ini under the program's folder (the current directory).</summary>
         private void LoadVirtualPrinters()
         {
             if (iniReader == null)
             {
                 iniReader = new IniReader();
-                iniReader.INIFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "common", VirtualPrinterFileName);
+                iniReader.INIFileName = Path.Combine(Environment.CurrentDirectory, "Print", "Common", VirtualPrinterFileName);
             }
             iniReader.ReadIniFile();
         }

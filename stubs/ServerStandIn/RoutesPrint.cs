@@ -19,7 +19,7 @@ namespace ServerStandIn
         {
             JArray stored = Server.Load("print_" + name);
             if (stored.Count > 0) return stored;
-            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SeedPrint.json")));
+            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RoutesPrint).Assembly.Location), "SeedPrint.json")));
             return seed[name] ?? new JArray();
         }
 
@@ -138,7 +138,7 @@ namespace ServerStandIn
         {
             string auth;
             if (!r.Headers.TryGetValue("Authorization", out auth)) return false;
-            JObject cloud = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudSeed.json")));
+            JObject cloud = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RoutesPrint).Assembly.Location), "CloudSeed.json")));
             return cloud["tables"]["sessions"].Any(s => "Bearer " + (string)s["access_token"] == auth);
         }
 

@@ -4,7 +4,7 @@ namespace Melralia.PrintHelper.Common.Data
 {
     /// <summary>
     /// The print service's settings: the proxy (empty for none) and the online print API's address,
-    /// read from the program's settings (PrintProxyServer, SmartAOnlinePrintApiServerUrl).
+    /// read from the program's settings (PrintProxyServer, SmartAOnlinePrintApiServerUrl, PrintExtensionLocalHost).
     /// </summary>
     public static class GlobalData
     {
@@ -12,5 +12,8 @@ namespace Melralia.PrintHelper.Common.Data
 
         public static string SMARTA_ONLINE_PRINT_API_SERVER_URL = ConfigurationManager.AppSettings["SmartAOnlinePrintApiServerUrl"]
             ?? "https://api.quamevel.com/PrintReportServer/services/print";
+
+        /// <summary>The local server that a loopback address in a print-extension job stands for.</summary>
+        public static string PRINT_EXTENSION_LOCAL_HOST = ConfigurationManager.AppSettings["PrintExtensionLocalHost"] ?? "http://127.0.0.1";
     }
 }

@@ -12,10 +12,10 @@ namespace Melralia.Quamevel.Print.Extension.common
 {
     static class Util
     {
-        /// <summary>The local server that a loopback address in a job's URL stands for (setting PrintExtensionLocalHost).</summary>
+        /// <summary>The local server that a loopback address in a job's URL stands for.</summary>
         internal static string LocalHost
         {
-            get { return System.Configuration.ConfigurationManager.AppSettings["PrintExtensionLocalHost"] ?? "http://127.0.0.1"; }
+            get { return Melralia.PrintHelper.Common.Data.GlobalData.PRINT_EXTENSION_LOCAL_HOST; }
         }
 
         public static class Encode
