@@ -104,7 +104,7 @@ namespace ServerStandIn
                     string content = part.Substring(head + 4).TrimEnd('\r', '\n');
                     string name = Between(header, "name=\"", "\"");
                     string file = Between(header, "filename=\"", "\"");
-                    if (file != null) files.Add(new JObject { ["name"] = file, ["size"] = content.Length });
+                    if (file != null) files.Add(new JObject { ["name"] = Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(file)), ["size"] = content.Length });
                     else if (name != null) fields[name] = Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(content));
                 }
             }
