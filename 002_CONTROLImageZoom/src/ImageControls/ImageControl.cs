@@ -68,8 +68,8 @@ namespace CONTROL.ImageZoom.ImageControls {
 				this.currentRatioIndex = Math.Max(this.currentRatioIndex - 1, 0);
 			}
 
-			this.imageBoardL.Zoom(Ratios[this.currentRatioIndex] / 100.0);
-			this.imageBoardR.Zoom(Ratios[this.currentRatioIndex] / 100.0);
+			this.imageBoardL.Zoom(Ratios[this.currentRatioIndex]);
+			this.imageBoardR.Zoom(Ratios[this.currentRatioIndex]);
 		}
 
 		private void SetLeftImage(int index) {
@@ -162,11 +162,11 @@ namespace CONTROL.ImageZoom.ImageControls {
 		}
 
 		/// <summary>
-		/// The buttons pass a percent and the boards take a factor, so 150 becomes 1.5.
+		/// The buttons pass a percent, which the boards take as it is.
 		/// </summary>
 		private void Zoom(int ratio) {
-			this.imageBoardL.Zoom(ratio / 100.0);
-			this.imageBoardR.Zoom(ratio / 100.0);
+			this.imageBoardL.Zoom(ratio);
+			this.imageBoardR.Zoom(ratio);
 		} 
 		#endregion
 
