@@ -73,6 +73,11 @@ namespace Tests
         public void Dispose() { timer.Dispose(); }
     }
 
+    /// <summary>The program's runs answer modal dialogs of the whole process, so they run alone.</summary>
+    [CollectionDefinition("044 program", DisableParallelization = true)]
+    public class ProgramCollection { }
+
+    [Collection("044 program")]
     public class FilingTests : IDisposable
     {
         private readonly ServerStandIn.Server server;
@@ -84,9 +89,20 @@ namespace Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            server = new ServerStandIn.Server(port);
+            server = new ServerStandIn.Server(port, Path.Combine(folder, "store"));
             server.Start();
             Directory.CreateDirectory(folder);
+            // The program's fixed C:\... folders are made in the current (test output) folder: start without
+            // the copies of earlier runs. Under MONO_IOMAP a file path's backslashes become '/' while a created
+            // folder keeps them in its name, so the EosData copies land in C:/Zalvinor/Quamevel/EosData/통합.
+            if (Directory.GetCurrentDirectory() == Path.GetDirectoryName(typeof(FilingTests).Assembly.Location))
+            {
+                foreach (string made in Directory.GetFileSystemEntries(".", "C:*"))
+                {
+                    try { if (File.Exists(made)) File.Delete(made); else Directory.Delete(made, true); } catch (IOException) { }
+                }
+            }
+            Directory.CreateDirectory(Path.Combine("C:", "Zalvinor", "Quamevel", "EosData", "통합"));
             ServerStandIn.Server.Save("044_closes", JArray.Parse(@"[
                 {cno:'1001',ccode:'1',ty_form:'SCIH0102',nm_krcom:'가나상사',no_biz:'1234567890',lines:['83D109200 X','83D109300 Y','83A000000 -']},
                 {cno:'1001',ccode:'1',ty_form:'SRTP0101',nm_krcom:'가나상사',no_biz:'1234567890',lines:['A20 1234567890','B20 0000001']},

@@ -109,9 +109,9 @@ namespace Melralia.SOLNONEX.SmartA
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
                 // The test uses the parent of eosDataFolder and a plain substring match on the
-                // upper-cased path. Any file whose path contains that parent therefore passes, not
-                // only files inside the merge folder itself.
-                if (openFileDialog1.FileName.ToUpper().Contains(Path.GetDirectoryName(eosDataFolder).ToUpper()) == false)
+                // upper-cased path, both with '/' for '\'. Any file whose path contains that parent
+                // therefore passes, not only files inside the merge folder itself.
+                if (openFileDialog1.FileName.Replace('\\', '/').ToUpper().Contains(Path.GetDirectoryName(eosDataFolder).Replace('\\', '/').ToUpper()) == false)
                 {
                     MessageBox.Show(String.Format("{0} 폴더에 제작된 파일을 선택 하시기 바랍니다.", eosDataFolder));
                     return;
