@@ -7,8 +7,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Melralia.Framework.Windows.UI.Controls.Common;
-using Melralia.Framework.Windows.UI.Controls.TextEditor;
 
 namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {
@@ -128,7 +126,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			// Text boxes use the shared rule before the generic key list below.
 			if (m_editor is TextBoxBase)
 			{
-				return SpTextEditorBase.KeyDownFinishEdit((TextBoxBase)m_editor, e);
+				return TextEditorBase.KeyDownFinishEdit((TextBoxBase)m_editor, e);
 			}
 
 			switch (e.KeyCode)
