@@ -16,8 +16,9 @@ namespace Examples
 {
     // The shortest workspace shell: it creates the workspace and its context, opens the menu given on the command line,
     // and opens every menu that a screen asks for with WORKSPACE_EXECUTE_MENU.
-    //   Examples.exe 042 [sqlite|mysql] [seconds]
+    //   Examples.exe 042 [sqlite|mysql] [seconds] [tour]
     // sqlite (default): a database file under the temp folder; mysql: the MariaDB on 127.0.0.1 (database/user/password fuzzy042).
+    // tour: the first menu is a dialog holding 042's controls and the helpers' results instead.
     public static class Example042
     {
         static IWorkspaceContext context;
@@ -58,6 +59,15 @@ namespace Examples
                 new object[] { "1000", "40100", "상품매출" }, new object[] { "2000", "10100", "현금" },
             });
 
+            if (args.Length > 2 && args[2] == "tour")
+            {
+                Tour042 tour = new Tour042 { WorkspaceContext = wc.Clone() };
+                Timer end = new Timer { Interval = seconds * 1000 };
+                end.Tick += delegate { end.Stop(); tour.Close(); };
+                end.Start();
+                tour.ShowDialog();
+                return 0;
+            }
             OpenMenu(new DzMenuExecuteEventArgs("FA", "회계", "Examples.AccountScreen042", "계정 조회"));
             Application.Run();
             return 0;
@@ -129,6 +139,40 @@ namespace Examples
             object count = ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", new object[] { WorkspaceContext.Connection.회사 });
             label.Text = WorkspaceContext.Connection.회사 + ": " + count;
             Console.WriteLine("  accounts of " + WorkspaceContext.Connection.회사 + ": " + count);
+        }
+    }
+
+    // A dialog holding 042's input, display, tree, progress and header controls, and the results of its helpers.
+    public class Tour042 : SydaZaDialog
+    {
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Text = "042 controls";
+            Size = new System.Drawing.Size(900, 560);
+            FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = true };
+            Controls.Add(panel);
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaQuickHeader { UsingForm = this });
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel { Text = "거래처", Width = 120 });
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor { Text = "10100", Width = 120 });
+            var combo = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaComboBox { Width = 120 };
+            combo.Items.AddRange(new object[] { "예정", "확정" });
+            panel.Controls.Add(combo);
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCheckBox { Text = "마감 포함", Checked = true });
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaRadioButton { Text = "월별" });
+            var tree = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTreeCtrl { Width = 160, Height = 90 };
+            tree.Nodes.Add("회계").Nodes.Add("계정 조회");
+            tree.ExpandAll();
+            panel.Controls.Add(tree);
+            panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressBar { Width = 200, Height = 20, Value = 60 });
+
+            // The helpers on the same workspace.
+            Melralia.Fuzzy.Windows.UI.Configure.SydaZaLocalData local = new Melralia.Fuzzy.Windows.UI.Configure.SydaZaLocalData(WorkspaceContext, GetType());
+            local.WriteIniToComp("tour", "grid", "width", 120);
+            Console.WriteLine("local data: " + local.ReadIniFromComp("tour", "grid", "width"));
+            Console.WriteLine("period 20260101~20261231: " + Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20260101", "20261231"));
+            Console.WriteLine("closed period: " + Melralia.Fuzzy.Windows.UI.Configure.EAFChecker.GetValue(WorkspaceContext));
+            Console.WriteLine("help: " + new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaHelpDialog("FA0001").HelpText);
         }
     }
 }

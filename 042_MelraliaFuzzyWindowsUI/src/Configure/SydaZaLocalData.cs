@@ -201,7 +201,7 @@ namespace Melralia.Fuzzy.Windows.UI.Configure
 
             // The folder is fixed beside the executing assembly's file, not the working directory
             // or the user profile.
-            string sRootPath = Path.GetDirectoryName(AssemblyExe.Location) + @"\DATA\";
+            string sRootPath = Path.Combine(Path.GetDirectoryName(AssemblyExe.Location), "DATA") + Path.DirectorySeparatorChar;
 
             // Creating the directory on demand lets every write succeed on first use without
             // setup.
@@ -220,7 +220,7 @@ namespace Melralia.Fuzzy.Windows.UI.Configure
 
             // The company value is used directly as a folder name, so each company gets its own
             // subfolder.
-            string sCompanyPath = this.GetRootPath() + this.m_Context.Connection.회사 + @"\";
+            string sCompanyPath = Path.Combine(this.GetRootPath(), this.m_Context.Connection.회사) + Path.DirectorySeparatorChar;
             
 
             if (!Directory.Exists(sCompanyPath))
@@ -249,7 +249,7 @@ namespace Melralia.Fuzzy.Windows.UI.Configure
             }
            
             // Work files nest under the company folder, e.g. DATA\<회사>\<period>\.
-            string sWorkPath = this.GetCompanyPath() + sCompanyYear + @"\";
+            string sWorkPath = Path.Combine(this.GetCompanyPath(), sCompanyYear) + Path.DirectorySeparatorChar;
 
 
             if (!Directory.Exists(sWorkPath))

@@ -63,7 +63,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
     /// 업무 화면의 버튼: 일반, 코드도움, 화살표, 메뉴 모양. Click은 DzMouseEventHandler로 알린다(마우스와 키보드 모두).
     /// </summary>
     [ToolboxItem(true)]
-    public class SydaZaButton : Melralia.Framework.Windows.UI.BaseUIElements.SpButtonBase, Melralia.Framework.Windows.Interfaces.IText
+    public class SydaZaButton : Melralia.Framework.Windows.UI.BaseUIElements.SpButtonBase, Melralia.Framework.Windows.Interfaces.IText,
+        Melralia.Fuzzy.Windows.Interface.IDzControl, Melralia.Fuzzy.Windows.Interface.IDzCodeHelpable, Melralia.Framework.Windows.Interfaces.IControlBase,
+        Melralia.Framework.Windows.Interfaces.IKeyboardBase, Melralia.Framework.Windows.Interfaces.IMouseBase
     {
         public enum ButtonStyle
         {
@@ -138,6 +140,71 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         }
 
         public new event Melralia.Framework.Windows.Interfaces.DzMouseEventHandler Click;
+        public new event Melralia.Framework.Windows.Interfaces.DzMouseEventHandler DoubleClick;
+        public new event Melralia.Framework.Windows.Interfaces.DzKeyEventHandler KeyUp;
+        public new event Melralia.Framework.Windows.Interfaces.DzKeyPressEventHandler KeyPress;
+        public event Melralia.Framework.Windows.Interfaces.DzErrorEventHandler DzError;
+        public event Melralia.Fuzzy.Windows.Interface.DzBindDataChangeEventHandler BindDataChange;
+        public event Melralia.Fuzzy.Windows.Interface.DzBindTextChangeEventHandler BindTextChange;
+
+        /// <summary>
+        /// 코드도움 모양 버튼을 누르면 알린다(CodeHelpID, 클래스ID, 어셈블리).
+        /// </summary>
+        public event Melralia.Fuzzy.Windows.Interface.DzCodeHelpEventHandler CodeHelp;
+        public event Melralia.Fuzzy.Windows.Interface.DzCodeHelpEventHandler CodeSearch;
+
+        [Category("_Melralia")]
+        public string CodeHelpClsID { get; set; }
+
+        [Category("_Melralia")]
+        public string CodeHelpAssemblyPath { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Melralia.Fuzzy.Windows.Interface.ValidateionField ValidatingField { get; set; }
+
+        public void SetBindData(object data)
+        {
+            Text = data == null ? string.Empty : data.ToString();
+            if (BindDataChange != null) BindDataChange(this, new Melralia.Fuzzy.Windows.Interface.DzBindDataChangeEventArgs(data));
+        }
+
+        public void Clear()
+        {
+            Text = string.Empty;
+        }
+
+        public void SetReadOnly(bool bReadOnly)
+        {
+            Enabled = !bReadOnly;
+        }
+
+        public bool CanFocusing()
+        {
+            return Focusable;
+        }
+
+        public Control GetFocusControl(Melralia.Framework.Windows.Interfaces.FocusPositionEnum pos)
+        {
+            return CanFocusing() ? this : null;
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (KeyUp != null) KeyUp(this, new Melralia.Framework.Windows.Interfaces.DzKeyEventArgs(e.KeyData));
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (KeyPress != null) KeyPress(this, new Melralia.Framework.Windows.Interfaces.DzKeyPressEventArgs(e.KeyChar));
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (DoubleClick != null) DoubleClick(this, new Melralia.Framework.Windows.Interfaces.DzMouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+        }
 
         protected override void OnClick(EventArgs e)
         {
@@ -150,6 +217,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             }
             if (Click != null)
                 Click(this, e as Melralia.Framework.Windows.Interfaces.DzMouseEventArgs ?? new Melralia.Framework.Windows.Interfaces.DzMouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            if (_style == ButtonStyle.CodeHelp && CodeHelp != null)
+                CodeHelp(this, new Melralia.Fuzzy.Windows.Interface.DzCodeHelpEventArgs(CodeHelpID, CodeHelpClsID, CodeHelpAssemblyPath, this));
         }
 
         /// <summary>

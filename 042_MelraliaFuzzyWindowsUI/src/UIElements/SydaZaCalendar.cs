@@ -1031,8 +1031,12 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         /// Writes the client-area origin of hWnd in screen coordinates into the first two ints of
         /// the struct.
         /// </summary>
-        [DllImport("user32.dll")]
-        public static extern bool ClientToScreen(IntPtr hWnd, out Rect lpRect);
+        public static bool ClientToScreen(IntPtr hWnd, out Rect lpRect)
+        {
+            System.Drawing.Point origin = Control.FromHandle(hWnd).PointToScreen(System.Drawing.Point.Empty);
+            lpRect = new Rect { left = origin.X, top = origin.Y };
+            return true;
+        }
 
         public enum DERECTION
         {

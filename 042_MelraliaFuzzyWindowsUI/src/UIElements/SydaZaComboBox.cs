@@ -826,6 +826,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			// The base paints first so the custom drawing below lands on top of the native
 			// drawing; each GetWindowDC is paired with ReleaseDC.
 			base.WndProc( ref msg );
+			// The custom frame and face are drawn through user32 window DCs, which exist only on Windows.
+			if (!Melralia.Framework.Win32.Platform.IsWindows) return;
 
 			IntPtr hDC = IntPtr.Zero;
 			Graphics g = null;
