@@ -304,5 +304,52 @@ namespace Tests
             Assert.False(read.ContainerItems[0].DzCompositeItems[0].Visible);
             File.Delete(file);
         }
+
+        [Fact]
+        public void ClosedPeriodBlocksEditingOnTheScreen()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTS_EAF (ID_MODULE VARCHAR(2), ID_GROUP INT, TY_EAF INT)");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTS_EAF VALUES ({0}, 0, 1)", "FA");
+            Screen042 screen = Load(wc);
+            try
+            {
+                Assert.True(screen.GetEAF(false));
+                Assert.False(screen.GetEditEnable(false));
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void QuickHeaderClassifiesTheEnteredPeriod()
+        {
+            var header = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaQuickHeader { IsShowEndYMD = true };
+            header.StartPeriodYMD = "20260301";
+            header.EndPeriodYMD = "20260331";
+            Assert.Equal(Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaQuickHeader.SpFixedYMDEnum.YM, header.FixedYMD);
+            header.EndPeriodYMD = "20260228";
+            Assert.Equal(Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaQuickHeader.SpFixedYMDEnum.ERROR, header.FixedYMD);
+            header.Dispose();
+        }
+
+        [Fact]
+        public void LocalDataIsKeptPerCompanyAndUser()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            wc.Connection.회사 = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var local = new SydaZaLocalData(wc, typeof(Screen042));
+            local.WriteIniToComp("grid", "layout", "width", 120);
+            Assert.Equal("120", local.ReadIniFromComp("grid", "layout", "width"));
+            wc.사용자ID = "other";
+            Assert.Equal("", new SydaZaLocalData(wc, typeof(Screen042)).ReadIniFromComp("grid", "layout", "width"));
+        }
+
+        [Fact]
+        public void PeriodHelpersRefuseAnEndBeforeTheStart()
+        {
+            Assert.True(Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20260101", "20261231"));
+            Assert.False(Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20261231", "20260101"));
+            Assert.Equal("20240229", Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.GetDateStr("20240131", 0, 1, 0));
+        }
     }
 }
