@@ -12,6 +12,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		None        = 0,
 		///<summary>Information</summary>
 		Information = 64, // 0x00000040
+		///<summary>Asterisk (Information과 같은 아이콘)</summary>
+		Asterisk    = 64,
 		///<summary>Warning</summary>
 		Warning     = 48, // 0x00000030
 		///<summary>Question</summary>

@@ -57,10 +57,20 @@ namespace Melralia.Fuzzy.Framework.Loaders
     /// </summary>
     public class BusinessLoader
     {
-        public object LoadDirectly(object owner, string classID, IWorkspaceContext context, string assemblyName)
+        public BusinessLoadedItem LoadDirectly(object owner, string classID, IWorkspaceContext context, string assemblyName)
         {
-            return FrameworkLoader.Load(owner, classID, context, assemblyName);
+            return new BusinessLoadedItem(FrameworkLoader.Load(owner, classID, context, assemblyName));
         }
+    }
+
+    /// <summary>
+    /// BusinessLoader가 읽어 들인 업무 처리 계층. Item이 만들어진 개체입니다.
+    /// </summary>
+    public class BusinessLoadedItem
+    {
+        public BusinessLoadedItem(object item) { Item = item; }
+
+        public object Item { get; private set; }
     }
 
     /// <summary>

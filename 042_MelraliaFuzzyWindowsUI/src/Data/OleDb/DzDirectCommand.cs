@@ -12,7 +12,7 @@ namespace Melralia.Fuzzy.Data.OleDb
     /// 화면과 업무 객체가 쓰는 직접 쿼리 명령. 작업공간(또는 호출마다 넘긴 작업공간)의 접속으로
     /// DatabaseTypeEnum에 맞는 DB에 보낸다. refProcedure(참조 프로시저 이름)는 실행에 쓰이지 않는다.
     /// </summary>
-    public class DzDirectCommand : IDisposable
+    public partial class DzDirectCommand : IDisposable
     {
         private readonly IWorkspaceContext context;
 
