@@ -13,7 +13,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
     /// Base class for the add-on's screens, layered over SydaZaForm; the OleDb parameter helpers
     /// below are blocked at compile time for this edition.
     /// </summary>
-    public class SmartAForm : SydaZaForm
+    public partial class SmartAForm : SydaZaForm
     {
         /// <summary>
         /// Obsolete with error set to true, so any call to an overload turns into a build error;

@@ -17,12 +17,10 @@ using Melralia.BravoVex.SmartA.ExpansionPack.SmartFaxAPI;
 using Melralia.BravoVex.SmartFax.PushCounter;
 using Melralia.BravoVex.SmartA.ExpansionPack.Security;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFaxCallBackNoAPI;
-using Melralia.BravoVex.SmartA.ExpansionPack.Text;
 
 using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.UI;
 using Melralia.Fuzzy.Windows.UI.Forms;
-using Melralia.Fuzzy.Windows.UI.Interfaces;
 using Melralia.Framework.Business.Impl.View;
 using Melralia.Interface.Business;
 using Melralia.Digital.Certification;
@@ -41,21 +39,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
     /// - 메시지 발송시 C# 의 경우 : ExpandoObject 를 이용해서 동적으로 생성해서 사용하는 것이 가능합니다. (참조)
     /// - 통화기록 보기 및 첨부파일 다운로드시 필요한 항목들을 매번 조회하지 않고 구성하여 전달하는 것이 가능합니다.
     /// </remarks>
-    public class OneShotAPI
+    public partial class OneShotAPI
     {
-
-        /// <summary>
-        /// AES 암호화 Key
-        /// </summary>
-        private string AES_KEY = "<AES_KEY>";
-
-        /// <summary>
-        /// 객체를 생성하면서 웹서비스를 준비합니다.
-        /// </summary>
-        public OneShotAPI()
-        {
-            this.CreateWebServices();
-        }
 
         /// <summary>
         /// 암호화된 UniqueKey
@@ -71,74 +56,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
 
         #region 푸시관련(SmartFax.PushCounter)
 
-
-        /// <summary>
-        /// 원샷플러스 발송 횟수를 누적합니다.
-        /// </summary>
-        /// <param name="menuCode">화면 코드</param>
-        /// <param name="pageCount">페이지 수(장수) 05/02장, 06/03장</param>
-        /// <remarks>
-        /// 일반 화면에서 발송을 수행한 경우의 발송 횟수 누적 (원샷플러스, 원샷엑셀)
-        /// </remarks>
-        /// <example>
-        /// <code language="c#" title="원샷팩스에 대한 발송 횟수 누적">
-        /// DanDocCommon.JsonDataObject jo = new DanDocCommon.JsonDataObject();// this.ongjeList.exeArguments.GetJsonObjectParameter();
-        /// jo.AddProperty("FSDOC/FSInfo/SendCount", rowList.Length.ToString());
-        /// FDOCFax fdocFax= new FDOCFax();
-        /// fdocFax.FSInfo.FAX_TYPE = "2";
-        /// fdocFax.FSInfo.RecognizeNo = this.tabPage1.oOngjeRcvr.RecognizeNo.Substring(this.tabPage1.oOngjeRcvr.RecognizeNo.IndexOf("|") + 1, 1);
-        /// fdocFax.FSInfo.SendName =  BaseDataModule.commonEng.userName;
-        /// for (int i = 0; i &lt; rowList.Length; i++)
-        /// {// hour_min
-        /// 	fdocFax.FaxInfo.Add(new 
-        /// 	{
-        /// 		FaxNo = rowList[i].Cells["receiver_fax"].Value.ToString(),
-        /// 		Code = rowList[i].Cells["EMP_NO"].Value.ToString(),
-        /// 		Name = rowList[i].Cells["emp_nm"].Value.ToString(),
-        /// 		ReadPercent = "",
-        /// 		SendStatus = "",
-        /// 		MenuID = this.tabPage1.oMultiManager.MyFrame.개발자_메뉴ID
-        /// 	});
-        /// }
-        /// this.ongjeList.exeArguments.SetJsonParameter(BaseDataModule.businessCommon.GetBravoVexWeb("OriginBravoVexWeb", "BravoVex_Web"));
-        ///
-        /// int result = this.ongjeList.of2sFaxSms.SendFax((rowList.Length * 2).ToString(), BaseDataModule.commonEng.nsmKey, BaseDataModule.banCorpKey,
-        /// 	BaseDataModule.commonEng.userKey, ref etcMsg, out obnzaekey,
-        /// 	""/*this.tabPage1.oOngjeRcvr.RecognizeNo.Substring(this.tabPage1.oOngjeRcvr.RecognizeNo.IndexOf("|") + 1, 1)*/, this.tabPage1.oOngjeRcvr.DocumentName,
-        /// 	BaseDataModule.commonEng.companyName, 
-        /// 	this.txtmyjangbal.Text.Length &lt;= 0 ? "0" : this.txtmyjangbal.Text, 
-        /// 	"NO",						// 연결시 팩스표지용 //this.checkBox1.Checked ? "Y" : 
-        /// 	string.Empty,				// 연결시 팩스표지용//this.txtMsg.Text.Trim(),
-        /// 	""/*BaseDataModule.commonEng.userName*/, 
-        /// 	BaseDataModule.businessCommon.엔에스애드인명 + "|" + BaseDataModule.businessCommon.GetLocalIP(), 
-        /// 	"D", "N", 0, "N", "Y", "온재", rowList.Length.ToString(), dt.Rows[0]["SEND_TYPE"].ToString(), customerType,
-        /// 	(!String.IsNullOrEmpty(BaseDataModule.commonEng.추가옵션) && BaseDataModule.commonEng.추가옵션.Split('/').Length >= 2 ? BaseDataModule.commonEng.추가옵션.Split('/')[0] : ""),
-        /// 	(!String.IsNullOrEmpty(BaseDataModule.commonEng.추가옵션) && BaseDataModule.commonEng.추가옵션.Split('/').Length >= 2 ? BaseDataModule.commonEng.추가옵션.Split('/')[1] : ""), out key);
-        ///
-        /// OneShotAPI _api = new OneShotAPI();
-        /// _api.PushFax(this.tabPage1.MonjaBaseFsExpress.exeArguments.GetMenuId(), MultiManager.pageCount);
-        /// </code>
-        /// </example>
-        /// <revision date="2013-05-02">호환성을 위해 오버로드 기반 대신 선택적 매개변수로 처리합니다.</revision>
-        public void PushFax(string menuCode, int pageCount)
-        {
-            this.PushFax(menuCode, pageCount, false, false);
-        }
-
-                /// <summary>
-        /// 원샷플러스 발송 횟수를 누적합니다.
-        /// </summary>
-        /// <param name="menuCode">화면 코드</param>
-        /// <param name="pageCount">페이지 수(장수) 05/02장, 06/03장</param>
-        /// <param name="isOneShot">원샷 연결 발송의 경우 true, 그 외 false (원샷멀티웹팩스 등)</param>
-        /// <remarks>
-        /// 일반 화면에서 발송을 수행한 경우의 발송 횟수 누적 (원샷플러스, 원샷엑셀)
-        /// </remarks>
-        /// <revision date="2013-05-02">호환성을 위해 오버로드 기반 대신 선택적 매개변수로 처리합니다.</revision>
-        public void PushFax(string menuCode, int pageCount, bool isOneShot)
-        {
-            this.PushFax(menuCode, pageCount, isOneShot, false);
-        }
 
         /// <summary>
         /// 현재 WorkspaceContext 정보를 반환합니다.
@@ -364,58 +281,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         }
 
 
-        /// <summary>
-        /// CompanyKey 를 얻거나 설정합니다.
-        /// </summary>
-        /// <value>CompanyKey</value>
-        /// <example>
-        /// <code language="c#" title="CompanyKey 속성 읽기 예">
-        /// System.Console.WriteLine(api.CompanyKey);
-        /// </code>
-        /// </example>
-        public string CompanyKey { get; set; }
-
-        /// <summary>
-        /// UserKey 를 얻거나 설정합니다.
-        /// </summary>
-        /// <value>UserKey</value>
-        /// <example>
-        /// <code language="c#" title="UserKey 속성 읽기 예">
-        /// System.Console.WriteLine(api.UserKey);
-        /// </code>
-        /// </example>
-        public string UserKey { get; set; }
-
-
-        /// <summary>
-        /// 오류가 있는 경우 오류 메시지를 얻거나 설정합니다.
-        /// </summary>
-        /// <value>오류 메시지</value>
-        /// <example>
-        /// <code language="c#" title="LastError 속성 읽기 예">
-        /// if (result != 1)
-        ///	 System.Console.WriteLine(api.LastError);
-        /// </code>
-        /// </example>
-        public string LastError { get; set; }
-
-        /// <summary>
-        /// 현재 화면 ID 를 얻거나 설정합니다.
-        /// </summary>
-        /// <value>MenuID</value>
-        /// <example>
-        /// <code language="c#" title="MenuID 속성 사용 예">
-        /// api.MenuID = "SAPP0080";
-        /// </code>
-        /// </example>
-        public string MenuID { get; set; }
 
         #endregion
-
-        public SmartFaxAPI.SmartA API { get; set; }
-        public ws_PayMms MmsAPI { get; set; }
-
-        public wsCallbackNo CallBackAPI { get; set; }
 
         /// <summary>
         /// 현재 제품 VA(가상화) 여부를 반환합니다.
@@ -445,239 +312,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
             }
         }
 
-
-        public string[] GetDividePhoneNumber_public(string sPhoneNumer)
-        {
-            return this.GetDividePhoneNumber(sPhoneNumer);
-        }
-
-        private string[] GetDividePhoneNumber(string sPhoneNumer)
-        {
-            string[] arrayPhoneNum = new string[3];
-
-            int iNum1 = 0;
-            int iNum2 = 0;
-            int iNum3 = 0;
-            // A null number throws NullReferenceException here.
-            int iTotal = sPhoneNumer.Length;
-
-            // Matches area and mobile prefixes, but the branch below splits by length, not by the
-            // prefix list. Example: "0212345678" (10 digits) gives "02", "1234", "5678".
-            if (sPhoneNumer.StartsWith("02") ||
-                sPhoneNumer.StartsWith("031") ||
-                sPhoneNumer.StartsWith("032") ||
-                sPhoneNumer.StartsWith("033") ||
-                sPhoneNumer.StartsWith("041") ||
-                sPhoneNumer.StartsWith("042") ||
-                sPhoneNumer.StartsWith("043") ||
-                sPhoneNumer.StartsWith("044") ||
-                sPhoneNumer.StartsWith("051") ||
-                sPhoneNumer.StartsWith("052") ||
-                sPhoneNumer.StartsWith("053") ||
-                sPhoneNumer.StartsWith("054") ||
-                sPhoneNumer.StartsWith("055") ||
-                sPhoneNumer.StartsWith("061") ||
-                sPhoneNumer.StartsWith("062") ||
-                sPhoneNumer.StartsWith("063") ||
-                sPhoneNumer.StartsWith("064") ||
-                sPhoneNumer.StartsWith("070") ||
-                sPhoneNumer.StartsWith("010") ||
-                sPhoneNumer.StartsWith("011") ||
-                sPhoneNumer.StartsWith("012") ||
-                sPhoneNumer.StartsWith("013") ||
-                sPhoneNumer.StartsWith("014") ||
-                sPhoneNumer.StartsWith("015") ||
-                sPhoneNumer.StartsWith("016") ||
-                sPhoneNumer.StartsWith("017") ||
-                sPhoneNumer.StartsWith("018") ||
-                sPhoneNumer.StartsWith("019")
-                )
-            {//일반전화 
-
-                if (sPhoneNumer.StartsWith("02"))  //서울지역번호
-                {
-                    iNum1 = 2;
-                    if (iTotal == 9)
-                    {
-                        iNum2 = 3;
-                        iNum3 = 4;
-                    }
-                    else if (iTotal == 10)
-                    {
-                        iNum2 = 4;
-                        iNum3 = 4;
-                    }
-                    else
-                    {
-                        // For lengths other than 9 or 10, all remaining digits go into the middle
-                        // part and the last part is empty. Example: "0212345" gives "02", "12345",
-                        // "".
-                        iNum2 = (iTotal >= iNum1) ? iTotal - iNum1 : 0;
-                        iNum3 = (iTotal >= iNum1 + iNum2) ? iTotal - iNum1 - iNum2 : 0;
-                    }
-
-                }
-                else
-                {  //그외 지역번호는 모두 3자리로 한다.
-                    iNum1 = 3;
-                    // Example: "01012345678" (11 digits) gives "010", "1234", "5678"; 10 digits
-                    // give 3-3-4.
-                    if (iTotal == 10)
-                    {
-                        iNum2 = 3;
-                        iNum3 = 4;
-                    }
-                    else if (iTotal == 11)
-                    {
-                        iNum2 = 4;
-                        iNum3 = 4;
-                    }
-                    else
-                    {
-                        iNum2 = (iTotal >= iNum1) ? iTotal - iNum1 : 0;
-                        iNum3 = (iTotal >= iNum1 + iNum2) ? iTotal - iNum1 - iNum2 : 0;
-                    }
-                }
-            }
-            else if (sPhoneNumer.StartsWith("1577") ||
-                sPhoneNumer.StartsWith("1588") ||
-                sPhoneNumer.StartsWith("1899") ||
-                sPhoneNumer.StartsWith("1544") ||
-                sPhoneNumer.StartsWith("1644") ||
-                sPhoneNumer.StartsWith("1661") ||
-                sPhoneNumer.StartsWith("1566") ||
-                sPhoneNumer.StartsWith("1600") ||
-                sPhoneNumer.StartsWith("1670") ||
-                sPhoneNumer.StartsWith("1688") ||
-                sPhoneNumer.StartsWith("1666") ||
-                sPhoneNumer.StartsWith("1599") ||
-                sPhoneNumer.StartsWith("1877") ||
-                sPhoneNumer.StartsWith("1855") ||
-                sPhoneNumer.StartsWith("1800"))
-            {//대표번호
-
-                iNum1 = 0;
-                iNum2 = 4;
-                // For representative numbers the first part is empty. Example: "15881234" gives
-                // "", "1588", "1234".
-                iNum3 = (sPhoneNumer.Length >= 4) ? iTotal - iNum2 : 0;
-
-            }
-            else if (sPhoneNumer.StartsWith("0502") ||
-                sPhoneNumer.StartsWith("0505") ||
-                sPhoneNumer.StartsWith("0506"))
-            {//이동통신사에서 무료개통을 받을 때
-
-                // Example: a 12-digit 0505 number splits 4-4-4; 11 digits split 4-3-4.
-                iNum1 = 4;
-                if (iTotal == 11)
-                {
-                    iNum2 = 3;
-                    iNum3 = 4;
-                }
-                else if (iTotal == 12)
-                {
-                    iNum2 = 4;
-                    iNum3 = 4;
-                }
-                else
-                {
-                    iNum2 = (iTotal >= iNum1) ? iTotal - iNum1 : 0;
-                    iNum3 = (iTotal >= iNum1 + iNum2) ? iTotal - iNum1 - iNum2 : 0;
-                }
-
-            }
-            else
-            {//이 외 번호자리수가 맞지 않을 때를 대비한 것
-
-                // Unknown prefixes are cut into 4-digit blocks, and anything past 12 digits is
-                // dropped. Example: "123456789" gives "1234", "5678", "9".
-                iNum1 = (iTotal < 4) ? iTotal : 4;
-                iNum2 = (iTotal < 8) ? iTotal - iNum1 : 4;
-                iNum3 = (iTotal < 12) ? iTotal - iNum1 - iNum2 : 4;
-
-            }
-            // A part too long for the string comes back empty, never throwing. The returned array
-            // always has three non-null entries.
-            if (iTotal > 0 && iTotal >= iNum1)
-            {
-                arrayPhoneNum[0] = sPhoneNumer.Substring(0, iNum1);
-            }
-            else
-            {
-                arrayPhoneNum[0] = String.Empty;
-            }
-
-            if (iNum2 > 0 && iTotal >= iNum1 + iNum2)
-            {
-
-                arrayPhoneNum[1] = sPhoneNumer.Substring(iNum1, iNum2);
-            }
-
-            else
-            {
-
-                arrayPhoneNum[1] = String.Empty;
-            }
-
-            if (iNum3 > 0 && iTotal >= iNum1 + iNum2 + iNum3)
-            {
-
-                arrayPhoneNum[2] = sPhoneNumer.Substring(iNum1 + iNum2, iNum3);
-            }
-            else
-            {
-                arrayPhoneNum[2] = String.Empty;
-            }
-
-            return arrayPhoneNum;
-
-        }
-
-        /// <summary>
-        /// SmartFax 포인트 충전 페이지를 엽니다.
-        /// </summary>
-        /// <remarks>
-        /// 이 기능으로 얻어지는 URL 의 경우 API 를 통해 프로그램적으로 열어야 하는데 SmartFax 의 경우 
-        /// 별도로 COM+ 을 등록해서 사용해야 하는 불편함이 있으므로 직접 충전 URL 을 엽니다.
-        /// </remarks>
-        /// <example>
-        /// <code language="c#" title="SmartFax 충전 페이지 열기">
-        /// OneShotAPI api = new OneShotAPI();
-        /// if (api.LogIn())
-        /// {
-        ///     api.ShowFaxPointChargeWebPage(); // 웹페이지를 엽니다.
-        /// }
-        /// </code>
-        /// </example>
-        public void ShowFaxPointChargeWebPage()
-        {
-            // The keys go into the URL Base64-encoded, not AES-encrypted. Before a successful
-            // LogIn both keys are null.
-            string url = String.Format("https://www.fax-service.example/ExternalPayment.aspx?ComKey={0}&UserKey={1}",
-                EncrypteManager.ToSmartFaxBase64String(this.CompanyKey),
-                EncrypteManager.ToSmartFaxBase64String(this.UserKey));
-
-            try
-            {
-                // On a virtual platform the page must be opened through the virtualization API;
-                // Process.Start would run outside the virtualized environment.
-                if (FuzzyFramework.GlobalObjects.Exists("Platform") && FuzzyFramework.GlobalObjects["Platform"].ToString() == "2")
-                {
-                    global::Melralia.BravoVex.AppVirtualzation.API.ExecuteFile("IEXPLORE", url, "");
-                }
-                else
-                {
-                    // This always launches Internet Explorer, not the default browser.
-                    Process.Start("IEXPLORE", url);
-                }
-            }
-            catch (Exception ex)
-            {
-                // Errors are shown to the user and never thrown back to the caller.
-                SydaZaMessageBox.Show("포인트 충전 페이지 오픈 중 오류가 발생하였습니다.\r\n\r\n예외 : " + ex.ToString(), "알림", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Warning);
-            }
-        }
 
         /// <summary>
         /// SmartFax 발신번호 인증 페이지를 엽니다.
@@ -713,37 +347,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         }
 
         /// <summary>
-        /// 사용자 로그를 남깁니다.
-        /// </summary>
-        /// <param name="message">기록 내용</param>
-        public void WriteTrace(string message)
-        {
-            try
-            {
-                // One file per day under Log\SmartFax_Log in the application folder, named by the
-                // local date, for example 2015-03-09.txt.
-                string traceFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, String.Format(@"Log\SmartFax_Log\{0}.txt", DateTime.Now.ToString("yyyy-MM-dd")));
-                string traceDir = Path.GetDirectoryName(traceFile);
-
-                // Frame 1 is the direct caller of WriteTrace. For property getters the name shows
-                // up as get_PropertyName.
-                StackFrame frame = new StackFrame(1, true);
-                string callerName = frame.GetMethod().Name;
-
-                if (!Directory.Exists(traceDir)) Directory.CreateDirectory(traceDir);
-
-                message = String.Format("[{0}] [{1}] {2}\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), callerName, message);
-                // Every failure in logging is swallowed, so logging never breaks the calling
-                // operation.
-                File.AppendAllText(traceFile, message);
-            }
-            catch
-            {
-
-            }
-        }
-
-        /// <summary>
         /// 로그에 남길 키 값을 가립니다.
         /// </summary>
         private string MaskSecret(string value)
@@ -764,34 +367,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
             if (!String.IsNullOrEmpty(this.CompanyKey)) text = text.Replace(this.CompanyKey, "****");
             if (!String.IsNullOrEmpty(this.UserKey)) text = text.Replace(this.UserKey, "****");
             return text;
-        }
-
-        /// <summary>
-        /// 웹서비스가 NULL 인 경우 신규로 생성합니다.
-        /// </summary>
-        private void CreateWebServices()
-        {
-            // Each service client is created only when still null. The setters allow a replacement
-            // to be injected.
-            if (API == null)
-            {
-                API = new SmartFaxAPI.SmartA();
-                this.WriteTrace(String.Format("[기록] 웹서비스 #1 객체가 NULL 이므로 신규 생성 → {0}", API.GetHashCode().ToString().ToUpper()));
-            }
-
-            if (CallBackAPI == null)
-            {
-                CallBackAPI = new wsCallbackNo();
-                this.WriteTrace(String.Format("[기록] 웹서비스 #2 객체가 NULL 이므로 신규 생성 → {0}", CallBackAPI.GetHashCode().ToString().ToUpper()));
-            }
-
-            if (MmsAPI == null)
-            {
-                MmsAPI = new ws_PayMms();
-                // The log label repeats "#2" for two different clients; the hash code tells them
-                // apart.
-                this.WriteTrace(String.Format("[기록] 웹서비스 #2 객체가 NULL 이므로 신규 생성 → {0}", MmsAPI.GetHashCode().ToString().ToUpper()));
-            }
         }
 
         /// <summary>
@@ -899,40 +474,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         }
 
         /// <summary>
-        /// 사용자의 팩스 번호를 반환합니다.
-        /// </summary>
-        public string GetMyFaxNumber()
-        {
-            try
-            {
-                string faxNumber = string.Empty;
-                // Without the "SmartFaxNo" global the method returns an empty string and never
-                // calls the API.
-                if (FuzzyFramework.GlobalObjects.Exists("SmartFaxNo"))
-                {
-                    if (Validator.IsSafeValue(FuzzyFramework.GlobalObjects["SmartFaxNo"]))
-                    {
-                        faxNumber = FuzzyFramework.GlobalObjects["SmartFaxNo"].ToString();
-                        this.WriteTrace("[나의팩스번호  (가상화)] → " + faxNumber);
-                    }
-                    else
-                    {
-                        // The API is used only when the global exists but does not pass the
-                        // validator.
-                        faxNumber = this.GetMyFaxNumberForAPI();
-                        this.WriteTrace("[나의팩스번호 (C/S)] → " + faxNumber);
-                    }
-                }
-
-                return faxNumber;
-            }
-            catch
-            {
-                return String.Empty;
-            }
-        }
-
-        /// <summary>
         /// 사용자의 팩스 번호를 API 를 통해 반환합니다.
         /// </summary>
         public string GetMyFaxNumberForAPI()
@@ -1015,72 +556,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
             }
         }
 
-        /// <summary>
-        /// 무료 + 충전 포인트를 반환합니다.
-        /// </summary>
-        /// <remarks>
-        /// 포인트가 0인 경우 오류로 판단될 수 있기 때문에 LastError 속성의 값이 공란인 경우에만 정상 수신된 것입니다.
-        /// </remarks>
-        public int GetFaxPoint()
-        {
-            string isPostpaidCustomer = string.Empty;
-            // Points arrive as double and each one is truncated toward zero before adding.
-            // Example: 10.7 + 5.9 gives 10 + 5 = 15.
-            double freePoint = 0;
-            double chargedPoint = 0;
-
-            try
-            {
-                // CompanyKey 암호화
-                string company = EncrypteManager.SmartFaxAESEncrypt(AES_KEY, this.CompanyKey);
-                this.WriteTrace(String.Format("[기록] 암호화된 CompanyKey → {0}", this.MaskSecret(company)));
-
-                //후불제 남은 전송가능용량 수신
-                int result = API.ws_CustomerChargeInfo(company, out isPostpaidCustomer, out freePoint, out chargedPoint);
-
-                this.WriteTrace(String.Format("[결과값] result → {0}", result));
-
-                if (result != 1)
-                {
-                    // 오류 메시지를 정의
-                    this.LastError = this.GetFaxPointErrorMessage(result);
-                    this.WriteTrace(String.Format("[이상] 오류 메시지 정의 → {0}", this.LastError));
-
-                    // Zero is also a valid balance, so callers must check LastError to tell an
-                    // error from an empty balance. LastError is never cleared on success.
-                    return 0;
-                }
-
-                #region [선불제인지 후불제인지 구분함]
-
-                if (!String.IsNullOrEmpty(isPostpaidCustomer))
-                {
-                    // 1일때 후불제
-                    this.WriteTrace(String.Format("[기록] 선불/후불제 구분 → {0}", isPostpaidCustomer));
-
-                    // Only "1" marks a postpaid customer. An empty value leaves the earlier flag
-                    // unchanged.
-                    if (isPostpaidCustomer.ToString() == "1") this.후불제고객여부 = true;
-                    else this.후불제고객여부 = false;
-                }
-
-                #endregion
-
-                this.WriteTrace(String.Format("[기록] 무료 포인트 → {0}", freePoint));
-                this.WriteTrace(String.Format("[기록] 충전 포인트 → {0}", chargedPoint));
-
-                return ((int)freePoint) + ((int)chargedPoint);
-            }
-            catch (Exception ex)
-            {
-                this.WriteTrace(String.Format("[오류] {0}", ex.ToString()));
-                return 0;
-            }
-        }
-
         // SmartFAX 2.0 Migration - CallBackNo 변경
-
-        public bool 후불제고객여부 { get; set; }
 
         /// <summary>
         /// 발신번호인증 전화번호를 삭제합니다.
@@ -1140,80 +616,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
             {
                 return res;
             }
-        }
-
-        /// <summary>
-        /// 발신번호인증 전화번호 목록을 반환합니다.
-        /// </summary>
-        /// <param name="dt">발신번호 목록</param>
-        /// <returns>처리 결과 (성공시 1)</returns>
-        public int GetCallBackCelList(out DataTable dt)
-        {
-            dt = new DataTable();
-            dt.Columns.Add("NO_BIZ", typeof(string));
-            dt.Columns.Add("CEL_DAM1", typeof(string));
-            dt.Columns["CEL_DAM1"].DefaultValue = string.Empty;
-            dt.Columns.Add("CEL_DAM2", typeof(string));
-            dt.Columns["CEL_DAM2"].DefaultValue = string.Empty;
-            dt.Columns.Add("CEL_DAM3", typeof(string));
-            dt.Columns["CEL_DAM3"].DefaultValue = string.Empty;
-            dt.Columns.Add("YN_AUTH", typeof(string));
-
-            string 고객c6pw = "<CALLBACK_PKEY>";
-            CallBackCelArgument arg = new CallBackCelArgument();
-            arg.BizNo = this.고객ID;
-            arg.PKey = 고객c6pw;
-            arg.FName = "GetCallbackNoList";
-            string json = Newtonsoft.Json.JsonConvert.SerializeObject(arg);
-            string result = string.Empty;
-            int res = this.CallBackAPI.wsGetCallbackNoList(EncrypteManager.SmartFaxAESEncrypt(AES_KEY, json), out result);
-            // The response is decrypted and parsed before res is checked. An empty or
-            // undecryptable result can throw, and this method has no catch.
-            Hashtable ht = JsonManager.JsonDecode(EncrypteManager.SmartFaxAESDecrypt(AES_KEY, result)) as Hashtable;
-
-            if (res == 1)
-            {
-                if (ht.Contains("Body"))
-                {
-                    ArrayList ar = ht["Body"] as ArrayList;
-                    // Each CNo is split into three display parts. YN_AUTH is always "1" for every
-                    // listed number.
-                    foreach (Hashtable tb in ar)
-                    {
-                        DataRow dr = dt.NewRow();
-                        dr["NO_BIZ"] = this.고객ID;
-                        string[] split = this.GetDividePhoneNumber(tb["CNo"].ToString());
-                        dr["CEL_DAM1"] = split[0];
-                        dr["CEL_DAM2"] = split[1];
-                        dr["CEL_DAM3"] = split[2];
-                        dr["YN_AUTH"] = "1";
-                        dt.Rows.Add(dr);
-                    }
-                }
-            }
-            else
-            {
-                if (ht.Contains("RCode"))
-                {
-                    string rcode = ht["RCode"].ToString();
-                    switch (rcode)
-                    {
-                        case "-1":
-                            this.LastError = "기타 오류";
-                            break;
-                        case "10":
-                            this.LastError = "파라미터 오류";
-                            break;
-                        case "99":
-                            this.LastError = "인증시스템 점검중";
-                            break;
-                        case "140":
-                            this.LastError = "제품키 오류";
-                            break;
-                    }
-                }
-            }
-            return res;
         }
 
         /// <summary>
@@ -1417,11 +819,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
                 this.WriteTrace(String.Format("[오류] {0}", ex.ToString()));
                 return 0;
             }
-        }
-
-        private byte[] GetFileBytes(string file)
-        {
-            return System.IO.File.ReadAllBytes(file);
         }
 
         /// <summary>
@@ -2000,52 +1397,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         }
 
         /// <summary>
-        /// FAX 발송 결과를 조회합니다.
-        /// </summary>
-        /// <param name="parameter">FAX 발송 결과 매개변수</param>
-        /// <param name="returnXml">발송 결과 반환 매개변수 (XML)</param>
-        /// <returns>조회 성공여부 (성공시 1)</returns>
-        /// <revision date="2012-02-10">파라미터에 UniqueKey 추가</revision>
-        /// <revision date="2012-10-08">조회 관련 밝환 속도 향상을 위해 qobCheck 제거함</revision>
-        public int GetFaxResult(FSDOCFaxResult parameter, out string returnXml)
-        {
-            try
-            {
-                parameter.FSInfo.ComKey = this.CompanyKey;
-                this.WriteTrace(String.Format("[기록]  FDOC> FSInfo>ComKey → {0}", this.MaskSecret(this.CompanyKey)));
-
-                parameter.FSInfo.UserKey = this.UserKey;
-                this.WriteTrace(String.Format("[기록]  FDOC> FSInfo>UserKey → {0}", this.MaskSecret(this.UserKey)));
-
-                parameter.FSInfo.SendCount = parameter.FSInfo.FaxInfo.Count.ToString();
-                string etcMessage = DateTime.Now.ToString("yyyyMMddHHmmss");
-
-                byte[] xml = this.SerializeToBytes(parameter);
-                this.WriteTrace(String.Format("[기록]  XML 에 대한 Bytes 길이  → {0}", xml.Length.ToString("#,##0")));
-
-                int result = API.ws_FaxResult(System.DateTime.Now.ToString("yyyyMMddHHmmss"), EncrypteManager.SmartFaxAESEncryptFromBytes(xml, AES_KEY), out returnXml);
-
-                this.WriteTrace(String.Format("[결과값] result → {0}", result));
-                this.WriteTrace(String.Format("[결과값] returnXml → {0}", returnXml));
-
-                if (result != 1)
-                {
-                    // 오류 메시지를 정의
-                    this.LastError = this.GetFaxResultErrorMessage(result);
-                    this.WriteTrace(String.Format("[이상] 오류 메시지 정의 → {0}", this.LastError));
-                }
-
-                return result;
-            }
-            catch (Exception ex)
-            {
-                this.WriteTrace(String.Format("[오류] {0}", ex.ToString()));
-                returnXml = String.Empty;
-                return 0;
-            }
-        }
-
-        /// <summary>
         /// SMS 발송 결과를 조회합니다.
         /// </summary>
         /// <param name="parameter">SMS 발송 결과 매개변수</param>
@@ -2335,83 +1686,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
 
         #region 결과메세지
         
-        private string GetSendSMSErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 100: return "ComKey 오류 입니다.";
-                case 101: return "UserKey 오류 입니다.";
-                case 102: return "발신번호 유효성 오류 입니다.";
-                case 103: return "발신번호 인증 오류 입니다.";
-                case 200: return "파라미터 복호화 오류 입니다.";
-                case 300: return "XML 오류 입니다.";
-                // SMS codes (100 and up) differ from the fax and MMS codes (2, 3, 30 and so on).
-                // Each service call must use its own mapper.
-                case 400: return "잔액 부족 입니다."; // 정식서버 접속 필요 - 서비스 이용을 위해서는 포인트를 충전하셔야 합니다.
-
-                default: return "기타오류 입니다.";
-            }
-        }
-
-        private string GetSendMMSErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 2: return "회사키 오류 입니다.";
-                case 3: return "유저키 오류 입니다.";
-                case 4: return "SendType 오류 입니다.";
-                case 5: return "SendCount 오류 입니다.";
-
-                case 6: return "실제발송개수와 SendCount가 다름 입니다.";
-                case 7: return "발송번호가 없음 입니다.";
-                case 8: return "발송번호 자리수 오류 입니다.";
-                case 9: return "회신(콜백)번호가 없음 입니다.";
-                case 10: return "이미지 파일 없음 (MMS 전송시) 입니다.";
-
-                case 11: return "파일 복호화 오류 입니다.";
-
-                case 12: return "첨부된 이미지의 사이즈 300KB 초과 입니다.";
-                case 13: return "10,000건 이상 발송 할 수 없습니다.";
-
-                case 21: return "XML 데이터 NULL 입니다.";
-                case 22: return "XML 내용 없음 입니다.";
-                case 23: return "XML 파리미터 오류 입니다.";
-
-                case 30: return "포인트 부족 입니다.";
-
-                case 41: return "명세서 파일 없음(zip 데이터 NULL) 입니다.";
-                case 42: return "명세서 복호화 오류 입니다.";
-
-                case 999: return "클라우드팩스 서비스 점검 중 입니다.";
-
-                default: return "기타오류 입니다.";
-            }
-        }
-
-        private string GetFaxResultErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 2: return "회사키 오류 입니다.";
-                case 3: return "유저키 오류 입니다.";
-                case 21: return "XML 이 없습니다.";
-                case 999: return "클라우드팩스 서비스 점검 중입니다.";
-                default: return "기타오류 입니다.";
-            }
-        }
-        
-        private string GetSmsResultErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 2: return "회사키 오류 입니다.";
-                case 3: return "유저키 오류 입니다.";
-                case 21: return "XML 이 없습니다.";
-                case 999: return "클라우드팩스 서비스 점검 중입니다.";
-                default: return "기타오류 입니다.";
-            }
-        }
-
         private string GetLogInErrorMessage(int result)
         {
             switch (result)
@@ -2454,99 +1728,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
             }
         }
         
-        private string GetMyFaxNumberErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 2: return "회사키 오류 입니다.";
-                case 3: return "유저키 오류 입니다.";
-                case 999: return "스마트 서비스 점검 중 입니다.";
-                default: return "기타오류 입니다.";
-            }
-        }
-
-        private string GetFaxPointErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case 100: return "회사키 오류 입니다."; // 오류
-                case 200: return "파라미터 복호화 오류 입니다."; // 오류
-
-                default: return "기타오류 입니다.";
-            }
-        }
-
-        public string GetSendFaxForPreviewErrorMessage(int result)
-        {
-            switch (result)
-            {
-                case -2: return "FAX 번호발급 관련 문의 : ☎1500-0000";
-                case -1: return "기타 오류 입니다.";
-                case 0: return "기타 오류 입니다."; 
-
-                case 1: return "정상 입니다.";
-
-                case 2: return "회사키 오류 입니다.";
-                case 3: return "유저키 오류 입니다.";
-                case 10: return "파일 없음 입니다.";
-                case 11: return "파일 복호화 오류 입니다.";
-
-                case 21: return "XML 없음 입니다.";
-                case 22: return "XML 복호화 오류 입니다.";
-                case 23: return "XML 파리미터 오류 입니다.";
-
-                case 30: return "포인트 부족 입니다.";
-
-                case 999: return "클라우드팩스 서비스 점검 중 입니다.";
-
-                default: return "기타 오류 입니다.";
-            }
-        }
-
         #endregion
-
-        private byte[] LoadTifBytes(string tifPath)
-        {
-            return System.IO.File.ReadAllBytes(tifPath);
-        }
-
-        private string SerializeToString(object o)
-        {
-            // An empty namespace entry keeps the xsi and xsd declarations off the root element.
-            XmlSerializerNamespaces ns = new XmlSerializerNamespaces(new XmlQualifiedName[] { XmlQualifiedName.Empty });
-            XmlSerializer xs = new XmlSerializer(o.GetType());
-            XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = Encoding.GetEncoding("euc-kr");
-            settings.Indent = true;
-            settings.OmitXmlDeclaration = false;
-
-            string result = String.Empty;
-
-            using (StringWriter textWriter = new StringWriter())
-            {
-                using (XmlWriter xmlWriter = XmlWriter.Create(textWriter, settings))
-                {
-                    xs.Serialize(xmlWriter, o, ns);
-                    // XmlSerializer escapes the CDATA wrappers the callers put into field values;
-                    // turning "&lt;" and "&gt;" back into "<" and ">" restores them as real CDATA
-                    // sections. This also unescapes any literal < or > in the data. The
-                    // StringWriter forces a utf-16 declaration, which is rewritten to euc-kr.
-                    result = textWriter.ToString().Replace("utf-16", "euc-kr").Replace("&lt;", "<").Replace("&gt;", ">");
-                }
-
-            }
-
-            this.WriteTrace(String.Format("[기록]  XML 내용  → {0}", this.MaskKeys(result)));
-
-            return result;
-        }
-
-        private byte[] SerializeToBytes(object o)
-        {
-            // Encoding.Default is the system ANSI code page, so the bytes match the euc-kr
-            // declaration only on a Korean-locale machine.
-            return Encoding.Default.GetBytes(this.SerializeToString(o));
-        }
 
     }
 

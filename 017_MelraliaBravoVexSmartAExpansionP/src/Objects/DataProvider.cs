@@ -10,9 +10,6 @@ using Melralia.Interface.Data;
 using Melralia.Fuzzy.Data.OleDb;
 
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Business.Impl.Exceptions;
-using Melralia.Framework.Business.Interface.View;
-using Melralia.Framework.Business.Impl.Info;
 using Melralia.DBMS.Provider;
 using System.IO;
 
@@ -115,7 +112,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Objects
                 dbTypeEx == DatabaseTypeExEnum.법인 ||
                 dbTypeEx == DatabaseTypeExEnum.물류)
             {
-                return ExecuteSelectCommand(wc, dbTypeEx, commandText, parameters);
+                return ExecuteSelectCommand(wc, (DatabaseTypeEnum)dbTypeEx, commandText, parameters);
             }
             else
             {
@@ -149,7 +146,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Objects
                 dbTypeEx == DatabaseTypeExEnum.법인 ||
                 dbTypeEx == DatabaseTypeExEnum.물류)
             {
-                return ExecuteNonQueryCommand(wc, dbTypeEx, commandText, parameters);
+                return ExecuteNonQueryCommand(wc, (DatabaseTypeEnum)dbTypeEx, commandText, parameters);
             }
             else
             {

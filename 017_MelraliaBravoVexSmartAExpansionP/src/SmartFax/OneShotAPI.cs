@@ -2,12 +2,10 @@ using Zalvinor.Quamevel.Rest.Extension.Base;
 using Zalvinor.Quamevel.Rest.Extension.Service;
 using Zalvinor.Quamevel.Rest.Extension.Service.SmartA;
 using Melralia.BravoVex.AppVirtualzation;
-using Melralia.BravoVex.SmartA.ExpansionPack.MenuUtils;
 using Melralia.BravoVex.SmartA.ExpansionPack.MmsAPI;
 using Melralia.BravoVex.SmartA.ExpansionPack.Security;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFaxAPI;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFaxCallBackNoAPI;
-using Melralia.BravoVex.SmartA.ExpansionPack.UI.Forms.SmartFax;
 using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.UI.Forms;
 using Newtonsoft.Json;
@@ -25,7 +23,7 @@ using System.Xml.Serialization;
 
 namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
 {
-    public class OneShotAPI
+    public partial class OneShotAPI
     {
         #region 사용량 알림
 
@@ -37,14 +35,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         public void PushFax(string menuCode, int pageCount, bool isOneShot)
         {
             this.PushFax(menuCode, pageCount, isOneShot, false);
-        }
-
-        public void PushFax(string menuCode, int pageCount, bool isOneShot, bool isInforMe)
-        {
-        }
-
-        public void PushSms(string menuCode, int count, int type, bool isOneShot)
-        {
         }
 
         #endregion 사용량 알림
