@@ -407,7 +407,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
         {
             try
             {
-                string savePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format("Log\\SmartFax_Log\\{0}.txt", DateTime.Now.ToString("yyyy-MM-dd")));
+                string savePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "SmartFax_Log", string.Format("{0}.txt", DateTime.Now.ToString("yyyy-MM-dd")));
                 string folder = Path.GetDirectoryName(savePath);
 
                 // Frame 1 is the caller, so the log shows the method that called WriteTrace.

@@ -1,0 +1,144 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Melralia.BravoVex.SmartA.ExpansionPack;
+using Melralia.BravoVex.SmartA.ExpansionPack.Data;
+using Melralia.BravoVex.SmartA.ExpansionPack.IO;
+using Melralia.BravoVex.SmartA.ExpansionPack.Objects;
+using Melralia.BravoVex.SmartA.ExpansionPack.Security;
+using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
+using Melralia.BravoVex.SmartFax.PushCounter;
+using Melralia.Fuzzy.Framework;
+using Melralia.Fuzzy.Windows.UI.Forms;
+using Melralia.Interface.Business.DB;
+
+namespace Examples
+{
+    // Part 016 (SmartA add-on, first half): Examples.exe 016 [fax|sdb|tools]
+    // fax: the SmartFax client against the stand-in server on 127.0.0.1 (login refused, fax/SMS/MMS sent until the refusal,
+    //      usage counters); sdb: direct SDB access (SDBProvider) on the SDB client's stand-in folder; tools: crypto, zip, converters.
+    public static class Example016
+    {
+        public static int Run(string[] args)
+        {
+            string job = args.Length > 0 ? args[0] : "fax";
+            if (job == "sdb") return Sdb();
+            if (job == "tools") return Tools();
+            return Fax();
+        }
+
+        internal static WorkspaceContext Workspace(string keyLockId)
+        {
+            WorkspaceContext wc = new WorkspaceContext { ID = "example", 사용자ID = "admin", 제품코드 = "1", 프로그램명 = "Examples", 키락ID = keyLockId };
+            wc.Connection.회사 = "1000";
+            wc.Connection.년도 = "2026";
+            wc.Connection.기수 = "5";
+            wc.Connection.서버IP = "127.0.0.1";
+            wc.Connection.서버Port = "5000";
+            wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
+            wc.Connection.Data["Database"] = Path.Combine(Path.GetTempPath(), "smarta016.db");
+            ((BusinessInfo)wc.Business).BusinessID = "SAPP0080";
+            FuzzyFramework.Workspace = new Workspace(wc);
+            FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+            return wc;
+        }
+
+        internal static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static int Fax()
+        {
+            int port = FreePort();
+            ServerStandIn.Server server = new ServerStandIn.Server(port, Path.Combine(Path.GetTempPath(), "standin-016-" + port));
+            server.Start();
+            Workspace("KL-2026-0001");
+
+            OneShotAPI api = new OneShotAPI();
+            api.API.Url = server.BaseUrl + "SmartFax/SmartA.asmx";
+            api.CallBackAPI.Url = server.BaseUrl + "SmartFax/wsCallbackNo.asmx";
+            api.MmsAPI.Url = server.BaseUrl + "SmartFax/ws_PayMms.asmx";
+
+            bool login = api.LogIn();
+            Console.WriteLine("login: {0} (company key '{1}')", login, api.CompanyKey);
+
+            string tif = Path.Combine(Path.GetTempPath(), "fax016.tif");
+            new System.Drawing.Bitmap(64, 64).Save(tif, System.Drawing.Imaging.ImageFormat.Tiff);
+            FDOCFax fax = new FDOCFax();
+            fax.FSInfo.FAX_TO = "0212345678";
+            fax.FSInfo.FAX_TITLE = "견적서";
+            fax.FSInfo.ComName = "멜라리아상사";
+            fax.FSInfo.Pages = "1";
+            string faxKey;
+            int faxResult = api.SendFax(tif, fax, out faxKey);
+            Console.WriteLine("fax: result {0} '{1}', key {2}, file {3}", faxResult, api.LastError, faxKey, fax.FSInfo.FAX_FILE_NM);
+
+            FDOCSms sms = new FDOCSms();
+            SMSInfo info = new SMSInfo();
+            info.MobileNoList.MobileNo = "010-1234-5678";
+            info.MobileNoList.Msg = "견적서를 팩스로 보냈습니다.";
+            sms.FSInfo.SMSInfos.Add(info);
+            sms.FSInfo.CallbackNo = "0212345678";
+            int smsResult = api.SendSMS(sms);
+            Console.WriteLine("sms: result {0} '{1}'", smsResult, api.LastError);
+
+            Console.WriteLine("fax number: '{0}' ({1})", api.GetMyFaxNumberForAPI(), api.LastError);
+
+            // The usage counters read the context of the SmartA screen on display.
+            Melralia.BravoVex.SmartA.ExpansionPack.Forms.SmartAForm screen = new Melralia.BravoVex.SmartA.ExpansionPack.Forms.SmartAForm { Text = "SAPP0080" };
+            screen.WorkspaceContext = FuzzyFramework.Workspace.WorkspaceContext;
+            screen.Show();
+            System.Windows.Forms.Application.DoEvents();
+            api.PushFax("SAPP0080", 2);
+            api.PushSms("SAPP0080", 3, 0);
+            foreach (var pair in P.FaxPages) Console.WriteLine("pushed fax pages {0}: {1}", pair.Key, pair.Value);
+            foreach (var pair in P.SmsCounts) Console.WriteLine("pushed sms {0}: {1}", pair.Key, pair.Value);
+
+            Console.WriteLine("stand-in calls: {0}", ServerStandIn.Server.Load("smarta_fax_calls").ToString(Newtonsoft.Json.Formatting.None));
+            screen.Close();
+            server.Dispose();
+            return login ? 1 : 0;
+        }
+
+        static int Sdb()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "sdb-016-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", root);
+            Workspace("");
+            SDBProvider master = SDBProvider.GetProvider(DatabaseTypeExEnum.마스터);
+            Console.WriteLine("master: {0}", master.DbPath);
+            // The server's master database file (made by the installation) is made here empty.
+            using (Melralia.DBMS.Provider.DzDBConnection conn = new Melralia.DBMS.Provider.DzDBConnection(
+                string.Format("uid=DBA;pwd=sample;host=127.0.0.1;ServerPort=5000;dbf={0};CREATE=TRUE;", master.DbPath)))
+                conn.Open();
+            Console.WriteLine("create: {0}", master.Put("CREATE TABLE FTA_NOTICE (NO INTEGER, TITLE TEXT)"));
+            Console.WriteLine("insert: {0}", master.Put("INSERT INTO FTA_NOTICE VALUES ({0}, {1})", new object[] { 1, "신고 기한 안내" }));
+            Console.WriteLine("count: {0}", master.Scalar("SELECT COUNT(*) FROM FTA_NOTICE"));
+            foreach (DataRow row in master.Get("SELECT NO, TITLE FROM FTA_NOTICE").Tables[0].Rows)
+                Console.WriteLine("row: {0} {1}", row["NO"], row["TITLE"]);
+            return 0;
+        }
+
+        static int Tools()
+        {
+            string simple = EncrypteManager.SimpleEncrypteString("멜라리아");
+            Console.WriteLine("simple: {0} -> {1}", simple, EncrypteManager.SimpleDecrypteString(simple));
+            string aes = EncrypteManager.SmartFaxAESEncrypt("0123456789ABCDEF", "<FSDOC/>");
+            Console.WriteLine("aes: {0} -> {1}", aes, EncrypteManager.SmartFaxAESDecrypt("0123456789ABCDEF", aes));
+            byte[] text = Encoding.UTF8.GetBytes(new string('가', 500));
+            byte[] zip = BinaryZipper.Compress(text);
+            Console.WriteLine("zip: {0} -> {1} -> {2} bytes", text.Length, zip.Length, BinaryZipper.Decompress(zip).Length);
+            Console.WriteLine("convert: {0} {1}", SDBTypeConverter.ToInt((short)42), SDBTypeConverter.ToReal(1.5f));
+            Console.WriteLine("valid date 20260230: {0}, 20260228: {1}", Validator.IsValidDateString("20260230"), Validator.IsValidDateString("20260228"));
+            return 0;
+        }
+    }
+}
