@@ -73,5 +73,6 @@ namespace Melralia.Framework.Windows.Interfaces
 		FIRST = 6,
 		FirstComponent = 7,
 		LastFocusedComponent = 8,
+		Right = 9,
 	}
 }
