@@ -287,6 +287,9 @@ namespace CONTROL.DatabaseExt
 			BUBIN = 4,
 			BUBIN_M = 5,
 			LOGISTICS = 6,
+			// The names 003 asks for: the year database of the company.
+			SWCOM = YEAR,
+			SYSTEM_DB = YEAR,
 		}
 
 		/// <summary>
@@ -304,6 +307,9 @@ namespace CONTROL.DatabaseExt
 			NEXT_YEAR = 0,
 			PREV_YEAR = 1,
 			CURRENT_YEAR = 2,
+			BEFOR = PREV_YEAR,
+			PREVIOUS_YEAR = PREV_YEAR,
+			AFTER = NEXT_YEAR,
 		}
 	}
 }

@@ -6,7 +6,6 @@ using Melralia.Interface.Data;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
 
-using Melralia.Security.Cryptography.iPlus;
 
 using Melralia.Fuzzy.Windows.UI.Forms;
 using Melralia.Fuzzy.Data.OleDb;
@@ -858,26 +857,5 @@ WHERE YM_INSA = '{0}' AND CD_SMWORKPLC = '{1}';";
         }
 
 
-        /// <summary>
-        /// This method returns a new array, so the row's own values are left unchanged. String
-        /// values have each ' doubled to fit inside SQL quotes. Values of other types, including
-        /// DBNull, are copied unchanged.
-        /// </summary>
-        private static object[] EscapeSqlValues(object[] _values)
-        {
-            // The new array has the same length as the input, so the placeholder positions still
-            // match the SELECT columns.
-            object[] arr = new object[_values.Length];
-
-            for (int i = 0; i < _values.Length; i++)
-            {
-                string str = _values[i] as string;
-
-                // The as-cast yields null for non-strings, which selects the pass-through branch.
-                arr[i] = (str != null) ? str.Replace("'", "''") : _values[i];
-            }
-
-            return arr;
-        }
     }
 }

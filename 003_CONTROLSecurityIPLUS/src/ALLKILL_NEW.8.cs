@@ -777,22 +777,5 @@ WHERE YM_INSA = '{0}' AND CD_BUEMP = '{1}';";
             }
         }
 
-        /// <summary>
-        /// Makes row values usable inside single-quoted SQL literals by doubling each quote. For
-        /// example, O'Neil becomes O''Neil. Every value comes back as a string, whatever its source
-        /// type.
-        /// </summary>
-        private static object[] EscapeSqlValues(object[] values)
-        {
-            object[] escaped = new object[values.Length];
-            for (int i = 0; i < values.Length; i++)
-            {
-                // Convert.ToString turns null and DBNull into an empty string. A missing key
-                // therefore becomes '' in the WHERE clause, which matches only rows whose key is
-                // an empty string.
-                escaped[i] = Convert.ToString(values[i]).Replace("'", "''");
-            }
-            return escaped;
-        }
     }
 }

@@ -392,21 +392,6 @@ namespace CONTROL.SecurityIPLUS
             }
         }
 
-        /// <summary>
-        /// Returns a copy in which only string elements have each ' doubled; non-strings, including
-        /// DBNull, pass through as they are, so string.Format prints DBNull as an empty string.
-        /// </summary>
-        private static object[] EscapeSqlValues(object[] values)
-        {
-            object[] escaped = new object[values.Length];
-            for (int index = 0; index < values.Length; index++)
-            {
-                string text = values[index] as string;
-                escaped[index] = (text != null) ? text.Replace("'", "''") : values[index];
-            }
-            return escaped;
-        }
-
         private void InitializeComponent()
         {
         }

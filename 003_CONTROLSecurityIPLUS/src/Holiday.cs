@@ -1,9 +1,7 @@
 namespace CONTROL.SecurityIPLUS
 {
-    using Melralia.Framework.Windows.Interface.Core;
     using Melralia.Interface.Business;
     using Melralia.Interface.Business.DB;
-    using Melralia.Interface.Core;
     using Melralia.Interface.Data;
     using Melralia.Fuzzy.Data.OleDb;
     using System.ComponentModel;

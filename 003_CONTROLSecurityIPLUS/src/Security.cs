@@ -155,7 +155,7 @@ namespace CONTROL.SecurityIPLUS
 		}
 
 
-		public static System.Data.DataTable _EncoderSOCIAL_New(System.Data.DataTable dt, string[] ColsName)
+		public static System.Data.DataTable _EncoderSOCIAL_New(System.Data.DataTable dt, params string[] ColsName)
 		{
 			System.Data.DataTable retDt = dt.Clone();
 			bool bRow = false;
