@@ -18,5 +18,9 @@ namespace Melralia.Framework.Windows.Shared.Common
 		public static int HfxGetLastDay(int nYear, int nMonth) { return s_check.HfxGetLastDay(nYear, nMonth); }
 		public static bool BL<T>(T a, T b, T c) where T : System.IComparable<T> { return s_check.BL(a, b, c); }
 		public static bool HfxIsDate(string sYear, string sMonth, string sDay) { return s_check.HfxIsDigit(sYear + sMonth + sDay) && s_check.HfxIsDate(sYear + sMonth + sDay); }
+		/// <summary>True when the date (yyyyMMdd) lies within the accounting period sDate..eDate.</summary>
+		public static bool IsInAccountYear(string sDate, string eDate, string date) { return string.CompareOrdinal(sDate, date) <= 0 && string.CompareOrdinal(date, eDate) <= 0; }
+		/// <summary>True when both ends lie within the period and the range runs forward.</summary>
+		public static bool IsInAccountYear(string sDate, string eDate, string fDate, string tDate) { return IsInAccountYear(sDate, eDate, fDate) && IsInAccountYear(sDate, eDate, tDate) && string.CompareOrdinal(fDate, tDate) <= 0; }
 	}
 }
