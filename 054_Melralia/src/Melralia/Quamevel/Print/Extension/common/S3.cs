@@ -71,7 +71,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                 var hash = crypt.ComputeHash(System.Text.Encoding.ASCII.GetBytes(key + unixTime));
 
                 //quamevel-sign
-                string rndmPasswd = Security.GetRandomPassword(10);
+                string rndmPasswd = Util.Security.GetRandomPassword(10);
                 string msg = string.Format("{0}{1}{2}", uriParam, unixTime, rndmPasswd);
                 byte[] messageBytes = Encoding.ASCII.GetBytes(msg);
                 string hashKey = Convert.ToBase64String(hash);
@@ -210,7 +210,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                 var hash = crypt.ComputeHash(System.Text.Encoding.ASCII.GetBytes(key + unixTime));
 
                 //quamevel-sign
-                string rndmPasswd = Security.GetRandomPassword(10);
+                string rndmPasswd = Util.Security.GetRandomPassword(10);
                 string msg = string.Format("{0}{1}{2}", uriParam, unixTime, rndmPasswd);
                 byte[] messageBytes = Encoding.ASCII.GetBytes(msg);
                 string hashKey = Convert.ToBase64String(hash);
