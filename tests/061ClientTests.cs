@@ -79,7 +79,7 @@ namespace Tests
                     lib.Begin((sbyte*)ip, 5000);
                     Assert.Equal(1, lib.ServerConnectedUser((sbyte*)path, &err));
                     Assert.Equal(0, lib.ServerKill(&err));
-                    Assert.Equal(1, err);
+                    Assert.True(err >= 1); // other test classes may still hold sessions on the shared server
                     Assert.Equal(1, lib.ServerForcedKill(&err));
                     Assert.Equal(0, err);
                 }
