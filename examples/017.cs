@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Melralia.BravoVex.SmartA.ExpansionPack;
+using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
+using Melralia.BravoVex.SmartA.ExpansionPack.Objects;
+using Melralia.Interface.Business;
+using Melralia.Interface.Data;
+
+namespace Examples
+{
+    // Part 017 (SmartA add-on, second half): Examples.exe 017 [seconds]
+    // Opens a SmartA screen on a workspace (SQLite company database under the temp folder). The screen loads its business
+    // layer FORM.SAPP0080.Logics.BusinessProcessLayer (below, the business DLL's part) and writes and reads rows through
+    // DataProvider for the company database (회사) and the VAT-closing file (부가세마감, straight to the SDB stand-in);
+    // then the key-lock exception check, which reads the licence certificate.
+    public static class Example017
+    {
+        public static int Run(string[] args)
+        {
+            int seconds = args.Length > 0 ? int.Parse(args[0]) : 1;
+            Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", Path.Combine(Path.GetTempPath(), "sdb-017-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            File.Delete(Path.Combine(Path.GetTempPath(), "smarta016.db"));
+            Example016.Workspace("KL-2026-0001");
+
+            Screen017 screen = new Screen017();
+            screen.WorkspaceContext = Melralia.Fuzzy.Framework.FuzzyFramework.Workspace.WorkspaceContext;
+            screen.Show();
+            screen.Activate();
+            Application.DoEvents();
+            int rows = screen.SaveAndList();
+            Console.WriteLine("key-lock exception (ledger columns): {0}, (voucher upload): {1}", screen.KeyLock, screen.KeyLockEU);
+            Timer timer = new Timer { Interval = seconds * 1000 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                screen.Close();
+            };
+            timer.Start();
+            screen.FormClosed += (s, e) => Application.ExitThread();
+            Application.Run();
+            return rows > 0 ? 0 : 1;
+        }
+    }
+
+    /// <summary>The business screen SAPP0080: its logic comes from its business layer.</summary>
+    public class Screen017 : SmartAForm
+    {
+        public Screen017()
+        {
+            Text = "SAPP0080 거래처 등록";
+        }
+
+        public bool KeyLock { get { return IsExceptionalKeyLock; } }
+
+        public bool KeyLockEU { get { return IsExceptionalKeyLockEU; } }
+
+        public int SaveAndList()
+        {
+            FORM.SAPP0080.Logics.BusinessProcessLayer layer = (FORM.SAPP0080.Logics.BusinessProcessLayer)BusinessProcessLayer;
+            layer.Prepare();
+            Console.WriteLine("insert: {0} row(s)", ((DataResultEx)layer.Save("00001", "멜라리아상사")).RowsAffected);
+            layer.Save("00002", "O'Neil Trading");
+            IDataResult result = layer.List();
+            Console.WriteLine("valid result: {0}", Validator.IsSafeDataResult(result, ValidateType.DataRow));
+            foreach (DataRow row in result.ResultDataSet.Tables[0].Rows)
+                Console.WriteLine("trade: {0} {1}", row["CD_TRADE"], row["NM_TRADE"]);
+            Console.WriteLine("vat close rows: {0}", layer.VatClose());
+            return result.ResultDataSet.Tables[0].Rows.Count;
+        }
+    }
+}
+
+namespace FORM.SAPP0080.Logics
+{
+    /// <summary>The business DLL's logic layer of screen SAPP0080.</summary>
+    public class BusinessProcessLayer : BusinessProcessLayerBase
+    {
+        public void Prepare()
+        {
+            ExecuteNonQueryCommand(WorkspaceContext, DatabaseTypeExEnum.회사, "CREATE TABLE IF NOT EXISTS FTA_TRADE (CD_TRADE VARCHAR(10), NM_TRADE VARCHAR(40))", null);
+        }
+
+        public IDataResult Save(string code, string name)
+        {
+            return ExecuteNonQueryCommand(WorkspaceContext, DatabaseTypeExEnum.회사, "INSERT INTO FTA_TRADE VALUES ({0}, {1})", new object[] { code, name });
+        }
+
+        public IDataResult List()
+        {
+            return ExecuteSelectCommand(WorkspaceContext, DatabaseTypeExEnum.회사, "SELECT CD_TRADE, NM_TRADE FROM FTA_TRADE ORDER BY CD_TRADE", null);
+        }
+
+        /// <summary>The VAT-closing file is reached straight through the SDB client (fuzzyv.ddf).</summary>
+        public int VatClose()
+        {
+            using (Melralia.DBMS.Provider.DzDBConnection conn = new Melralia.DBMS.Provider.DzDBConnection(string.Format(
+                "uid=DBA;pwd=sample;host=127.0.0.1;ServerPort=5000;dbf={0};CREATE=TRUE;",
+                Path.Combine(Melralia.DBMS.Provider.DzDBServerInfo.GetServerDbRootDir("127.0.0.1", 5000), "fuzzyv.ddf"))))
+                conn.Open();
+            ExecuteNonQueryCommand(WorkspaceContext, DatabaseTypeExEnum.부가세마감, "CREATE TABLE VAT_CLOSE (YM TEXT, YN TEXT)", null);
+            ExecuteNonQueryCommand(WorkspaceContext, DatabaseTypeExEnum.부가세마감, "INSERT INTO VAT_CLOSE VALUES ({0}, {1})", new object[] { "202606", "Y" });
+            return ExecuteSelectCommand(WorkspaceContext, DatabaseTypeExEnum.부가세마감, "SELECT YM, YN FROM VAT_CLOSE", null).ResultDataSet.Tables[0].Rows.Count;
+        }
+    }
+}
