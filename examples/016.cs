@@ -30,7 +30,7 @@ namespace Examples
             return Fax();
         }
 
-        internal static WorkspaceContext Workspace(string keyLockId)
+        public static WorkspaceContext Workspace(string keyLockId)
         {
             WorkspaceContext wc = new WorkspaceContext { ID = "example", 사용자ID = "admin", 제품코드 = "1", 프로그램명 = "Examples", 키락ID = keyLockId };
             wc.Connection.회사 = "1000";
@@ -39,14 +39,14 @@ namespace Examples
             wc.Connection.서버IP = "127.0.0.1";
             wc.Connection.서버Port = "5000";
             wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
-            wc.Connection.Data["Database"] = Path.Combine(Path.GetTempPath(), "smarta016.db");
+            wc.Connection.Data["Database"] = Path.Combine(Path.GetTempPath(), "smarta-" + Guid.NewGuid().ToString("N") + ".db");
             ((BusinessInfo)wc.Business).BusinessID = "SAPP0080";
             FuzzyFramework.Workspace = new Workspace(wc);
             FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
             return wc;
         }
 
-        internal static int FreePort()
+        public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

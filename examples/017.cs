@@ -21,7 +21,6 @@ namespace Examples
         {
             int seconds = args.Length > 0 ? int.Parse(args[0]) : 1;
             Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", Path.Combine(Path.GetTempPath(), "sdb-017-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
-            File.Delete(Path.Combine(Path.GetTempPath(), "smarta016.db"));
             Example016.Workspace("KL-2026-0001");
 
             Screen017 screen = new Screen017();

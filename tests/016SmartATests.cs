@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Examples;
+using Melralia.BravoVex.SmartA.ExpansionPack;
+using Melralia.BravoVex.SmartA.ExpansionPack.Data;
+using Melralia.BravoVex.SmartA.ExpansionPack.IO;
+using Melralia.BravoVex.SmartA.ExpansionPack.Objects;
+using Melralia.BravoVex.SmartA.ExpansionPack.Security;
+using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("WinForms")]
+    public class SmartA016Tests
+    {
+        static OneShotAPI Api(ServerStandIn.Server server)
+        {
+            OneShotAPI api = new OneShotAPI();
+            api.API.Url = server.BaseUrl + "SmartFax/SmartA.asmx";
+            api.CallBackAPI.Url = server.BaseUrl + "SmartFax/wsCallbackNo.asmx";
+            api.MmsAPI.Url = server.BaseUrl + "SmartFax/ws_PayMms.asmx";
+            return api;
+        }
+
+        [Fact]
+        public void FaxIsSentUntilTheServiceRefusesTheKeys()
+        {
+            int port = Example016.FreePort();
+            using (ServerStandIn.Server server = new ServerStandIn.Server(port, Path.Combine(Path.GetTempPath(), "standin-t016-" + port)))
+            {
+                server.Start();
+                Example016.Workspace("KL-TEST");
+                OneShotAPI api = Api(server);
+                string tif = Path.Combine(Path.GetTempPath(), "t016.tif");
+                File.WriteAllBytes(tif, new byte[] { 0x49, 0x49, 0x2A, 0 });
+                FDOCFax fax = new FDOCFax();
+                fax.FSInfo.FAX_TO = "0212345678";
+
+                Assert.False(api.LogIn());
+                string key;
+                Assert.Equal(2, api.SendFax(tif, fax, out key));
+                Assert.Equal("회사키 오류 입니다.", api.LastError);
+                Assert.Equal("t016.tif", fax.FSInfo.FAX_FILE_NM);
+                Assert.Equal(new[] { "ws_CloudFaxLoginSmartAKeyLock", "ws_FaxSend" },
+                    ServerStandIn.Server.Load("smarta_fax_calls").Select(c => (string)c["op"]).ToArray());
+            }
+        }
+
+        [Fact]
+        public void LoginWithoutKeyLockIdNeverReachesTheService()
+        {
+            int port = Example016.FreePort();
+            using (ServerStandIn.Server server = new ServerStandIn.Server(port, Path.Combine(Path.GetTempPath(), "standin-t016b-" + port)))
+            {
+                server.Start();
+                Example016.Workspace("");
+                OneShotAPI api = Api(server);
+                Assert.Throws<NotSupportedException>(() => api.UniqueKey);
+                Assert.False(api.LogIn());
+                Assert.Empty(ServerStandIn.Server.Load("smarta_fax_calls"));
+            }
+        }
+
+        [Fact]
+        public void SdbProviderWritesAndReadsTheMasterDatabase()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "sdb-t016-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", root);
+            Example016.Workspace("");
+            SDBProvider master = SDBProvider.GetProvider(DatabaseTypeExEnum.마스터);
+            using (var conn = new Melralia.DBMS.Provider.DzDBConnection(string.Format("uid=DBA;pwd=t;host=127.0.0.1;ServerPort=5000;dbf={0};CREATE=TRUE;", master.DbPath)))
+                conn.Open();
+
+            master.Put("CREATE TABLE T (NO INTEGER, NAME TEXT)");
+            Assert.Equal(1, master.Put("INSERT INTO T VALUES ({0}, {1})", new object[] { 7, "O'Neil" }));
+            Assert.Equal("O'Neil", master.Get("SELECT NAME FROM T WHERE NO = {0}", new object[] { 7 }).Tables[0].Rows[0]["NAME"]);
+        }
+
+        [Fact]
+        public void HelpersRoundTripAndValidate()
+        {
+            string aes = EncrypteManager.SmartFaxAESEncrypt("0123456789ABCDEF", "<FSDOC/>");
+            Assert.Equal("<FSDOC/>", EncrypteManager.SmartFaxAESDecrypt("0123456789ABCDEF", aes));
+            byte[] text = Encoding.UTF8.GetBytes(new string('가', 300));
+            Assert.Equal(text, BinaryZipper.Decompress(BinaryZipper.Compress(text)));
+            Assert.False(Validator.IsValidDateString("20260230"));
+            Assert.True(Validator.IsValidDateString("20260228"));
+        }
+    }
+}

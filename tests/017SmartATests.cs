@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Examples;
+using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
+using Melralia.Fuzzy.Data.OleDb;
+using Melralia.Interface.Business;
+using Melralia.Interface.Business.DB;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("WinForms")]
+    public class SmartA017Tests
+    {
+        [Fact]
+        public void ScreenWritesAndReadsRowsThroughItsBusinessLayer()
+        {
+            Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", Path.Combine(Path.GetTempPath(), "sdb-t017-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            IWorkspaceContext wc = Example016.Workspace("KL-TEST");
+            using (Screen017 screen = new Screen017 { WorkspaceContext = wc })
+            {
+                Assert.Equal(2, screen.SaveAndList());
+                Assert.IsType<FORM.SAPP0080.Logics.BusinessProcessLayer>(screen.BusinessProcessLayer);
+            }
+        }
+
+        [Fact]
+        public void KeyLockExceptionStaysOffWithoutACertificate()
+        {
+            IWorkspaceContext wc = Example016.Workspace("KL-TEST");
+            using (Screen017 screen = new Screen017 { WorkspaceContext = wc })
+            {
+                Assert.False(screen.KeyLock);
+                Assert.False(screen.KeyLockEU);
+            }
+        }
+
+        [Fact]
+        public void UserDefinedColumnsComeBackTyped()
+        {
+            IWorkspaceContext wc = Example016.Workspace("");
+            DzDirectCommand command = new DzDirectCommand(wc);
+            command.ExecuteNonQuery(DatabaseTypeEnum.Business, "CREATE TABLE IF NOT EXISTS T017 (AM TEXT)");
+            command.ExecuteNonQuery(DatabaseTypeEnum.Business, "INSERT INTO T017 VALUES ({0})", "1500");
+            DataSet ds = command.ExecuteQuery(DatabaseTypeEnum.Business, "SELECT AM FROM T017", null, new Dictionary<string, Type> { { "AM", typeof(decimal) } });
+            Assert.Equal(typeof(decimal), ds.Tables[0].Columns["AM"].DataType);
+            Assert.Equal(1500m, ds.Tables[0].Rows[0]["AM"]);
+        }
+    }
+}
