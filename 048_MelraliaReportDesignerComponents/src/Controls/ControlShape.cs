@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using System.Drawing.Design;
-using Melralia.ReportDesigner.Components.Environment.ComponentRightsManager;
 
 namespace Melralia.ReportDesigner.Components.Controls
 {
@@ -50,7 +49,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 				// stores raw screen units, so a value read back for the printer is not in the same
 				// units as what was set.
 				if (this.DrawingSources == EDrawingSources.Printer)
-					return this._thickness * Common.DPItoPrintingValue;
+					return this._thickness * Environment.Common.DPItoPrintingValue;
 				else
 					return this._thickness;
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Melralia.ReportDesigner.Components.Data;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using System.ComponentModel.Design.Serialization;
@@ -9,7 +8,6 @@ using Melralia.ReportDesigner.Components.Tools;
 using Melralia.ReportDesigner.Components.Controls;
 using System.Drawing.Printing;
 
-using Melralia.ReportDesigner.Components.ControlDesigner;
 using Melralia.ReportDesigner.FileManager;
 using Melralia.ReportDesigner.Components.DataSchema;
 
@@ -17,11 +15,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 {
     #region Report
     /// <summary>
-    /// Designer surface for one report page; it declares the column and row insertion sides and the
-    /// delegates used for property-window, selection and add-component notifications.
+    /// Designer surface for one report page: the column and row insertion sides. Its attributes and
+    /// delegates stand in uxReport.cs.
     /// </summary>
-    [Serializable]
-    public class uxReport : UserControl
+    public partial class uxReport : UserControl
     {
         public enum AddColPosition
         {
@@ -34,10 +31,6 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             RowTop,
             RowBottom
         }
-
-        public delegate void ShowPorpertyWindow(object sender, EventArgs e);
-        public delegate void SelectObjects();
-        public delegate void AddComponentsEvent();
     }
     #endregion
 }
