@@ -26,6 +26,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 			/// </summary>
 			TopOrLeft = 0,
 			BottomOrRight = 1,
+			/// <summary>어느 쪽도 숨기지 않습니다.</summary>
+			None = 2,
 		}
 		#endregion
 		/// <summary>
