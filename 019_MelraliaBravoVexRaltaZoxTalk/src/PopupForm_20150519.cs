@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Melralia.Fuzzy.Windows.UI.Containers;
-using Melralia.Fuzzy.Windows.UI.GroupBox;
 using Melralia.Fuzzy.Windows.UI.Forms;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 

@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.IO;
 
-using Melralia.Fuzzy.Windows.UI.Controls;
 using Melralia.Fuzzy.Windows.UI.CompositeUI;
 using Melralia.Fuzzy.Windows.UI.Forms;
 using Melralia.Fuzzy.Windows.UI.UIElements;

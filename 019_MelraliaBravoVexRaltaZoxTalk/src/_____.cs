@@ -8,12 +8,8 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
     using Melralia.Framework.Windows.UI.Containers.FlexGrids;
     using Melralia.Fuzzy.Windows.UI.Forms;
     using Melralia.Fuzzy.Windows.UI.UIElements;
-    using Melralia.Fuzzy.Windows.UI.UIElements.Grids;
     using Melralia.Fuzzy.Windows.Interface;
-    using Melralia.Framework.Windows.UI.SuperPlus;
     using C1.Win.C1FlexGrid;
-    using Melralia.Framework.Windows.UI.SuperPlus.Common.ConstValue;
-    using Melralia.Framework.Windows.UI.SuperPlus.Common.Enum;
     using Melralia.BravoVex.RaltaZo.xTalk.Objects;
 
 

@@ -99,7 +99,7 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
 
 			UserSerivce service = new UserSerivce( CorpID, UserID, UserPW );
 			UserLoginResult login = new UserLoginResult();
-			if( !service.Login( out login ) )
+			if( !service.Login( ref login ) )
 			{
 				// A failed login wipes the saved credentials and sets Data4 to "false", so the
 				// next call asks again through the dialog.

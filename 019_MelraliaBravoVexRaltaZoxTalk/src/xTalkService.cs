@@ -20,7 +20,7 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
         /// Which intro address is used depends on IsAppVirtual, which reads the repository again on
         /// every access.
         /// </summary>
-        private static string Url
+        internal static string Url
         {
             get
             {

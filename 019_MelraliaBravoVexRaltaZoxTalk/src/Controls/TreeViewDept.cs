@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using Melralia.Fuzzy.Windows.UI.Containers;
 
 
 namespace Melralia.BravoVex.RaltaZo.xTalk.Controls

@@ -1,4 +1,3 @@
-using Melralia.BravoVex.RaltaZo.HttpContext;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

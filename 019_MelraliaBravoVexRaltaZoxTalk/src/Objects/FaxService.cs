@@ -2,7 +2,6 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
 {
     using C1.Win.C1FlexGrid;
     using Melralia.Framework.Windows.UI.Containers.FlexGrids;
-    using Melralia.Framework.Windows.UI.SuperPlus.Common.ConstValue;
     using System;
     using System.Collections.Generic;
     using System.Data;
