@@ -2,7 +2,11 @@
 // results, fax number, call-back numbers) and the fax REST calls. The fax service's sign-in is a sign-in
 // service: it always refuses, so no company/user key is ever issued, and every send or query made with keys
 // answers "company key error" (2). Each SOAP call is recorded in the store "smarta_fax_calls".
+// The messenger admin server (part 019, JSON over HTTP under /xtalk/): the protocol table, the sign-in (P001,
+// refused), attachment registration (P005) and upload parts (P006), and messages (P013), kept in the stores
+// "xtalk_attachments" and "xtalk_messages"; other protocols answer that they are not served here.
 using System;
+using System.Linq;
 using System.Security;
 using Newtonsoft.Json.Linq;
 
@@ -43,6 +47,68 @@ namespace ServerStandIn
         private static Response FaxRest(Request r)
         {
             return Response.Json(new JObject { ["resultCode"] = "401", ["resultMsg"] = "인증되지 않은 요청입니다. (" + SecurityElement.Escape(r.Path) + ")", ["resultData"] = null }, 401);
+        }
+    
+        private static readonly string[] XTalkProtocols =
+        {
+            "P001", "P005", "P006", "P013", "P602", "P603", "P604", "P605", "P606", "P607", "P608", "P609", "P610", "P611", "P612", "P613",
+            "P615", "P616", "P617", "P618", "P621", "P623", "P701", "P702", "P703", "P704", "P705", "P706", "P707", "P721", "P722", "P723",
+            "P724", "P726", "P741", "P742", "P743", "P744", "P745", "P756", "P902",
+        };
+
+        private static Response XTalk(string code, string message = null, JToken result = null)
+        {
+            return Response.Json(new JObject { ["resultCode"] = code, ["resultMessage"] = message ?? "", ["tId"] = "", ["result"] = result });
+        }
+
+        /// <summary>The protocol table: each code's address on this server.</summary>
+        [Route("/xtalk/protocols", "POST")]
+        private static Response XTalkProtocolTable(Request r)
+        {
+            return XTalk("0", null, new JArray(XTalkProtocols.Select(p => new JObject { ["pId"] = p, ["url"] = "/xtalk/" + p })));
+        }
+
+        [Route("/xtalk/P", "POST")]
+        private static Response XTalkProtocol(Request r)
+        {
+            string code = r.Path.Substring("/xtalk/".Length);
+            if (code == "P006")
+            {
+                // One upload part (multipart form): counted against its attachment.
+                JArray parts = Server.Load("xtalk_attachments");
+                parts.Add(new JObject { ["part"] = true, ["bytes"] = r.Body.Length });
+                Server.Save("xtalk_attachments", parts);
+                return XTalk("0");
+            }
+            JObject request = r.Json;
+            JObject header = (JObject)request["header"];
+            JObject body = (JObject)request["body"];
+            switch (code)
+            {
+                case "P001":
+                    return XTalk("-1", "로그인이 거부되었습니다. (" + (string)body["companyId"] + "/" + (string)body["userId"] + ")");
+                case "P005":
+                {
+                    JArray attachments = Server.Load("xtalk_attachments");
+                    string uid = Guid.NewGuid().ToString("N");
+                    attachments.Add(new JObject { ["uid"] = uid, ["files"] = body["fileName"], ["sizes"] = body["fileSize"] });
+                    Server.Save("xtalk_attachments", attachments);
+                    return XTalk("0", null, new JObject { ["mid"] = attachments.Count.ToString(), ["did"] = "1", ["uid"] = uid, ["blockSize"] = 65536 });
+                }
+                case "P013":
+                {
+                    JArray messages = Server.Load("xtalk_messages");
+                    messages.Add(new JObject
+                    {
+                        ["companyId"] = header["companyId"], ["from"] = header["userId"], ["to"] = body["recvUserId"], ["content"] = body["content"],
+                        ["attachUid"] = body["attachUid"], ["receipt"] = body["receiptYn"], ["secure"] = body["secureYn"],
+                    });
+                    Server.Save("xtalk_messages", messages);
+                    return XTalk("0");
+                }
+                default:
+                    return XTalk("9", "이 서버에서 지원하지 않는 프로토콜입니다: " + code);
+            }
         }
     }
 }
