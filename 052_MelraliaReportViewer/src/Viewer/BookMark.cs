@@ -2,10 +2,7 @@ using System;
 using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.Components.Drawing;
 using System.Windows.Forms;
-using Melralia.ReportDesigner.CustomerFrameWindow;
-using Melralia.ReportDesigner.Components.Logger;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FileManager.VersionFile;
 using System.Data;
 
 namespace Melralia.ReportViewer.Viewer

@@ -1,5 +1,4 @@
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Printing;
 using System.Windows.Forms;
 
 namespace Melralia.ReportViewer.Viewer

@@ -6,28 +6,17 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Integration;
 
 using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Printer;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.ScriptEditor.Script;
 using Melralia.ReportViewer.UI;
 using Melralia.ReportDesigner.Components;
-using DevExpress.Printing.Preview;
 using DevExpress.XtraPrinting.Export.Pdf;
 
-using Quadrocube.Brd;
-using Quadrocube.Jint.Core.Lexer;
-using Quadrocube.Jint.Core.Tree;
-using Quadrocube.Jint.Runtime;
-using Quadrocube.Jint.Tests.Types;
-using Quadrocube.Jint.CompilerServices;
-using Quadrocube.Jint.Environment.Binding;
 using Melralia.BravoVex.AppVirtualzation;
 
 namespace Melralia.ReportViewer.Viewer

@@ -1,17 +1,8 @@
 using DevExpress.XtraPrinting;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Printing;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FrontEnd;
 using Melralia.ReportViewer;
-using Melralia.ReportViewer.FormEvent;
-using Melralia.ReportViewer.Item.Keyword;
-using Melralia.ReportViewer.Lib;
-using Melralia.ReportViewer.PDFForm;
-using Melralia.ReportViewer.PreView;
-using Melralia.ReportViewer.Security;
 using Melralia.ReportViewer.UI;
-using Melralia.ReportViewer.UI.Common;
 using Melralia.ReportViewer.UI.customTab;
 using Localization;
 using System;

@@ -11,7 +11,6 @@ using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.Components.Dialog;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Viewer;
 using System.IO;
 using System.ComponentModel;
 

@@ -22,14 +22,9 @@ using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Controls.DynamicTable;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.GraphingLibrary.Theme;
-using Melralia.ReportDesigner.Components.Localization;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.Script;
-using Melralia.ReportDesigner.Components.Helpers;
 using Melralia.ReportViewer.UI;
 
-using DevExpress.Printing.Core.PdfExport;
 using System.Drawing.Drawing2D;
 
 namespace Melralia.ReportViewer.Viewer

@@ -12,20 +12,13 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Melralia.ReportDesigner.Components;
-using Melralia.ReportDesigner.Components.Controls.Label;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FileManager.ReportTemplateV2;
-using Melralia.ReportDesigner.Report.PrintEnum;
-using Melralia.ReportViewer.ScriptEngine;
 using Melralia.ReportViewer.UI;
 using Localization;
 using Microsoft.Win32;
-using Melralia.ReportViewer.FormulaEdit;
-using Melralia.ReportViewer.FormulaEdit.Admin.UI;
-using Melralia.ReportViewer.Viewer.Question;
 using DevExpress.XtraPrinting;
 #endregion
 

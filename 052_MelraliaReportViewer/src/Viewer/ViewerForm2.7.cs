@@ -12,12 +12,9 @@ using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.DataSchema;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.Drawing.Printing;
 using DevExpress.XtraPrinting;
-using Melralia.ReportViewer.Doc;
 using System.Drawing.Imaging;
 using Localization;
-using Melralia.ReportDesigner.FileManager.Logic;
 
 namespace Melralia.ReportViewer.Viewer
 {

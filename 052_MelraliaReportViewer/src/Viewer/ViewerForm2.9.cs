@@ -11,21 +11,15 @@ using System.Windows.Forms;
 using Melralia.ReportDesigner;
 using Melralia.ReportDesigner.Components;
 using Melralia.ReportDesigner.Components.Bands;
-using Melralia.ReportDesigner.Components.ComboGridControl;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Controls.Cell;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
-using Melralia.ReportDesigner.Components.Controls.FixedBand;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
 using Melralia.ReportDesigner.Components.Controls.Table;
-using Melralia.ReportDesigner.Components.Dataset;
 using Melralia.ReportDesigner.Components.Dialog;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportViewer.Viewer.Dialog;
-using Melralia.ReportViewer.Viewer.Helper;
-using Melralia.ReportViewer.Viewer.Preview;
 using Melralia.ReportViewer.UI;
 using Localization;
 
@@ -747,11 +741,6 @@ namespace Melralia.ReportViewer.Viewer
 
 		}
 
-		public enum TiffSaveType
-		{
-			FileMode
-			, StreamMode
-		}
 		public void ExportTiffForFax()
 		{
 			ExportTiffForFax(1, this.TotalPage, string.Empty, false, TiffSaveType.FileMode);

@@ -1,13 +1,7 @@
 using DevExpress.XtraPrinting;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Printing;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FrontEnd;
 using Melralia.ReportViewer;
-using Melralia.ReportViewer.FormEvent;
-using Melralia.ReportViewer.PDFForm;
-using Melralia.ReportViewer.PreView;
-using Melralia.ReportViewer.Security;
 using Melralia.ReportViewer.UI;
 using Localization;
 using System;

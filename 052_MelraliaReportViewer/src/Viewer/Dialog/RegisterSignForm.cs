@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Language;
 
 namespace Melralia.ReportViewer.Viewer.Dialog
 {
