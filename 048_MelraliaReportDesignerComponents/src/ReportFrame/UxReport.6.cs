@@ -4,26 +4,14 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using Melralia.ReportDesigner.Components.BarCode;
-using Melralia.ReportDesigner.Components.Barcode;
 using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Controls.Chart;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
 using Melralia.ReportDesigner.Components.Controls.DynamicTable;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Graphics;
-using Melralia.ReportDesigner.Components.InterfaceObject;
-using Melralia.ReportDesigner.Components.QRCode;
-using Melralia.ReportDesigner.Components.Undo;
-using Melralia.ReportDesigner.Components.UndoEdit;
-using Melralia.ReportDesigner.Components.Enums;
-using Melralia.ReportDesigner.Components.RulesObject;
-using Melralia.ReportDesigner.Components.Paint;
-using Melralia.ReportDesigner.Components.Drawing.Objects.util;
 
 namespace Melralia.ReportDesigner.Components.ReportFrame
 {
@@ -44,15 +32,15 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     // The state is snapshotted before the edit so the history entry can restore
                     // the table as it was. _isSaveTable is cleared only after the command has been
                     // recorded.
-                    Common._isSaveTable = true;
-                    Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                    Environment.Common._isSaveTable = true;
+                    Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                     (ob.Parent as ControlTable).ExchangeLabelContents();
-                    if (Common._commandFactory.commandChangeState != null)
+                    if (Environment.Common._commandFactory.commandChangeState != null)
                     {
                         // A history entry is added only when a before-state command exists,
                         // pairing the old layer state with the state after the edit.
-                        Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                        Common._isSaveTable = false;
+                        Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                        Environment.Common._isSaveTable = false;
                     }
                     RefreshTest();
                 }
@@ -68,8 +56,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 // Any other AddColPosition value still records an undo step, but the table is left
                 // unchanged.
                 if (colPostion == AddColPosition.ColLeft)
@@ -80,10 +68,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     (ob.Parent as ControlTable).InsertRightColumn();
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -98,8 +86,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
                 if (rowPostion == AddRowPosition.RowTop)
                 {
                     (ob.Parent as ControlTable).InsertTopRow();
@@ -108,10 +96,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
                     (ob.Parent as ControlTable).InsertBottomRow();
                 }
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -126,14 +114,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlTable).DeleteColumnLabels();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -144,14 +132,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is TableLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlTable).DeleteRowLabels();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 }
                 RefreshTest();
             }
@@ -166,14 +154,14 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ComponentsObject ob = ReportTemplate.SelectedObjectList[ReportTemplate.SelectedObjectList.Count - 1];
             if (ob is DynamicTableTitleLabel || ob is DynamicTableValueLabel)
             {
-                Common._isSaveTable = true;
-                Common._commandFactory.CommandChangeStateExcute(Common.UxReport.Report.Layers);
+                Environment.Common._isSaveTable = true;
+                Environment.Common._commandFactory.CommandChangeStateExcute(Environment.Common.UxReport.Report.Layers);
 
                 (ob.Parent as ControlDynamicTable).ChangeTitletoValue();
-                if (Common._commandFactory.commandChangeState != null)
+                if (Environment.Common._commandFactory.commandChangeState != null)
                 {
-                    Common.UxReport.AddCommandToHistory(Common._commandFactory.CommandChangeNewStateExcute(Common.UxReport.Report.Layers));
-                    Common._isSaveTable = false;
+                    Environment.Common.UxReport.AddCommandToHistory(Environment.Common._commandFactory.CommandChangeNewStateExcute(Environment.Common.UxReport.Report.Layers));
+                    Environment.Common._isSaveTable = false;
                 } 
                 RefreshTest();
             }
@@ -365,7 +353,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     control.ParentID = ob.ParentID;
                     control.Parent = ob.Parent;
                     control.Name = getNextComponentName(control.GetType().Name);
-                    Common.SetParent(control);
+                    Environment.Common.SetParent(control);
                     (ob.Parent as BandObject).ControlList.Add(control);
                     (ob.Parent as BandObject).ControlList.Remove(ob);
                     control.Selected = true;
@@ -377,7 +365,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 // would throw.
                 controlList.Clear();
                 controlList.AddRange(tableList);
-                Common._isReDrawTreeNode = true;
+                Environment.Common._isReDrawTreeNode = true;
                 SelectEvent();
                 LabelpropertyChangeAfter();
             }
