@@ -53,7 +53,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         public enum ProductType
         {
             Splus = 0,
-            SBook = 1
+            SBook = 1,
+            Default = Splus
         }
 
         protected enum BackColorType

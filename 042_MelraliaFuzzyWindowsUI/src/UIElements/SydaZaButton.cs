@@ -69,7 +69,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
     {
         public enum ButtonStyle
         {
-            Normal, CodeHelp, Arrow_1, Arrow_2, MenuButton
+            Normal, CodeHelp, Arrow_1, Arrow_2, MenuButton,
+            SMALL_HELP = CodeHelp
         }
 
         public enum ArrowDirection

@@ -1049,6 +1049,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             One = 1,
 
             Two = 2,
+
+            // The names the condition controls use: one calendar, or a from/to pair.
+            SINGLE_CAL = One, SINGAL = One, MONTH_FORMAT = One,
+            TWO = Two, ALL = Two, PERIOD_FORMAT = Two,
         }
 
         /// <summary>

@@ -1584,7 +1584,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 		#region public Enum
 		public enum ComboTypes
-		{ None = 0, TypeCombo, MonthCombo, DayCombo, }
+		{ None = 0, TypeCombo, MonthCombo, DayCombo,
+		  Normal = None, Code_Name = TypeCombo, NumberComboBox = MonthCombo, }
 		#endregion
 
 		#region Public class

@@ -28,7 +28,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			One = 0,
 			Two,
-			Three
+			Three,
+			Red,
+			None,
+			NONE = None
 		}
 		/// <summary>
 		/// 단계별 라벨 종류
@@ -40,7 +43,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			Three,
 			Four,
 			Five,
-			Disable
+			Disable,
+			None,
+			NONE = None
 		}
 		/// <summary>
 		/// 라벨의 종류
@@ -50,7 +55,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			None = 0,
 			Step,
 			DeadLine,
-			TitleLabel			
+			TitleLabel,
+			Title = TitleLabel
 		}
 		/// <summary>
 		/// 타이틀 라벨 종류
@@ -58,7 +64,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		public enum TitleLabelType
 		{
 			Image = 0,
-			UnderLine
+			UnderLine,
+			Large
 		}
 		/// <summary>
 		/// UI패턴
