@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Melralia.Common.Controls;
-using Melralia.Common.Controls.DatePicker;
-using Melralia.Common.Forms;
-using Melralia.Common.Util;
-using Melralia.Fuzzy.Core.Managers;
 using Melralia.Fuzzy.Windows.UI.CompositeUI;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Framework.Windows.Shared.Common;
-using Melralia.Framework.Windows.Shared.Util;
 using Melralia.Interface.Business.DB;
 using Melralia.Interface.Business.View;
+using ICodeHelp = Melralia.Interface.Business.View.IBusinessCodeHelp;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 using Melralia.Fuzzy.Windows.UI.UIElements;
-using Melralia.Framework.Windows.Shared;
 
 namespace Melralia.SPlus.Dev3.Business.BpControls {
     public class BpControlUtil {

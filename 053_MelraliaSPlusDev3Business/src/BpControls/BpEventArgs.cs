@@ -1,5 +1,4 @@
 using System;
-using Melralia.Common.Util;
 using Melralia.Fuzzy.Windows.Interface;
 using System.Windows.Forms;
 using Melralia.Framework.Windows.Interfaces;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Melralia.Common.BpControls;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI.UIElements;
-using Melralia.Fuzzy.Windows.UI.UIPages;
 using Melralia.Framework.Windows.Shared.Common;
 
 namespace Melralia.SPlus.Dev3.Business.BpControls

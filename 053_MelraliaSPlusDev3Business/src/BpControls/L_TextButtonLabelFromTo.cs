@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Melralia.Common.BpBase;
-using Melralia.Common.Controls;
-using Melralia.Common.Util;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI.UIElements;
 

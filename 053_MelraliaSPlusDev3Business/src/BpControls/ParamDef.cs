@@ -2,17 +2,11 @@ using System.Windows.Forms;
 
 using Melralia.Fuzzy.Windows.UI.Configure;
 using Melralia.Fuzzy.Windows.Interface;
-using Melralia.Framework.Windows.UI.Utils;
-using Melralia.Fuzzy.Windows.UI.Mapping;
-using Melralia.Fuzzy.Windows.Data;
-using Melralia.Fuzzy.Windows.Controls;
 using Melralia.Fuzzy.Windows.UI;
 
 using Melralia.Interface.Data;
 using Melralia.Interface.Business.Object;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
-using Dzc = Melralia.Common.Controls;
-using Melralia.Common.BpControls;
 
 namespace Melralia.SPlus.Dev3.Business.BpControls
 {

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using Melralia.Common.Forms;
-using Melralia.Common.Forms.Help;
-using Melralia.Common.Controls;
-using Melralia.Windows.Print;
 
 namespace Melralia.SPlus.Dev3.Business.Dialog {
     partial class Bill36524Dialog {

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Melralia.Common.BpControls;
-using Melralia.Common.Forms.Help;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Framework.Windows.UI.Misc;
 using System.Collections.Generic;
 using Melralia.Fuzzy.Windows.UI.Forms;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Melralia.Fuzzy.Windows.Controls;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI;
 using Melralia.Fuzzy.Windows.UI.Configure;
@@ -393,7 +392,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
                 _eBankID = Util.Str(item1.Data1);
 
                 if (item1.Data2 != null && (item1.Data2.Contains("!@") || item1.Data2.Contains("#@") || item1.Data2.Contains("$@")))
-                    _eBankPW = Util.Str(Security._DecoderString(item1.Data2));
+                    _eBankPW = Util.Str(CONTROL.SecurityIPLUS.Security._DecoderString(item1.Data2));
                 else
                     _eBankPW = Util.Str(item1.Data2);
 
@@ -432,7 +431,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
                 GetConfig(out fConfig, out item1, out item2);
 
                 item1.Data1 = _ID;
-                item1.Data2 = Security._EncoderString(_PW);
+                item1.Data2 = CONTROL.SecurityIPLUS.Security._EncoderString(_PW);
                 item2.Data1 = _AUTO.ToString();
 
                 fConfig.Write();

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Melralia.Fuzzy.Windows.Controls;
-using Melralia.Framework.Windows.Controls;
 using Melralia.Framework.Windows.Interfaces;
 
 namespace Melralia.SPlus.Dev3.Business.HelpHelper
