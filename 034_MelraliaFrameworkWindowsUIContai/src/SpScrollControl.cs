@@ -31,6 +31,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         [Browsable(false)] public VScrollBar VScrollBar { get { return _vBar; } }
         /// <summary>세로 스크롤 중에 위치 말풍선을 보일지 여부</summary>
         [DefaultValue(false)] public bool VerticalScrollTips { get; set; }
+        /// <summary>세로 스크롤 말풍선의 형식 ({0}: 현재 행, {1}: 전체 행)</summary>
+        [DefaultValue("")] public string ScrollTipFormat { get; set; } = string.Empty;
+        /// <summary>컨트롤 테두리 종류</summary>
+        [DefaultValue(BorderStyle.None)] public BorderStyle BorderStyle { get; set; } = BorderStyle.None;
 
         [DefaultValue(false)]
         public bool HScroll { get { return _hBar.Visible; } set { if (_hBar.Visible != value) { _hBar.Visible = value; LayoutScrollBars(); } } }
