@@ -70,7 +70,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         public enum ButtonStyle
         {
             Normal, CodeHelp, Arrow_1, Arrow_2, MenuButton,
-            SMALL_HELP = CodeHelp
+            SMALL_HELP = CodeHelp,
+            SmallButton = Normal
         }
 
         public enum ArrowDirection

@@ -30,6 +30,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			Two,
 			Three,
 			Red,
+			Middle,
 			None,
 			NONE = None
 		}
