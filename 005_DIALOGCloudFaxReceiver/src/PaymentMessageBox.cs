@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Melralia.Fuzzy.Framework.Windows.Sql;
 
 namespace DIALOG.CloudFaxReceiver
 {

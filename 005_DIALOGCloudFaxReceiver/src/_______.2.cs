@@ -1,18 +1,10 @@
 using System;
 using System.Data;
 
-using Melralia.Common.Forms.Help;
-using Melralia.Common.Controls;
-using Melralia.Common.BpControls;
 
 
 using System.Windows.Forms;
-using Melralia.Common.Util;
-using Melralia.Common.Utils;
-using Melralia.Common.Forms;
-using Melralia.ERPU.MF.CloudFaxReceiver;
 using System.Drawing;
-using Melralia.ERPU;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
 using Melralia.BravoVex.SmartA.ExpansionPack;
 using Melralia.Fuzzy.Windows.UI.Forms;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.ComponentModel;
 
-using Melralia.Windows.Print;
 
 using Melralia.BravoVex.SmartA.ExpansionPack;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;

@@ -303,7 +303,7 @@ namespace DIALOG.CloudFaxReceiver.Ctl
         private void btnRegister_Click(object sender, Melralia.Framework.Windows.Interfaces.DzMouseEventArgs e)
         {
             string cno = this._세무대리여부 && !string.IsNullOrEmpty(this._cno_세무대리) ? this._cno_세무대리 : this._cno;
-            DIALOG.CloudFaxReceiver.Ctl.발신담당자등록 발신자 = new 발신담당자등록(this._OneShotAPI, cno);
+            DIALOG.CloudFaxReceiver.발신담당자등록 발신자 = new 발신담당자등록(this._OneShotAPI, cno);
             발신자.ShowDialog();
         }
     }
