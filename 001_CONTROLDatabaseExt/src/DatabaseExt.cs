@@ -67,7 +67,7 @@ namespace CONTROL.DatabaseExt
                 }
                 else if (DB_TYPE == eDB_TYPE.COMPANY)
                 {
-                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\FUZZY1." + dbExtension);
+                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사, "FUZZY1." + dbExtension);
                 }
                 else if (DB_TYPE == eDB_TYPE.GISU)
                 {
@@ -77,7 +77,7 @@ namespace CONTROL.DatabaseExt
                     // folder, and a path is returned only if CheckDbExist confirms that database.
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.GISU) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY2." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY2." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.YEAR)
@@ -88,7 +88,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, year, (int) eDB_TYPE.YEAR) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + year + "\\FUZZY3." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, year, "FUZZY3." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN)
@@ -97,7 +97,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.BUBIN) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY4." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY4." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN_M)
@@ -110,7 +110,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.LOGISTICS) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY6." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY6." + dbExtension);
                     }
                 }
             }
@@ -149,7 +149,7 @@ namespace CONTROL.DatabaseExt
                 }
                 else if (DB_TYPE == eDB_TYPE.COMPANY)
                 {
-                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\FUZZY1." + dbExtension);
+                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사, "FUZZY1." + dbExtension);
                 }
                 else if (DB_TYPE == eDB_TYPE.GISU)
                 {
@@ -157,7 +157,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.GISU) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY2." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY2." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.YEAR)
@@ -166,7 +166,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, year, (int) eDB_TYPE.YEAR) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + year + "\\FUZZY3." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, year, "FUZZY3." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN)
@@ -175,7 +175,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.BUBIN) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY4." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY4." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN_M)
@@ -188,7 +188,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.LOGISTICS) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY6." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY6." + dbExtension);
                     }
                 }
             }
@@ -227,7 +227,7 @@ namespace CONTROL.DatabaseExt
                 }
                 else if (DB_TYPE == eDB_TYPE.COMPANY)
                 {
-                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\FUZZY1." + dbExtension);
+                    strRet = Path.Combine(dbRootPath, ctx.Connection.회사, "FUZZY1." + dbExtension);
                 }
                 else if (DB_TYPE == eDB_TYPE.GISU)
                 {
@@ -235,7 +235,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.GISU) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY2." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY2." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.YEAR)
@@ -244,7 +244,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, year, (int) eDB_TYPE.YEAR) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + year + "\\FUZZY3." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, year, "FUZZY3." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN)
@@ -253,7 +253,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.BUBIN) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY4." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY4." + dbExtension);
                     }
                 }
                 else if (DB_TYPE == eDB_TYPE.BUBIN_M)
@@ -266,7 +266,7 @@ namespace CONTROL.DatabaseExt
 
                     if (CommonProcedure.CheckDbExist(ctx, ctx.Connection.회사, gisu, (int) eDB_TYPE.LOGISTICS) == true)
                     {
-                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사 + "\\" + gisu + "\\FUZZY6." + dbExtension);
+                        strRet = Path.Combine(dbRootPath, ctx.Connection.회사, gisu, "FUZZY6." + dbExtension);
                     }
                 }
             }

@@ -16,7 +16,7 @@ namespace CONTROL.DatabaseExt
 
 		string m_Title = "";
 		string m_CLASS_ID = "";
-		string FilePath = Directory.GetCurrentDirectory() + "\\Log\\";
+		string FilePath = Path.Combine(Directory.GetCurrentDirectory(), "Log") + Path.DirectorySeparatorChar;
 		int m_nStep = 0;
 
 		string m_path = "Melralia/Digital/ScopeLog";
@@ -42,7 +42,7 @@ namespace CONTROL.DatabaseExt
 
 			// FilePath is the Log folder of the current directory plus TimeScope, and it is
 			// created on demand.
-			FilePath += "TimeScope\\";
+			FilePath += "TimeScope" + Path.DirectorySeparatorChar;
 
 			if (Directory.Exists(FilePath) == false)
 			{
@@ -73,7 +73,7 @@ namespace CONTROL.DatabaseExt
 			m_Title = Name;
 			m_StartTime = DateTime.Now;
 
-			FilePath += "TimeScope\\";
+			FilePath += "TimeScope" + Path.DirectorySeparatorChar;
 
 			if (Directory.Exists(FilePath) == false)
 			{
@@ -89,7 +89,7 @@ namespace CONTROL.DatabaseExt
 		{
 			if (m_WriteToFile.ToUpper() != "TRUE")
 			{
-				if (File.Exists(FilePath + "TimeScope\\ViewTime.txt")) File.Delete(FilePath + "TimeScope\\ViewTime.txt");
+				if (File.Exists(Path.Combine(FilePath, "TimeScope", "ViewTime.txt"))) File.Delete(Path.Combine(FilePath, "TimeScope", "ViewTime.txt"));
 			}
 			else
 			{

@@ -2087,7 +2087,7 @@ namespace CONTROL.SecurityIPLUS
             {
                 string Location = System.Windows.Forms.Application.StartupPath;
                 System.DateTime NowDate = System.DateTime.Now;
-                string tmpFileName = string.Format("{0}\\{1:D4}{2:D2}{3:D2}{4:D2}{5:D2}{6:D2}.DNMSG", Location, NowDate.Year, NowDate.Month, NowDate.Day, NowDate.Hour, NowDate.Minute, NowDate.Second);
+                string tmpFileName = System.IO.Path.Combine(Location, string.Format("{0:D4}{1:D2}{2:D2}{3:D2}{4:D2}{5:D2}.DNMSG", NowDate.Year, NowDate.Month, NowDate.Day, NowDate.Hour, NowDate.Minute, NowDate.Second));
 
                 string[] FileNames = System.IO.Directory.GetFiles(Location, "*.DNMSG");
 
@@ -2120,7 +2120,7 @@ namespace CONTROL.SecurityIPLUS
             {
                 foreach (string fileName in FileNames)
                 {
-                    string fileDateTime = fileName.Replace(Location, "").Replace(@"\", "").Replace(".DNMSG", "");
+                    string fileDateTime = System.IO.Path.GetFileNameWithoutExtension(fileName);
 
                     if (fileDateTime.Length == 14)
                     {
