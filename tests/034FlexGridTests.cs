@@ -80,6 +80,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TypedDateFillsTheMaskAndIsStoredWithoutSeparators()
+        {
+            WithGrid((form, grid) =>
+            {
+                grid.Cols["MEMO"].MaskType = SpMaskTypeEnum.FullDate;
+                SpFlexGridControlBase inner = grid.InnerGridControl;
+                int row = RowOf(grid, "rent"), col = grid.Cols["MEMO"].Index;
+                inner.Select(row, col);
+                Assert.True(inner.StartEditing(row, col, '2'));
+                foreach (char c in "0240105")
+                {
+                    Message m = Message.Create(inner.Editor.Handle, 0x0102, (IntPtr)c, (IntPtr)1);
+                    inner.Editor.WindowTarget.OnMessage(ref m);
+                }
+                Assert.Equal("2024-01-05", inner.Editor.Text);
+                inner.FinishEditing();
+                Assert.Equal("20240105", grid.GetData(row, "MEMO"));
+            });
+        }
+
+        [Fact]
         public void EditingALookupColumnRaisesCodeHelp()
         {
             WithGrid((form, grid) =>
