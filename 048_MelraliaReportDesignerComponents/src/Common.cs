@@ -18,7 +18,6 @@ using Melralia.ReportDesigner.Components.DataSchema;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Tools;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.RunTime;
 using Melralia.ReportDesigner.Components.Commands;
 using Melralia.ReportDesigner.FileManager;
 using System.Drawing.Text;
@@ -92,7 +91,15 @@ namespace Melralia.ReportDesigner.Components
             private static string GetShortPath(string path)
             {
                 StringBuilder s = new StringBuilder(MAX_PATH);
-                GetShortPathName(path, s, MAX_PATH);
+                try
+                {
+                    GetShortPathName(path, s, MAX_PATH);
+                }
+                catch (EntryPointNotFoundException)
+                {
+                    // No short names where kernel32 is not there: the long path is used as it is.
+                    return path;
+                }
                 return s.ToString();
             }
 
@@ -399,7 +406,7 @@ namespace Melralia.ReportDesigner.Components
 			public static List<string> GetSimilarNameList(ComponentsObject report, string componentType)
 			{
 				List<string> nameList = new List<string>();
-				List<ComponentsObject> componentList = report.GetChildComponent<ComponentsObject>(true);
+				List<ComponentsObject> componentList = new List<ComponentsObject>(report.GetChildComponent<ComponentsObject>(true));
 				foreach (ComponentsObject item in componentList)
 				{
 					if (!string.IsNullOrEmpty(item.Name) && item.Name.Contains(componentType))
@@ -499,7 +506,7 @@ namespace Melralia.ReportDesigner.Components
                     fileName = System.IO.Path.GetFileNameWithoutExtension(reportTemplate.SavedLocation);
                     // The DRC sits next to the saved file with the same base name, so "C:\r\a.DRF"
                     // gives "C:\r\a.DRC". A null template gives "".
-                    fileFullPath = string.Format("{0}\\{1}.DRC", filePath, fileName);
+                    fileFullPath = System.IO.Path.Combine(filePath, fileName + ".DRC");
 
                 }
                 return fileFullPath;
@@ -898,7 +905,7 @@ namespace Melralia.ReportDesigner.Components
 						{
 							// FileInformation and ManyLanguages use pregenerated serializer
 							// classes rather than building an XmlSerializer at run time.
-							XmlSerializer serializer = new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer();
+							XmlSerializer serializer = new XmlSerializer(typeof(FileInformation));
 							fileInformation = serializer.Deserialize(kvp.Value) as FileInformation;
 							if (fileInformation == null)
 							{
@@ -911,7 +918,7 @@ namespace Melralia.ReportDesigner.Components
 							{
                                 try
                                 {
-                                    XmlSerializer serializer = new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer();
+                                    XmlSerializer serializer = new XmlSerializer(typeof(ManyLanguages));
                                     manyLanguages = serializer.Deserialize(kvp.Value) as ManyLanguages;
                                 }
                                 catch (Exception)
@@ -1168,14 +1175,14 @@ namespace Melralia.ReportDesigner.Components
 					entries.Add(folderName + ZipEntries.DataTree.ToString(), stream);
 
 					stream = new MemoryStream();
-					new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer().Serialize(stream, reportTemplate.FileInformation);
+					new XmlSerializer(typeof(FileInformation)).Serialize(stream, reportTemplate.FileInformation);
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.FileInformation.ToString(), stream);
 
 					stream = new MemoryStream();
 					writer = XmlWriter.Create(stream, configSettings);
 
-                    new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer().Serialize(writer, reportTemplate.ManyLanguages);
+                    new XmlSerializer(typeof(ManyLanguages)).Serialize(writer, reportTemplate.ManyLanguages);
 	                
 
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
@@ -1266,13 +1273,13 @@ namespace Melralia.ReportDesigner.Components
 					entries.Add(folderName + ZipEntries.DataTree.ToString(), stream);
 
 					stream = new MemoryStream();
-					new Microsoft.Xml.Serialization.GeneratedAssembly.FileInformationSerializer().Serialize(stream, reportTemplate.FileInformation);
+					new XmlSerializer(typeof(FileInformation)).Serialize(stream, reportTemplate.FileInformation);
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.FileInformation.ToString(), stream);
 
 					stream = new MemoryStream();
 					writer = XmlWriter.Create(stream, configSettings);
-                    new Microsoft.Xml.Serialization.GeneratedAssembly.ManyLanguagesSerializer().Serialize(writer, reportTemplate.ManyLanguages);
+                    new XmlSerializer(typeof(ManyLanguages)).Serialize(writer, reportTemplate.ManyLanguages);
                     
 					stream.Seek(0, SeekOrigin.Begin); //반드시 필요함
 					entries.Add(folderName + ZipEntries.ManyLanguages.ToString(), stream);
@@ -1618,7 +1625,7 @@ namespace Melralia.ReportDesigner.Components
 			{
 				// Direct children are linked first and then visited recursively, so every
 				// descendant's Parent and ParentID point at its immediate owner.
-				List<ComponentsObject> list = parent.GetChildComponent<ComponentsObject>(false);
+				List<ComponentsObject> list = new List<ComponentsObject>(parent.GetChildComponent<ComponentsObject>(false));
 				foreach (ComponentsObject item in list)
 				{
 					item.Parent = parent;
