@@ -2,7 +2,7 @@
 // machine; a run sets it to the stand-in's port with Settings.Default["..."] = url.
 namespace CONTROL.DatabaseExt.Properties
 {
-    internal sealed partial class Settings : System.Configuration.ApplicationSettingsBase
+    public sealed partial class Settings : System.Configuration.ApplicationSettingsBase
     {
         private static Settings defaultInstance = (Settings)System.Configuration.ApplicationSettingsBase.Synchronized(new Settings());
 
