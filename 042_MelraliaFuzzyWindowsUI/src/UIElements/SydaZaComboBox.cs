@@ -1585,7 +1585,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		#region public Enum
 		public enum ComboTypes
 		{ None = 0, TypeCombo, MonthCombo, DayCombo,
-		  Normal = None, Code_Name = TypeCombo, NumberComboBox = MonthCombo, }
+		  Normal = MonthCombo, Code_Name = TypeCombo, NumberComboBox = MonthCombo, }
 		#endregion
 
 		#region Public class
