@@ -54,6 +54,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             Splus = 0,
             SBook = 1,
+            Normal = 2,
             Default = Splus
         }
 
