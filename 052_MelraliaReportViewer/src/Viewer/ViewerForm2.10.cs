@@ -99,7 +99,7 @@ namespace Melralia.ReportViewer.Viewer
                             _reportTemplate.FileInformation.FileAlias = addForm.DocumentName;
                             _reportTemplate.SavedLocation = strFileFullPath;
 
-                            saveFileName = Common.SaveUser(_reportTemplate, FileMode.CreateNew);
+                            saveFileName = Melralia.ReportDesigner.Components.Environment.Common.SaveUser(_reportTemplate, FileMode.CreateNew);
                             EndSaveFileEventArgs e = new EndSaveFileEventArgs();
                             e.SaveFileName = Path.Combine(drfUserSavePath, saveFileName);
                             e.AliasName = _reportTemplate.FileInformation.FileAlias;
@@ -317,7 +317,7 @@ namespace Melralia.ReportViewer.Viewer
                 _isLoadDRA = true;
                 Cursor = Cursors.WaitCursor;
                 {
-                    draList = Common.LoadDraFile(strFilePath);
+                    draList = Melralia.ReportDesigner.Components.Environment.Common.LoadDraFile(strFilePath);
                     treeView1.Nodes.Clear();
                     foreach (BookMark book in BookMarkList)
                         book.Dispose();
@@ -333,7 +333,7 @@ namespace Melralia.ReportViewer.Viewer
                         foreach (string draFile in draList)
                         {
                             tmp_path = System.IO.Path.Combine(pintTempPath, draFile);
-                            VirturePrintItems virtureTemp = Common.LoadDrvFile(tmp_path);
+                            VirturePrintItems virtureTemp = Melralia.ReportDesigner.Components.Environment.Common.LoadDrvFile(tmp_path);
                             if (virtureTemp != null)
                             {
                                 var xmlPath = System.IO.Path.Combine(pintTempPath, System.IO.Path.GetFileNameWithoutExtension(virtureTemp.BookMark) + ".xml");
@@ -347,9 +347,9 @@ namespace Melralia.ReportViewer.Viewer
                                         virtureTemp.DataSet = null;
                                     }
                                 }
-                                Common.SetParent(virtureTemp.ReportTemplate);
+                                Melralia.ReportDesigner.Components.Environment.Common.SetParent(virtureTemp.ReportTemplate);
                                 BookMark book = new BookMark();
-                                Common.SourceObjectCloneType = CloneType.NotCreateName;
+                                Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.PreviousObject;
                                 book.ReportTemplateOrign = virtureTemp.ReportTemplate;
                                 book.ReportTemplate = virtureTemp.ReportTemplate.Clone() as ReportTemplate;
                                 foreach (Report rep in book.ReportTemplate.ReportList)
@@ -360,7 +360,7 @@ namespace Melralia.ReportViewer.Viewer
                                         rep.Margin.X += (-10)*3.8f;
                                     }
                                 }
-                                Common.SourceObjectCloneType = CloneType.Normal;
+                                Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.CreateObject;
 
                                 book.GlobalInfo = new globalprintinfo();
                                 book.AliasName = virtureTemp.BookMark;
@@ -382,7 +382,7 @@ namespace Melralia.ReportViewer.Viewer
                                 {
                                     book.DataFormatDic = virtureTemp.DataFormatDic.Copy();
                                 }
-                                Common.SaveRPTFile(book.AliasName, book.ReportTemplateOrign);
+                                Melralia.ReportDesigner.Components.Environment.Common.SaveRPTFile(book.AliasName, book.ReportTemplateOrign);
                                 book.ReportTemplateOrign.Dispose();
                                 book.ReportTemplateOrign = null;
                                 BookMarkList.Add(book);
@@ -428,16 +428,16 @@ namespace Melralia.ReportViewer.Viewer
             try
             {
                 WriteLog("WebViewer Client Working Start");
-                VirturePrintItems virtureTemp = Common.LoadDrv(fileFullPath);
+                VirturePrintItems virtureTemp = Melralia.ReportDesigner.Components.Environment.Common.LoadDrv(fileFullPath);
                 WriteLog(string.Format("Print File Loading : {0}", fileFullPath));
                 if (virtureTemp != null)
                 {
                     WriteLog("FileContents is Not Null");
                     BookMark book = new BookMark();
-                    Common.SourceObjectCloneType = CloneType.NotCreateName;
+                    Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.PreviousObject;
                     book.ReportTemplateOrign = virtureTemp.ReportTemplate;
                     book.ReportTemplate = virtureTemp.ReportTemplate.Clone() as ReportTemplate;
-                    Common.SourceObjectCloneType = CloneType.Normal;
+                    Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.CreateObject;
 
                     book.GlobalInfo = new globalprintinfo();
                     BookMarkList.Add(book);
@@ -636,11 +636,11 @@ namespace Melralia.ReportViewer.Viewer
             {
                 foreach (ControlLabel control in rep.GetChildComponent<ControlLabel>(true))
                 {
-                    if (control.DataType == DataTypes.FieldValue)
+                    if (control.DataType == DataTypes.DataLabel)
                     {
                         dt.Rows.Add(new object[] { rep.Name, control.Name, control.Id, control.FieldName, "" });
                     }
-                    else if (control.DataType == DataTypes.ParameterValue)
+                    else if (control.DataType == DataTypes.ParameterLabel)
                     {
                         dt.Rows.Add(new object[] { rep.Name, control.Name, control.Id, "", control.ParameterName });
                     }
@@ -717,7 +717,7 @@ namespace Melralia.ReportViewer.Viewer
             {
                 foreach (ControlLabel _control in _reportTemplate.GetChildComponent<ControlLabel>(true))
                 {
-                    if (_control.DrawingType != EdrawType.Rectangle || _control.BackGroundColor == Color.Transparent || _control.BackGroundColor == Color.White)
+                    if (_control.DrawingType != EdrawType.Label || _control.BackGroundColor == Color.Transparent || _control.BackGroundColor == Color.White)
                     {
                         continue;
                     }

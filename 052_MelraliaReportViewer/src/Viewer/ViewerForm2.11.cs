@@ -392,7 +392,7 @@ namespace Melralia.ReportViewer.Viewer
                     List<BandObject> _BandObjectList = new List<BandObject>();
                     foreach (ComponentsObject co in r.GetChildComponent<ComponentsObject>(true))
                     {
-                        co.DrawingSources = EDrawingSources.Always;
+                        co.DrawingSources = EDrawingSources.Printer;
                         if (co is BandObject)
                             _BandObjectList.Add(co as BandObject);
                         if (co is ControlRegion)
@@ -709,9 +709,9 @@ namespace Melralia.ReportViewer.Viewer
         {
             string systemDrive = "";
 
-            if (Common.IsVirtualization)
+            if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
             {
-                systemDrive = Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
+                systemDrive = Melralia.ReportDesigner.Components.Environment.Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
             }
             else
             {
@@ -733,10 +733,10 @@ namespace Melralia.ReportViewer.Viewer
             string directory = "";
             try
             {
-                if (Common.IsVirtualization)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                 {
                     //가상화 경로를 가져올 수가없어서 내문서로 잡아줌
-                    _vmTempLog = Path.Combine(Common.MyDocumentsPath, @"downloads\Log");
+                    _vmTempLog = Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"downloads\Log");
                     directory = _vmTempLog;
                     path = Path.Combine(_vmTempLog, strDate);
                 }

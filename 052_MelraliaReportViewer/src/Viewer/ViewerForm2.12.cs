@@ -52,7 +52,7 @@ namespace Melralia.ReportViewer.Viewer
                 WriteLog("isVirtualUpdate == false");
                 // UpdateVirtualFile is skipped when tsclient is blocked, since the later steps
                 // never touch the client folder in that case.
-                if (!Common.IsBlockTsClient)
+                if (!Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     this.UpdateVirtualFile();
                 }
@@ -67,8 +67,8 @@ namespace Melralia.ReportViewer.Viewer
 
             try
             {
-                _vmTempPath = Path.Combine(Common.MyDocumentsPath, "downloads");
-                if (Common.IsBlockTsClient)
+                _vmTempPath = Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, "downloads");
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     // With tsclient blocked, each Windows user gets a separate folder under
                     // C:\downloads instead of the documents folder, so sessions on the same server
@@ -123,7 +123,7 @@ namespace Melralia.ReportViewer.Viewer
                     WriteLog(string.Format( "Set Virture fileFullPath : {0}", fileFullPath));
 
                     WriteLog("파일 저장 시작");
-                    Common.Save(drvFile);
+                    Melralia.ReportDesigner.Components.Environment.Common.Save(drvFile);
                     WriteLog("파일 저장 완료");
 
                     // clientPath is the path this session uses to reach _clientTempPath. The copy
@@ -138,7 +138,7 @@ namespace Melralia.ReportViewer.Viewer
                     // When tsclient is blocked, nothing is copied. The client program gets the
                     // server path itself, and the finally block leaves that file in place so the
                     // path it was given still exists.
-                    if (Common.IsBlockTsClient)
+                    if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                     {
                         WriteLog(string.Format("API2.ExecuteFileWithoutRedirection({0}, {1}, \"\")", this._clientExecPath, fileFullPath));
 
@@ -194,7 +194,7 @@ namespace Melralia.ReportViewer.Viewer
                 if (_reportTemplateOrign != null)
                     _reportTemplateOrign.IsVirtureToLocalPrint = false;
 
-                if (Common.IsBlockTsClient)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     WriteLog(string.Format("tsclient 접근 제한으로 파일 삭제 하지 않음"));
                 }
@@ -224,7 +224,7 @@ namespace Melralia.ReportViewer.Viewer
         /// <summary>
         /// Collects everything the client needs to print into one item, from form fields and the
         /// shared Common settings. It has side effects: it may change
-        /// _printDocument.PrinterSettings.PrintFileName and create Common._fontStyle.OutSideData.
+        /// _printDocument.PrinterSettings.PrintFileName and create Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData.
         /// </summary>
         private VirturePrintItems MakeVirturePrintItem(Melralia.ReportDesigner.Components.ReportFrame.ReportTemplate reportTemplate, string drvfilePath)
         {
@@ -335,9 +335,9 @@ namespace Melralia.ReportViewer.Viewer
 
                 // Same row shape as the parameters: key first, then value. DataFormatDic needs at
                 // least two columns or Rows.Add throws.
-                if (Common._formatDic1.Count > 0)
+                if (Melralia.ReportDesigner.Components.Environment.Common._formatDic1.Count > 0)
                 {
-                    foreach (var item in Common._formatDic1)
+                    foreach (var item in Melralia.ReportDesigner.Components.Environment.Common._formatDic1)
                     {
                         drv.DataFormatDic.Rows.Add(new object[] { item.Key, item.Value });
                     } 
@@ -347,16 +347,16 @@ namespace Melralia.ReportViewer.Viewer
                 // The font fields below are read through "as FontValues". A null is replaced
                 // first, and the new object stays in the shared Common settings. Any other type
                 // there makes the reads below throw NullReferenceException.
-                if (Common._fontStyle.OutSideData == null)
-                    Common._fontStyle.OutSideData = new FontValues();
+                if (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData == null)
+                    Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = new FontValues();
 
-                drv.ContentFont = (Common._fontStyle.OutSideData as FontValues).ContentFontName;
-                drv.TitleFont = (Common._fontStyle.OutSideData as FontValues).TitleFontName;
-                drv.IsItalic = (Common._fontStyle.OutSideData as FontValues).IsItalic;
-                drv.IsUseOutSideData = Common._fontStyle.IsUseOutSideData;
+                drv.ContentFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).ContentFontName;
+                drv.TitleFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).TitleFontName;
+                drv.IsItalic = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).IsItalic;
+                drv.IsUseOutSideData = Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData;
 
-                drv.EmptyReport = Common._emptyReport;
-                drv.AutoFont = Common._autoFont;
+                drv.EmptyReport = Melralia.ReportDesigner.Components.Environment.Common._emptyReport;
+                drv.AutoFont = Melralia.ReportDesigner.Components.Environment.Common._autoFont;
 
                 WriteLog("common 추가");
                 drv.Margin = this._vMargin;
@@ -388,7 +388,7 @@ namespace Melralia.ReportViewer.Viewer
             else
             {
                 WriteLog("isVirtualUpdate == false");
-                if (!Common.IsBlockTsClient)
+                if (!Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     this.UpdateVirtualFile();
                 }
@@ -403,8 +403,8 @@ namespace Melralia.ReportViewer.Viewer
             {
                 // _vmTempPath is a field, so this reassignment is also visible to other members
                 // after the call.
-                _vmTempPath = Path.Combine(Common.MyDocumentsPath, "downloads");
-                if (Common.IsBlockTsClient)
+                _vmTempPath = Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, "downloads");
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     _vmTempPath = Path.Combine(@"C:\downloads", Environment.UserName);
                     WriteLog(string.Format(  "tsclient 차단되어 서버 저장 경로 변경됨 -> {0}", _vmTempPath));
@@ -535,32 +535,32 @@ namespace Melralia.ReportViewer.Viewer
 
                         WriteLog("파라미터 추가");
 
-                        if (Common._formatDic1.Count > 0)
+                        if (Melralia.ReportDesigner.Components.Environment.Common._formatDic1.Count > 0)
                         {
-                            foreach (var item in Common._formatDic1)
+                            foreach (var item in Melralia.ReportDesigner.Components.Environment.Common._formatDic1)
                             {
                                 drvFile.DataFormatDic.Rows.Add(new object[] { item.Key, item.Value });
                             }
 
                         }
 
-                        if (Common._fontStyle.OutSideData == null)
-                            Common._fontStyle.OutSideData = new FontValues();
+                        if (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData == null)
+                            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = new FontValues();
 
-                        drvFile.ContentFont = (Common._fontStyle.OutSideData as FontValues).ContentFontName;
-                        drvFile.TitleFont = (Common._fontStyle.OutSideData as FontValues).TitleFontName;
-                        drvFile.IsItalic = (Common._fontStyle.OutSideData as FontValues).IsItalic;
-                        drvFile.IsUseOutSideData = Common._fontStyle.IsUseOutSideData;
+                        drvFile.ContentFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).ContentFontName;
+                        drvFile.TitleFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).TitleFontName;
+                        drvFile.IsItalic = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).IsItalic;
+                        drvFile.IsUseOutSideData = Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData;
 
-                        drvFile.EmptyReport = Common._emptyReport;
-                        drvFile.AutoFont = Common._autoFont;
+                        drvFile.EmptyReport = Melralia.ReportDesigner.Components.Environment.Common._emptyReport;
+                        drvFile.AutoFont = Melralia.ReportDesigner.Components.Environment.Common._autoFont;
 
                         WriteLog("common 추가");
                         drvFile.Margin = this._vMargin;
                         WriteLog("여백 저장");
 
                         WriteLog("파일 저장 시작");
-                        Common.Save(drvFile);
+                        Melralia.ReportDesigner.Components.Environment.Common.Save(drvFile);
                         WriteLog("파일 저장 완료");
 
                         clientPath = rdpAPI.GetLocalPath(this._clientTempPath);
@@ -569,7 +569,7 @@ namespace Melralia.ReportViewer.Viewer
 
                         WriteLog(string.Format(  "클라이언트 인쇄 파일 다운로드 준비", clientPath));
 
-                        if (Common.IsBlockTsClient)
+                        if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                         {
                             WriteLog(string.Format(  "API2.ExecuteFileWithoutRedirection({0}, {1}, \"\")", this._clientExecPath, fileFullPath));
 
@@ -618,7 +618,7 @@ namespace Melralia.ReportViewer.Viewer
                 if (_reportTemplateOrign != null)
                     _reportTemplateOrign.IsVirtureToLocalPrint = false;
 
-                if (Common.IsBlockTsClient)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
                 {
                     WriteLog(string.Format(  "tsclient 접근 제한으로 파일 삭제 하지 않음"));
                 }
@@ -758,29 +758,29 @@ namespace Melralia.ReportViewer.Viewer
                             }
                         }
 
-                        if (Common._formatDic1.Count > 0)
+                        if (Melralia.ReportDesigner.Components.Environment.Common._formatDic1.Count > 0)
                         {
-                            foreach (var item in Common._formatDic1)
+                            foreach (var item in Melralia.ReportDesigner.Components.Environment.Common._formatDic1)
                             {
                                 drvFile.DataFormatDic.Rows.Add(new object[] { item.Key, item.Value });
                             }
 
                         }
 
-                        if (Common._fontStyle.OutSideData == null)
-                            Common._fontStyle.OutSideData = new FontValues();
+                        if (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData == null)
+                            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = new FontValues();
 
-                        drvFile.ContentFont = (Common._fontStyle.OutSideData as FontValues).ContentFontName;
-                        drvFile.TitleFont = (Common._fontStyle.OutSideData as FontValues).TitleFontName;
-                        drvFile.IsItalic = (Common._fontStyle.OutSideData as FontValues).IsItalic;
-                        drvFile.IsUseOutSideData = Common._fontStyle.IsUseOutSideData;
+                        drvFile.ContentFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).ContentFontName;
+                        drvFile.TitleFont = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).TitleFontName;
+                        drvFile.IsItalic = (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).IsItalic;
+                        drvFile.IsUseOutSideData = Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData;
 
-                        drvFile.EmptyReport = Common._emptyReport;
-                        drvFile.AutoFont = Common._autoFont;
+                        drvFile.EmptyReport = Melralia.ReportDesigner.Components.Environment.Common._emptyReport;
+                        drvFile.AutoFont = Melralia.ReportDesigner.Components.Environment.Common._autoFont;
 
                         drvFile.Margin = this._vMargin;
                         
-                        Common.Save(drvFile);
+                        Melralia.ReportDesigner.Components.Environment.Common.Save(drvFile);
 
                         // Process.Start does not wait for the launcher to exit, which is why the
                         // file must outlive this method. The full path is passed as the only

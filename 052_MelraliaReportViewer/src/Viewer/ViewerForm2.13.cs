@@ -34,7 +34,7 @@ namespace Melralia.ReportViewer.Viewer
             try
             {
                 WriteLog("클라이언트 인쇄 작업 준비");
-                VirturePrintItems vItems = Common.LoadDrv(fileFullPath);
+                VirturePrintItems vItems = Melralia.ReportDesigner.Components.Environment.Common.LoadDrv(fileFullPath);
                 WriteLog(string.Format("인쇄 파일 로드 : {0}", fileFullPath));
                 if (vItems != null)
                 {
@@ -43,12 +43,12 @@ namespace Melralia.ReportViewer.Viewer
                     // Clone() follows this shared mode, so it is switched to the with-data mode
                     // only for this one copy and reset right after. Moving the clone outside this
                     // pair copies the template without its data.
-                    Common.SourceObjectCloneType = CloneType.WidthData;
+                    Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.SelfObject;
                     // The loaded template stays untouched as the original; every later step works
                     // on the copy in ReportTemplate.
                     preBook.ReportTemplateOrign = vItems.ReportTemplate;
                     preBook.ReportTemplate = preBook.ReportTemplateOrign.Clone() as ReportTemplate;
-                    Common.SourceObjectCloneType = CloneType.WidthoutData;
+                    Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.CreateObject;
 
                     preBook.GlobalInfo = new globalprintinfo();
                     BookMarkList.Add(preBook);   
@@ -123,7 +123,7 @@ namespace Melralia.ReportViewer.Viewer
                             {
                                 if (type.ToString() == row["key"].ToString())
                                 {
-                                    Common._formatDic1[type] = (string)row["value"];
+                                    Melralia.ReportDesigner.Components.Environment.Common._formatDic1[type] = (string)row["value"];
                                 }
                             }
                         }
@@ -199,22 +199,22 @@ namespace Melralia.ReportViewer.Viewer
                     SetMargin(vItems.Margin.X, vItems.Margin.Y, vItems.Margin.Width, vItems.Margin.Height);
                     WriteLog("SetMargin Setting");
 
-                    Common._fontStyle.IsUseOutSideData = vItems.IsUseOutSideData;
+                    Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData = vItems.IsUseOutSideData;
                     WriteLog("IsUseOutSideData Setting");
 
                     // An existing FontValues instance is reused and only these three fields are
                     // replaced.
-                    if (Common._fontStyle.OutSideData == null)
-                        Common._fontStyle.OutSideData = new FontValues();
-                    (Common._fontStyle.OutSideData as FontValues).IsItalic = vItems.IsItalic;
-                    (Common._fontStyle.OutSideData as FontValues).TitleFontName = vItems.TitleFont;
-                    (Common._fontStyle.OutSideData as FontValues).ContentFontName = vItems.ContentFont;
+                    if (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData == null)
+                        Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = new FontValues();
+                    (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).IsItalic = vItems.IsItalic;
+                    (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).TitleFontName = vItems.TitleFont;
+                    (Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData as FontValues).ContentFontName = vItems.ContentFont;
                     WriteLog("_fontStyle Setting");
 
-                    Common._emptyReport = vItems.EmptyReport;
+                    Melralia.ReportDesigner.Components.Environment.Common._emptyReport = vItems.EmptyReport;
                     WriteLog("_emptyReport Setting");
 
-                    Common._autoFont = vItems.AutoFont;
+                    Melralia.ReportDesigner.Components.Environment.Common._autoFont = vItems.AutoFont;
                     WriteLog("_autoFont Setting");
                 }
             }

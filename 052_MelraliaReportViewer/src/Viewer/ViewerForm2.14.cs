@@ -147,7 +147,8 @@ namespace Melralia.ReportViewer.Viewer
         public enum XlsExportType
         {
             FRAG,
-            KEEP
+            KEEP,
+            xls
         }
         #endregion
         #region 미리보기 모드 enum

@@ -126,9 +126,9 @@ namespace Melralia.ReportViewer.Viewer
                 _loadXmlPath.Clear();
             }
 
-            if (Common._entries != null)
+            if (Melralia.ReportDesigner.Components.Environment.Common._entries != null)
             {
-                Common._entries.Clear();
+                Melralia.ReportDesigner.Components.Environment.Common._entries.Clear();
             }
 
             if (_hideColsListToExport != null)
@@ -157,8 +157,8 @@ namespace Melralia.ReportViewer.Viewer
             }
 
             Melralia.ReportDesigner.FileManager.FileControl fc = new Melralia.ReportDesigner.FileManager.FileControl();
-            // Removes pdf temp files from downloads\temp under Common.MyDocumentsPath.
-            fc.DeleteVirtualTempFile("pdf", Path.Combine(Common.MyDocumentsPath, @"downloads\temp"));
+            // Removes pdf temp files from downloads\temp under Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath.
+            fc.DeleteVirtualTempFile("pdf", Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"downloads\temp"));
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Melralia.ReportViewer.Viewer
             // the font size is left unchanged.
             for (int i = ocount - 1; i >= 0; i--)
             {
-                if (uxPage1.SelectedObjectList[i] is ControlLabel && (uxPage1.SelectedObjectList[i] as ControlLabel).DrawingType == EdrawType.EdtDefault)
+                if (uxPage1.SelectedObjectList[i] is ControlLabel && (uxPage1.SelectedObjectList[i] as ControlLabel).DrawingType == EdrawType.Label)
                 {
                     fontSize = (int)(uxPage1.SelectedObjectList[i] as ControlLabel).Font.Size;
                     isFontChange = true;
@@ -462,7 +462,7 @@ namespace Melralia.ReportViewer.Viewer
                     // new path.
                     label.Base64ImageFromViewer = string.Empty;
                     label.ImageToBase64();
-                    if (Common.IsVirtualization)
+                    if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                     {
                         int loc;
                         Report r2;
@@ -583,7 +583,7 @@ namespace Melralia.ReportViewer.Viewer
 
                 // In virtualization mode the same label is also removed from the original
                 // template, located by its own Id search there.
-                if (Common.IsVirtualization)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                 {
                     isFind = false;
                     int loc = _reportTemplateOrign.ReportList.ContainsKey(report.Name);
@@ -626,7 +626,7 @@ namespace Melralia.ReportViewer.Viewer
                     {
                         report.Layers[0].Bands[0].ControlList.RemoveAt(index);
 
-                        if (Common.IsVirtualization)
+                        if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                         {
                             isFind = false;
                             int loc = _reportTemplateOrign.ReportList.ContainsKey(report.Name);

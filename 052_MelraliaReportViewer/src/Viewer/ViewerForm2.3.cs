@@ -233,7 +233,7 @@ namespace Melralia.ReportViewer.Viewer
 
 				// On a virtualized desktop, printing is handed to executeVirtualWorker instead of
 				// going straight to the print document.
-				if (Common.IsVirtualization && !Common.ISRedirection && !_isWebViewer)
+				if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization && !Melralia.ReportDesigner.Components.Environment.Common.ISRedirection && !_isWebViewer)
 				{
 					if (!isVirtualUpdate)
 					{
@@ -247,13 +247,13 @@ namespace Melralia.ReportViewer.Viewer
 						}
 
 
-						if (Common.IsBlockTsClient)
+						if (Melralia.ReportDesigner.Components.Environment.Common.IsBlockTsClient)
 						{
 							WriteLog("Tsclient 접근 차단됨");
 
 							// Pump messages while a viewer update is still running, so the form
 							// stays responsive before the worker starts.
-							while (Common.IsRunningViewerUpdate)
+							while (Melralia.ReportDesigner.Components.Environment.Common.IsRunningViewerUpdate)
 							{
 								if (this.Cursor != Cursors.WaitCursor)
 								{
@@ -620,10 +620,7 @@ namespace Melralia.ReportViewer.Viewer
                     TableLabel.Relation r = tlabel.GetRelation(tl, false);
                     // Any of these relation flags, combined with the probe, pulls the other
                     // label's horizontal span into the result.
-                    if ((r & TableLabel.Relation.Below) == TableLabel.Relation.Below || (r & TableLabel.Relation.Top) == TableLabel.Relation.Top
-                        || (r & TableLabel.Relation.ClosedLeft) == TableLabel.Relation.ClosedLeft || (r & TableLabel.Relation.ClosedRight) == TableLabel.Relation.ClosedRight || (r & TableLabel.Relation.Crossed) == TableLabel.Relation.Crossed
-                        || (r & TableLabel.Relation.VCentered) == TableLabel.Relation.VCentered || (r & TableLabel.Relation.VIncludedBy) == TableLabel.Relation.VIncludedBy|| (r & TableLabel.Relation.ContinuousVBelow) == TableLabel.Relation.ContinuousVBelow
-                        || (r & TableLabel.Relation.VCenterOverlapped) == TableLabel.Relation.VCenterOverlapped)
+                    if ((r & (TableLabel.Relation.TL_Overlap | TableLabel.Relation.TL_Meet_TL | TableLabel.Relation.Inside | TableLabel.Relation.BR_Meet_BR | TableLabel.Relation.BR_Overlap | TableLabel.Relation.Same | TableLabel.Relation.TL_Meet_TL_Bigger | TableLabel.Relation.TLBR_Overap | TableLabel.Relation.BR_Meet_BR_Bigger)) != 0)
                     {
                         float oldX = rectangle.X;
                         float oldW = rectangle.Width;
@@ -648,7 +645,7 @@ namespace Melralia.ReportViewer.Viewer
             // rescans only that table, not the parent's labels.
             foreach (string relateTable in parent.RelateTableList)
             {
-                ControlTable ctTable = Common.GetComponentFromId(parent, relateTable) as ControlTable;
+                ControlTable ctTable = Melralia.ReportDesigner.Components.Environment.Common.GetComponentFromId(parent, relateTable) as ControlTable;
                 if (ctTable != null)
                 {
                     for (int i = 0; i < ctTable.Labels.Count; i++)
@@ -657,10 +654,7 @@ namespace Melralia.ReportViewer.Viewer
                         if (label.Equals(tl) == false)
                         {
                             TableLabel.Relation r = tlabel.GetRelation(tl, false);
-                            if ((r & TableLabel.Relation.Below) == TableLabel.Relation.Below || (r & TableLabel.Relation.Top) == TableLabel.Relation.Top
-                                || (r & TableLabel.Relation.ClosedLeft) == TableLabel.Relation.ClosedLeft || (r & TableLabel.Relation.ClosedRight) == TableLabel.Relation.ClosedRight || (r & TableLabel.Relation.Crossed) == TableLabel.Relation.Crossed
-                                || (r & TableLabel.Relation.VCentered) == TableLabel.Relation.VCentered || (r & TableLabel.Relation.VIncludedBy) == TableLabel.Relation.VIncludedBy || (r & TableLabel.Relation.ContinuousVBelow) == TableLabel.Relation.ContinuousVBelow
-                                || (r & TableLabel.Relation.VCenterOverlapped) == TableLabel.Relation.VCenterOverlapped)
+                            if ((r & (TableLabel.Relation.TL_Overlap | TableLabel.Relation.TL_Meet_TL | TableLabel.Relation.Inside | TableLabel.Relation.BR_Meet_BR | TableLabel.Relation.BR_Overlap | TableLabel.Relation.Same | TableLabel.Relation.TL_Meet_TL_Bigger | TableLabel.Relation.TLBR_Overap | TableLabel.Relation.BR_Meet_BR_Bigger)) != 0)
                             {
                                 float oldX = rectangle.X;
                                 float oldW = rectangle.Width;

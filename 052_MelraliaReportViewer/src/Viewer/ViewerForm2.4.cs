@@ -59,7 +59,7 @@ namespace Melralia.ReportViewer.Viewer {
                         // Related tables share the column layout, so their labels get the same
                         // Cols and print flag.
                         foreach (string LeftTableId in ct.RelateTableList) {
-                            ControlTable LeftTable = Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
+                            ControlTable LeftTable = Melralia.ReportDesigner.Components.Environment.Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
                             if (LeftTable != null) {
                                 foreach (TableLabel l in LeftTable.Labels) {
                                     if (rect.Left <= l.Rectangle.Left && l.Rectangle.Right <= rect.Right) {
@@ -94,7 +94,7 @@ namespace Melralia.ReportViewer.Viewer {
                         }
 
                         foreach (string LeftTableId in ct.RelateTableList) {
-                            ControlTable LeftTable = Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
+                            ControlTable LeftTable = Melralia.ReportDesigner.Components.Environment.Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
                             if (LeftTable != null) {
                                 foreach (TableLabel l in LeftTable.Labels) {
                                     if (l.Cols == colTable.Rows.IndexOf(row)) {
@@ -116,12 +116,12 @@ namespace Melralia.ReportViewer.Viewer {
                         comp = comp.Parent;
                     }
                     if (comp is ReportTemplate) {
-                        // Cloning with CloneType.Clone is switched back to Copy right after,
+                        // Cloning with CloneType.SelfObject is switched back to Copy right after,
                         // because the clone type is shared state read by every later Clone call.
-                        Common.SourceObjectCloneType = CloneType.Clone;
+                        Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.SelfObject;
                         comp = comp.Clone();
-                        Common.SourceObjectCloneType = CloneType.Copy;
-                        Common.SetParent(comp);
+                        Melralia.ReportDesigner.Components.Environment.Common.SourceObjectCloneType = CloneType.CreateObject;
+                        Melralia.ReportDesigner.Components.Environment.Common.SetParent(comp);
                         // From here ct is the table inside the cloned template, so deleting
                         // columns below leaves _reportTemplateOrign with all its columns for the
                         // next selection. If several components share the Id, the last one found
@@ -160,7 +160,7 @@ namespace Melralia.ReportViewer.Viewer {
                                 // The related table is looked up from the cloned ct, not from
                                 // _reportTemplate, so the printed copy takes the clone's rectangle
                                 // and labels.
-                                ControlTable LeftTable = Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
+                                ControlTable LeftTable = Melralia.ReportDesigner.Components.Environment.Common.GetComponentFromId(ct, LeftTableId) as ControlTable;
                                 co.Rectangle = LeftTable.Rectangle;
                                 (co as ControlTable).Labels = LeftTable.Labels;
                             }
@@ -292,7 +292,7 @@ namespace Melralia.ReportViewer.Viewer {
                             e.Graphics.TranslateTransform(this.uxPage1.HorizontalCenter == true ? hardMarginX + Offset.X : 0f, this.uxPage1.VerticalCenter == true ? hardMarginY + Offset.Y : 0f);
                             for (int i = 0; i < this.uxPage1.CompenontsListPerPage[e.PageSettings.PrinterSettings.FromPage - 1].Count; i++) {
                                 ComponentsObject Component = this.uxPage1.CompenontsListPerPage[e.PageSettings.PrinterSettings.FromPage - 1][i];
-                                Component.DrawingSources = EDrawingSources.AddReportForm;
+                                Component.DrawingSources = EDrawingSources.Printer;
 
                                 // Each component is shifted to its viewer offset less the hard
                                 // margin and shifted back afterwards, so the next component starts
@@ -390,7 +390,7 @@ namespace Melralia.ReportViewer.Viewer {
                     // one that is already attached, and then re-links parents.
                     if (band.Name == subreport.MasterBandName && !band.ChildFooterBands.Contain(subreport)) {
                         band.ChildFooterBands.Add(subreport);
-                        Common.SetParent(band);
+                        Melralia.ReportDesigner.Components.Environment.Common.SetParent(band);
                     }
                 }
             }

@@ -386,7 +386,7 @@ namespace Melralia.ReportViewer.Viewer
 
 		/// <summary>
 		/// Takes the last bookmark starting before the 1-based page index and loads its format
-		/// table into Common._formatDic1, matching rows to EformatType by name. It then clones that
+		/// table into Melralia.ReportDesigner.Components.Environment.Common._formatDic1, matching rows to EformatType by name. It then clones that
 		/// page's print info. The offset inside the bookmark is index - 1 - startPage: StartPage 4
 		/// and index 7 give 2. Returns null when no bookmark qualifies, and startPage stays 0.
 		/// </summary>
@@ -415,7 +415,7 @@ namespace Melralia.ReportViewer.Viewer
 					{
 						if (eformatType.ToString() == dataRow["key"].ToString())
 						{
-							Common._formatDic1[eformatType] = (string)dataRow["value"];
+							Melralia.ReportDesigner.Components.Environment.Common._formatDic1[eformatType] = (string)dataRow["value"];
 						}
 					}
 				}
@@ -632,7 +632,7 @@ namespace Melralia.ReportViewer.Viewer
 						dateTime = fileInfo.LastWriteTime;
 					}
 
-					Common.FileUpdate(drfPath, dataTree);
+					Melralia.ReportDesigner.Components.Environment.Common.FileUpdate(drfPath, dataTree);
 					FileInfo fileInfo2 = new FileInfo(drfPath);
 					fileInfo2.LastWriteTime = dateTime;
 				}
@@ -700,7 +700,7 @@ namespace Melralia.ReportViewer.Viewer
 					fileName = string.Format("{0}.drv", Path.GetFileNameWithoutExtension(this._reportTemplate.Name));
 				}
 
-				this._vmTempPath = System.IO.Path.Combine(Common.MyDocumentsPath, "downloads");
+				this._vmTempPath = System.IO.Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, "downloads");
 				vrvPath = string.Format("{0}\\{1}", this._vmTempPath, fileName);
 				virturePrintItems = new VirturePrintItems(vrvPath);
 				virturePrintItems.ReportTemplate = this._reportTemplateOrign;
@@ -736,10 +736,10 @@ namespace Melralia.ReportViewer.Viewer
 					}
 				}
 
-				if (Common._formatDic1.Count > 0)
+				if (Melralia.ReportDesigner.Components.Environment.Common._formatDic1.Count > 0)
 				{
 					foreach (KeyValuePair<EformatType, string> format in
-					         Common._formatDic1)
+					         Melralia.ReportDesigner.Components.Environment.Common._formatDic1)
 					{
 						virturePrintItems.DataFormatDic.Rows.Add(new object[]
 						{
@@ -749,9 +749,9 @@ namespace Melralia.ReportViewer.Viewer
 					}
 				}
 
-				virturePrintItems.FontStyle = Common._fontStyle;
-				virturePrintItems.EmptyReport = Common._emptyReport;
-				virturePrintItems.AutoFont = Common._autoFont;
+				virturePrintItems.FontStyle = Melralia.ReportDesigner.Components.Environment.Common._fontStyle;
+				virturePrintItems.EmptyReport = Melralia.ReportDesigner.Components.Environment.Common._emptyReport;
+				virturePrintItems.AutoFont = Melralia.ReportDesigner.Components.Environment.Common._autoFont;
 			}
 
 			return virturePrintItems;
@@ -761,7 +761,7 @@ namespace Melralia.ReportViewer.Viewer
 		{
 			bool panel1Collapsed = false;
 			// DEFAULT shows the panel only when there is more than one bookmark.
-			if (this.VisibleBookMark == ViewerForm2.BookMarkVisible.DEFAULT)
+			if (this.VisibleBookMark == ViewerForm2.BookMarkVisible.AUTO)
 			{
 				if (this.BookMarkList.Count > 1)
 				{

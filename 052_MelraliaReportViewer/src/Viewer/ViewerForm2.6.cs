@@ -613,8 +613,8 @@ namespace Melralia.ReportViewer.Viewer
         {
             // The setting is stored even when no page control exists yet. It is applied on the
             // next refresh.
-            Common._autoFont.IsUseOutSideData = isUseSetData;
-            Common._autoFont.OutSideData = value;
+            Melralia.ReportDesigner.Components.Environment.Common._autoFont.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._autoFont.OutSideData = value;
 
             if (uxPage1 == null)
                 return;
@@ -912,8 +912,8 @@ namespace Melralia.ReportViewer.Viewer
             fonts.ContentFontName = styleText;
             fonts.TitleFontName = styleText;
 
-            Common._fontStyle.OutSideData = fonts;
-            Common._fontStyle.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = fonts;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData = isUseSetData;
 
             PageRefresh();
         }
@@ -931,8 +931,8 @@ namespace Melralia.ReportViewer.Viewer
             fonts.ContentFontName = contentFontName;
             fonts.IsItalic = isItalic;
 
-            Common._fontStyle.OutSideData = fonts;
-            Common._fontStyle.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = fonts;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData = isUseSetData;
 
             PageRefresh();
         }
@@ -945,8 +945,8 @@ namespace Melralia.ReportViewer.Viewer
             this._isEmptyReport = IsEmpty;
             foreach (Report report in this._reportTemplate.ReportList)
             {
-                Common._emptyReport.IsUseOutSideData = IsEmpty;
-                Common._emptyReport.OutSideData = IsEmpty;
+                Melralia.ReportDesigner.Components.Environment.Common._emptyReport.IsUseOutSideData = IsEmpty;
+                Melralia.ReportDesigner.Components.Environment.Common._emptyReport.OutSideData = IsEmpty;
 
 
             }

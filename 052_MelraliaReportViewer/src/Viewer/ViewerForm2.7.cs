@@ -31,7 +31,7 @@ namespace Melralia.ReportViewer.Viewer
                 _drfFilePath = fileFullPath;
                 if (File.Exists(fileFullPath))
                 {
-                    ReportTemplate reportTemplate = Common.LoadDrf(fileFullPath, false);
+                    ReportTemplate reportTemplate = Melralia.ReportDesigner.Components.Environment.Common.LoadDrf(fileFullPath, false);
                     this.rdtitlelabel.Text = "DR Viewer - "+fileFullPath;
                     _printDocument.DocumentName = Path.GetFileNameWithoutExtension(fileFullPath);
 
@@ -437,7 +437,7 @@ namespace Melralia.ReportViewer.Viewer
                 // changed. A repeat call with the same tables leaves the file untouched.
                 if (isDRFChanged)
                 {
-                    // The write time is read before Common.FileUpdate and written back after it,
+                    // The write time is read before Melralia.ReportDesigner.Components.Environment.Common.FileUpdate and written back after it,
                     // so adding field definitions leaves the template's modified date as it was.
                     // When filePath is empty the read is skipped and updatedTime keeps its default
                     // value.
@@ -451,7 +451,7 @@ namespace Melralia.ReportViewer.Viewer
                         
 
                     // DRF변경
-                    Common.FileUpdate(filePath, dataTree);
+                    Melralia.ReportDesigner.Components.Environment.Common.FileUpdate(filePath, dataTree);
                     // 수정일 원복
                     FileInfo fileInfo = new FileInfo(filePath);
                     fileInfo.LastWriteTime = updatedTime;
@@ -876,7 +876,7 @@ namespace Melralia.ReportViewer.Viewer
             this.Location = Cursor.Position;
             this.Show();
 
-            if (!this.uxPage1.IsFitWidth && !Common.IsVirtualization)
+            if (!this.uxPage1.IsFitWidth && !Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
             {
                 // SetFieldInfo runs on a new foreground thread alongside the print below, and
                 // nothing waits for it. It is skipped in fit-width view or under virtualization.

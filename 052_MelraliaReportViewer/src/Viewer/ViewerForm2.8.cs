@@ -249,14 +249,14 @@ namespace Melralia.ReportViewer.Viewer
                     bandApproval.BandYOrder += parent.BandYOrder;
                     switch (info.BoxPosition)
                     {
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.BottomLeftInOne:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Up:
                             parent.ChildHeaderBands.Add(bandApproval);
                             break;
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Top:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Center:
                             parent.ControlList.Add(ft);
                             ft.Parent = parent;
                             break;
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.BottomRight:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Down:
                             parent.ChildFooterBands.Add(bandApproval);
                             break;
                     }

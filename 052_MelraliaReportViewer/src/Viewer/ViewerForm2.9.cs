@@ -93,15 +93,7 @@ namespace Melralia.ReportViewer.Viewer
 										// marks label2 as related.
 										TableLabel tempLabel = new TableLabel("a", rect, new ControlFixedTable() { });
 										TableLabel.Relation relation = tempLabel.GetRelation(label2, false);
-										if ((relation & TableLabel.Relation.TOP_TOUCH_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.TOP_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.LEFT_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.LEFT_TOUCH_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.RIGHT_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.RIGHT_TOUCH_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.BOTTOM_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.BOTTOM_TOUCH_OVERLAP) != 0
-											|| (relation & TableLabel.Relation.INCLUDE) != 0)
+										if (relation != TableLabel.Relation.None && (relation & (TableLabel.Relation.TL_Less | TableLabel.Relation.BR_More)) == 0)
 										{
 											relateds += label2.Id + "\\drd\\";
 										}
@@ -113,20 +105,20 @@ namespace Melralia.ReportViewer.Viewer
 							// Types not listed here leave the display cell empty.
 							switch (label.DataType)
 							{
-								case DataTypes.Fixed:
+								case DataTypes.NomalLabel:
 									// Newlines become spaces so the text shows on one line.
 									newRow[1] = label.Text.Replace('\n', ' ');
 									break;
-								case DataTypes.DataSet:
-								case DataTypes.Formula:
-								case DataTypes.Date_Expression:
-								case DataTypes.LAOP:
+								case DataTypes.DataLabel:
+								case DataTypes.Expression:
+								case DataTypes.SummaryLabel:
+								case DataTypes.GroupLabel:
 									newRow[1] = "[" + label.DataTableName + " : " + label.FieldName + "]";
 									break;
-								case DataTypes.Parameter:
+								case DataTypes.ParameterLabel:
 									newRow[1] = _1PageglobalInfo.Report._dzPrintInfo.GetParams(label.ParameterName);
 									break;
-								case DataTypes.System:
+								case DataTypes.SystemLabel:
 									newRow[1] = LocalizationResource.VIEWERFORM2_GETCOLUMDATA_SYSTEM + label.SystemFieldName + "]";
 									break;
 
@@ -209,7 +201,7 @@ namespace Melralia.ReportViewer.Viewer
 						File.Delete(strFileFullPath);
 					}
 				}
-				Common.MakeDRAFile(strFileFullPath, vpi, isAddFile);
+				Melralia.ReportDesigner.Components.Environment.Common.MakeDRAFile(strFileFullPath, vpi, isAddFile);
 			}
 			catch (Exception ex)
 			{
@@ -789,7 +781,7 @@ namespace Melralia.ReportViewer.Viewer
 				}
 				else if(saveType == TiffSaveType.StreamMode)
 				{
-					_tiffCreator.ImageSaveType = TiffCreator.SaveType.StreamMode;
+					_tiffCreator.ImageSaveType = TiffCreator.SaveType.SteramMode;
 				}
 				_tiffCreator.IsUserCoverFile = isUseCover;
 				_tiffCreator.CoverFilePath = strCoverFilePath;
@@ -896,10 +888,10 @@ namespace Melralia.ReportViewer.Viewer
 			// ForDesign always does, even when a region was found.
 			switch (this._reportTemplate.PasteMode)
 			{
-				case ReportTemplate.PasteModes.ForUpdate:
+				case ReportTemplate.PasteModes.Paste:
 					useRefresh = false;
 					break;
-				case ReportTemplate.PasteModes.ForDesign:
+				case ReportTemplate.PasteModes.Cut:
 					useRefresh = true;
 					break;
 				default:
@@ -971,11 +963,11 @@ namespace Melralia.ReportViewer.Viewer
 						BandsInSequence();
 
 						// SavedLocation keeps the template's own file name in the target folder,
-						// and the alias is passed to Common.Save separately.
+						// and the alias is passed to Melralia.ReportDesigner.Components.Environment.Common.Save separately.
 						this._reportTemplate.SavedLocation = System.IO.Path.Combine(strFilePath, strFileName);
 						// CreateNew makes the save fail instead of overwriting when the file
 						// already exists.
-						strReturn = Common.Save(this._reportTemplate, SaveFileType.File, FileMode.CreateNew, strResultAlias);//2020-02-16 명시적으로 CreateNew 추가
+						strReturn = Melralia.ReportDesigner.Components.Environment.Common.Save(this._reportTemplate, SaveFileType.DRF, FileMode.CreateNew, strResultAlias);//2020-02-16 명시적으로 CreateNew 추가
 					}
 				}
 			}
@@ -1009,12 +1001,12 @@ namespace Melralia.ReportViewer.Viewer
 						this._reportTemplate.SavedLocation = string.Format("{0}\\{1}", strFilePath, strFileName);
 						// CreateNew fails if the file exists, and that exception is then shown or
 						// rethrown.
-						strReturn = Common.Save(this._reportTemplate, SaveFileType.File, FileMode.CreateNew);
+						strReturn = Melralia.ReportDesigner.Components.Environment.Common.Save(this._reportTemplate, SaveFileType.DRF, FileMode.CreateNew);
 					}
 					else
 					{
 						// Without a folder, the save goes through SaveAs instead.
-						strReturn = Common.SaveAs(this._reportTemplate, SaveFileType.File);
+						strReturn = Melralia.ReportDesigner.Components.Environment.Common.SaveAs(this._reportTemplate, SaveFileType.DRF);
 					}
 				}
 			}

@@ -113,10 +113,10 @@ namespace Melralia.ReportViewer.Viewer
                 {
                     // Loads by the bookmark's alias, then records that alias as the last one
                     // loaded.
-                    _BookMark.ReportTemplateOrign = Common.LoadRPTFile(_BookMark.AliasName);
+                    _BookMark.ReportTemplateOrign = Melralia.ReportDesigner.Components.Environment.Common.LoadRPTFile(_BookMark.AliasName);
                     _oldBookMarkAlias = _BookMark.AliasName;
                     // SetParent runs right after loading, before the template is handed out.
-                    Common.SetParent(_BookMark.ReportTemplateOrign);
+                    Melralia.ReportDesigner.Components.Environment.Common.SetParent(_BookMark.ReportTemplateOrign);
                 }
 
 				return _BookMark.ReportTemplateOrign;
@@ -317,13 +317,13 @@ namespace Melralia.ReportViewer.Viewer
 		#region adf저장 포맷 지정
 
 		/// <summary>
-		/// Common._formatDic1 is reached through the type name, so setting this changes the formats
+		/// Melralia.ReportDesigner.Components.Environment.Common._formatDic1 is reached through the type name, so setting this changes the formats
 		/// for every viewer in the process.
 		/// </summary>
 		public Dictionary<EformatType, string> FormatProperty
 		{
-			get { return Common._formatDic1; }
-			set { Common._formatDic1 = value; }
+			get { return Melralia.ReportDesigner.Components.Environment.Common._formatDic1; }
+			set { Melralia.ReportDesigner.Components.Environment.Common._formatDic1 = value; }
 		}
 
 		#endregion
@@ -449,27 +449,27 @@ namespace Melralia.ReportViewer.Viewer
                 }
                 if (dt.Columns.Contains("NM_KOR"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.Korean.ToString()] = dr["NM_KOR"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.KOR.ToString()] = dr["NM_KOR"] + string.Empty;
                 }
                 if (dt.Columns.Contains("NM_L1"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.English.ToString()] = dr["NM_L1"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.ENG.ToString()] = dr["NM_L1"] + string.Empty;
                 }
                 if (dt.Columns.Contains("NM_L2"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.Chinese.ToString()] = dr["NM_L2"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.CHN.ToString()] = dr["NM_L2"] + string.Empty;
                 }
                 if (dt.Columns.Contains("NM_L3"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.Japanese.ToString()] = dr["NM_L3"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.JPN.ToString()] = dr["NM_L3"] + string.Empty;
                 }
                 if (dt.Columns.Contains("NM_L4"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.Vietnamese.ToString()] = dr["NM_L4"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.LAN1.ToString()] = dr["NM_L4"] + string.Empty;
                 }
                 if (dt.Columns.Contains("NM_L5"))
                 {
-                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.LocalLang.ToString()] = dr["NM_L5"] + string.Empty;
+                    dtClone.Rows[i][Melralia.ReportDesigner.FileManager.Languages.LAN2.ToString()] = dr["NM_L5"] + string.Empty;
                 }
                 i++;
             }
@@ -1007,7 +1007,7 @@ namespace Melralia.ReportViewer.Viewer
             executeVirtualWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(executeVirtualWorker_RunWorkerCompleted);
 
 			this.Disposed += new EventHandler(ViewerForm2_Disposed);
-			Common.SetVirtualization();
+			Melralia.ReportDesigner.Components.Environment.Common.SetVirtualization();
 
             // One-second timer. It is created once and is not started here.
             if (_keyTimer == null)

@@ -591,11 +591,11 @@ namespace Melralia.ReportViewer.Viewer.Dialog
             if (this.radioButton_approvalUpTitle.Checked)
             {
                 // Above-title maps to the Right position; any other state maps to Body.
-                this._printSetInfo.Approvalinfo.BoxPosition = Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Right;
+                this._printSetInfo.Approvalinfo.BoxPosition = Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Up;
             }
             else
             {
-                this._printSetInfo.Approvalinfo.BoxPosition = Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Body;
+                this._printSetInfo.Approvalinfo.BoxPosition = Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Center;
             }
             this._viewer.SetPrintSetForm(this._printSetInfo);
         }

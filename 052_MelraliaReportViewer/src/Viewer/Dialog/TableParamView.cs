@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Melralia.ReportViewer.Viewer.Dialog
+namespace Melralia.ReportViewer.Viewer
 {
 	/// <summary>
 	/// 인쇄 데이터의 파라미터(dataGridParam)와 테이블(tabControl1의 탭마다 하나)을 보여 주는 창입니다.
