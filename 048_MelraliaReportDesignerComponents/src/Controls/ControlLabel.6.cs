@@ -454,7 +454,7 @@ namespace Melralia.ReportDesigner.Components.Controls
         /// <summary>
         /// Text의 이미지 파일을 Base64로 바꿔 템플릿에 담는다.
         /// </summary>
-        private void ImageToBase64()
+        internal void ImageToBase64()
         {
             ImageToBase64(this.Text);
         }
