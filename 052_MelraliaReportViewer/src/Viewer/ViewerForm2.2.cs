@@ -109,9 +109,6 @@ namespace Melralia.ReportViewer.Viewer
             sev.Common_OnAddScriptUnRegister();
             sev.Dispose();
             picker.Dispose();
-            aj = null;
-            ak = null;
-            ai = null;
             globalprintinfo.ReleaserJint();
             // Removes tmpConfig under the startup folder together with everything in it.
             // Directory.Delete throws if a file inside is still open.

@@ -219,8 +219,6 @@ namespace Melralia.ReportViewer.Viewer
                 ft.Labels[info.StringList.Count + 1].BorderThickness.Left = 4;
                 ft.Labels[info.StringList.Count * 2 + 1].BorderThickness.Right = 4;
                 ft.IsApprovalBox = true;
-                ft.IsFirstPagePrint = info.IsShowAllPage == false;
-                ft.IsShowOnlyGroupFirstPage = info.IsShowOnlyGroupFirstPage;
                 ft.SelectedLabels.Add(ft.Labels[0]);
                 ft.SelectedLabels.Add(ft.Labels[info.StringList.Count + 1]);
                 ft.MergeLabels();

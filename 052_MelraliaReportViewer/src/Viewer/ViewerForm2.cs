@@ -56,7 +56,7 @@ namespace Melralia.ReportViewer.Viewer
 		private StandardPrintController _standardPrintController = new StandardPrintController();
 		private PreviewPrintController _previewPrintController = new PreviewPrintController();
 		private PrintState _dzPrintState = PrintState.preview;
-		private PreViewModes PreViewMode = null;
+		private PreViewModes PreViewMode;
 		private bool _hasMorePages = false;
 		private List<ComponentsObject> TempListForTest = new List<ComponentsObject>();
 		private List<ComponentsObject> delayView = new List<ComponentsObject>();

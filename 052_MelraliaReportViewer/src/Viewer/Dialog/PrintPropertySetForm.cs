@@ -623,7 +623,7 @@ namespace Melralia.ReportViewer.Viewer.Dialog
             this._viewer.Reset();
             this._viewer.SetScript(this._viewer.GetDrfFilePath());
 
-            IList<DataTable> dts = this._viewer.GetDataSetInfo();
+            DataTableCollection dts = this._viewer.GetDataSetInfo();
             foreach (DataTable dataTable in dts)
             {
                 this._viewer.SetRecordset(dataTable.TableName, dataTable.Copy());
