@@ -29,7 +29,7 @@ namespace Melralia.BravoVex.NewsTicker
             IWorkspaceConnection c = WC.Connection;
             string dbf = c.Data.ContainsKey("DATABASEFILE") ? c.Data["DATABASEFILE"] + ".DDF" : "FUZZY.DDF";
             string cs = string.Format("uid=DBA;host={0};ServerPort={1};dbf={2};eng={3};CONNECTION NAME={4};",
-                c.서버IP, c.서버Port, dbf, Application.ExecutablePath, WC.사용자ID);
+                c.서버IP, c.서버Port, dbf, System.Windows.Forms.Application.ExecutablePath, WC.사용자ID);
 
             DataSet ds = new DataSet();
             using (DzDBConnection conn = new DzDBConnection(cs))
@@ -42,7 +42,7 @@ namespace Melralia.BravoVex.NewsTicker
 
         public bool IsRead(string key)
         {
-            return ReadKeys(Path.Combine(Application.StartupPath, READ_FILE)).Contains(key);
+            return ReadKeys(Path.Combine(System.Windows.Forms.Application.StartupPath, READ_FILE)).Contains(key);
         }
 
         /// <summary>

@@ -97,11 +97,11 @@ namespace Melralia.BravoVex.NewsTicker
 			_LogFileName = string.Format("NewsTickerErr_{0}_{1}_{2}.log",
 					System.Diagnostics.Process.GetCurrentProcess().ProcessName, 
 					System.DateTime.Today.ToString("yyyyMMdd"),System.Environment.UserName);
-			_LogFilePath = Path.Combine(Application.StartupPath, @"Log");
+			_LogFilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, @"Log");
 
             _emloader = new EmergencyLoader();
 
-            fileWatcher = new System.IO.FileSystemWatcher(Application.StartupPath,"NotifyTicker.upw");
+            fileWatcher = new System.IO.FileSystemWatcher(System.Windows.Forms.Application.StartupPath,"NotifyTicker.upw");
             fileWatcher.NotifyFilter = System.IO.NotifyFilters.LastWrite;
             fileWatcher.Changed += new System.IO.FileSystemEventHandler(fileWatcher_Changed);
             fileWatcher.EnableRaisingEvents = true;
@@ -303,7 +303,7 @@ namespace Melralia.BravoVex.NewsTicker
         /// </summary>
         private static void Log(string str1, string str2, int cnt, int rowcnt)
         {
-            string dirPath = Application.StartupPath;
+            string dirPath = System.Windows.Forms.Application.StartupPath;
             dirPath += @"\Log";
 
             string filePath = Path.Combine(dirPath, @"Log_NewsTicker_InputData.txt");

@@ -66,7 +66,7 @@ namespace Melralia.BravoVex.NewsTicker
             _dropDown.Show(_owner, new Point(0, _owner.Height));
 
             if (key.Length > 0)
-                _owner.emUpdater(key, Path.Combine(Application.StartupPath, EmergencyLoader.READ_FILE));
+                _owner.emUpdater(key, Path.Combine(System.Windows.Forms.Application.StartupPath, EmergencyLoader.READ_FILE));
         }
     }
 }

@@ -341,7 +341,7 @@ where tbl_name in ({0}) and type in ('table', 'index', 'trigger') and sql is not
             int serverPort = _serverHelper.SERVER_PORT;
 
             // Process Path
-            string processPath = Application.ExecutablePath;
+            string processPath = System.Windows.Forms.Application.ExecutablePath;
 
             string connectionString = string.Format("uid={0};pwd={1};host={2};ServerPort={3};dbf={4};eng={5};CONNECTION NAME={6};", uid, pwd, host, serverPort, databaseFile, processPath, Config.CONNECTION_NAME);
             if (!useTransactionLog)

@@ -116,7 +116,7 @@ namespace Melralia.Common.Windows.Forms
         {
             labelText.Font = new Font("굴림체", 9);
 
-            this.Text = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+            this.Text = System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath);
             this._isVirture = virtu;
 
             _border = new Pen(Color.FromArgb(78, 92, 119), 2);

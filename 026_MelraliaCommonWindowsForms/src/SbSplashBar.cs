@@ -310,13 +310,13 @@ namespace Melralia.Common.Windows.Forms
                             _message = _changedMessage;
                         }
 
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                     if ( _form != null && !_form.IsDisposed )
                     {
                         if ( _changedVisible != _form.Visible )
                             _form.Visible = _changedVisible;
                     }
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 } while ( !_worker.CancellationPending );
                 if ( _form != null && !_form.IsDisposed )
                 {
@@ -326,7 +326,7 @@ namespace Melralia.Common.Windows.Forms
                     _form = null;
                 }
 
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
             catch ( Exception ex )
             {

@@ -199,7 +199,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 			try
 			{
-				logPath = Path.Combine(Application.StartupPath, @"log\FlexGrid");
+				logPath = Path.Combine(System.Windows.Forms.Application.StartupPath, @"log\FlexGrid");
 				strLogPath = Path.Combine(logPath, strLogName);
 
 				if (Directory.Exists(logPath))
@@ -635,7 +635,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 					// Lets the splash bar close and the screen repaint before the question box is
 					// shown.
-					Application.DoEvents();
+					System.Windows.Forms.Application.DoEvents();
 
 					if (MessageBox.Show("저장되었습니다.\r\n프로그램을 실행하시겠습니까?", "CSV저장", MessageBoxButtons.YesNo) == DialogResult.Yes)
 						System.Diagnostics.Process.Start("notepad.exe", msg);
@@ -711,7 +711,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 							return;
 						}
 
-						Application.DoEvents();
+						System.Windows.Forms.Application.DoEvents();
 
 						if (MessageBox.Show("저장되었습니다.\r\n프로그램을 실행하시겠습니까?", "CSV저장", MessageBoxButtons.YesNo) == DialogResult.Yes)
 							System.Diagnostics.Process.Start("notepad.exe", string.Format("{0}\\{1}", selectedPath, msg));

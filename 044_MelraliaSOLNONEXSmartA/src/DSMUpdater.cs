@@ -42,7 +42,7 @@ namespace Melralia.SOLNONEX.SmartA
                     {
                         StartInfo = new ProcessStartInfo
                         {
-                            FileName = Application.StartupPath + @"\DSMUpdateAgent.exe",
+                            FileName = System.Windows.Forms.Application.StartupPath + @"\DSMUpdateAgent.exe",
                             WindowStyle = ProcessWindowStyle.Hidden,
                             Arguments = string.Format("\"{0}\" \"{1}\" \"{2}\"", args[0], args[1], args[2])
                         }

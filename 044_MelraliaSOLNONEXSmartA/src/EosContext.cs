@@ -168,8 +168,8 @@ namespace Melralia.SOLNONEX.SmartA
 
             // Local log file name uses today's date, for example Log_20240105.log under SOLNONEX_Log
             // next to the executable.
-            string nowPath = Application.StartupPath + @"\SOLNONEX_Log" + @"\Log_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
-            string dirPath = Application.StartupPath + @"\SOLNONEX_Log";
+            string nowPath = System.Windows.Forms.Application.StartupPath + @"\SOLNONEX_Log" + @"\Log_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
+            string dirPath = System.Windows.Forms.Application.StartupPath + @"\SOLNONEX_Log";
 
             // 해당 폴더를 포함한 DirectoryInfo 를 생성하고 해당 폴더가 없다면 폴더를 새로 생성함.
             DirectoryInfo di = new DirectoryInfo(dirPath);

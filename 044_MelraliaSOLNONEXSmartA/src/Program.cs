@@ -12,8 +12,8 @@ namespace Melralia.SOLNONEX.SmartA
         static void Main(string[] args)
         {
             // Both calls must come before the first form or control is created.
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 
             Arguments argument = Arguments.Parse(args);
 
@@ -24,13 +24,13 @@ namespace Melralia.SOLNONEX.SmartA
             // Any other action, including NONE, opens no window and the process ends.
             switch (argument.action) {
                 case SmartAAction.START:
-                    Application.Run(new FormStart());
+                    System.Windows.Forms.Application.Run(new FormStart());
                     break;
                 case SmartAAction.SEND:
-                    Application.Run(new FormSend(argument));
+                    System.Windows.Forms.Application.Run(new FormSend(argument));
                     break;
                 case SmartAAction.RECEIVE:
-                    Application.Run(new FormReceive(argument));
+                    System.Windows.Forms.Application.Run(new FormReceive(argument));
                     break;
             }
         }

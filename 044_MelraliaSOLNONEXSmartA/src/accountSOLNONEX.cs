@@ -318,7 +318,7 @@ namespace Melralia.SOLNONEX.SmartA
                             // Application.Run starts a nested message loop and blocks until
                             // AutoHomtaxForm closes. The path argument has the newlines removed,
                             // so for the example above it is "a.101b.101".
-                            Application.Run(new AutoHomtaxForm(commonSOLNONEXObject, smartaSOLNONEX, smartaSOLNONEXLogger, dummyForm, str_form.Replace("\n", "")));
+                            System.Windows.Forms.Application.Run(new AutoHomtaxForm(commonSOLNONEXObject, smartaSOLNONEX, smartaSOLNONEXLogger, dummyForm, str_form.Replace("\n", "")));
                         }
                         else
                         {

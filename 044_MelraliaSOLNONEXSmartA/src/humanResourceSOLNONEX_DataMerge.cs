@@ -50,7 +50,7 @@ namespace Melralia.SOLNONEX.SmartA
             try
             {
                 // 가장 먼저 로그객체 생성해야 함
-                Logger.MakeLogFile(Application.StartupPath, EosContext.CNO);
+                Logger.MakeLogFile(System.Windows.Forms.Application.StartupPath, EosContext.CNO);
                 Logger.Debug("Construct");
             }
             catch { }

@@ -222,7 +222,7 @@ namespace Melralia.BravoVex.Scraping
                 //E:아이넷5 상태화면 팝업 부모창, 위치 값 JSON 생성
                 if (_sXcommaY == null)
                 {
-                    System.Windows.Forms.FormCollection fc = Application.OpenForms;
+                    System.Windows.Forms.FormCollection fc = System.Windows.Forms.Application.OpenForms;
                     Point pointY = new Point();
                     int intH = 0;
                     int intW = 0;
@@ -460,7 +460,7 @@ namespace Melralia.BravoVex.Scraping
                     }
                 }
                 // DoEvents lets the host form process messages after the registration messages.
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 
             }
             
@@ -502,7 +502,7 @@ namespace Melralia.BravoVex.Scraping
                     {
                         // 쓰레드 무한루프 시 form 컨트롤 불능현상
                         if (_bStatusWindowOnOff)
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
 
                         // threadConut is shared with the workers, which decrement it on exit; the
                         // starting loop waits while it is at groupCount, which caps the number of
@@ -630,7 +630,7 @@ namespace Melralia.BravoVex.Scraping
                             // The short pause and DoEvents give the newly started thread a chance
                             // to run before the next group is launched.
                             Thread.Sleep(20);
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
 
                             bGo = true;
                         }
@@ -650,7 +650,7 @@ namespace Melralia.BravoVex.Scraping
 
                 // 쓰레드 무한루프 시 form 컨트롤 불능현상
                 if (_bStatusWindowOnOff)
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
 
                 int _cnt_State = 0;
                 // The loop stops at the first active worker because only a nonzero count matters.
@@ -1693,7 +1693,7 @@ namespace Melralia.BravoVex.Scraping
                             }
                             #endregion
 
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
 
                             #region 조회
                             // 조회 File Log
@@ -1740,7 +1740,7 @@ namespace Melralia.BravoVex.Scraping
                                 dt = ServiceFactory.SendRetrieveDataNI_NonAuth(tmpObj);
 
                             }
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
 
 
 
@@ -1877,7 +1877,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 _remObject.ReplyMessage("CF<>{\"SUCCESS\":\"" + CLS_MultiScrap._intSuccess + "\", \"FAIL\":\"" + CLS_MultiScrap._intFail + "\"}");
                             }
-                            Application.DoEvents();
+                            System.Windows.Forms.Application.DoEvents();
                             #endregion
 
 

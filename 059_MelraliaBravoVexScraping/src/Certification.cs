@@ -365,7 +365,7 @@ namespace Melralia.BravoVex.Scraping
             {
                 try
                 {
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
 
                     // Both the value and the ID are requested but only the first attribute, the
                     // DER certificate bytes, is used.

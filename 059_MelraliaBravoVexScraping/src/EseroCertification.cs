@@ -540,7 +540,7 @@ namespace Melralia.BravoVex.Scraping
 			{
 				try
 				{
-					Application.DoEvents();
+					System.Windows.Forms.Application.DoEvents();
 					X509Certificate2 cert = new X509Certificate2(session.GetAttributeValue(handle, new List<CKA>() { CKA.CKA_VALUE, CKA.CKA_ID })[0].GetValueAsByteArray());
 					// Reading issuer[2].Substring(3) assumes the third RDN of the issuer is the CA
 					// name after "O=". An issuer with fewer parts throws, and in the disk scan

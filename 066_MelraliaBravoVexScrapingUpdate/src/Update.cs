@@ -493,7 +493,7 @@ namespace Melralia.BravoVex.Scraping.Update
         private void CopyAuthXml(DataTable table)
         {
             // Xml 파일이 존재하는 Path
-            string sourceXmlPath = string.Format(@"{0}\DSMUpdate\Xml\{1}", Application.StartupPath, "Auth.xml");
+            string sourceXmlPath = string.Format(@"{0}\DSMUpdate\Xml\{1}", System.Windows.Forms.Application.StartupPath, "Auth.xml");
 
             int i = 0;
             int j = 0;
@@ -561,7 +561,7 @@ namespace Melralia.BravoVex.Scraping.Update
         /// <returns></returns>
         private string StartUpPath()
         {
-            return Application.StartupPath;
+            return System.Windows.Forms.Application.StartupPath;
         }
 
         private DataTable CreateErrorTable(string errorMessage)
@@ -951,7 +951,7 @@ namespace Melralia.BravoVex.Scraping.Update
 
         public void LogWrite(string message)
         {
-            string logPath = string.Format(@"{0}\DSMUpdate\Log\UPDATE", Application.StartupPath);
+            string logPath = string.Format(@"{0}\DSMUpdate\Log\UPDATE", System.Windows.Forms.Application.StartupPath);
 
             // 로그경로에 .log가 없는 경우
             if (!logPath.Contains("log"))

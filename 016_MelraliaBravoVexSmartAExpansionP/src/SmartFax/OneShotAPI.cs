@@ -84,7 +84,7 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
                 // Fallback: the first visible SydaZaForm in Application.OpenForms order. Its context
                 // is cloned here, while the focused form's context is returned as the same
                 // reference.
-                foreach (Form form in Application.OpenForms)
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
                 {
                     if (form is SydaZaForm)
                     {

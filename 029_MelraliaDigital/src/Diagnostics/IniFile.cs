@@ -46,7 +46,7 @@ namespace Melralia.Digital.Diagnostics
 		{
 			// The folder is %AppData%\<executable name without extension>, and it is created when
 			// the type is first used.
-			m_strUserFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath));
+			m_strUserFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath));
 			System.IO.Directory.CreateDirectory(m_strUserFolderPath);
 			m_사용중인Intances = new Dictionary<string, IniFile>();
 		}
@@ -61,7 +61,7 @@ namespace Melralia.Digital.Diagnostics
 		/// <returns> <see cref="Melralia.Digital.Diagnostics.IniFile"/> 인스턴스 </returns>
 		public static IniFile New()
 		{
-			return New(m_strUserFolderPath, Application.ProductName + ".ini", false);
+			return New(m_strUserFolderPath, System.Windows.Forms.Application.ProductName + ".ini", false);
 		}
 
 		/// <summary>

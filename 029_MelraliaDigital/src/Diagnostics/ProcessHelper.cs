@@ -203,7 +203,7 @@ namespace Melralia.Digital.Diagnostics
 					{
 						if ((i % 30) == 0)
 						{
-							MessageBox.Show(strText, Application.ProductName);
+							MessageBox.Show(strText, System.Windows.Forms.Application.ProductName);
 						}
 						// 프로세스 종료 시도
 						process.Kill();

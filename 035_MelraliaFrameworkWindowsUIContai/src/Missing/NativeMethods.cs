@@ -110,7 +110,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         private static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
         public static bool IsThemedOS { get { return IsWindows && Environment.OSVersion.Version.Major >= 5; } }
         public static bool IsThemeActive { get { return IsWindows && System.Windows.Forms.VisualStyles.VisualStyleInformation.IsEnabledByUser; } }
-        public static bool IsAppThemed { get { return IsWindows && Application.RenderWithVisualStyles; } }
+        public static bool IsAppThemed { get { return IsWindows && System.Windows.Forms.Application.RenderWithVisualStyles; } }
     }
 
     internal static class Utilities

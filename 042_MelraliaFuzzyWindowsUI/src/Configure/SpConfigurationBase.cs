@@ -131,7 +131,7 @@ namespace Melralia.Fuzzy.Windows.UI.Configure
 
             try
             {
-                strDirPath = Path.Combine(Application.StartupPath, "log");
+                strDirPath = Path.Combine(System.Windows.Forms.Application.StartupPath, "log");
                 strFilePath = Path.Combine(strDirPath, fileName);
 
                 // Logging happens only when a "log" folder under the startup path exists; any

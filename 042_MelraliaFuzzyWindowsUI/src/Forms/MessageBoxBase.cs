@@ -73,7 +73,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		public MessageBoxBase()
 			: this(null)
 		{
-			this.Text = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+			this.Text = System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath);
 
             _isVirture = false;
 
@@ -88,7 +88,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
             labelText.Font = new Font("gulim", 9f);
 
-			this.Text = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+			this.Text = System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath);
             this.MessageBoxArguments = args;
 
             _isVirture = false;
@@ -104,7 +104,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
             labelText.Font = new Font("gulim", 9f);
 
-            this.Text = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+            this.Text = System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath);
             this.MessageBoxArguments = args;
 
             _isVirture = isVirture;
@@ -239,7 +239,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             // parent's Location with its client size.
             if (isVirtualization || _isVirture)
 			{
-                FormCollection f = Application.OpenForms;
+                FormCollection f = System.Windows.Forms.Application.OpenForms;
                 if (f.Count > 0)
                 {
                     Form baseForm = f[0];

@@ -1416,7 +1416,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 {
                 }
 
-                if (!useQuestWhenClose || (SydaZaMessageBox.Show("창 닫기가 취소되었습니다. 맞습니까?", Application.ProductName, SydaZaMessageBoxButtons.YesNo, SydaZaMessageBoxIcon.Question, SydaZaMessageBoxDefaultButton.Button1) 
+                if (!useQuestWhenClose || (SydaZaMessageBox.Show("창 닫기가 취소되었습니다. 맞습니까?", System.Windows.Forms.Application.ProductName, SydaZaMessageBoxButtons.YesNo, SydaZaMessageBoxIcon.Question, SydaZaMessageBoxDefaultButton.Button1) 
                     == DialogResult.No))
                     e.Cancel = false;
             }

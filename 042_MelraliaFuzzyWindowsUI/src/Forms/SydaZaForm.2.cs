@@ -908,7 +908,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
             try
             {
-                strLogFilePath = Path.Combine(Application.StartupPath, "log");
+                strLogFilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "log");
 
                 strLogFileFullName = Path.Combine(strLogFilePath, strLogFileName);
 

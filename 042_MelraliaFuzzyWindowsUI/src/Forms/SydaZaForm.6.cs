@@ -627,7 +627,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                         string controlNameToCompare = btn.ControlName + ":-)";
                         // config 파일에 뒤에 붙는 확장자
                         string fileName = string.Format("{0}_MenuButtonSetting.config", this.WorkspaceContext.Business.BusinessID.ToString());
-                        string configDirectory = Path.Combine(Application.StartupPath, "config");
+                        string configDirectory = Path.Combine(System.Windows.Forms.Application.StartupPath, "config");
                         // 작업표시줄에 포함될 버튼을 기록해 둘 config 경로
                         string config = Path.Combine(configDirectory, fileName);
 

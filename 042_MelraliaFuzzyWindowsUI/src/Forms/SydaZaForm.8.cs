@@ -285,7 +285,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
                 // This only runs when closing was already cancelled. The cancellation is undone
                 // unless the setting is on and the user answers Yes; a failed setting read keeps
                 // the default false, so the cancellation is also undone.
-                if (!ConfirmOnFormClosing || SydaZaMessageBox.Show("창 닫기가 취소되었습니다. 맞습니까?", Application.ProductName, SydaZaMessageBoxButtons.YesNo, SydaZaMessageBoxIcon.Question, SydaZaMessageBoxDefaultButton.Button1) == DialogResult.No)
+                if (!ConfirmOnFormClosing || SydaZaMessageBox.Show("창 닫기가 취소되었습니다. 맞습니까?", System.Windows.Forms.Application.ProductName, SydaZaMessageBoxButtons.YesNo, SydaZaMessageBoxIcon.Question, SydaZaMessageBoxDefaultButton.Button1) == DialogResult.No)
                     e.Cancel = false;
             }
             base.OnFormClosing(e);
@@ -311,8 +311,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
         private void ExecuteAutomaticCalculator() {
             // The calculator is found by its exact window title, so changing that text opens a
             // second calculator instead of reusing the open one.
-            if (Application.OpenForms != null && Application.OpenForms.Count > 0) {
-                foreach (Form frm in Application.OpenForms) {
+            if (System.Windows.Forms.Application.OpenForms != null && System.Windows.Forms.Application.OpenForms.Count > 0) {
+                foreach (Form frm in System.Windows.Forms.Application.OpenForms) {
                     if (frm.Text == "계산기 (단축키 : Ctrl+Q)") {
                         if (frm.WindowState == FormWindowState.Minimized) frm.WindowState = FormWindowState.Normal;
                         frm.BringToFront();
