@@ -16,7 +16,7 @@ namespace Melralia.Application.ExpansionPack.Data {
 		/// <returns></returns>
 		public static ProviderBase Load(ProviderType databaseType, string connectionString) {
 			string binDir = Assembly.GetExecutingAssembly().CodeBase;
-			if(binDir.IndexOf("file:///") > -1) binDir = binDir.Replace("file:///", "");
+			if(binDir.IndexOf("file:///") > -1) binDir = new Uri(binDir).LocalPath;
 
 			binDir = Path.GetDirectoryName(binDir);
 

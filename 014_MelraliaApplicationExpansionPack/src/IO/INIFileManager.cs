@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Runtime.InteropServices;
 using System.IO;
 
 namespace Melralia.Application.ExpansionPack.IO
@@ -8,18 +7,8 @@ namespace Melralia.Application.ExpansionPack.IO
     /// <summary>
     ///  INI파일 매니져 
     /// </summary>
-    public class INIFileManager
+    public partial class INIFileManager
     {
-        /// <summary>
-        /// Reads go through the Win32 profile API, so the file is parsed by Windows rather than by
-        /// .NET code.
-        /// </summary>
-        [DllImport("kernel32.dll")]
-        private static extern int GetPrivateProfileString(String section, String key, String def, StringBuilder retVal, 
-        int size, String filePath);
-        [DllImport("kernel32.dll")]
-        private static extern long WritePrivateProfileString(String section, String key, String val, String filePath);
-        
         /// <summary>
         /// INI파일 데이타 읽기
         /// </summary>

@@ -10,9 +10,9 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Data
         {
             string codeBase = Assembly.GetExecutingAssembly().CodeBase;
 
-            // CodeBase is a file URI; dropping the prefix leaves a local path.
+            // CodeBase is a file URI; its LocalPath is the local path.
             if (codeBase.IndexOf("file:///") > -1)
-                codeBase = codeBase.Replace("file:///", "");
+                codeBase = new Uri(codeBase).LocalPath;
 
             codeBase = Path.GetDirectoryName(codeBase);
 
