@@ -1031,8 +1031,12 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         /// Writes the client-area origin of hWnd in screen coordinates into the first two ints of
         /// the struct.
         /// </summary>
-        [DllImport("user32.dll")]
-        public static extern bool ClientToScreen(IntPtr hWnd, out Rect lpRect);
+        public static bool ClientToScreen(IntPtr hWnd, out Rect lpRect)
+        {
+            System.Drawing.Point origin = Control.FromHandle(hWnd).PointToScreen(System.Drawing.Point.Empty);
+            lpRect = new Rect { left = origin.X, top = origin.Y };
+            return true;
+        }
 
         public enum DERECTION
         {
@@ -1045,6 +1049,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             One = 1,
 
             Two = 2,
+
+            // The names the condition controls use: one calendar, or a from/to pair.
+            SINGLE_CAL = One, SINGAL = One, MONTH_FORMAT = One,
+            TWO = Two, ALL = Two, PERIOD_FORMAT = Two,
         }
 
         /// <summary>

@@ -6,28 +6,17 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Integration;
 
 using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
-using Melralia.ReportDesigner.Components.Printer;
 using Melralia.ReportDesigner.Components.ReportFrame;
-using Melralia.ReportDesigner.Components.ScriptEditor.Script;
 using Melralia.ReportViewer.UI;
 using Melralia.ReportDesigner.Components;
-using DevExpress.Printing.Preview;
 using DevExpress.XtraPrinting.Export.Pdf;
 
-using Quadrocube.Brd;
-using Quadrocube.Jint.Core.Lexer;
-using Quadrocube.Jint.Core.Tree;
-using Quadrocube.Jint.Runtime;
-using Quadrocube.Jint.Tests.Types;
-using Quadrocube.Jint.CompilerServices;
-using Quadrocube.Jint.Environment.Binding;
 using Melralia.BravoVex.AppVirtualzation;
 
 namespace Melralia.ReportViewer.Viewer
@@ -403,7 +392,7 @@ namespace Melralia.ReportViewer.Viewer
                     List<BandObject> _BandObjectList = new List<BandObject>();
                     foreach (ComponentsObject co in r.GetChildComponent<ComponentsObject>(true))
                     {
-                        co.DrawingSources = EDrawingSources.Always;
+                        co.DrawingSources = EDrawingSources.Printer;
                         if (co is BandObject)
                             _BandObjectList.Add(co as BandObject);
                         if (co is ControlRegion)
@@ -720,9 +709,9 @@ namespace Melralia.ReportViewer.Viewer
         {
             string systemDrive = "";
 
-            if (Common.IsVirtualization)
+            if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
             {
-                systemDrive = Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
+                systemDrive = Melralia.ReportDesigner.Components.Environment.Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
             }
             else
             {
@@ -744,10 +733,10 @@ namespace Melralia.ReportViewer.Viewer
             string directory = "";
             try
             {
-                if (Common.IsVirtualization)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                 {
                     //가상화 경로를 가져올 수가없어서 내문서로 잡아줌
-                    _vmTempLog = Path.Combine(Common.MyDocumentsPath, @"downloads\Log");
+                    _vmTempLog = Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"downloads\Log");
                     directory = _vmTempLog;
                     path = Path.Combine(_vmTempLog, strDate);
                 }

@@ -12,6 +12,12 @@ namespace Melralia.Quamevel.Print.Extension.common
 {
     static class Util
     {
+        /// <summary>The local server that a loopback address in a job's URL stands for.</summary>
+        internal static string LocalHost
+        {
+            get { return Melralia.PrintHelper.Common.Data.GlobalData.PRINT_EXTENSION_LOCAL_HOST; }
+        }
+
         public static class Encode
         {
             public static string UTF8(string org)
