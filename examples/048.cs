@@ -69,6 +69,15 @@ namespace Examples
             WritePdf(loaded.ReportList[0], pages, pdf);
             Console.WriteLine("pdf: {0} ({1} bytes)", pdf, new FileInfo(pdf).Length);
 
+            // Excel export of the same pages.
+            string xls = Path.Combine(outDir, "sample.xls");
+            WriteExcel(loaded, pages, xls);
+            Console.WriteLine("xls: {0} ({1} bytes)", xls, new FileInfo(xls).Length);
+
+            // Image export: one PNG per page.
+            List<string> images = WriteImages(loaded.ReportList[0], pages, Path.Combine(outDir, "export.png"));
+            Console.WriteLine("images: {0}", string.Join(", ", images));
+
             // Cross-tab from a DataTable.
             ControlCrossTabTable crossTab = MakeCrossTab(SalesTable());
             Console.WriteLine("crosstab: {0} labels, pivot {1} rows x {2} columns", crossTab.Labels.Count,
@@ -292,6 +301,46 @@ namespace Examples
                 }
                 pdf.WritePDF();
             }
+        }
+
+        public static void WriteExcel(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
+        {
+            ExcelCreator excel = new ExcelCreator(template.Name);
+            excel.setFileName(false, false, path);
+            excel.SetReportTemplate(template);
+            foreach (List<ComponentsObject> components in pages)
+            {
+                excel.ExcelExport(components);
+            }
+            excel.WriteXLS(false);
+        }
+
+        public static List<string> WriteImages(Report report, List<List<ComponentsObject>> pages, string path)
+        {
+            List<string> written = new List<string>();
+            ImageCreator images = new ImageCreator(Path.GetFileNameWithoutExtension(path));
+            images.UserAutoLaunch = false;
+            images.ImageFormat = ImageFormat.Png;
+            images.ExportScale = 1;
+            images.Width = (int)report.PaperSize.Width;
+            images.Height = (int)report.PaperSize.Height;
+            images.SetFileName(path);
+            foreach (List<ComponentsObject> components in pages)
+            {
+                images.newImage();
+                Graphics g = images.Graphics;
+                foreach (ComponentsObject c in components)
+                {
+                    g.TranslateTransform(c.AbsoluteInViewerOffset.X, c.AbsoluteInViewerOffset.Y);
+                    c._isViewerDraw = true;
+                    c.Draw(new PaintEventArgs(g, Rectangle.Empty));
+                    g.TranslateTransform(-c.AbsoluteInViewerOffset.X, -c.AbsoluteInViewerOffset.Y);
+                }
+                images.OnPrintPageExport();
+                written.Add(images.SaveFileName);
+            }
+            images.WriteToFile(false);
+            return written;
         }
 
         public static DataTable SalesTable()

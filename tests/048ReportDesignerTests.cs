@@ -82,6 +82,46 @@ namespace Tests
         }
 
         [Fact]
+        public void ExcelExportWritesTheBoundValuesIntoCells()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+            string xls = Path.Combine(_dir, "t.xls");
+
+            Examples.Example048.WriteExcel(template, pages, xls);
+
+            List<string> texts = new List<string>();
+            using (FileStream fs = File.OpenRead(xls))
+            {
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+                for (int i = 0; i < book.NumberOfSheets; i++)
+                    foreach (NPOI.SS.UserModel.IRow row in book.GetSheetAt(i))
+                        foreach (NPOI.SS.UserModel.ICell cell in row)
+                            texts.Add(cell.ToString());
+            }
+            Assert.Contains("품목 목록", texts);
+            Assert.Contains("C001", texts);
+            Assert.Contains("품목 45", texts);
+            Assert.Contains(texts, t => t.Replace(",", "") == "45000");
+        }
+
+        [Fact]
+        public void ImageExportWritesOnePicturePerPage()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+
+            List<string> files = Examples.Example048.WriteImages(template.ReportList[0], pages, Path.Combine(_dir, "page.png"));
+
+            Assert.Equal(new[] { Path.Combine(_dir, "page_1.png"), Path.Combine(_dir, "page_2.png") }, files);
+            using (Bitmap first = new Bitmap(files[0]))
+            {
+                Assert.Equal((int)template.ReportList[0].PaperSize.Width, first.Width);
+                Assert.NotEqual(Color.White.ToArgb(), first.GetPixel(38, 38 + 60).ToArgb());   // the first data row's top border
+            }
+        }
+
+        [Fact]
         public void CrossTabSumsTheValuesPerRowAndColumn()
         {
             ControlCrossTabTable crossTab = Examples.Example048.MakeCrossTab(Examples.Example048.SalesTable());

@@ -118,7 +118,7 @@ namespace Melralia.ReportDesigner.Components.Environment
             {
                 // The page number is offset by the largest suffix found in SetFileName. For
                 // example, if report_3.png already exists, page 1 is saved as report_4.png.
-                SaveFileName = _folderName + "\\" + _fileName + "_" + (_startFilenumber + _pageNumber) + _fileExtensionName;
+                SaveFileName = System.IO.Path.Combine(_folderName, _fileName + "_" + (_startFilenumber + _pageNumber) + _fileExtensionName);
 
                 if (!Directory.Exists(_folderName))
                     Directory.CreateDirectory(_folderName);
@@ -151,7 +151,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                     //출력되는 페이지 수만큼의 이미지를 만들어 MultiFrame MasterImage를 저장합니다. 
                     ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.MultiFrame);
                     _masterImage = _image;
-                    SaveFileName = _folderName + "\\" + _fileName + _fileExtensionName;
+                    SaveFileName = System.IO.Path.Combine(_folderName, _fileName + _fileExtensionName);
                     _masterImage.Save(SaveFileName, myImageCodecInfo, ep);
                 }
                 else
@@ -175,11 +175,11 @@ namespace Melralia.ReportDesigner.Components.Environment
             {
                 // The file opened afterwards is the first page's file, numbered as the starting
                 // offset plus one.
-                sendPath = _folderName + "\\" + _fileName + "_" + (_startFilenumber + 1) + _fileExtensionName;
+                sendPath = System.IO.Path.Combine(_folderName, _fileName + "_" + (_startFilenumber + 1) + _fileExtensionName);
             }
             else
             {
-                sendPath = _folderName + "\\" + _fileName + _fileExtensionName;
+                sendPath = System.IO.Path.Combine(_folderName, _fileName + _fileExtensionName);
                 // Flush finalizes the multi-frame TIFF. Only after this may the file be opened or
                 // the master image disposed.
                 ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.Flush);

@@ -147,7 +147,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 			string ext = Path.GetExtension(fileName); // 확장자
 			// Example: C:\out\a.tif becomes C:\out\a_LZW followed by an 18-digit timestamp and
 			// .tif.
-			tempFileName = string.Format("{0}\\{1}_LZW{2}{3}", dir, file, DateTime.Now.ToString("yyyyMMddHHmmssffff"), ext);
+			tempFileName = System.IO.Path.Combine(dir, string.Format("{0}_LZW{1}{2}", file, DateTime.Now.ToString("yyyyMMddHHmmssffff"), ext));
 			_tempFilePath = tempFileName;
 			return tempFileName;
 		}
