@@ -34,6 +34,26 @@ namespace Tests
         }
 
         [Fact]
+        public void DesignSurfacePaintsTheTemplatesBands()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            using (Bitmap bmp = new Bitmap(900, 700))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                form.Show();
+                uxReport ux = (uxReport)form.Controls[0];
+                typeof(System.Windows.Forms.Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ux, new object[] { new System.Windows.Forms.PaintEventArgs(g, new Rectangle(0, 0, 900, 700)) });
+
+                // The data header band is painted misty rose right of its title label, and the data band pale turquoise.
+                Assert.Equal(Color.MistyRose.ToArgb(), bmp.GetPixel(700, 70).ToArgb());
+                Assert.Equal(Color.PaleTurquoise.ToArgb(), bmp.GetPixel(700, 110).ToArgb());
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void TemplateSavedAsDrfLoadsWithItsBindings()
         {
             string drf = Examples.Example048.SaveDrf(Examples.Example048.MakeTemplate(), Path.Combine(_dir, "t.drf"));
