@@ -78,6 +78,18 @@ namespace Examples
             List<string> images = WriteImages(loaded.ReportList[0], pages, Path.Combine(outDir, "export.png"));
             Console.WriteLine("images: {0}", string.Join(", ", images));
 
+            // HTML export: written, then handed to the system to open.
+            string html = Path.Combine(outDir, "sample.html");
+            try
+            {
+                WriteHtml(loaded, pages, html);
+            }
+            catch (System.ComponentModel.Win32Exception e)
+            {
+                Console.WriteLine("html: written, not opened ({0})", e.Message);
+            }
+            Console.WriteLine("html: {0} ({1} bytes)", html, new FileInfo(html).Length);
+
             // Cross-tab from a DataTable.
             ControlCrossTabTable crossTab = MakeCrossTab(SalesTable());
             Console.WriteLine("crosstab: {0} labels, pivot {1} rows x {2} columns", crossTab.Labels.Count,
@@ -313,6 +325,18 @@ namespace Examples
                 excel.ExcelExport(components);
             }
             excel.WriteXLS(false);
+        }
+
+        public static void WriteHtml(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
+        {
+            HtmlCreator html = new HtmlCreator(path);
+            html.SetReportTemplate(template);
+            Report report = template.ReportList[0];
+            foreach (List<ComponentsObject> components in pages)
+            {
+                html.HtmlExport(new List<ComponentsObject>(components), Size.Round(report.PaperSize));
+            }
+            html.WriteHtml();
         }
 
         public static List<string> WriteImages(Report report, List<List<ComponentsObject>> pages, string path)

@@ -126,6 +126,28 @@ namespace Tests
         }
 
         [Fact]
+        public void HtmlExportPlacesEachBoundValueWhereThePageHasIt()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+            string path = Path.Combine(_dir, "t.html");
+
+            try
+            {
+                Examples.Example048.WriteHtml(template, pages, path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // written, but no program here opens .html files
+            }
+
+            string html = File.ReadAllText(path);
+            Assert.Contains("left:438px;top:98px;width:200;height:24", html);    // first amount cell
+            Assert.Contains("C045", html);
+            Assert.Contains("45000", html);
+        }
+
+        [Fact]
         public void ImageExportWritesOnePicturePerPage()
         {
             ReportTemplate template = Examples.Example048.MakeTemplate();
