@@ -52,6 +52,12 @@ namespace Examples
             Console.WriteLine("drf: {0} ({1} bytes), loaded {2} report(s), {3} components", drf, new FileInfo(drf).Length,
                 loaded.ReportList.Count, new List<ComponentsObject>(loaded.GetChildComponent<ComponentsObject>(true)).Count);
 
+            // A virtual print package (.dra): the print job's template and data, saved and read back.
+            string dra = Path.Combine(outDir, "jobs.dra");
+            List<VirturePrintItems> jobs = SaveAndLoadPrintJobs(loaded, MakeData(3)[0], dra);
+            Console.WriteLine("dra: {0} ({1} bytes), {2} job(s), first: {3} with {4} rows", dra, new FileInfo(dra).Length,
+                jobs.Count, jobs[0].ReportTemplate.Name, jobs[0].DataSet.Tables["Items"].Rows.Count);
+
             // Pages from a DataSet.
             DzDataSet data = MakeData(45);
             List<List<ComponentsObject>> pages = BuildPages(loaded, data);
@@ -199,6 +205,16 @@ namespace Examples
             template.SavedLocation = path;
             // Save answers the name of the file it wrote, next to SavedLocation.
             return Path.Combine(Path.GetDirectoryName(path), Common.Save(template, SaveFileType.DRF));
+        }
+
+        public static List<VirturePrintItems> SaveAndLoadPrintJobs(ReportTemplate template, DataSet data, string path)
+        {
+            VirturePrintItems job = new VirturePrintItems(Path.Combine(Path.GetDirectoryName(path), "job1.drv"));
+            job.ReportTemplate = template;
+            job.DataSet = data;
+            job.PrintInfo.Copies = 2;
+            Common.Save(path, new[] { job });
+            return Common.LoadDra(path);
         }
 
         public static DzDataSet MakeData(int rows)

@@ -70,6 +70,18 @@ namespace Tests
         }
 
         [Fact]
+        public void PrintJobPackageKeepsTemplateDataAndPrinterSettings()
+        {
+            List<VirturePrintItems> jobs = Examples.Example048.SaveAndLoadPrintJobs(
+                Examples.Example048.MakeTemplate(), Examples.Example048.MakeData(3)[0], Path.Combine(_dir, "jobs.dra"));
+
+            VirturePrintItems job = Assert.Single(jobs);
+            Assert.Equal(2, job.PrintInfo.Copies);
+            Assert.Equal("C003", job.DataSet.Tables["Items"].Rows[2]["Code"]);
+            Assert.Contains(job.ReportTemplate.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>(), l => l.FieldName == "Amount");
+        }
+
+        [Fact]
         public void PagesAreRenderedFromTheDataSetAndScriptsRun()
         {
             ReportTemplate template = Examples.Example048.MakeTemplate();
