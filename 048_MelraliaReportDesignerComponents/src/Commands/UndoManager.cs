@@ -104,7 +104,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 		{
 			// The folder depends on the current report id, so each report keeps its own history
 			// files.
-			_filePath = string.Format(@"{0}\UNREBACKUP\{1}", Application.StartupPath, Environment.Common.UxReport.Report.Id);
+			_filePath = string.Format(@"{0}\UNREBACKUP\{1}", System.Windows.Forms.Application.StartupPath, Environment.Common.UxReport.Report.Id);
 
 			// Redo entries beyond the cursor are dropped before the new command is added, as a new
 			// edit branches the history.

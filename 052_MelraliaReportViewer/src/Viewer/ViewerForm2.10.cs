@@ -327,7 +327,7 @@ namespace Melralia.ReportViewer.Viewer
                     _isFirstPrint = true;
                     int i = 0;
                     {
-                        var pintTempPath = System.IO.Path.Combine(Application.StartupPath, "tmpConfig");
+                        var pintTempPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "tmpConfig");
 
                         string tmp_path = string.Empty;
                         foreach (string draFile in draList)

@@ -262,7 +262,7 @@ namespace Melralia.ReportViewer.Viewer
 
             if (ProgressVisible)
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
             // FromPage is post-incremented, so the test uses the page just output and the cursor
             // then moves on. With FromPage 5 and ToPage 5 there are no more pages and FromPage
@@ -715,7 +715,7 @@ namespace Melralia.ReportViewer.Viewer
             }
             else
             {
-                systemDrive = Path.GetPathRoot(Application.StartupPath);
+                systemDrive = Path.GetPathRoot(System.Windows.Forms.Application.StartupPath);
             }
             return systemDrive;
         }
@@ -742,7 +742,7 @@ namespace Melralia.ReportViewer.Viewer
                 }
                 else
                 {
-                    directory = Path.Combine(Application.StartupPath, @"log");
+                    directory = Path.Combine(System.Windows.Forms.Application.StartupPath, @"log");
                     path = Path.Combine(directory, strDate);
                 }
 
@@ -770,8 +770,8 @@ namespace Melralia.ReportViewer.Viewer
             bool _isUpdate = false;
             API2 _remoteCall = new API2();
             string file = "DRD_VP_UPDATE.txt";
-            string agent = Path.Combine(Application.StartupPath, file);
-            string drdFolder = Path.Combine(Application.StartupPath, "drdesigner");
+            string agent = Path.Combine(System.Windows.Forms.Application.StartupPath, file);
+            string drdFolder = Path.Combine(System.Windows.Forms.Application.StartupPath, "drdesigner");
             string drd = Path.Combine(drdFolder, file);
             string client = _remoteCall.GetLocalPath(Path.Combine(@_clientUpdatePath, file));
             string updatePath = string.Empty;
@@ -786,7 +786,7 @@ namespace Melralia.ReportViewer.Viewer
                 if (File.Exists(agent) == true)
                 {
                     selectPath = agent;
-                    updatePath = Application.StartupPath;
+                    updatePath = System.Windows.Forms.Application.StartupPath;
                 }
                 else if (File.Exists(drd) == true)
                 {

@@ -112,7 +112,7 @@ namespace Melralia.ReportViewer.Viewer
             globalprintinfo.ReleaserJint();
             // Removes tmpConfig under the startup folder together with everything in it.
             // Directory.Delete throws if a file inside is still open.
-            string workingDir = Application.StartupPath + @"\tmpConfig";
+            string workingDir = System.Windows.Forms.Application.StartupPath + @"\tmpConfig";
             if (Directory.Exists(workingDir))
             {
                 Directory.Delete(workingDir, true);

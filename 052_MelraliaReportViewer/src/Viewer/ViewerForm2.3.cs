@@ -259,7 +259,7 @@ namespace Melralia.ReportViewer.Viewer
 								{
 									this.Cursor = Cursors.WaitCursor;
 								}
-								Application.DoEvents();
+								System.Windows.Forms.Application.DoEvents();
 							}
 						}
 
@@ -275,7 +275,7 @@ namespace Melralia.ReportViewer.Viewer
 								this.Cursor = Cursors.WaitCursor;
 							}
 
-							Application.DoEvents();
+							System.Windows.Forms.Application.DoEvents();
 						}
 
 						_dzPrintState = PrintState.preview;

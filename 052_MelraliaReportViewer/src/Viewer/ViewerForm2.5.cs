@@ -433,7 +433,7 @@ namespace Melralia.ReportViewer.Viewer
 		/// </summary>
 		private void ChangePDFMode()
 		{
-			string path = Path.Combine(Application.StartupPath, "print\\DRFOption.INI");
+			string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "print\\DRFOption.INI");
 
 			if (File.Exists(path))
 			{

@@ -1047,7 +1047,7 @@ namespace Melralia.ReportViewer.Viewer
                             {
                                 if (this.ProgressVisible)
                                 {
-                                    Application.DoEvents();
+                                    System.Windows.Forms.Application.DoEvents();
                                 }
 
                                 this.OnTotalPageChanged(new EventArgs());
@@ -1127,7 +1127,7 @@ namespace Melralia.ReportViewer.Viewer
                         {
                             if (this.ProgressVisible)
                             {
-                                Application.DoEvents();
+                                System.Windows.Forms.Application.DoEvents();
                             }
 
                             this.OnTotalPageChanged(new EventArgs());

@@ -73,7 +73,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
                 {
                     _apiWrapper = new Bill36524Inner();
                     _apiWrapper.Show();
-                    Application.DoEvents();
+                    System.Windows.Forms.Application.DoEvents();
                 }
 
                 if (_apiWrapper.Api == null)
