@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DIALOG.CloudFaxReceiver;
+using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
+
+namespace Examples
+{
+    // 005 DIALOG.CloudFaxReceiver (the cloud-fax dialogs; the fax service is the stand-in on 127.0.0.1, whose sign-in
+    // refuses; the single and batch send dialogs wait for 052/055):
+    //   phone <number>        the number as the dialogs clean it
+    //   recent                the recent-receivers file (Config/SmartFaxRecentData.xml beside the program) created
+    //   senders <cno>         the sender register, listed from the fax service, opened and closed
+    //   receivers <cno>       the receiver register, likewise
+    //   sender-info <cno>     the sender-info panel loaded from the fax service
+    //   callbacks             the SMS callback-number list
+    //   remark                the help text dialog
+    //   points                the point-charge message box
+    public static class Example005
+    {
+        public static int Run(string[] args)
+        {
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "phone":
+                    Console.WriteLine("'{0}'", CommonMethods.GetCorrectNumber(args[1]));
+                    return 0;
+                case "recent":
+                    CommonMethods.Create최근송신정보파일();
+                    Console.WriteLine(CommonMethods.최근송수신자정보파일 + ": " + new FileInfo(CommonMethods.최근송수신자정보파일).Length + " bytes");
+                    return 0;
+            }
+
+            ServerStandIn.Server server = new ServerStandIn.Server(Example001.FreePort(), Path.Combine(Path.GetTempPath(), "standin-005-" + Guid.NewGuid().ToString("N")));
+            server.Start();
+            OneShotAPI api = new OneShotAPI();
+            api.API.Url = server.BaseUrl + "SmartFax/SmartA.asmx";
+            api.CallBackAPI.Url = server.BaseUrl + "SmartFax/wsCallbackNo.asmx";
+            api.MmsAPI.Url = server.BaseUrl + "SmartFax/ws_PayMms.asmx";
+            Console.WriteLine("sign-in: " + api.LogIn());
+            try
+            {
+                switch (args[0])
+                {
+                    case "senders":
+                        Show(new 발신담당자등록(api, args[1]));
+                        return 0;
+                    case "receivers":
+                        Show(new 수신담당자등록(api, args[1]));
+                        return 0;
+                    case "sender-info":
+                        {
+                            var info = new DIALOG.CloudFaxReceiver.Ctl.발신자정보 { _OneShotAPI = api, _cno = args[1] };
+                            Form host = new Form { Text = "발신자정보" };
+                            host.Controls.Add(info);
+                            host.Shown += delegate { info.Initialize(); Console.WriteLine("CODE '{0}', NAME '{1}'", info.GetCellValue("CODE"), info.GetCellValue("NAME")); };
+                            Show(host);
+                            return 0;
+                        }
+                    case "callbacks":
+                        try { Show(new CallBackCelListDialog { OneShotAPI = api, mCNO = "C001" }); }
+                        catch (ObjectDisposedException) { Console.WriteLine("CallBackCelListDialog closed itself while opening (no callback numbers without the sign-in)"); }
+                        return 0;
+                    case "remark":
+                        Show(new RemarkDialog());
+                        return 0;
+                    case "points":
+                        Show(new PaymentMessageBox(api));
+                        return 0;
+                }
+            }
+            finally
+            {
+                server.Dispose();
+            }
+            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points ...");
+            return 1;
+        }
+
+        // Shows the dialog as the program does, closes it after a moment and tells what it held.
+        static void Show(Form form)
+        {
+            if (form.IsDisposed) { Console.WriteLine("{0} closed itself while opening", form.GetType().Name); return; }
+            Timer close = new Timer { Interval = 1500 };
+            close.Tick += delegate { close.Stop(); Console.WriteLine("{0} '{1}' shown, {2} controls", form.GetType().Name, form.Text, form.Controls.Count); form.Close(); };
+            close.Start();
+            form.ShowDialog();
+        }
+    }
+}
