@@ -69,7 +69,7 @@ namespace Examples
 
         static string Show(string path) { return path == "" ? "(none)" : path; }
 
-        internal static WorkspaceContext Workspace(string root, string company, string year, string gisu)
+        public static WorkspaceContext Workspace(string root, string company, string year, string gisu)
         {
             WorkspaceContext wc = new WorkspaceContext { ID = "ex001" };
             wc.Connection.회사 = company;
@@ -81,7 +81,7 @@ namespace Examples
             return wc;
         }
 
-        internal static int FreePort()
+        public static int FreePort()
         {
             var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start();

@@ -1,0 +1,39 @@
+using System.IO;
+using CONTROL.DatabaseExt;
+using Examples;
+using Xunit;
+
+namespace Tests
+{
+    public class DatabaseExt001Tests
+    {
+        [Fact]
+        public void YearDatabasePathIsGivenOnlyWhenTheFileExists()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ext001-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "1000", "2026"));
+            File.WriteAllText(Path.Combine(root, "1000", "2026", "FUZZY3.db"), "");
+            var wc = Example001.Workspace(root, "1000", "2026", "5");
+            Assert.Equal(Path.Combine(root, "1000", "2026", "FUZZY3.db"), DatabaseExt.DB_FULL_PATH(wc, DatabaseExt.eDB_TYPE.YEAR));
+            Assert.Equal("", DatabaseExt.DB_FULL_PATH(wc, DatabaseExt.eDB_TYPE.YEAR, DatabaseExt.eYear.NEXT_YEAR));
+            wc.Connection.년도 = "2027";
+            Assert.Equal(Path.Combine(root, "1000", "2026", "FUZZY3.db"), DatabaseExt.DB_FULL_PATH(wc, DatabaseExt.eDB_TYPE.YEAR, DatabaseExt.eYear.BEFOR));
+            Assert.Equal("2027", wc.Connection.년도);
+            Assert.Equal(Path.Combine(root, "1000", "FUZZY1.db"), DatabaseExt.DB_FULL_PATH(wc, DatabaseExt.eDB_TYPE.COMPANY));
+        }
+
+        [Fact]
+        public void SignInServiceStandInRefuses()
+        {
+            using (var server = new ServerStandIn.Server(Example001.FreePort()))
+            {
+                server.Start();
+                CONTROL.DatabaseExt.Properties.Settings.Default["CONTROL_DatabaseExt_ServiceManagerMessenger_Auth"] = server.BaseUrl + "ServiceManagerMessenger/Auth.asmx";
+                var auth = new CONTROL.DatabaseExt.ServiceManagerMessenger.Auth();
+                Assert.StartsWith("http://127.0.0.1:", auth.Url);
+                var ex = Assert.ThrowsAny<System.Web.Services.Protocols.SoapException>(() => auth.LoginProc("admin", "pw", "1"));
+                Assert.Contains("refused", ex.Message);
+            }
+        }
+    }
+}
