@@ -13,6 +13,8 @@ namespace Examples
     //   group <dept:amount> [...]        rows grouped by department, amounts summed; also the distinct groups
     //   keylock <key>                    the key-lock list lookup (refused while the host has put no list)
     //   holiday <yyyyMMdd>               holiday lookup (SQL Server kind; not reachable here, so false)
+    //   backup <folder> <rrn> [...]      a table backed up (as XML) into BACKUP_SECURITY_TMP of an SQLite DB in the folder
+    //                                    before conversion; a second backup of the same table and year is not added
     public static class Example003
     {
         public static int Run(string[] args)
@@ -71,6 +73,21 @@ namespace Examples
                 case "keylock":
                     Console.WriteLine("listed: " + new KeyLockCheck().ISBrilaVoKeyLock(args[1]));
                     return 0;
+                case "backup":
+                    {
+                        var wc = Example001.Workspace(args[1], "1000", "2026", "5");
+                        wc.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.SQLite;
+                        DataTable dt = new DataTable("EMP");
+                        dt.Columns.Add("NO_SOCIAL");
+                        for (int i = 2; i < args.Length; i++)
+                            dt.Rows.Add(args[i]);
+                        ALLKILL_NEW.BackUpData(wc, "EMP", dt);
+                        ALLKILL_NEW.BackUpData(wc, "EMP", dt);
+                        var rows = new Melralia.Fuzzy.Data.OleDb.DzDirectCommand(wc).ExecuteSelectCommand(wc.Connection.DBType,
+                            "SELECT TABLE_NAME, CD_COM, YM_INSA, PRD_ACCOUNTS, XML_DATA FROM BACKUP_SECURITY_TMP", new object[0]);
+                        Print("BACKUP_SECURITY_TMP", rows.ResultDataSet.Tables[0]);
+                        return 0;
+                    }
                 case "holiday":
                     {
                         var wc = new Melralia.Fuzzy.Framework.WorkspaceContext();

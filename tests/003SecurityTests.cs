@@ -86,6 +86,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TableIsBackedUpOncePerCompanyAndYear()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bk003-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(root);
+            var wc = Examples.Example001.Workspace(root, "1000", "2026", "5");
+            wc.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.SQLite;
+            DataTable dt = new DataTable("EMP");
+            dt.Columns.Add("NO_SOCIAL");
+            dt.Rows.Add("9001011234567");
+            ALLKILL_NEW.BackUpData(wc, "EMP", dt);
+            ALLKILL_NEW.BackUpData(wc, "EMP", dt);
+            DataTable saved = new Melralia.Fuzzy.Data.OleDb.DzDirectCommand(wc).ExecuteSelectCommand(wc.Connection.DBType,
+                "SELECT CD_COM, YM_INSA, XML_DATA FROM BACKUP_SECURITY_TMP WHERE TABLE_NAME = {0}", new object[] { "EMP" }).ResultDataSet.Tables[0];
+            Assert.Equal(1, saved.Rows.Count);
+            Assert.Equal("2026", saved.Rows[0]["YM_INSA"]);
+            Assert.Contains("9001011234567", (string)saved.Rows[0]["XML_DATA"]);
+        }
+
+        [Fact]
         public void KeyLockIsRefusedWithoutTheHostsList()
         {
             Assert.False(new KeyLockCheck().ISBrilaVoKeyLock("12345"));
