@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Melralia.ReportViewer.Viewer;
+
+namespace Examples
+{
+    /// <summary>
+    /// Part 052, the report viewer: opens a DRF report (made with the designer's save, e.g. by
+    /// "Examples.exe 048 outDir") on ViewerForm2 with a data table, shows it, and exports it to PDF,
+    /// Excel, PNG image and fax TIFF.
+    /// Examples.exe 052 report.drf [outDir] [show]  ("show" keeps the viewer window open)
+    /// </summary>
+    public static class Example052
+    {
+        public static int Run(string[] args)
+        {
+            if (args.Length == 0)
+            {
+                Console.WriteLine("usage: Examples.exe 052 report.drf [outDir] [show]");
+                return 1;
+            }
+            string drf = Path.GetFullPath(args[0]);
+            string outDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "example052"));
+            bool show = args.Length > 2 && args[2] == "show";
+            Directory.CreateDirectory(outDir);
+
+            // The viewer window on the report.
+            using (ViewerForm2 viewer = new ViewerForm2())
+            {
+                viewer.ProgressVisible = false;
+                viewer.UserAutoLaunch = false;
+                viewer.SetScript(drf);
+                viewer.SetRecordset("Items", Items(45));
+                viewer.PreDraw();
+                if (show)
+                {
+                    viewer.Show();
+                    viewer.SetPageMove(1);
+                    System.Windows.Forms.Application.Run(viewer);
+                }
+                else
+                {
+                    viewer.Show();
+                    viewer.SetPageMove(1);
+                    for (int i = 0; i < 20; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    using (Bitmap bmp = new Bitmap(viewer.Width, viewer.Height))
+                    {
+                        viewer.DrawToBitmap(bmp, new Rectangle(0, 0, viewer.Width, viewer.Height));
+                        bmp.Save(Path.Combine(outDir, "viewer.png"), ImageFormat.Png);
+                    }
+                }
+                Console.WriteLine("view: {0} pages, page {1}, zoom {2}%", viewer.GetTotalPage(), viewer.GetCurrentPage(), viewer.GetZoom());
+            }
+
+            // Exports, headless as the print and fax callers use it.
+            using (ViewerForm2 viewer = new ViewerForm2(false))
+            {
+                viewer.ProgressVisible = false;
+                viewer.UserAutoLaunch = false;
+                viewer.SetScript(drf);
+                viewer.SetRecordset("Items", Items(45));
+                viewer.PreDraw();
+                int pages = viewer.GetTotalPage();
+
+                string pdf = Path.Combine(outDir, "report.pdf");
+                viewer.ExportPDF(pdf, 1, pages);
+                Report("pdf", pdf);
+
+                string xlsx = Path.Combine(outDir, "report.xlsx");
+                viewer.ExportXls(ViewerForm2.XlsExportType.FRAG, 1, pages, false, xlsx);
+                Report("excel", xlsx);
+
+                string png = Path.Combine(outDir, "report.png");
+                viewer.ExportImage(ViewerForm2.ImageType.PNG, 1, pages, png);
+                foreach (string f in Directory.GetFiles(outDir, "report*.png")) Report("image", f);
+
+                string tif = Path.Combine(outDir, "report.tif");
+                viewer.ExportTiffForFax(1, pages, tif, false);
+                Report("tiff", tif);
+            }
+            return 0;
+        }
+
+        private static void Report(string job, string path)
+        {
+            Console.WriteLine("{0}: {1} ({2})", job, path, File.Exists(path) ? new FileInfo(path).Length + " bytes" : "missing");
+        }
+
+        private static DataTable Items(int rows)
+        {
+            DataTable t = new DataTable("Items");
+            t.Columns.Add("Code", typeof(string));
+            t.Columns.Add("Name", typeof(string));
+            t.Columns.Add("Amount", typeof(decimal));
+            for (int i = 1; i <= rows; i++)
+            {
+                t.Rows.Add("C" + i.ToString("000"), "품목 " + i, i * 1000m);
+            }
+            return t;
+        }
+    }
+}
