@@ -19,7 +19,7 @@ namespace ServerStandIn
         {
             JArray stored = Server.Load("print_" + name);
             if (stored.Count > 0) return stored;
-            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SeedPrint.json")));
+            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RoutesPrint).Assembly.Location), "SeedPrint.json")));
             return seed[name] ?? new JArray();
         }
 
@@ -104,7 +104,7 @@ namespace ServerStandIn
                     string content = part.Substring(head + 4).TrimEnd('\r', '\n');
                     string name = Between(header, "name=\"", "\"");
                     string file = Between(header, "filename=\"", "\"");
-                    if (file != null) files.Add(new JObject { ["name"] = file, ["size"] = content.Length });
+                    if (file != null) files.Add(new JObject { ["name"] = Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(file)), ["size"] = content.Length });
                     else if (name != null) fields[name] = Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(content));
                 }
             }
@@ -138,7 +138,7 @@ namespace ServerStandIn
         {
             string auth;
             if (!r.Headers.TryGetValue("Authorization", out auth)) return false;
-            JObject cloud = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudSeed.json")));
+            JObject cloud = JObject.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(RoutesPrint).Assembly.Location), "CloudSeed.json")));
             return cloud["tables"]["sessions"].Any(s => "Bearer " + (string)s["access_token"] == auth);
         }
 
