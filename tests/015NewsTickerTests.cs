@@ -37,6 +37,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ClickedRowOpensItsArticleWindow()
+        {
+            var table = new DataTable();
+            foreach (string c in new[] { "T", "S", "TITLE", "D", "SEQ", "URL", "KEY" }) table.Columns.Add(c);
+            table.Rows.Add("뉴스", "A", "first", "", "1", "http://127.0.0.1:1/a", "");
+            var form = new Form();
+            var ticker = new NewsTickerControl { Size = new Size(300, 20) };
+            form.Controls.Add(ticker);
+            bool opened = false;
+            var script = new Script(form);
+            script.Do(() =>
+            {
+                ticker.SetDataSource(table, 100000, 100);
+                Control row = ticker.Controls.Cast<Control>().First(c => c.Height > ticker.Height).Controls[0];
+                Melralia.Framework.Win32.User32.PostMessage(row.Handle, 0x0201, 1, 5 | (5 << 16));
+                Melralia.Framework.Win32.User32.PostMessage(row.Handle, 0x0202, 0, 5 | (5 << 16));
+            });
+            script.Do(() => { });
+            script.Do(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f is NewsTickerDropDown) { opened = f.Visible; f.Close(); }
+            });
+            Assert.Equal(0, script.Run());
+            Assert.True(opened);
+        }
+
+        [Fact]
         public void UnreadNoticeComesFirstUntilItIsRead()
         {
             string folder = Path.Combine(Path.GetTempPath(), "ticker-test-" + Guid.NewGuid().ToString("N"));
