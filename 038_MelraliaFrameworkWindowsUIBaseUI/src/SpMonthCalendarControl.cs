@@ -259,8 +259,10 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			Focus();
 			if (Header.MonthSelectors || Header.YearSelectors)
 			{
-				if (PrevButton.Contains(e.Location)) { ActiveMonth.Add(-1); return; }
-				if (NextButton.Contains(e.Location)) { ActiveMonth.Add(1); return; }
+				// The arrows step a month, or a year when only the year selectors are on.
+				int step = Header.MonthSelectors ? 1 : 12;
+				if (PrevButton.Contains(e.Location)) { ActiveMonth.Add(-step); return; }
+				if (NextButton.Contains(e.Location)) { ActiveMonth.Add(step); return; }
 			}
 			DateTime? d = DateAt(e.Location);
 			if (d == null) return;
