@@ -93,6 +93,7 @@ namespace Examples
             screen.DzMessage += Screen_DzMessage;
             screen.FormClosed += delegate { if (Application.OpenForms.Count == 0) Application.ExitThread(); };
             screen.Show();
+            if (menu.Inputs != null) screen.Request(menu.Inputs);
             Timer close = new Timer { Interval = seconds * 1000 };
             close.Tick += delegate { close.Stop(); screen.Close(); };
             close.Start();
