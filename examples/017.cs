@@ -30,6 +30,10 @@ namespace Examples
             Application.DoEvents();
             int rows = screen.SaveAndList();
             Console.WriteLine("key-lock exception (ledger columns): {0}, (voucher upload): {1}", screen.KeyLock, screen.KeyLockEU);
+            ReportLoader017 report = new ReportLoader017 { WorkspaceContext = screen.WorkspaceContext };
+            Console.WriteLine("report load: {0}, {1} rows in {2}", report.Load(1), report.ReportDataInfo.DataTables["TRADE"].Rows.Count, report.ReportDataInfo.Name);
+            try { Console.WriteLine("report definitions: {0}", report.DRF_PATH); }
+            catch (NotSupportedException e) { Console.WriteLine("report definitions: {0}", e.Message.Split('\n')[0]); }
             Timer timer = new Timer { Interval = seconds * 1000 };
             timer.Tick += (s, e) =>
             {
@@ -67,6 +71,20 @@ namespace Examples
                 Console.WriteLine("trade: {0} {1}", row["CD_TRADE"], row["NM_TRADE"]);
             Console.WriteLine("vat close rows: {0}", layer.VatClose());
             return result.ResultDataSet.Tables[0].Rows.Count;
+        }
+    }
+}
+
+namespace Examples
+{
+    /// <summary>A report's data loader (the business DLL's part): the trade list for report index 1.</summary>
+    public class ReportLoader017 : ReportDataInfoLoaderBase
+    {
+        public override bool Load(int index)
+        {
+            ReportDataInfo = new ReportDataInfo(index) { Name = "거래처목록", Parameters = new System.Collections.Generic.Dictionary<string, string>(), DataTables = new System.Collections.Generic.Dictionary<string, DataTable>() };
+            ReportDataInfo.DataTables["TRADE"] = ExecuteSelectCommand(WorkspaceContext, Melralia.Interface.Business.DB.DatabaseTypeEnum.Business, "SELECT CD_TRADE, NM_TRADE FROM FTA_TRADE").Tables[0];
+            return true;
         }
     }
 }

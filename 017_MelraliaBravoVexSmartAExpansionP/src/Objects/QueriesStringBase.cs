@@ -1,5 +1,3 @@
-using Melralia.Framework.Business.Impl.Query;
-using Melralia.Framework.QueryObjects.Type;
 
 using Melralia.Fuzzy.Framework;
 using Melralia.Interface.Business;
