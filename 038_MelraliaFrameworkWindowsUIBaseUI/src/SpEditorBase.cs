@@ -54,7 +54,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             Splus = 0,
             SBook = 1,
-            Normal = 2
+            Normal = 2,
+            Default = Splus
         }
 
         protected enum BackColorType

@@ -11,7 +11,6 @@ using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.Components.Dialog;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.Controls;
-using Melralia.ReportDesigner.Components.Viewer;
 using System.IO;
 using System.ComponentModel;
 
@@ -110,13 +109,10 @@ namespace Melralia.ReportViewer.Viewer
             sev.Common_OnAddScriptUnRegister();
             sev.Dispose();
             picker.Dispose();
-            aj = null;
-            ak = null;
-            ai = null;
             globalprintinfo.ReleaserJint();
             // Removes tmpConfig under the startup folder together with everything in it.
             // Directory.Delete throws if a file inside is still open.
-            string workingDir = Application.StartupPath + @"\tmpConfig";
+            string workingDir = System.Windows.Forms.Application.StartupPath + @"\tmpConfig";
             if (Directory.Exists(workingDir))
             {
                 Directory.Delete(workingDir, true);
@@ -127,9 +123,9 @@ namespace Melralia.ReportViewer.Viewer
                 _loadXmlPath.Clear();
             }
 
-            if (Common._entries != null)
+            if (Melralia.ReportDesigner.Components.Environment.Common._entries != null)
             {
-                Common._entries.Clear();
+                Melralia.ReportDesigner.Components.Environment.Common._entries.Clear();
             }
 
             if (_hideColsListToExport != null)
@@ -158,8 +154,8 @@ namespace Melralia.ReportViewer.Viewer
             }
 
             Melralia.ReportDesigner.FileManager.FileControl fc = new Melralia.ReportDesigner.FileManager.FileControl();
-            // Removes pdf temp files from downloads\temp under Common.MyDocumentsPath.
-            fc.DeleteVirtualTempFile("pdf", Path.Combine(Common.MyDocumentsPath, @"downloads\temp"));
+            // Removes pdf temp files from downloads\temp under Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath.
+            fc.DeleteVirtualTempFile("pdf", Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"downloads\temp"));
         }
 
         /// <summary>
@@ -225,7 +221,7 @@ namespace Melralia.ReportViewer.Viewer
             // the font size is left unchanged.
             for (int i = ocount - 1; i >= 0; i--)
             {
-                if (uxPage1.SelectedObjectList[i] is ControlLabel && (uxPage1.SelectedObjectList[i] as ControlLabel).DrawingType == EdrawType.EdtDefault)
+                if (uxPage1.SelectedObjectList[i] is ControlLabel && (uxPage1.SelectedObjectList[i] as ControlLabel).DrawingType == EdrawType.Label)
                 {
                     fontSize = (int)(uxPage1.SelectedObjectList[i] as ControlLabel).Font.Size;
                     isFontChange = true;
@@ -463,7 +459,7 @@ namespace Melralia.ReportViewer.Viewer
                     // new path.
                     label.Base64ImageFromViewer = string.Empty;
                     label.ImageToBase64();
-                    if (Common.IsVirtualization)
+                    if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                     {
                         int loc;
                         Report r2;
@@ -584,7 +580,7 @@ namespace Melralia.ReportViewer.Viewer
 
                 // In virtualization mode the same label is also removed from the original
                 // template, located by its own Id search there.
-                if (Common.IsVirtualization)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                 {
                     isFind = false;
                     int loc = _reportTemplateOrign.ReportList.ContainsKey(report.Name);
@@ -627,7 +623,7 @@ namespace Melralia.ReportViewer.Viewer
                     {
                         report.Layers[0].Bands[0].ControlList.RemoveAt(index);
 
-                        if (Common.IsVirtualization)
+                        if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                         {
                             isFind = false;
                             int loc = _reportTemplateOrign.ReportList.ContainsKey(report.Name);

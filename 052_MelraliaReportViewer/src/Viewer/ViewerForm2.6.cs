@@ -12,20 +12,13 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Melralia.ReportDesigner.Components;
-using Melralia.ReportDesigner.Components.Controls.Label;
 using Melralia.ReportDesigner.Components.Controls.Table;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.FileManager;
-using Melralia.ReportDesigner.FileManager.ReportTemplateV2;
-using Melralia.ReportDesigner.Report.PrintEnum;
-using Melralia.ReportViewer.ScriptEngine;
 using Melralia.ReportViewer.UI;
 using Localization;
 using Microsoft.Win32;
-using Melralia.ReportViewer.FormulaEdit;
-using Melralia.ReportViewer.FormulaEdit.Admin.UI;
-using Melralia.ReportViewer.Viewer.Question;
 using DevExpress.XtraPrinting;
 #endregion
 
@@ -620,8 +613,8 @@ namespace Melralia.ReportViewer.Viewer
         {
             // The setting is stored even when no page control exists yet. It is applied on the
             // next refresh.
-            Common._autoFont.IsUseOutSideData = isUseSetData;
-            Common._autoFont.OutSideData = value;
+            Melralia.ReportDesigner.Components.Environment.Common._autoFont.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._autoFont.OutSideData = value;
 
             if (uxPage1 == null)
                 return;
@@ -919,8 +912,8 @@ namespace Melralia.ReportViewer.Viewer
             fonts.ContentFontName = styleText;
             fonts.TitleFontName = styleText;
 
-            Common._fontStyle.OutSideData = fonts;
-            Common._fontStyle.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = fonts;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData = isUseSetData;
 
             PageRefresh();
         }
@@ -938,8 +931,8 @@ namespace Melralia.ReportViewer.Viewer
             fonts.ContentFontName = contentFontName;
             fonts.IsItalic = isItalic;
 
-            Common._fontStyle.OutSideData = fonts;
-            Common._fontStyle.IsUseOutSideData = isUseSetData;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.OutSideData = fonts;
+            Melralia.ReportDesigner.Components.Environment.Common._fontStyle.IsUseOutSideData = isUseSetData;
 
             PageRefresh();
         }
@@ -952,8 +945,8 @@ namespace Melralia.ReportViewer.Viewer
             this._isEmptyReport = IsEmpty;
             foreach (Report report in this._reportTemplate.ReportList)
             {
-                Common._emptyReport.IsUseOutSideData = IsEmpty;
-                Common._emptyReport.OutSideData = IsEmpty;
+                Melralia.ReportDesigner.Components.Environment.Common._emptyReport.IsUseOutSideData = IsEmpty;
+                Melralia.ReportDesigner.Components.Environment.Common._emptyReport.OutSideData = IsEmpty;
 
 
             }
@@ -1054,7 +1047,7 @@ namespace Melralia.ReportViewer.Viewer
                             {
                                 if (this.ProgressVisible)
                                 {
-                                    Application.DoEvents();
+                                    System.Windows.Forms.Application.DoEvents();
                                 }
 
                                 this.OnTotalPageChanged(new EventArgs());
@@ -1134,7 +1127,7 @@ namespace Melralia.ReportViewer.Viewer
                         {
                             if (this.ProgressVisible)
                             {
-                                Application.DoEvents();
+                                System.Windows.Forms.Application.DoEvents();
                             }
 
                             this.OnTotalPageChanged(new EventArgs());
