@@ -10,6 +10,8 @@ namespace Examples
     // refuses; the single and batch send dialogs wait for 052/055):
     //   phone <number>        the number as the dialogs clean it
     //   recent                the recent-receivers file (Config/SmartFaxRecentData.xml beside the program) created
+    //   receiver <cno> <name> <mobile 3 parts>   the receiver-info panel (tax-agent mode): filled, kept as the recent
+    //                         receiver, and offered again by a new panel
     //   senders <cno>         the sender register, listed from the fax service, opened and closed
     //   receivers <cno>       the receiver register, likewise
     //   sender-info <cno>     the sender-info panel loaded from the fax service
@@ -25,6 +27,20 @@ namespace Examples
                 case "phone":
                     Console.WriteLine("'{0}'", CommonMethods.GetCorrectNumber(args[1]));
                     return 0;
+                case "receiver":
+                    {
+                        var panel = new DIALOG.CloudFaxReceiver.Ctl.수신자정보 { _cno = args[1], _세무대리여부 = true };
+                        panel.Initialize();
+                        panel.SetCellValue("1:NAME", args[2]);
+                        panel.SetCellValue("1:CEL1", args[3]);
+                        panel.SetCellValue("1:CEL2", args[4]);
+                        panel.SetCellValue("1:CEL3", args[5]);
+                        panel.Save수신자정보();
+                        var again = new DIALOG.CloudFaxReceiver.Ctl.수신자정보 { _cno = args[1], _세무대리여부 = true };
+                        again.Initialize();
+                        Console.WriteLine("recent receiver: {0} {1}-{2}-{3}", again.GetCellValue("1:NAME"), again.GetCellValue("1:CEL1"), again.GetCellValue("1:CEL2"), again.GetCellValue("1:CEL3"));
+                        return 0;
+                    }
                 case "recent":
                     CommonMethods.Create최근송신정보파일();
                     Console.WriteLine(CommonMethods.최근송수신자정보파일 + ": " + new FileInfo(CommonMethods.최근송수신자정보파일).Length + " bytes");

@@ -37,7 +37,7 @@ namespace DIALOG.CloudFaxReceiver
 			this.btnOK = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton();
 			this.btnPreview = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton();
 			this.btnCancel = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton();
-			this.myProgressControl1 = new DIALOG.CloudFaxReceiver.MyProgressControl();
+			this.myProgressControl1 = new Melralia.BravoVex.SmartA.ExpansionPack.Forms.MyProgressControl();
 			this.sydaZaLabel8 = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel();
 			this.sydaZaLabel1 = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel();
 			this.sydaZaLabel2 = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel();
@@ -272,7 +272,7 @@ namespace DIALOG.CloudFaxReceiver
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaEditedText txtContents;
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton btnOK;
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton btnPreview;
-		private MyProgressControl myProgressControl1;
+		private Melralia.BravoVex.SmartA.ExpansionPack.Forms.MyProgressControl myProgressControl1;
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton btnCancel;
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel sydaZaLabel8;
 		private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel sydaZaLabel1;
