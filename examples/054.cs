@@ -6,9 +6,10 @@ using Newtonsoft.Json.Linq;
 
 namespace Examples
 {
-    // 054: the print extensions' dispatcher runs the bulk-mail job for a BaseParameter against the
-    // stand-in (signed service key, each mail with its attachments, the result log). The fax, QR,
-    // report and Yellow Umbrella jobs need the report viewer (052) and are not in the build yet.
+    // 054: the print extensions' dispatcher runs, for a BaseParameter against the stand-in, the report
+    // layout job (forms and columns from the print API made into a .drf under Print\kor) and the bulk-mail
+    // job (signed service key, each mail with its attachments, the result log). The fax, QR and Yellow
+    // Umbrella jobs need the report viewer (052) and are not in the build yet.
     // Examples.exe 054 [multipart]
     public static class Example054
     {
@@ -42,10 +43,32 @@ namespace Examples
             };
         }
 
+        /// <summary>The payroll statement layout (SACL0129) from the forms and columns the print API gives.</summary>
+        public static BaseParameter LayoutJob(string serverUrl)
+        {
+            return new BaseParameter
+            {
+                CNO = Example007.Cno,
+                TOKENID = Token,
+                HASHVAL = Hash,
+                ExProcInfo = new JObject
+                {
+                    ["PROC"] = PrintExtension.SACL0129,
+                    ["BASE_PARAM"] = new JObject { ["API"] = serverUrl + "smarta/sacl0129/layout/", ["APIParams"] = new JObject { ["ym_insa"] = "202612" } }
+                }
+            };
+        }
+
         public static int Run(string[] args)
         {
             using (ServerStandIn.Server server = Example007.Connect(new string[0]))
             {
+                string layouts = Path.Combine(System.Windows.Forms.Application.StartupPath, "Print", "kor");
+                Directory.CreateDirectory(layouts);
+                Console.WriteLine("== layout job: " + new PrintExtension().Run(LayoutJob(server.BaseUrl)));
+                string drf = Path.Combine(layouts, "SACL0122_1.drf");
+                Console.WriteLine("   " + drf + ": " + new FileInfo(drf).Length + " bytes");
+
                 object code = new PrintExtension().Run(MailJob(server.BaseUrl, args.Length > 0 && args[0] == "multipart"));
                 Console.WriteLine("== mail job: " + code);
                 foreach (JToken mail in ServerStandIn.Server.Load("print_mails"))

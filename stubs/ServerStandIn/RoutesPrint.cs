@@ -1,4 +1,5 @@
-// Stand-in for the print extensions' servers: the signed print API (service keys, print logs), the bulk
+// Stand-in for the print extensions' servers: the signed print API (service keys, print logs, a report
+// layout's forms and columns), the bulk
 // mail API (takes each mail with its attachments into the store), the organization chart and messenger of
 // the cloud server (recipients for a printed PDF), and the remote exception log. Answers come from the
 // server's own store, seeded from SeedPrint.json.
@@ -72,6 +73,17 @@ namespace ServerStandIn
             string key = Guid.NewGuid().ToString("N");
             Append("service_keys", new JObject { ["security_key"] = key, ["token"] = client["token"] });
             return Response.Json(new JObject { ["service_code"] = "MAIL", ["security_key"] = key });
+        }
+
+        /// <summary>The forms of the payroll statement layout (main) and each form's columns (descript, by sq_index_cfg).</summary>
+        [Route("/smarta/sacl0129/layout/", "POST")]
+        static Response ReportLayout(Request r)
+        {
+            if (SignedClient(r) == null) return Response.Json(new JObject { ["resultCode"] = 401, ["resultMsg"] = "signature mismatch" });
+            JObject descript = new JObject();
+            foreach (JToken form in Table("report_forms"))
+                descript[(string)form["sq_index_cfg"]] = new JArray(Table("report_items").Where(i => (string)i["sq_index_cfg"] == (string)form["sq_index_cfg"]));
+            return Response.Json(new JObject { ["PAGE_DIVIDE"] = Form(r).ContainsKey("page_divide") ? Form(r)["page_divide"] == "1" : true, ["main"] = Table("report_forms"), ["descript"] = descript });
         }
 
         [Route("/smarta/common/print/", "POST")]

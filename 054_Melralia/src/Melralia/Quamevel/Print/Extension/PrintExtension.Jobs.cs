@@ -12,8 +12,6 @@ namespace Melralia.Quamevel.Print.Extension
             {
                 case FAX: result = new FaxSender().SendFax(param); break;
                 case QR: new QrSender().SendQrData(param.ExProcInfo); break;
-                case SACL0129: result = new DrfMaker().makeSACL0129(param.ExProcInfo); break;
-                case SACL0129_EBOOK: result = new DrfMaker().makeSACL0129_EBook(param.ExProcInfo); break;
                 case YELLOW_UMBRELLA: new Yellow_Umbrella().MakeFileData(param); break;
                 case YELLOW_UMBRELLA_APPLICANT: new YELLOW_UMBRELLA_APPLICANT().MakeFileData(param); break;
                 default: handled = false; break;

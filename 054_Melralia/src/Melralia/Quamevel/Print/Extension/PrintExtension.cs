@@ -29,6 +29,14 @@ namespace Melralia.Quamevel.Print.Extension
             {
                 return new EmailManager().SendAttachment(param.DIRECTORY, param.ExProcInfo);
             }
+            if (proc == SACL0129)
+            {
+                return new DrfMaker().makeSACL0129(param.ExProcInfo);
+            }
+            if (proc == SACL0129_EBOOK)
+            {
+                return new DrfMaker().makeSACL0129_EBook(param.ExProcInfo);
+            }
             object result = null;
             bool handled = false;
             RunViewerJob(proc, param, ref result, ref handled);
