@@ -35,6 +35,8 @@ namespace Melralia.Windows.Print.Common
         /// </summary>
         void SetInit(List<string> quamevelInfo, int groupID, string pageCode);
 
+        void SetInit(PrintDialogOptionType prnDlgOption, int groupID, string pageCode);
+
         void Print(Melralia.Windows.Print.IPrintModule.PrintFlags PrintFlags, int nContentsSel);
 
 		void Print_일괄출력(PrintFlags PrintFlags, int nContentsSel);

@@ -1029,6 +1029,21 @@ namespace Melralia.Windows.Print.Common
         }
 
         /// <summary>
+        /// Starts a print job with the dialog option given directly, without the product's list.
+        /// </summary>
+        public void SetInit(PrintDialogOptionType prnDlgOption, int groupID, string pageCode)
+        {
+            System.Environment.CurrentDirectory = System.Windows.Forms.Application.StartupPath;
+            SetPrintDialogConfiguration();
+            PrintDialog.SetInit(prnDlgOption, groupID, pageCode);
+            m_PrintContext.SetInit();
+            m_PrintContext.PrnDlgOption = prnDlgOption;
+            m_PrintContext.PageCode = pageCode;
+            m_PrintContext.GroupID = groupID;
+            PrintDialog.PrintFontApplyAll = m_PrintContext.PrintFontApplyAll;
+        }
+
+        /// <summary>
         /// 초기 환경 설정
         /// 프린트 대화 상자에서 초기 실행시 초기 환경을 설정하는 부분
         /// 인쇄 : QUAMEVEL Menu에서 인쇄

@@ -62,6 +62,14 @@ namespace Melralia.Windows.Print.Factory
             return new PrintController((IPrintable)new QUAMEVEL_HELPER());
         }
 
+        /// <summary>A controller over the same print context that shows the SuperPlus print dialog.</summary>
+        public IController CreateControllerSuperPlus()
+        {
+            IController controller = new PrintController((IPrintable)new QUAMEVEL_HELPER());
+            controller.PrintDialogType = PrintDialogType.USE_PRINTDIALOGSUPERPLUS;
+            return controller;
+        }
+
 
         #endregion        
     }

@@ -13,5 +13,6 @@ namespace Melralia.Windows.Print.Factory
         /// Each call returns an IController, which is IDisposable.
         /// </summary>
         IController CreateControllerQUAMEVEL();
+        IController CreateControllerSuperPlus();
     }
 }
