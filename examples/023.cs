@@ -3,12 +3,13 @@ using System.Drawing;
 using Melralia.Skins;
 using Melralia.Skins.XtraForm;
 using Melralia.Utils.Drawing;
+using Melralia.XtraPrinting;
 
 namespace Examples
 {
     // 023: a skinned form's caption buttons sized from the skin: the close button of a normal window,
-    // of a tool window (the "Small" element) and an inactive one. The print/export helper waits for
-    // the printing-suite stand-in.  Examples.exe 023
+    // of a tool window (the "Small" element) and an inactive one; then the print/export helper, which
+    // finds no printing engine here.  Examples.exe 023
     public static class Example023
     {
         /// <summary>A skin whose close glyphs are 16x14 (small: 12x10) and whose buttons are at least 18x18.</summary>
@@ -34,6 +35,11 @@ namespace Examples
                 SkinElementInfo info = painter.GetInfo(close);
                 Console.WriteLine("   inactive: image " + info.ImageIndex + ", state " + info.State);
             }
+            DynamicPrintHelper printing = new DynamicPrintHelper();
+            Console.WriteLine("== printing engine installed: " + printing.IsPrintingAvailable);
+            printing.Print(null);
+            try { printing.ExportToPdf(null, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "023.pdf")); }
+            catch (Exception e) { Console.WriteLine("   export to PDF: " + e.Message); }
             return 0;
         }
     }
