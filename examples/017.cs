@@ -34,6 +34,9 @@ namespace Examples
             Console.WriteLine("report load: {0}, {1} rows in {2}", report.Load(1), report.ReportDataInfo.DataTables["TRADE"].Rows.Count, report.ReportDataInfo.Name);
             try { Console.WriteLine("report definitions: {0}", report.DRF_PATH); }
             catch (NotSupportedException e) { Console.WriteLine("report definitions: {0}", e.Message.Split('\n')[0]); }
+            Melralia.Common.BpControls.RarProgressBar bar = new Melralia.Common.BpControls.RarProgressBar { Dock = DockStyle.Bottom, Value = 40, MasterValue = 70 };
+            screen.Controls.Add(bar);
+            Console.WriteLine("dual progress: value {0}, master {1}, edge on the master layer: {2}", bar.Value, bar.MasterValue, ((Melralia.Common.BpControls.RarProgressPainter)bar.MasterPainter).ShowEdge);
             Timer timer = new Timer { Interval = seconds * 1000 };
             timer.Tick += (s, e) =>
             {

@@ -38,6 +38,25 @@ namespace Tests
         }
 
         [Fact]
+        public void DualBarGivesTheEdgeToTheLayerAhead()
+        {
+            using (var bar = new Melralia.Common.BpControls.RarProgressBar { Size = new System.Drawing.Size(100, 12) })
+            {
+                bar.Value = 40;
+                bar.MasterValue = 70;
+                Assert.True(((Melralia.Common.BpControls.RarProgressPainter)bar.MasterPainter).ShowEdge);
+                Assert.False(((Melralia.Common.BpControls.RarProgressPainter)bar.ProgressPainter).ShowEdge);
+                bar.Value = 70;
+                Assert.True(((Melralia.Common.BpControls.RarProgressPainter)bar.ProgressPainter).ShowEdge);
+                using (var bmp = new System.Drawing.Bitmap(100, 12))
+                {
+                    bar.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 100, 12));
+                    Assert.NotEqual(bmp.GetPixel(20, 6), bmp.GetPixel(90, 6)); // the filled part differs from the background
+                }
+            }
+        }
+
+        [Fact]
         public void UserDefinedColumnsComeBackTyped()
         {
             IWorkspaceContext wc = Example016.Workspace("");
