@@ -18,6 +18,8 @@ namespace Examples
     //   options <config file> [check|uncheck]  Options: two options, the first set, confirmed in the dialog, read back
     //                                          from the saved configuration
     //   config <name> <value>                  MyComputerConfig: a per-PC setting written and read back
+    //   manual <db folder> <bank code>         the bank manual: the code read from FTS_ENVIRON of an SQLite DB made in the
+    //                                          folder, and its manual opened with the Windows shell (explorer.exe)
     //   bill <id> <password>                   the e-bank sign-in (a COM SDK created by CLSID; its stand-in refuses)
     public static class Example053
     {
@@ -94,6 +96,27 @@ namespace Examples
                         var type = (MyComputerConfig.ConfigType)Enum.Parse(typeof(MyComputerConfig.ConfigType), args[1]);
                         MyComputerConfig.Set(type, args[2]);
                         Console.WriteLine("{0} = {1} (empty: {2})", type, MyComputerConfig.GetString(type), MyComputerConfig.IsNullData(type));
+                        return 0;
+                    }
+                case "manual":
+                    {
+                        var wc = Example001.Workspace(args[1], "1000", "2026", "1");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DROP TABLE IF EXISTS FTS_ENVIRON");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTS_ENVIRON (CD_ENV INT, TY_GR VARCHAR(2), TY_GB VARCHAR(2))");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTS_ENVIRON VALUES (1004, 'FS', {0})", args[2]);
+                        try
+                        {
+                            new Melralia.SPlus.Dev3.Business.Manual.LoadManual(wc).GetManual();
+                            Console.WriteLine("manual opened");
+                        }
+                        catch (System.ComponentModel.Win32Exception ex)
+                        {
+                            Console.WriteLine("the manual goes to explorer.exe, the Windows shell (not here): " + ex.Message);
+                        }
+                        catch (System.Collections.Generic.KeyNotFoundException)
+                        {
+                            Console.WriteLine("no manual for bank code " + args[2]);
+                        }
                         return 0;
                     }
                 case "bill":
