@@ -20,6 +20,8 @@ namespace Examples
     //   config <name> <value>                  MyComputerConfig: a per-PC setting written and read back
     //   manual <db folder> <bank code>         the bank manual: the code read from FTS_ENVIRON of an SQLite DB made in the
     //                                          folder, and its manual opened with the Windows shell (explorer.exe)
+    //   flex                                   master/detail check locking: two grids; checking master rows checks the
+    //                                          detail rows and, with more than one master row checked, locks the detail checks
     //   bill <id> <password>                   the e-bank sign-in (a COM SDK created by CLSID; its stand-in refuses)
     public static class Example053
     {
@@ -96,6 +98,29 @@ namespace Examples
                         var type = (MyComputerConfig.ConfigType)Enum.Parse(typeof(MyComputerConfig.ConfigType), args[1]);
                         MyComputerConfig.Set(type, args[2]);
                         Console.WriteLine("{0} = {1} (empty: {2})", type, MyComputerConfig.GetString(type), MyComputerConfig.IsNullData(type));
+                        return 0;
+                    }
+                case "flex":
+                    {
+                        Form form = new Form { Width = 800, Height = 400 };
+                        var left = Example034.MakeGrid(form, "left");
+                        var right = Example034.MakeGrid(form, "right");
+                        left.Dock = DockStyle.Left;
+                        left.Width = 390;
+                        left.SetDataSource(Example034.MakeTable());
+                        right.SetDataSource(Example034.MakeTable());
+                        new Melralia.SPlus.Dev3.Business.FlexHelper.FlexChecking(left, right);
+                        Melralia.SPlus.Dev3.Business.FlexHelper.ControlKeyCheck.Attach(left, "S", "DEPT");
+                        form.Shown += delegate
+                        {
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Checked);
+                            Console.WriteLine("master checked {0}, detail checked {1}, detail check locked: {2}",
+                                left.GetCheckedRowCount("S"), right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+                            Console.WriteLine("master unchecked: detail checked {0}, locked: {1}", right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            form.Close();
+                        };
+                        Application.Run(form);
                         return 0;
                     }
                 case "manual":
