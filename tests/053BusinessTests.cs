@@ -75,6 +75,26 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckingMasterRowsChecksAndLocksTheDetail()
+        {
+            using (Form form = new Form())
+            {
+                var left = Example034.MakeGrid(form, "left");
+                var right = Example034.MakeGrid(form, "right");
+                left.SetDataSource(Example034.MakeTable());
+                right.SetDataSource(Example034.MakeTable());
+                new Melralia.SPlus.Dev3.Business.FlexHelper.FlexChecking(left, right);
+                form.Show();
+                left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Checked);
+                Assert.Equal(left.GetCheckedRowCount("S"), right.GetCheckedRowCount("S"));
+                Assert.True(right.Cols["S"].EditSkip);
+                left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+                Assert.Equal(0, right.GetCheckedRowCount("S"));
+                Assert.False(right.Cols["S"].EditSkip);
+            }
+        }
+
+        [Fact]
         public void UtilReadsControlsAndBlankNumbersAsZero()
         {
             TextBox box = new TextBox();
