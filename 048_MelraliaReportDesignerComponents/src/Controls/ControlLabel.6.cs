@@ -414,7 +414,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                     float w = image.Width * ratio, h = image.Height * ratio;
                     dest = new RectangleF(dest.X + (dest.Width - w) / 2f, dest.Y + (dest.Height - h) / 2f, w, h);
                 }
-                if (this.ImageTransparent != null && this.ImageTransparent.IsUseTransParent)
+                if ((object)this.ImageTransparent != null && this.ImageTransparent.IsUseTransParent)
                 {
                     using (ImageAttributes attr = new ImageAttributes())
                     {
@@ -454,7 +454,7 @@ namespace Melralia.ReportDesigner.Components.Controls
         /// <summary>
         /// Text의 이미지 파일을 Base64로 바꿔 템플릿에 담는다.
         /// </summary>
-        private void ImageToBase64()
+        internal void ImageToBase64()
         {
             ImageToBase64(this.Text);
         }

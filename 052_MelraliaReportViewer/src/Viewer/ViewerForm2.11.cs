@@ -262,7 +262,7 @@ namespace Melralia.ReportViewer.Viewer
 
             if (ProgressVisible)
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
             }
             // FromPage is post-incremented, so the test uses the page just output and the cursor
             // then moves on. With FromPage 5 and ToPage 5 there are no more pages and FromPage
@@ -392,7 +392,7 @@ namespace Melralia.ReportViewer.Viewer
                     List<BandObject> _BandObjectList = new List<BandObject>();
                     foreach (ComponentsObject co in r.GetChildComponent<ComponentsObject>(true))
                     {
-                        co.DrawingSources = EDrawingSources.Always;
+                        co.DrawingSources = EDrawingSources.Printer;
                         if (co is BandObject)
                             _BandObjectList.Add(co as BandObject);
                         if (co is ControlRegion)
@@ -709,13 +709,13 @@ namespace Melralia.ReportViewer.Viewer
         {
             string systemDrive = "";
 
-            if (Common.IsVirtualization)
+            if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
             {
-                systemDrive = Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
+                systemDrive = Melralia.ReportDesigner.Components.Environment.Common.ReadIniValue("Common", "SystemDrive", Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"windows\PrinterInfo.ini"));
             }
             else
             {
-                systemDrive = Path.GetPathRoot(Application.StartupPath);
+                systemDrive = Path.GetPathRoot(System.Windows.Forms.Application.StartupPath);
             }
             return systemDrive;
         }
@@ -733,16 +733,16 @@ namespace Melralia.ReportViewer.Viewer
             string directory = "";
             try
             {
-                if (Common.IsVirtualization)
+                if (Melralia.ReportDesigner.Components.Environment.Common.IsVirtualization)
                 {
                     //가상화 경로를 가져올 수가없어서 내문서로 잡아줌
-                    _vmTempLog = Path.Combine(Common.MyDocumentsPath, @"downloads\Log");
+                    _vmTempLog = Path.Combine(Melralia.ReportDesigner.Components.Environment.Common.MyDocumentsPath, @"downloads\Log");
                     directory = _vmTempLog;
                     path = Path.Combine(_vmTempLog, strDate);
                 }
                 else
                 {
-                    directory = Path.Combine(Application.StartupPath, @"log");
+                    directory = Path.Combine(System.Windows.Forms.Application.StartupPath, @"log");
                     path = Path.Combine(directory, strDate);
                 }
 
@@ -770,8 +770,8 @@ namespace Melralia.ReportViewer.Viewer
             bool _isUpdate = false;
             API2 _remoteCall = new API2();
             string file = "DRD_VP_UPDATE.txt";
-            string agent = Path.Combine(Application.StartupPath, file);
-            string drdFolder = Path.Combine(Application.StartupPath, "drdesigner");
+            string agent = Path.Combine(System.Windows.Forms.Application.StartupPath, file);
+            string drdFolder = Path.Combine(System.Windows.Forms.Application.StartupPath, "drdesigner");
             string drd = Path.Combine(drdFolder, file);
             string client = _remoteCall.GetLocalPath(Path.Combine(@_clientUpdatePath, file));
             string updatePath = string.Empty;
@@ -786,7 +786,7 @@ namespace Melralia.ReportViewer.Viewer
                 if (File.Exists(agent) == true)
                 {
                     selectPath = agent;
-                    updatePath = Application.StartupPath;
+                    updatePath = System.Windows.Forms.Application.StartupPath;
                 }
                 else if (File.Exists(drd) == true)
                 {

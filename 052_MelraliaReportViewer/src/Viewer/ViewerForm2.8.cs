@@ -219,8 +219,6 @@ namespace Melralia.ReportViewer.Viewer
                 ft.Labels[info.StringList.Count + 1].BorderThickness.Left = 4;
                 ft.Labels[info.StringList.Count * 2 + 1].BorderThickness.Right = 4;
                 ft.IsApprovalBox = true;
-                ft.IsFirstPagePrint = info.IsShowAllPage == false;
-                ft.IsShowOnlyGroupFirstPage = info.IsShowOnlyGroupFirstPage;
                 ft.SelectedLabels.Add(ft.Labels[0]);
                 ft.SelectedLabels.Add(ft.Labels[info.StringList.Count + 1]);
                 ft.MergeLabels();
@@ -249,14 +247,14 @@ namespace Melralia.ReportViewer.Viewer
                     bandApproval.BandYOrder += parent.BandYOrder;
                     switch (info.BoxPosition)
                     {
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.BottomLeftInOne:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Up:
                             parent.ChildHeaderBands.Add(bandApproval);
                             break;
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Top:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Center:
                             parent.ControlList.Add(ft);
                             ft.Parent = parent;
                             break;
-                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.BottomRight:
+                        case Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Down:
                             parent.ChildFooterBands.Add(bandApproval);
                             break;
                     }
