@@ -18,6 +18,10 @@ namespace Examples
     //   options <config file> [check|uncheck]  Options: two options, the first set, confirmed in the dialog, read back
     //                                          from the saved configuration
     //   config <name> <value>                  MyComputerConfig: a per-PC setting written and read back
+    //   manual <db folder> <bank code>         the bank manual: the code read from FTS_ENVIRON of an SQLite DB made in the
+    //                                          folder, and its manual opened with the Windows shell (explorer.exe)
+    //   flex                                   master/detail check locking: two grids; checking master rows checks the
+    //                                          detail rows and, with more than one master row checked, locks the detail checks
     //   bill <id> <password>                   the e-bank sign-in (a COM SDK created by CLSID; its stand-in refuses)
     public static class Example053
     {
@@ -94,6 +98,50 @@ namespace Examples
                         var type = (MyComputerConfig.ConfigType)Enum.Parse(typeof(MyComputerConfig.ConfigType), args[1]);
                         MyComputerConfig.Set(type, args[2]);
                         Console.WriteLine("{0} = {1} (empty: {2})", type, MyComputerConfig.GetString(type), MyComputerConfig.IsNullData(type));
+                        return 0;
+                    }
+                case "flex":
+                    {
+                        Form form = new Form { Width = 800, Height = 400 };
+                        var left = Example034.MakeGrid(form, "left");
+                        var right = Example034.MakeGrid(form, "right");
+                        left.Dock = DockStyle.Left;
+                        left.Width = 390;
+                        left.SetDataSource(Example034.MakeTable());
+                        right.SetDataSource(Example034.MakeTable());
+                        new Melralia.SPlus.Dev3.Business.FlexHelper.FlexChecking(left, right);
+                        Melralia.SPlus.Dev3.Business.FlexHelper.ControlKeyCheck.Attach(left, "S", "DEPT");
+                        form.Shown += delegate
+                        {
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Checked);
+                            Console.WriteLine("master checked {0}, detail checked {1}, detail check locked: {2}",
+                                left.GetCheckedRowCount("S"), right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+                            Console.WriteLine("master unchecked: detail checked {0}, locked: {1}", right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            form.Close();
+                        };
+                        Application.Run(form);
+                        return 0;
+                    }
+                case "manual":
+                    {
+                        var wc = Example001.Workspace(args[1], "1000", "2026", "1");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DROP TABLE IF EXISTS FTS_ENVIRON");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTS_ENVIRON (CD_ENV INT, TY_GR VARCHAR(2), TY_GB VARCHAR(2))");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTS_ENVIRON VALUES (1004, 'FS', {0})", args[2]);
+                        try
+                        {
+                            new Melralia.SPlus.Dev3.Business.Manual.LoadManual(wc).GetManual();
+                            Console.WriteLine("manual opened");
+                        }
+                        catch (System.ComponentModel.Win32Exception ex)
+                        {
+                            Console.WriteLine("the manual goes to explorer.exe, the Windows shell (not here): " + ex.Message);
+                        }
+                        catch (System.Collections.Generic.KeyNotFoundException)
+                        {
+                            Console.WriteLine("no manual for bank code " + args[2]);
+                        }
                         return 0;
                     }
                 case "bill":
