@@ -30,6 +30,13 @@ namespace Examples
             Application.DoEvents();
             int rows = screen.SaveAndList();
             Console.WriteLine("key-lock exception (ledger columns): {0}, (voucher upload): {1}", screen.KeyLock, screen.KeyLockEU);
+            ReportLoader017 report = new ReportLoader017 { WorkspaceContext = screen.WorkspaceContext };
+            Console.WriteLine("report load: {0}, {1} rows in {2}", report.Load(1), report.ReportDataInfo.DataTables["TRADE"].Rows.Count, report.ReportDataInfo.Name);
+            try { Console.WriteLine("report definitions: {0}", report.DRF_PATH); }
+            catch (NotSupportedException e) { Console.WriteLine("report definitions: {0}", e.Message.Split('\n')[0]); }
+            Melralia.Common.BpControls.RarProgressBar bar = new Melralia.Common.BpControls.RarProgressBar { Dock = DockStyle.Bottom, Value = 40, MasterValue = 70 };
+            screen.Controls.Add(bar);
+            Console.WriteLine("dual progress: value {0}, master {1}, edge on the master layer: {2}", bar.Value, bar.MasterValue, ((Melralia.Common.BpControls.RarProgressPainter)bar.MasterPainter).ShowEdge);
             Timer timer = new Timer { Interval = seconds * 1000 };
             timer.Tick += (s, e) =>
             {
@@ -67,6 +74,20 @@ namespace Examples
                 Console.WriteLine("trade: {0} {1}", row["CD_TRADE"], row["NM_TRADE"]);
             Console.WriteLine("vat close rows: {0}", layer.VatClose());
             return result.ResultDataSet.Tables[0].Rows.Count;
+        }
+    }
+}
+
+namespace Examples
+{
+    /// <summary>A report's data loader (the business DLL's part): the trade list for report index 1.</summary>
+    public class ReportLoader017 : ReportDataInfoLoaderBase
+    {
+        public override bool Load(int index)
+        {
+            ReportDataInfo = new ReportDataInfo(index) { Name = "거래처목록", Parameters = new System.Collections.Generic.Dictionary<string, string>(), DataTables = new System.Collections.Generic.Dictionary<string, DataTable>() };
+            ReportDataInfo.DataTables["TRADE"] = ExecuteSelectCommand(WorkspaceContext, Melralia.Interface.Business.DB.DatabaseTypeEnum.Business, "SELECT CD_TRADE, NM_TRADE FROM FTA_TRADE").Tables[0];
+            return true;
         }
     }
 }
