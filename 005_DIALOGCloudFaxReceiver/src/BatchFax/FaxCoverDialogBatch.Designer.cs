@@ -33,7 +33,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             this.txtContents = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaEditedText();
             this.btnCancel = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton();
             this.btnOK = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton();
-            this.myProgressControl1 = new DIALOG.CloudFaxReceiver.BatchFax.MyProgressControl();
+            this.myProgressControl1 = new Melralia.BravoVex.SmartA.ExpansionPack.Forms.MyProgressControl();
             this.sydaZaLabel2 = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel();
             this.sydaZaLabel1 = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel();
             this.panel_비즈니스버튼영역.SuspendLayout();
@@ -203,7 +203,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
         private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaEditedText txtContents;
         private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton btnCancel;
         private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaButton btnOK;
-        private MyProgressControl myProgressControl1;
+        private Melralia.BravoVex.SmartA.ExpansionPack.Forms.MyProgressControl myProgressControl1;
         private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel sydaZaLabel2;
         private Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel sydaZaLabel1;
 
