@@ -13,6 +13,7 @@ namespace Examples
     // 053 Melralia.SPlus.Dev3.Business (condition controls, option dialog, per-PC settings, DB wrappers):
     //   date <yyyyMMdd>                        L_Date: the date in every display format
     //   range <from> <to> <acctFrom> <acctTo>   L_DateFromTo: the range in every format, and the accounting-period check
+    //   binder <from> <to>                     FromToDate binding six plain year/month/day boxes into a range in 2026's period
     //   code <from> <to> <db folder>           L_TextButtonLabelFromTo: a trade-partner code range; the first and last
     //                                          codes of FTB_TRADE looked up (BpQuery) in an SQLite DB made in the folder
     //   options <config file> [check|uncheck]  Options: two options, the first set, confirmed in the dialog, read back
@@ -49,6 +50,13 @@ namespace Examples
                             Console.WriteLine("{0}: {1}", format, range.GetFomattedDateFrTo(format));
                         Console.WriteLine("in the accounting period {0}-{1}: {2}", args[3], args[4],
                             BusinessUtils.CheckAcctDate(args[1], args[2], args[3], args[4]));
+                        return 0;
+                    }
+                case "binder":
+                    {
+                        string from, to;
+                        bool complete = Binder(args[1], args[2], out from, out to);
+                        Console.WriteLine("complete: {0}, from '{1}', to '{2}'", complete, from, to);
                         return 0;
                     }
                 case "code":
@@ -174,6 +182,28 @@ namespace Examples
             }
             Console.WriteLine("usage: 053 date|range|code|options|config|bill ...");
             return 1;
+        }
+
+        // Six boxes on a screen, bound by FromToDate to the 2026 accounting period; the dates typed in, the range read.
+        public static bool Binder(string from, string to, out string sFrom, out string sTo)
+        {
+            Form form = new Form();
+            TextBox[] boxes = new TextBox[6];
+            for (int i = 0; i < boxes.Length; i++)
+                form.Controls.Add(boxes[i] = new TextBox());
+            Button help = new Button();
+            form.Controls.Add(help);
+            var binder = new Melralia.SPlus.Dev3.Business.HelpHelper.FromToDate(boxes[0], boxes[1], boxes[2], boxes[3], boxes[4], boxes[5], help, "20260101", "20261231");
+            for (int i = 0; i < 3; i++)
+            {
+                boxes[i].Text = from.Length >= 8 ? from.Substring(i == 0 ? 0 : 2 + 2 * i, i == 0 ? 4 : 2) : "";
+                boxes[3 + i].Text = to.Length >= 8 ? to.Substring(i == 0 ? 0 : 2 + 2 * i, i == 0 ? 4 : 2) : "";
+            }
+            bool complete = binder.GetFromToDate(out sFrom, out sTo, false);
+            sFrom = binder.DateFrom;
+            sTo = binder.DateTo;
+            form.Dispose();
+            return complete;
         }
 
         // The company the host's screen would hand in.

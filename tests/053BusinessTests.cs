@@ -37,6 +37,16 @@ namespace Tests
         }
 
         [Fact]
+        public void PlainDateBoxesAreBoundIntoARange()
+        {
+            string from, to;
+            Assert.True(Example053.Binder("20260201", "20260315", out from, out to));
+            Assert.Equal("20260201", from);
+            Assert.Equal("20260315", to);
+            Assert.False(Example053.Binder("20260201", "", out from, out to));
+        }
+
+        [Fact]
         public void CodeRangeEndsComeFromTheLookupTable()
         {
             string root = Path.Combine(Path.GetTempPath(), "bp053-" + System.Guid.NewGuid().ToString("N"));
