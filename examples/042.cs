@@ -16,9 +16,10 @@ namespace Examples
 {
     // The shortest workspace shell: it creates the workspace and its context, opens the menu given on the command line,
     // and opens every menu that a screen asks for with WORKSPACE_EXECUTE_MENU.
-    //   Examples.exe 042 [sqlite|mysql] [seconds] [tour]
+    //   Examples.exe 042 [sqlite|mysql] [seconds] [tour|jobs]
     // sqlite (default): a database file under the temp folder; mysql: the MariaDB on 127.0.0.1 (database/user/password fuzzy042).
     // tour: the first menu is a dialog holding 042's controls and the helpers' results instead.
+    // jobs: the screen's ID-number masking switch, its progress window and splash bar, and a date picked on the calendar.
     public static class Example042
     {
         static IWorkspaceContext context;
@@ -66,6 +67,15 @@ namespace Examples
                 end.Tick += delegate { end.Stop(); tour.Close(); };
                 end.Start();
                 tour.ShowDialog();
+                return 0;
+            }
+            if (args.Length > 2 && args[2] == "jobs")
+            {
+                FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+                Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", wc.Clone(), "Examples.exe").SystemForm;
+                jobs.Show();
+                jobs.Run(seconds);
+                jobs.Close();
                 return 0;
             }
             OpenMenu(new DzMenuExecuteEventArgs("FA", "회계", "Examples.AccountScreen042", "계정 조회"));
@@ -174,6 +184,76 @@ namespace Examples
             Console.WriteLine("period 20260101~20261231: " + Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20260101", "20261231"));
             Console.WriteLine("closed period: " + Melralia.Fuzzy.Windows.UI.Configure.EAFChecker.GetValue(WorkspaceContext));
             Console.WriteLine("help: " + new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaHelpDialog("FA0001").HelpText);
+        }
+    }
+
+    // The screen's own jobs, run one after another with a pause to look at each.
+    public class Jobs042 : SydaZaForm
+    {
+        readonly Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor date = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor { Text = "20260315", Location = new System.Drawing.Point(20, 120), Width = 120 };
+        Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip menu;
+
+        public Jobs042()
+        {
+            Text = "042 jobs";
+            Size = new System.Drawing.Size(700, 420);
+            AllowDescription = true;
+            Controls.Add(date);
+        }
+
+        protected override bool OnSetContextMenuItem(Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip menu, Control actionControl) { this.menu = menu; return true; }
+        protected override void OnSysChangeDecription(bool value) { Console.WriteLine("OnSysChangeDecription(" + value + ")"); }
+
+        static void Pause(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        }
+
+        public void Run(int seconds)
+        {
+            int ms = seconds * 1000;
+            Pause(ms / 3);
+            // ID-number masking: the switch on the form's right-click menu, written to Config\<BusinessID>_Description.config.
+            Message m = Message.Create(Handle, 0x0204, IntPtr.Zero, (IntPtr)((40 << 16) | 300));
+            WndProc(ref m);
+            foreach (ToolStripItem item in menu.Items)
+                if (item.Text.StartsWith("주민번호"))
+                {
+                    Console.WriteLine("menu: " + item.Text);
+                    Pause(ms / 3);
+                    menu.Close();
+                    item.PerformClick();
+                }
+            Console.WriteLine("IsDecription: " + IsDecription);
+
+            // The progress window over the screen, stepped to 40 of 100.
+            Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressWnd progress = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressWnd { Title = "계정 집계", Msg = "집계 중입니다.", Maximum = 100 };
+            progress.Show(this);
+            for (int i = 0; i < 40; i++) progress.StepIt();
+            Console.WriteLine("progress: " + progress.Value);
+            Pause(ms);
+            progress.Hide();
+
+            // The splash bar while the screen works.
+            SplashWindowShow("조회 중입니다.");
+            SplashWindowMessage("계정 조회 중입니다.");
+            Pause(ms);
+            SplashWindowClose();
+
+            // A date picked on the one-month calendar under the editor; the pop-up is closed as Apply would.
+            Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCalendar calendar = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCalendar { SelectCtrl = date };
+            calendar.SetDate(date.Text);
+            calendar.DateSelected += (s, e) => { date.Text = e.strSelectDate; Console.WriteLine("DateSelected: " + e.strSelectDate); };
+            Timer apply = new Timer { Interval = ms };
+            apply.Tick += delegate
+            {
+                apply.Stop();
+                foreach (Form f in Application.OpenForms) if (f.GetType().Name == "MonthCalOne") { f.Close(); break; }
+            };
+            apply.Start();
+            calendar.Show();
+            Console.WriteLine("date: " + date.Text);
         }
     }
 }

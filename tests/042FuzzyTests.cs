@@ -199,6 +199,21 @@ namespace Tests
         }
     }
 
+    // A screen that keeps its right-click menu and the masking switch it was told of.
+    public class MaskScreen042 : Screen042
+    {
+        public Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip Menu;
+        public bool? Masked;
+        public MaskScreen042() { AllowDescription = true; }
+        protected override bool OnSetContextMenuItem(Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip menu, Control actionControl) { Menu = menu; return true; }
+        protected override void OnSysChangeDecription(bool value) { Masked = value; }
+        public void RightClick()
+        {
+            Message m = Message.Create(Handle, 0x0204, IntPtr.Zero, (IntPtr)((40 << 16) | 300));
+            WndProc(ref m);
+        }
+    }
+
     public class Dialog042 : SydaZaDialog
     {
         public object Count() { return ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT", new object[0]); }
@@ -207,10 +222,10 @@ namespace Tests
     [Collection("WinForms")]
     public class FuzzyScreenTests
     {
-        static Screen042 Load(WorkspaceContext wc)
+        static Screen042 Load(WorkspaceContext wc, string menuID = "Tests.Screen042")
         {
             FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
-            Screen042 screen = (Screen042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Tests.Screen042", wc, "Tests.dll").SystemForm;
+            Screen042 screen = (Screen042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, menuID, wc, "Tests.dll").SystemForm;
             screen.Show();
             return screen;
         }
@@ -350,6 +365,75 @@ namespace Tests
             Assert.True(Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20260101", "20261231"));
             Assert.False(Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.CheckPeriod("20261231", "20260101"));
             Assert.Equal("20240229", Melralia.Fuzzy.Windows.UI.CompositeUI.JMethod.GetDateStr("20240131", 0, 1, 0));
+        }
+    
+        [Fact]
+        public void MaskingSwitchOnTheRightClickMenuTurnsMaskingOnAndOff()
+        {
+            // The switch is kept in the Config folder that the installation ships beside the program.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config"));
+            MaskScreen042 screen = (MaskScreen042)Load(Fuzzy042.Workspace(), "Tests.MaskScreen042");
+            try
+            {
+                Assert.False(screen.IsDecription);
+                for (int i = 0; i < 2; i++)
+                {
+                    screen.RightClick();
+                    ToolStripItem item = null;
+                    foreach (ToolStripItem x in screen.Menu.Items) if (x.Text.StartsWith("주민번호")) item = x;
+                    screen.Menu.Close();
+                    item.PerformClick();
+                    Assert.Equal(i == 0, screen.IsDecription);
+                    Assert.Equal(i == 0, screen.Masked);
+                }
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void ProgressWindowStepsOverTheScreenAndGivesItBack()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var progress = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressWnd { Title = "집계", Msg = "집계 중", Maximum = 100 };
+                progress.Show(screen);
+                for (int i = 0; i < 40; i++) progress.StepIt();
+                Assert.Equal(40, progress.Value);
+                screen.Enabled = false;
+                progress.Hide();
+                Assert.True(screen.Enabled);
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void CalendarReportsTheDatePickedUnderItsControl()
+        {
+            // The shell's workspace, which the screen paints its company banner against.
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            FuzzyFramework.Workspace = new Workspace(wc);
+            Screen042 screen = Load(wc);
+            try
+            {
+                TextBox box = new TextBox { Text = "20260315" };
+                screen.Controls.Add(box);
+                var calendar = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCalendar { SelectCtrl = box };
+                calendar.SetDate(box.Text);
+                string picked = null;
+                calendar.DateSelected += (s, e) => picked = e.strSelectDate;
+                Timer apply = new Timer { Interval = 1000 };
+                apply.Tick += delegate
+                {
+                    apply.Stop();
+                    foreach (Form f in Application.OpenForms) if (f.GetType().Name == "MonthCalOne") { f.Close(); break; }
+                };
+                apply.Start();
+                calendar.Show();
+                Assert.Equal("20260315", picked);
+                Assert.Equal(new DateTime(2026, 3, 15), calendar.SelectDate);
+            }
+            finally { screen.Close(); }
         }
     }
 }
