@@ -14,7 +14,6 @@ using Melralia.Interface.Business.View;
 
 using Melralia.BravoVex.SmartA.ExpansionPack;
 using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
-using Melralia.BravoVex.SmartA.ExpansionPack.MenuUtils;
 using Melralia.BravoVex.SmartA.ExpansionPack.Net;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Windows.Print.Common;
