@@ -189,6 +189,7 @@ namespace Tests
             Accounts = ExecuteSelectCommand(DatabaseTypeEnum.Business, "SELECT CD_ACCT FROM FTA_ACCOUNT WHERE CD_COMPANY = {0}", new object[] { WorkspaceContext.Connection.회사 }).ResultDataSet.Tables[0];
         }
         public void Open(string menuID) { ExecuteMenu("FA", "회계", menuID, "다음 메뉴"); }
+        public void Press(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
         public IDataResult Logic(params object[] values) { return ExcuteLogic("Tests.AccountCountLogic042", "Tests.dll", values); }
         public int Delete(string company)
         {
@@ -434,6 +435,29 @@ namespace Tests
                 Assert.Equal(new DateTime(2026, 3, 15), calendar.SelectDate);
             }
             finally { screen.Close(); }
+        }
+    
+        [Fact]
+        public void F1OpensTheHelpOfTheScreensBusiness()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                screen.Press(Keys.F1);
+                Melralia.Fuzzy.Windows.UI.UIElements.SydaZaHelpDialog help = null;
+                foreach (Form f in Application.OpenForms) if (f is Melralia.Fuzzy.Windows.UI.UIElements.SydaZaHelpDialog) help = (Melralia.Fuzzy.Windows.UI.UIElements.SydaZaHelpDialog)f;
+                Assert.Equal("FA0001", help.BusinessID);
+                help.Close();
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void QuitButtonClosesTheScreen()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            screen.ToolButton_Quit_Click();
+            Assert.True(screen.IsDisposed);
         }
     }
 }

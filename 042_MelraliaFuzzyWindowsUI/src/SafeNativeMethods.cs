@@ -22,6 +22,8 @@ namespace Melralia.Fuzzy.Windows.UI {
         /// EmptyWorkingSet 함수를 이용해서 예약된 메모리를 완전히 비우게 한다.
         /// </summary>
         public static void ClearWorkingSet() {
+            // psapi and kernel32 exist on Windows only; elsewhere there is no working set to trim.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             IntPtr hwnd = System.Diagnostics.Process.GetCurrentProcess().Handle;
             // EmptyWorkingSet trims pages from the working set; the -1, -1 call to
             // SetProcessWorkingSetSize also asks Windows to trim it.
