@@ -176,6 +176,13 @@ namespace Examples
             tree.ExpandAll();
             panel.Controls.Add(tree);
             panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressBar { Width = 200, Height = 20, Value = 60 });
+            // The VAT return header on the company's fiscal period: term 2, final return.
+            var vat = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaVat_Header { ParentBusinessItem = this };
+            panel.Controls.Add(vat);
+            vat.CreateControl();
+            vat.Gisu = "2";
+            vat.YeHak = "2";
+            Console.WriteLine("VAT period: " + vat.StartDate + "~" + vat.EndDate);
 
             // The helpers on the same workspace.
             Melralia.Fuzzy.Windows.UI.Configure.SydaZaLocalData local = new Melralia.Fuzzy.Windows.UI.Configure.SydaZaLocalData(WorkspaceContext, GetType());

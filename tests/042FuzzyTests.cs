@@ -459,5 +459,22 @@ namespace Tests
             screen.ToolButton_Quit_Click();
             Assert.True(screen.IsDisposed);
         }
+    
+        [Fact]
+        public void VatHeaderGivesTheMonthsOfTheChosenTermAndReturn()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var header = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaVat_Header { ParentBusinessItem = screen };
+                screen.Controls.Add(header);
+                header.CreateControl();
+                header.Gisu = "2";
+                header.YeHak = "2";
+                Assert.Equal("20261001", header.StartDate);
+                Assert.Equal("20261231", header.EndDate);
+            }
+            finally { screen.Close(); }
+        }
     }
 }
