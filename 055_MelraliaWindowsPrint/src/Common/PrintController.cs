@@ -186,7 +186,7 @@ namespace Melralia.Windows.Print.Common
         {
             // Registers the PDF component with regsvr32 silently and blocks until it exits. A
             // missing file or a failure is ignored.
-            RegisterDLL(Path.Combine(Application.StartupPath, "PDFCreatorPilot.DLL"));
+            RegisterDLL(Path.Combine(System.Windows.Forms.Application.StartupPath, "PDFCreatorPilot.DLL"));
             m_PrintContext = _Printable; 
             // Only the listed products set Splus, which is already the default value.
             switch (m_PrintContext.Product)
@@ -788,7 +788,7 @@ namespace Melralia.Windows.Print.Common
             System.Diagnostics.Trace.WriteLine("[QuamevelPrint] 3");
             if (m_PrintContext.Product == ProductType.NEOE)
             {
-                PrintViewer.SetDRDesignerPath(Application.StartupPath + "\\drdsigner", Path.Combine(m_PrintContext.GetPrintPath(), "user"));
+                PrintViewer.SetDRDesignerPath(System.Windows.Forms.Application.StartupPath + "\\drdsigner", Path.Combine(m_PrintContext.GetPrintPath(), "user"));
             }
             else
             {
@@ -877,7 +877,7 @@ namespace Melralia.Windows.Print.Common
         {
             // The current directory goes back to the startup path because the dialog's XML
             // settings resolve against it.
-            Environment.CurrentDirectory = Path.Combine(new string[] { Application.StartupPath });
+            Environment.CurrentDirectory = Path.Combine(new string[] { System.Windows.Forms.Application.StartupPath });
             if (m_prnViewer != null)
             {
                 m_prnViewer.Close();
@@ -1062,7 +1062,7 @@ namespace Melralia.Windows.Print.Common
         public void SetInit(List<string> quamevelInfo, int groupID, string pageCode)
         {
             // 인쇄 셋팅을 변경할 경우 마지막 설정 기억안되는 현상 XML Path Current Directory 설정.
-            System.Environment.CurrentDirectory = Path.Combine(new string[] { Application.StartupPath });
+            System.Environment.CurrentDirectory = Path.Combine(new string[] { System.Windows.Forms.Application.StartupPath });
             // m_quamevel is read by position. Index 7 holds the universal-print flag, and index 10
             // selects PRINT as the default button when it is not empty. A list too short or a
             // value that cannot be converted leaves the defaults in place.
@@ -1606,7 +1606,7 @@ namespace Melralia.Windows.Print.Common
         /// </summary>
         public void ShowLoadingBar()
         {
-            string path = Path.Combine(Application.StartupPath, "Melralia.Windows.Print.Dialog.UI.Quamevel.Loading.exe");
+            string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "Melralia.Windows.Print.Dialog.UI.Quamevel.Loading.exe");
             if (File.Exists(path))
             {
                 CloseLoadingBar();

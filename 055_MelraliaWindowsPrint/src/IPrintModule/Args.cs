@@ -20,6 +20,8 @@ namespace Melralia.Windows.Print.IPrintModule
         public PrintDialogActionEnum Action { get; set; }
         public short CurSel { get; set; }
         public int Param { get; set; }
+        public PrinterSettings PrinterSettings { get; set; }
+        public Dictionary<string, object> DynamicPrintSettings { get; set; }
     }
 
     public class BeforeExecuteArgs : EventArgs

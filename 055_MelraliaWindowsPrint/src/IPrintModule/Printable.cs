@@ -49,7 +49,7 @@ namespace Melralia.Windows.Print.IPrintModule
     }
 
     /// <summary>The common part of every product's print context.</summary>
-    public abstract class Printable : IPrintable
+    public abstract class Printable : IPrintable, IDisposable
     {
         private readonly Dictionary<string, string> _stringData = new Dictionary<string, string>();
         private readonly Dictionary<string, DataTable> _dataTable = new Dictionary<string, DataTable>();
@@ -126,6 +126,12 @@ namespace Melralia.Windows.Print.IPrintModule
         }
 
         /// <summary>Drops the data handed in for the last report.</summary>
+        /// <summary>Releases the report data the context holds.</summary>
+        public virtual void Dispose()
+        {
+            ObjectDataClear();
+        }
+
         public virtual void ObjectDataClear()
         {
             _stringData.Clear();
