@@ -95,3 +95,45 @@ namespace Melralia.BravoVex.Win
         Popup,
     }
 }
+
+namespace Melralia.BravoVex.SuperBook.Business
+{
+    /// <summary>도구 모음 단추에서 바꿀 속성</summary>
+    public enum ToolbarProperty
+    {
+        Visible,
+        Enable,
+    }
+
+    /// <summary>설치 저장소(Melralia/Digital/Install/SuperBook, Mode)에 적힌 실행 방식; 값이 없으면 1</summary>
+    public enum ExecuteMode
+    {
+        None = 0,
+        Normal = 1,
+    }
+
+    /// <summary>기능 모음 메뉴 줄의 종류</summary>
+    public enum MenuStripType
+    {
+        Item,
+        Seperator,
+    }
+
+    /// <summary>이 제품을 띄운 상위 제품</summary>
+    public enum ParentProductType
+    {
+        iPLUS,
+        SMARTA,
+    }
+}
+
+namespace Melralia.BravoVex.SuperBook.Business.Views
+{
+    /// <summary>대화 상자 머리의 시스템 단추(ButtonObject.ContentValue에 담김)</summary>
+    public enum ButtonContentSystemType
+    {
+        Minimum,
+        Maximum,
+        Close,
+    }
+}

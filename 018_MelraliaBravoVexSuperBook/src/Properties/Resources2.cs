@@ -181,6 +181,6 @@ namespace Melralia.BravoVex.SuperBook.Business.Properties
         internal static Bitmap icon_new_click { get { return Blank(); } }
         internal static Bitmap icon_new_normal { get { return Blank(); } }
         internal static Bitmap icon_new_over { get { return Blank(); } }
-        internal static Bitmap warning2 { get { return Blank(); } }
+        internal static Icon warning2 { get { return Icon.FromHandle(Blank().GetHicon()); } }
     }
 }

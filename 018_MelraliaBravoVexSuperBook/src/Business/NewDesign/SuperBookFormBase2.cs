@@ -17,6 +17,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
     using Melralia.BravoVex.Windows.Forms;
     using Melralia.Fuzzy.Framework;
     using System.IO;
+    using ButtonState = Melralia.BravoVex.SuperBook.Business.NewDesign.Controls.ButtonState;
 
 
     /// <summary>

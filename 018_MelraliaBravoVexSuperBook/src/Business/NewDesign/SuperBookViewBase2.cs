@@ -18,11 +18,7 @@ using Melralia.Fuzzy.Windows.UI.UIElements;
 using Melralia.Fuzzy.Framework;
 using Melralia.Interface.Business.DB;
 using Melralia.Interface.Business.View;
-using Melralia.Interface.Windows;
 using System.Drawing.Drawing2D;
-using Melralia.Fuzzy.Framework.Loader;
-using Melralia.Common.BravoVex.DataSource;
-using Melralia.BravoVex.SuperBook.DataSource;
 
 namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 {
@@ -420,7 +416,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
         public bool IsCreatedView(string businessID)
         {
             // Views are matched by Form.Name, which CreateView sets to the business ID.
-            foreach (Form f in Application.OpenForms)
+            foreach (Form f in System.Windows.Forms.Application.OpenForms)
             {
                 if (f.Name == businessID)
                     return true;
@@ -431,7 +427,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 
         public SuperBookViewBase2 GetCreatedView(string businessID)
         {
-            foreach (Form f in Application.OpenForms)
+            foreach (Form f in System.Windows.Forms.Application.OpenForms)
             {
                 if (f.Name == businessID)
                     return (SuperBookViewBase2)f;

@@ -1,18 +1,7 @@
 using Melralia.BravoVex.SuperBook.Business.NewDesign.Controls;
 using Melralia.BravoVex.SuperBook.Business.Views;
 using Melralia.BravoVex.SuperBook.NewDesign.Tools;
-using Melralia.BravoVex.SuperBook.Properties;
-using Melralia.BravoVex.Windows.Forms.Controls;
-using Melralia.BravoVex.Windows.Forms.Controls.Core;
-using Melralia.BravoVex.Windows.Forms.Controls.DataGrids;
-using Melralia.BravoVex.Windows.Forms.Controls.Enums;
 using Melralia.BravoVex.Windows.Forms.Utility;
-using Melralia.Common.Forms;
-using Melralia.Common.Forms.Controls;
-using Melralia.Common.Forms.Help;
-using Melralia.Fuzzy.Windows.CodeHelp;
-using Melralia.Fuzzy.Windows.Controls;
-using SuperBook.Interface.Application;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +10,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Melralia.Interface.Business;
+using SuperBook.Interface.Application;
 using Melralia.Fuzzy.Framework;
 using Melralia.Interface.Business.View;
 using Melralia.BravoVex.SuperBook.Configuration;
@@ -372,7 +362,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
         {
             bool processed;
 
-            foreach (Form form in Application.OpenForms)
+            foreach (Form form in System.Windows.Forms.Application.OpenForms)
             {
                 if (form == null)
                 {

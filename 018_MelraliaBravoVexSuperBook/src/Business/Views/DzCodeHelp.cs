@@ -3,23 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Melralia.Digital.Diagnostics;
-using Melralia.Framework.Business.Object;
 using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Framework.Loaders;
-using Melralia.Fuzzy.Framework.Managers;
-using Melralia.Fuzzy.Windows.Designers;
 using Melralia.Interface;
 using Melralia.Interface.Business;
-using Melralia.Interface.Business.Adaptor;
-using Melralia.Interface.Business.Control;
-using Melralia.Interface.Business.Data;
 using Melralia.Interface.Business.Logic;
 using Melralia.Interface.Business.Object;
 using Melralia.Interface.Business.View;
-using Melralia.Interface.IO;
 using Melralia.Exceptions;
-using Melralia.BravoVex.SuperBook.Business.Service;
-using Melralia.Interface.Code;
 using System.Data;
 
 namespace Melralia.BravoVex.SuperBook.Business.Views {
@@ -50,7 +41,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views {
         private string m_strLogicID;
 
         public DzCodeHelp() {
-            using (Scope oScope = Scope.New()) {
+            using (Scope oScope = Scope.New("DzCodeHelp")) {
                 this.BusinessItemContainer.ID = CONTAINER_ID;
             }
         }
@@ -83,7 +74,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views {
         }
 
         protected override void OnLoad(EventArgs e) {
-            using (Scope oScope = Scope.New()) {
+            using (Scope oScope = Scope.New("DzCodeHelp")) {
                 base.OnLoad(e);
             }
         }

@@ -8,10 +8,7 @@ using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.BravoVex.SuperBook.Business.NewDesign;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Melralia.Framework.Windows.UI.Styles;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.Framework.Windows.UI.Styles.Drawing;
-using Melralia.Framework.Windows.UI.Styles.Layout;
 
 namespace Melralia.BravoVex.SuperBook.Business.Views
 {
@@ -142,7 +139,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 				StringFormat strfmt2 = new StringFormat();
 				strfmt2.Alignment = StringAlignment.Far;
 				strfmt2.LineAlignment = StringAlignment.Center;
-				Font font = new Font("굴림", 9, FontStyle.Regular);
+				Font font = new Font("굴림", 9, System.Drawing.FontStyle.Regular);
 
 				e.Graphics.Clear(Color.FromArgb(252, 250, 248));
 				if (_mouseIn)
@@ -439,7 +436,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 
 			if (!DesignMode)
 			{
-				Font font = new Font("굴림", 9, FontStyle.Bold);
+				Font font = new Font("굴림", 9, System.Drawing.FontStyle.Bold);
 				Pen line = new Pen(Color.FromArgb(178, 174, 170));
 				int y = 10;
 				foreach (KeyValuePair<String, FunctionGroup> pair in FunctionGroups)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Melralia.Common.BpControls;
 using Melralia.BravoVex.SuperBook.Tools;
 using Melralia.Framework.Windows.Interfaces;
-using Melralia.BravoVex.SuperBook.Business.Services;
 using Melralia.BravoVex.SuperBook.Business.Views;
 using FontStyle = Melralia.BravoVex.SuperBook.Tools.FontStyle;
 

@@ -3,37 +3,19 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Melralia.BravoVex.Windows.Forms;
-using Melralia.Framework.Business.Impl.ViewModel;
 using Melralia.BravoVex.SuperBook.Business.NewDesign;
 using Melralia.BravoVex.SuperBook.Business.NewDesign.Controls;
-using Melralia.Framework.Windows.Interface.Controls;
 using Melralia.BravoVex.SuperBook.Tools;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Melralia.Framework.Win32;
 using Melralia.BravoVex.Windows.Forms.Utility;
-using Melralia.BravoVex.Framework.Util;
 using Melralia.Framework.Business.Impl.View;
-using Melralia.Framework.Windows.Interface.Controls.FlexGrids.Base;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperBook;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperBook.CellTypes;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperBook.Commons;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperBook.Style;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperBook.Win;
-using Melralia.Framework.Windows.UI.Controls;
-using Melralia.Framework.Windows.UI.Util;
 using Melralia.BravoVex.SuperBook.Business;
 using Melralia.BravoVex.SuperBook.Business.Properties;
-using Melralia.BravoVex.SuperBook.SuperbookPopup.View;
-using Melralia.BravoVex.Util.UI;
-using ExtenderHelpLibrary;
-using Melralia.Common.Util;
-using Melralia.Interface.Service.Model.Management;
-using Melralia.Common.Windows.UI.SuperBook.DataReceivers;
 using Melralia.Interface.Business.Object;
 using Melralia.Interface.Business;
-using Melralia.Fuzzy.Framework.Controls;
 
 namespace Melralia.BravoVex.SuperBook.Business.Views
 {
@@ -221,7 +203,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 
             // The header image is stretched to the width inside the 2 px border and keeps its own
             // height.
-            Image image = Drawing.CreateStretchImage(Resources.manual_header_superbook, this.ClientRectangle.Width - 4, Resources.manual_header_superbook.Height);
+            Image image = Drawing.CreateStretchImage(Properties.Resources.manual_header_superbook, this.ClientRectangle.Width - 4, Properties.Resources.manual_header_superbook.Height);
 
             e.Graphics.DrawImage(image, 2, 2, image.Width, image.Height);
 

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using Melralia.BravoVex.Windows.Forms;
 using Melralia.BravoVex.SuperBook.Business.Properties;
-using Melralia.BravoVex.SuperBook.Business.Tools;
-using Melralia.BravoVex.SuperBook.Business.ViewModel;
 using Melralia.BravoVex.Windows.Forms.Utility;
 using System.Drawing;
 using System.Collections.Generic;
 using Melralia.BravoVex.SuperBook.Business.NewDesign;
-using Melralia.BravoVex.SuperBook.Business.Managers;
 using Melralia.BravoVex.SuperBook.Tools;
 
 namespace Melralia.BravoVex.SuperBook.Business.Views

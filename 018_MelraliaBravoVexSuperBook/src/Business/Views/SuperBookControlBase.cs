@@ -78,6 +78,9 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 		/// <summary>
 		/// SuperBookControlBase 생성자
 		/// </summary>
+		/// <summary>디자이너가 적는 읽기 전용 표시</summary>
+		public bool ReadOnly { get; set; }
+
 		public SuperBookControlBase()
 			: base()
 		{
@@ -1097,7 +1100,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 		/// <param name="commandText">조회할 명령 문자열</param>
 		/// <param name="values">파라미터 목록</param>
 		/// <returns>조회 결과</returns>
-		protected IDataResult ExecuteSelectCommand(IWorkspaceContext workspaceContext, DatabaseTypeEnum dbType, string commandText, object[] values)
+		protected IDataResult ExecuteSelectCommand(IWorkspaceContext workspaceContext, DatabaseTypeEnum dbType, string commandText, params object[] values)
 		{
 			return this.Command.ExecuteSelectCommand(workspaceContext, dbType, commandText, values);
 		}

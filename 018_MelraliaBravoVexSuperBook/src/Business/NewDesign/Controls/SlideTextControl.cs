@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Melralia.BravoVex.SuperBook.Business.Views;
 using Melralia.BravoVex.SuperBook.NewDesign.Tools;
 using System.Drawing.Drawing2D;
-using Melralia.BravoVex.SuperBook.Business.NewDesign.Tools;
 
 namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Melralia.BravoVex.SuperBook.Tools;
-using Melralia.BravoVex.SuperBook.Business.Res;
 
 namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 {
