@@ -18,6 +18,12 @@ namespace DIALOG.CloudFaxReceiver
                 return string.Empty;
             }
         }
+
+        /// <summary>The validator's null, DBNull and blank check, called on the value.</summary>
+        public static bool IsSafeValue(this object value)
+        {
+            return Melralia.BravoVex.SmartA.ExpansionPack.Validator.IsSafeValue(value);
+        }
     }
 
     /// <summary>The window call the fax dialogs make: bring a dialog to the front.</summary>

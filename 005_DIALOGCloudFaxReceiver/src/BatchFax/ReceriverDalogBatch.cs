@@ -10,28 +10,22 @@ using System.Windows.Forms;
 using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.Interface;
 using Melralia.Fuzzy.Windows.UI.Forms;
-using Melralia.Framework.Windows.UI.Controls;
 using Melralia.Framework.Windows.UI.Containers.OneGrid;
-using Melralia.Framework.Windows.UI.Containers.FlexGrids.SuperPlus;
 using Melralia.Framework.Windows.UI.Containers.FlexGrids;
 using Melralia.BravoVex.SmartA.ExpansionPack;
 using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
-using Melralia.BravoVex.SmartA.ExpansionPack.Authorize;
 using DIALOG.CloudFaxReceiver.Ctl;
 using C1.Win.C1FlexGrid;
 using System.Text;
 using Melralia.BravoVex.SmartA.ExpansionPack.Net;
-using Melralia.BravoVex.SmartA.ExpansionPack.Drf;
 using System.IO.Compression;
 using Melralia.ReportViewer.Viewer;
 using System.Drawing.Printing;
 using Melralia.Windows.Print;
 using Melralia.Windows.Print.Common;
-using Melralia.Common.Forms;
 using Newtonsoft.Json;
 using BeldaRo.ZenveRex;
-using Zalvinor.BeldaRo;
 using BeldaRo;
 
 namespace DIALOG.CloudFaxReceiver.BatchFax
@@ -855,7 +849,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
         public string Mode { get; set; }
         public CompanyType CorpType { get; set; }
         public static OneShotAPI OneShotAPI { get; set; }
-        public PrintController PrintHandle { get; set; }
+        public Melralia.Windows.Print.Common.PrintController PrintHandle { get; set; }
         public Melralia.Interface.Business.Object.I회사 CompInfo { get; set; }
         public int TotalPageCount { get; set; }
         public ICollection<FDOCPrintPreview> FaxParams { get; set; }
