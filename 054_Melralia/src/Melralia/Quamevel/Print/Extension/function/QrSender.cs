@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using Melralia.ReportViewer.Viewer;
-using Melralia.ReportViewer.Common;
 using Melralia.Quamevel.Print.Extension.common;
 
 namespace Melralia.Quamevel.Print.Extension.function
@@ -871,7 +870,7 @@ namespace Melralia.Quamevel.Print.Extension.function
                             // this branch.
                             listMergeTIF.Add(path + "temp_files/" + merge_filename + "_" + j.ToString() + ".tif");
                         }
-                        viewer.TiffMerge(listMergeTIF, path + merge_filename);
+                        viewer.TiffMerge(listMergeTIF, path + merge_filename, false);
 
                         fullPath = path + merge_filename;
                     }
@@ -1006,7 +1005,7 @@ namespace Melralia.Quamevel.Print.Extension.function
                         {
                             listMergeTIF.Add(path + "temp_files/" + merge_filename + "_" + j.ToString() + ".tif");
                         }
-                        viewer.TiffMerge(listMergeTIF, path + merge_filename);
+                        viewer.TiffMerge(listMergeTIF, path + merge_filename, false);
 
                         fullPath = path + merge_filename;
                     }
@@ -1065,7 +1064,7 @@ namespace Melralia.Quamevel.Print.Extension.function
                         listMergeTIF.Add(path + (i + 1).ToString() + "_" + merge_filename);
                     }
 
-                    viewer.TiffMerge(listMergeTIF, path + merge_filename);
+                    viewer.TiffMerge(listMergeTIF, path + merge_filename, false);
                     fullPath = path + merge_filename;
                 }
 
