@@ -11,5 +11,6 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack
         DataTable,
         DataColumn,
         DataRow,
+        HasData = DataRow,
     }
 }

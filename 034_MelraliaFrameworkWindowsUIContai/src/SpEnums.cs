@@ -10,7 +10,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
     public enum SpKeyDirectionEnum { None, Enter, Mouse, Select, Up, Down, Left, Right, RightDown, Home, End, Top, Bottom, Last, PageUp, PageDown, LeftCell, RightCell, TopLeftCell, BottomRightCell }
     public enum SpMaskTypeEnum { None, Currency, ShortDate, MiddleDate, FullDate, ResidentNo, BusinessNo, CorporationNo, Custom, User }
     [Flags]
-    public enum SpGridLayoutModeEnum { None = 0, List = 1, Edit = 2, HeadOnly = 4, HeadBody = 8, NotResize = 16, SortFilterUseAndEditable = 32, SortFilterUseAndEditableOnAddNewRow = 64 }
+    public enum SpGridLayoutModeEnum { None = 0, List = 1, Edit = 2, HeadOnly = 4, HeadBody = 8, NotResize = 16, SortFilterUseAndEditable = 32, SortFilterUseAndEditableOnAddNewRow = 64, LAST = 128 }
     public enum SpGridButtonStateEnum { Normal, MouseOver, Pressed }
     public enum SpGridThemeEnum { SPlus, Blue, Gold, Gray, Green, MRI, Custom }
     [Flags]

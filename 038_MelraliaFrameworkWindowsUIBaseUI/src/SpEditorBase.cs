@@ -55,6 +55,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             Splus = 0,
             SBook = 1,
             Normal = 2,
+            NullValue = 3,
             Default = Splus
         }
 

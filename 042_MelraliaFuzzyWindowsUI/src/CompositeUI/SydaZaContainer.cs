@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using Melralia.Framework.Windows.Interfaces;
 using Melralia.Fuzzy.Windows.Interface;
@@ -11,7 +12,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
     /// 보이기 설정을 화면 설정 파일에 저장한다(IDzConfigurable).
     /// </summary>
     [ToolboxItem(true)]
-    public class SydaZaContainer : FlowLayoutPanel, IDzConfigurable
+    public class SydaZaContainer : FlowLayoutPanel, IDzConfigurable, IBindManager
     {
         /// <summary>
         /// 바탕: 색(BackColor), 부모 바탕을 그대로(NullValue), 스킨 그림(UserPaint).
@@ -31,6 +32,28 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         public new event DzKeyEventHandler KeyDown;
         public event DzCodeHelpEventHandler CodeHelp;
         public event DzCodeHelpEventHandler CodeSearch;
+        public event ModifiedEventHandler ModifiedData;
+
+        private int _bindRowIndex = -1;
+
+        /// <summary>The grid's current row: each bound control (BindText) shows its column.</summary>
+        public void SetDataRow(int nRowIndex, DataRow RowData)
+        {
+            _bindRowIndex = nRowIndex;
+            if (RowData == null) return;
+            foreach (Control control in Controls)
+            {
+                IDzControl bound = control as IDzControl;
+                if (bound != null && !string.IsNullOrEmpty(bound.BindText) && RowData.Table.Columns.Contains(bound.BindText))
+                    bound.SetBindData(RowData[bound.BindText]);
+            }
+        }
+
+        /// <summary>Tells the grid that a bound column of the current row was edited here.</summary>
+        public void SetModifiedData(string ColumnName, object Value)
+        {
+            if (ModifiedData != null) ModifiedData(this, new ModifiedEventArsg(_bindRowIndex, ColumnName, Value));
+        }
 
         protected override void OnControlAdded(ControlEventArgs e)
         {

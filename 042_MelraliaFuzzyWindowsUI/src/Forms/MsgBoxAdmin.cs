@@ -19,7 +19,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		///<summary>Question</summary>
 		Question    = 32, // 0x00000020
 		///<summary>Error</summary>
-		Error       = 16, // 0x00000010		
+		Error       = 16, // 0x00000010
+		///<summary>Stop (Error와 같은 아이콘)</summary>
+		Stop        = 16,		
 	}
 	#endregion
 

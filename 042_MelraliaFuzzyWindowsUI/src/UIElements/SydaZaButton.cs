@@ -70,7 +70,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         public enum ButtonStyle
         {
             Normal, CodeHelp, Arrow_1, Arrow_2, MenuButton,
+            Clear, Color_SandGray,
             SMALL_HELP = CodeHelp,
+            Help = CodeHelp,
             SmallButton = Normal
         }
 

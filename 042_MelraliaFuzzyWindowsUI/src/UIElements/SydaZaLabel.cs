@@ -32,6 +32,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			Red,
 			Middle,
 			None,
+			GreenBar,
+			AfterText,
 			NONE = None
 		}
 		/// <summary>
@@ -46,7 +48,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			Five,
 			Disable,
 			None,
-			NONE = None
+			Normal,
+			NONE = None,
+			NoneAll = None
 		}
 		/// <summary>
 		/// 라벨의 종류
@@ -57,7 +61,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			Step,
 			DeadLine,
 			TitleLabel,
-			Title = TitleLabel
+			Title = TitleLabel,
+			Default = None
 		}
 		/// <summary>
 		/// 타이틀 라벨 종류

@@ -508,13 +508,15 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         {
             Default = 0,
             Small = 1,
+            Normal = Default,
         }
 
         public enum ButtonStyles
         {
             Normal = 0,
             Small = 1,
-            Iplus = 2
+            Iplus = 2,
+            CheckBox = 3
         }
 
         /// <summary>

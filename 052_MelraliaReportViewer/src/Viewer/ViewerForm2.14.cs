@@ -37,7 +37,8 @@ namespace Melralia.ReportViewer.Viewer
             /// FileMode is 0, so an unassigned TiffSaveType holds it.
             /// </summary>
             FileMode,
-            StreamMode
+            StreamMode,
+            Tiff = FileMode
         }
 
         #region 출력타입
@@ -311,6 +312,16 @@ namespace Melralia.ReportViewer.Viewer
             /// </summary>
             [Description("서식뱅크 파일복사")]
             FormBankFileCopy = 0x800000,
+            /// <summary>
+            /// The names the fax cover dialogs use: PDF export, data export, prepared forms, and
+            /// the title, send-to and close buttons of a hosting window.
+            /// </summary>
+            Pdf = ExportPDF,
+            ExportDate = 0x1000000,
+            Prepareds = 0x2000000,
+            TITLE = 0x4000000,
+            SENDTO = 0x8000000,
+            CLOSE = 0x10000000,
             /// <summary>
             /// Viewer All- don't use this type
             /// </summary>
