@@ -476,5 +476,43 @@ namespace Tests
             }
             finally { screen.Close(); }
         }
+    
+        [Fact]
+        public void NumericEditorHandsAClearedValueToItsBinding()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var editor = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaNumericEditor { BindText = "AM_SUPPLY" };
+                screen.Controls.Add(editor);
+                editor.SetBindData(1200);
+                object bound = null;
+                editor.BindDataChange += (s, e) => bound = e.BindData;
+                Message delete = Message.Create(editor.Handle, 0x0100, (IntPtr)Keys.Delete, IntPtr.Zero);
+                editor.PreProcessMessage(ref delete);
+                Assert.Equal("", bound);
+                Assert.Equal("", editor.Text);
+            }
+            finally { screen.Close(); }
+        }
+    
+        [Fact]
+        public void SplitContainerCollapsesAndRestoresItsPanel()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var split = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaSplitContainer { Orientation = Orientation.Vertical, Size = new System.Drawing.Size(400, 200) };
+                split.SuspendLayout();
+                split.SplitterDistance = 150;
+                split.ResumeLayout(false);
+                screen.Controls.Add(split);
+                split.Hide = true;
+                Assert.True(split.SplitterDistance > 300, "collapsed at " + split.SplitterDistance);
+                split.Hide = false;
+                Assert.Equal(150, split.SplitterDistance);
+            }
+            finally { screen.Close(); }
+        }
     }
 }
