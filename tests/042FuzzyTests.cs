@@ -514,5 +514,26 @@ namespace Tests
             }
             finally { screen.Close(); }
         }
+    
+        [Fact]
+        public void MenuTreeOpensTheSelectedBranchAndClosesTheLastOne()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var tree = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTreeMenuControl { Size = new System.Drawing.Size(200, 300) };
+                screen.Controls.Add(tree);
+                TreeNode accounting = tree.Nodes.Add("회계");
+                accounting.Nodes.Add("전표입력");
+                TreeNode vat = tree.Nodes.Add("부가세");
+                vat.Nodes.Add("신고서");
+                tree.SelectedNode = accounting;
+                Assert.True(accounting.IsExpanded);
+                tree.SelectedNode = vat;
+                Assert.True(vat.IsExpanded);
+                Assert.False(accounting.IsExpanded);
+            }
+            finally { screen.Close(); }
+        }
     }
 }
