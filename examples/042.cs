@@ -176,6 +176,13 @@ namespace Examples
             tree.ExpandAll();
             panel.Controls.Add(tree);
             panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressBar { Width = 200, Height = 20, Value = 60 });
+            // A toolbar: a click returns its other buttons to normal.
+            var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmn { Dock = DockStyle.None, Width = 200 };
+            var search = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "조회" };
+            strip.Items.AddRange(new ToolStripItem[] { search, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "인쇄" } });
+            strip.ItemClicked += (s, e) => Console.WriteLine("toolbar: " + e.ClickedItem.Text + " clicked, 조회 is " + search._State);
+            search._State = Melralia.Fuzzy.Windows.UI.UIElements.TSBCMN_State.MouseDown;
+            panel.Controls.Add(strip);
             // The VAT return header on the company's fiscal period: term 2, final return.
             var vat = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaVat_Header { ParentBusinessItem = this };
             panel.Controls.Add(vat);

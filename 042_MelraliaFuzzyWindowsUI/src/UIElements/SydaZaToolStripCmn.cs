@@ -311,6 +311,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
         protected override void Dispose(bool disposing)
         {
+            // The items are disposed first: each one leaves btnArr through OnItemRemoved while the list still stands.
+            base.Dispose(disposing);
+
             // 모든 이미지 초기화
             m_BackImgLeft = null;
             m_BackImgCenter = null;
@@ -327,8 +330,6 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 this.btnArr.Clear();
                 this.btnArr = null;
             }
-
-            base.Dispose(disposing);
         }
 
         #endregion 4. Implementing Event

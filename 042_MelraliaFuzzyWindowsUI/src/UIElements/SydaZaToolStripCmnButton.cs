@@ -233,7 +233,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
             if (_BarImg != null)
                 g.DrawImage(_BarImg, rect);
-            g.Dispose();
+            // e.Graphics belongs to the strip, which goes on painting with it: it is not disposed here.
             g = null;
         }
         #endregion DrawButton()
