@@ -71,8 +71,12 @@ namespace Examples
             }
             if (args.Length > 2 && args[2] == "jobs")
             {
-                FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
-                Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", wc.Clone(), "Examples.exe").SystemForm;
+                // The Config folder that the installation ships beside the program: the screen keeps its switches there.
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config"));
+                IWorkspaceContext jobsContext = wc.Clone();
+                jobsContext.Business.ModuleID = "FA";
+                jobsContext.Business.BusinessID = "FA0001";
+                Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", jobsContext, "Examples.exe").SystemForm;
                 jobs.Show();
                 jobs.Run(seconds);
                 jobs.Close();
