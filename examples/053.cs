@@ -13,11 +13,16 @@ namespace Examples
     // 053 Melralia.SPlus.Dev3.Business (condition controls, option dialog, per-PC settings, DB wrappers):
     //   date <yyyyMMdd>                        L_Date: the date in every display format
     //   range <from> <to> <acctFrom> <acctTo>   L_DateFromTo: the range in every format, and the accounting-period check
+    //   binder <from> <to>                     FromToDate binding six plain year/month/day boxes into a range in 2026's period
     //   code <from> <to> <db folder>           L_TextButtonLabelFromTo: a trade-partner code range; the first and last
     //                                          codes of FTB_TRADE looked up (BpQuery) in an SQLite DB made in the folder
     //   options <config file> [check|uncheck]  Options: two options, the first set, confirmed in the dialog, read back
     //                                          from the saved configuration
     //   config <name> <value>                  MyComputerConfig: a per-PC setting written and read back
+    //   manual <db folder> <bank code>         the bank manual: the code read from FTS_ENVIRON of an SQLite DB made in the
+    //                                          folder, and its manual opened with the Windows shell (explorer.exe)
+    //   flex                                   master/detail check locking: two grids; checking master rows checks the
+    //                                          detail rows and, with more than one master row checked, locks the detail checks
     //   bill <id> <password>                   the e-bank sign-in (a COM SDK created by CLSID; its stand-in refuses)
     public static class Example053
     {
@@ -45,6 +50,13 @@ namespace Examples
                             Console.WriteLine("{0}: {1}", format, range.GetFomattedDateFrTo(format));
                         Console.WriteLine("in the accounting period {0}-{1}: {2}", args[3], args[4],
                             BusinessUtils.CheckAcctDate(args[1], args[2], args[3], args[4]));
+                        return 0;
+                    }
+                case "binder":
+                    {
+                        string from, to;
+                        bool complete = Binder(args[1], args[2], out from, out to);
+                        Console.WriteLine("complete: {0}, from '{1}', to '{2}'", complete, from, to);
                         return 0;
                     }
                 case "code":
@@ -96,6 +108,50 @@ namespace Examples
                         Console.WriteLine("{0} = {1} (empty: {2})", type, MyComputerConfig.GetString(type), MyComputerConfig.IsNullData(type));
                         return 0;
                     }
+                case "flex":
+                    {
+                        Form form = new Form { Width = 800, Height = 400 };
+                        var left = Example034.MakeGrid(form, "left");
+                        var right = Example034.MakeGrid(form, "right");
+                        left.Dock = DockStyle.Left;
+                        left.Width = 390;
+                        left.SetDataSource(Example034.MakeTable());
+                        right.SetDataSource(Example034.MakeTable());
+                        new Melralia.SPlus.Dev3.Business.FlexHelper.FlexChecking(left, right);
+                        Melralia.SPlus.Dev3.Business.FlexHelper.ControlKeyCheck.Attach(left, "S", "DEPT");
+                        form.Shown += delegate
+                        {
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Checked);
+                            Console.WriteLine("master checked {0}, detail checked {1}, detail check locked: {2}",
+                                left.GetCheckedRowCount("S"), right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+                            Console.WriteLine("master unchecked: detail checked {0}, locked: {1}", right.GetCheckedRowCount("S"), right.Cols["S"].EditSkip);
+                            form.Close();
+                        };
+                        Application.Run(form);
+                        return 0;
+                    }
+                case "manual":
+                    {
+                        var wc = Example001.Workspace(args[1], "1000", "2026", "1");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DROP TABLE IF EXISTS FTS_ENVIRON");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTS_ENVIRON (CD_ENV INT, TY_GR VARCHAR(2), TY_GB VARCHAR(2))");
+                        Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTS_ENVIRON VALUES (1004, 'FS', {0})", args[2]);
+                        try
+                        {
+                            new Melralia.SPlus.Dev3.Business.Manual.LoadManual(wc).GetManual();
+                            Console.WriteLine("manual opened");
+                        }
+                        catch (System.ComponentModel.Win32Exception ex)
+                        {
+                            Console.WriteLine("the manual goes to explorer.exe, the Windows shell (not here): " + ex.Message);
+                        }
+                        catch (System.Collections.Generic.KeyNotFoundException)
+                        {
+                            Console.WriteLine("no manual for bank code " + args[2]);
+                        }
+                        return 0;
+                    }
                 case "bill":
                     {
                         // The login dialog is filled and closed: confirming it would create the SDK by its CLSID, which
@@ -126,6 +182,28 @@ namespace Examples
             }
             Console.WriteLine("usage: 053 date|range|code|options|config|bill ...");
             return 1;
+        }
+
+        // Six boxes on a screen, bound by FromToDate to the 2026 accounting period; the dates typed in, the range read.
+        public static bool Binder(string from, string to, out string sFrom, out string sTo)
+        {
+            Form form = new Form();
+            TextBox[] boxes = new TextBox[6];
+            for (int i = 0; i < boxes.Length; i++)
+                form.Controls.Add(boxes[i] = new TextBox());
+            Button help = new Button();
+            form.Controls.Add(help);
+            var binder = new Melralia.SPlus.Dev3.Business.HelpHelper.FromToDate(boxes[0], boxes[1], boxes[2], boxes[3], boxes[4], boxes[5], help, "20260101", "20261231");
+            for (int i = 0; i < 3; i++)
+            {
+                boxes[i].Text = from.Length >= 8 ? from.Substring(i == 0 ? 0 : 2 + 2 * i, i == 0 ? 4 : 2) : "";
+                boxes[3 + i].Text = to.Length >= 8 ? to.Substring(i == 0 ? 0 : 2 + 2 * i, i == 0 ? 4 : 2) : "";
+            }
+            bool complete = binder.GetFromToDate(out sFrom, out sTo, false);
+            sFrom = binder.DateFrom;
+            sTo = binder.DateTo;
+            form.Dispose();
+            return complete;
         }
 
         // The company the host's screen would hand in.

@@ -37,6 +37,16 @@ namespace Tests
         }
 
         [Fact]
+        public void PlainDateBoxesAreBoundIntoARange()
+        {
+            string from, to;
+            Assert.True(Example053.Binder("20260201", "20260315", out from, out to));
+            Assert.Equal("20260201", from);
+            Assert.Equal("20260315", to);
+            Assert.False(Example053.Binder("20260201", "", out from, out to));
+        }
+
+        [Fact]
         public void CodeRangeEndsComeFromTheLookupTable()
         {
             string root = Path.Combine(Path.GetTempPath(), "bp053-" + System.Guid.NewGuid().ToString("N"));
@@ -72,6 +82,26 @@ namespace Tests
             read.Add("B");
             Assert.False(read.GetCheck("A"));
             Assert.True(read.GetCheck("B"));
+        }
+
+        [Fact]
+        public void CheckingMasterRowsChecksAndLocksTheDetail()
+        {
+            using (Form form = new Form())
+            {
+                var left = Example034.MakeGrid(form, "left");
+                var right = Example034.MakeGrid(form, "right");
+                left.SetDataSource(Example034.MakeTable());
+                right.SetDataSource(Example034.MakeTable());
+                new Melralia.SPlus.Dev3.Business.FlexHelper.FlexChecking(left, right);
+                form.Show();
+                left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Checked);
+                Assert.Equal(left.GetCheckedRowCount("S"), right.GetCheckedRowCount("S"));
+                Assert.True(right.Cols["S"].EditSkip);
+                left.SetCellCheckAll("S", C1.Win.C1FlexGrid.CheckEnum.Unchecked);
+                Assert.Equal(0, right.GetCheckedRowCount("S"));
+                Assert.False(right.Cols["S"].EditSkip);
+            }
         }
 
         [Fact]
