@@ -541,7 +541,7 @@ namespace Tests
         {
             var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmn { Width = 200 };
             var search = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "조회" };
-            strip.Items.AddRange(new ToolStripItem[] { search, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "인쇄" } });
+            strip.Items.AddRange(new ToolStripItem[] { search, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "인쇄" }, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripSplitButton { Text = "출력" } });
             using (var bitmap = new System.Drawing.Bitmap(strip.Width, strip.Height))
                 strip.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, strip.Width, strip.Height));
             strip.Dispose();

@@ -269,9 +269,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         /// <param name="e"></param>
         private void DrawSplitButton(PaintEventArgs e)
         {
-            // This disposes e.Graphics, the paint Graphics that the framework owns, as soon as the
-            // block ends.
-            using (Graphics g = e.Graphics)
+            // e.Graphics belongs to the strip, which goes on painting with it: it is not disposed here.
+            Graphics g = e.Graphics;
             {
                 // 상태에 맞는 이미지를 표시합니다.
                 int state = (int)State;
