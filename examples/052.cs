@@ -60,6 +60,7 @@ namespace Examples
             using (ViewerForm2 viewer = new ViewerForm2(false))
             {
                 viewer.ProgressVisible = false;
+                viewer.IsNeedShow = false;
                 viewer.UserAutoLaunch = false;
                 viewer.SetScript(drf);
                 viewer.SetRecordset("Items", Items(45));
