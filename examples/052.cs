@@ -12,21 +12,20 @@ namespace Examples
     /// Part 052, the report viewer: opens a DRF report (made with the designer's save, e.g. by
     /// "Examples.exe 048 outDir") on ViewerForm2 with a data table, shows it, and exports it to PDF,
     /// Excel, PNG image and fax TIFF.
-    /// Examples.exe 052 report.drf [outDir] [show]  ("show" keeps the viewer window open)
+    /// Examples.exe 052 [report.drf|make] [outDir] [show]  ("show" keeps the viewer window open)
     /// </summary>
     public static class Example052
     {
         public static int Run(string[] args)
         {
-            if (args.Length == 0)
-            {
-                Console.WriteLine("usage: Examples.exe 052 report.drf [outDir] [show]");
-                return 1;
-            }
-            string drf = Path.GetFullPath(args[0]);
             string outDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "example052"));
             bool show = args.Length > 2 && args[2] == "show";
             Directory.CreateDirectory(outDir);
+            // "make" (or no argument) saves the designer's sample template as the report file.
+            string drf = args.Length == 0 || args[0] == "make"
+                ? Example048.SaveDrf(Example048.MakeTemplate(), Path.Combine(outDir, "report.drf"))
+                : Path.GetFullPath(args[0]);
+            Console.WriteLine("report: {0}", drf);
 
             // The viewer window on the report.
             using (ViewerForm2 viewer = new ViewerForm2())
@@ -91,7 +90,7 @@ namespace Examples
             Console.WriteLine("{0}: {1} ({2})", job, path, File.Exists(path) ? new FileInfo(path).Length + " bytes" : "missing");
         }
 
-        private static DataTable Items(int rows)
+        public static DataTable Items(int rows)
         {
             DataTable t = new DataTable("Items");
             t.Columns.Add("Code", typeof(string));
