@@ -78,6 +78,10 @@ namespace Examples
                 viewer.ExportImage(ViewerForm2.ImageType.PNG, 1, pages, png);
                 foreach (string f in Directory.GetFiles(outDir, "report*.png")) Report("image", f);
 
+                // HTML asks for its file name in a save dialog.
+                viewer.ExportHtml(1, pages);
+                foreach (string f in Directory.GetFiles(outDir, "*.htm*")) Report("html", f);
+
                 string tif = Path.Combine(outDir, "report.tif");
                 viewer.ExportTiffForFax(1, pages, tif, false);
                 Report("tiff", tif);

@@ -408,7 +408,6 @@ namespace Melralia.ReportViewer.Viewer
             this.rdtitlelabel.Text = "DR Viewer";
             this.Name = "ViewerForm2";
             this.Text = "DR Viewer";
-            this.ClientSize = new System.Drawing.Size(1000, 720);
             this.Load += new System.EventHandler(this.ViewerForm2_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ViewerForm2_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ViewerForm2_FormClosed);
