@@ -78,6 +78,11 @@ namespace Examples
                 viewer.ExportImage(ViewerForm2.ImageType.PNG, 1, pages, png);
                 foreach (string f in Directory.GetFiles(outDir, "report*.png")) Report("image", f);
 
+                // The viewer file (.dra): the template with its data.
+                string dra = Path.Combine(outDir, "report.dra");
+                viewer.ExportDRA(dra, "report", false);
+                Report("dra", dra);
+
                 // HTML asks for its file name in a save dialog.
                 viewer.ExportHtml(1, pages);
                 foreach (string f in Directory.GetFiles(outDir, "*.htm*")) Report("html", f);
