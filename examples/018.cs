@@ -4,6 +4,10 @@ using System.IO;
 using Melralia.BravoVex.SuperBook.Business;
 using Melralia.BravoVex.SuperBook.Configuration;
 using Melralia.BravoVex.SuperBook.NewDesign.Tools;
+using Melralia.BravoVex.SuperBook.Business.NewDesign;
+using Melralia.Fuzzy.Framework;
+using Melralia.Interface.Business.DB;
+using System.Windows.Forms;
 
 namespace Examples
 {
@@ -41,7 +45,48 @@ namespace Examples
             Console.WriteLine("font: {0} {1}pt bold {2}", font.Name, font.SizeInPoints, font.Bold);
             ResourceLoader2.Dispose();
             Console.WriteLine("after Dispose a new image: {0}", !ReferenceEquals(close, ResourceLoader2.GetImage(ImageStyle2.TOP_RBTN_CLOSE_NORMAL2)));
-            return 0;
+
+            // The shell: a main window on a workspace context, with one business view in a menu tab.
+            int seconds = args.Length > 1 ? int.Parse(args[1]) : 3;
+            WorkspaceContext wc = new WorkspaceContext { ID = "example", 사용자ID = "admin", 제품코드 = "1", 프로그램명 = "Examples" };
+            wc.Connection.회사 = "1000";
+            wc.Connection.년도 = "2026";
+            wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
+            wc.Connection.Data["Database"] = Path.Combine(folder, "sbook.db");
+            FuzzyFramework.Workspace = new Workspace(wc);
+            AppDomain.CurrentDomain.SetData("ProgramID", "a3ecdb90-b1c9-4af7-91d3-3ae3a4f745fb");
+
+            SuperBookViewContainerBase2 shell = new SuperBookViewContainerBase2 { WorkspaceContext = wc.Clone(), Size = new Size(1024, 768) };
+            shell.OnWorkspaceContextChanged(wc);
+            View018 view = new View018 { TopLevel = false, FormBorderStyle = FormBorderStyle.None, WorkspaceContext = wc.Clone(), Bounds = shell.GetMainPanelRectangle() };
+            shell.Controls.Add(view);
+            shell.AddMenu(view.BusinessID, view.BusinessName, view);
+            shell.AddSlideText("안내", "SuperBook 예제가 열렸습니다.");
+            view.Show();
+            view.BringToFront();
+            Timer end = new Timer { Interval = seconds * 1000 };
+            end.Tick += (s, e) =>
+            {
+                end.Stop();
+                Console.WriteLine("shell: company {0} year {1}, tab {2} open: {3}, selected view {4}, slide texts {5}",
+                    SuperBookFormBase2.GlobalWorkspaceContext.Connection.회사, SuperBookFormBase2.GlobalWorkspaceContext.Connection.년도,
+                    view.BusinessID, shell.IsExistMenuTab(view.BusinessID), shell.ActiveView.BusinessName, shell.GetTextItems().Count);
+                shell.Close();
+            };
+            shell.Shown += (s, e) => end.Start();
+            System.Windows.Forms.Application.Run(shell);
+return 0;
+        }
+    }
+
+    // A business view as the host program's screens are made: a SuperBookViewBase2 with its own controls.
+    public class View018 : SuperBookViewBase2
+    {
+        public View018()
+        {
+            BusinessID = "SPBB0010";
+            BusinessName = "일반전표입력";
+            Controls.Add(new Label { Text = "일반전표입력 화면", Location = new Point(20, 60), AutoSize = true });
         }
     }
 }
