@@ -73,7 +73,10 @@ namespace Examples
                     view.BusinessID, shell.IsExistMenuTab(view.BusinessID), shell.ActiveView.BusinessName, shell.GetTextItems().Count);
                 shell.Close();
             };
-            shell.Shown += (s, e) => end.Start();
+            // The host program reports a screen's exceptions and keeps running; the caption needs the company object from the host's OBJECT.BusinessContext plug-in.
+            bool reported = false;
+            System.Windows.Forms.Application.ThreadException += (s, e) => { if (!reported) Console.WriteLine("shell reported: " + e.Exception.Message); reported = true; };
+            end.Start();
             System.Windows.Forms.Application.Run(shell);
 return 0;
         }
