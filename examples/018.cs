@@ -53,7 +53,19 @@ namespace Examples
             wc.Connection.년도 = "2026";
             wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
             wc.Connection.Data["Database"] = Path.Combine(folder, "sbook.db");
+            wc.Connection.기수 = "5";
+            wc.Connection.Data["회사명"] = "멜라리아상사";
             FuzzyFramework.Workspace = new Workspace(wc);
+            // The company object comes from the host's business-context plug-in, loaded by the host before any screen.
+            Console.WriteLine("business context: " + typeof(global::Object.회사).Assembly.GetName().Name);
+            // The installer's part: a local repository in the example's folder holding the installed version.
+            Melralia.Digital.SystemRepository.RepositoryProperty.UseLocal = true;
+            Melralia.Digital.SystemRepository.RepositoryProperty.LocalFolderPath = folder;
+            if (!Melralia.BravoVex.Windows.Forms.Repository.IsExistPath("Melralia/Digital/Application/iUpdater"))
+                Melralia.BravoVex.Windows.Forms.Repository.CreatePath("Melralia/Digital/Application/iUpdater");
+            if (!Melralia.BravoVex.Windows.Forms.Repository.IsExistItem("Melralia/Digital/Application/iUpdater", "iVer"))
+                Melralia.BravoVex.Windows.Forms.Repository.CreateItem("Melralia/Digital/Application/iUpdater", "iVer");
+            Melralia.BravoVex.Windows.Forms.Repository.SetItemValue("Melralia/Digital/Application/iUpdater", "iVer", "1.0.18");
             AppDomain.CurrentDomain.SetData("ProgramID", "a3ecdb90-b1c9-4af7-91d3-3ae3a4f745fb");
 
             SuperBookViewContainerBase2 shell = new SuperBookViewContainerBase2 { WorkspaceContext = wc.Clone(), Size = new Size(1024, 768) };
@@ -68,12 +80,12 @@ namespace Examples
             end.Tick += (s, e) =>
             {
                 end.Stop();
-                Console.WriteLine("shell: company {0} year {1}, tab {2} open: {3}, selected view {4}, slide texts {5}",
+                Console.WriteLine("shell: company {0} year {1}, tab {2} open: {3}, selected view {4}, slide texts {5}, execute mode {6}",
                     SuperBookFormBase2.GlobalWorkspaceContext.Connection.회사, SuperBookFormBase2.GlobalWorkspaceContext.Connection.년도,
-                    view.BusinessID, shell.IsExistMenuTab(view.BusinessID), shell.ActiveView.BusinessName, shell.GetTextItems().Count);
+                    view.BusinessID, shell.IsExistMenuTab(view.BusinessID), shell.ActiveView.BusinessName, shell.GetTextItems().Count, view.ExecuteMode);
                 shell.Close();
             };
-            // The host program reports a screen's exceptions and keeps running; the caption needs the company object from the host's OBJECT.BusinessContext plug-in.
+            // The host program reports a screen's exceptions and keeps running.
             bool reported = false;
             System.Windows.Forms.Application.ThreadException += (s, e) => { if (!reported) Console.WriteLine("shell reported: " + e.Exception.Message); reported = true; };
             end.Start();
