@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using Melralia.BravoVex.SuperBook.Business;
 using Melralia.BravoVex.SuperBook.Configuration;
 using Melralia.BravoVex.SuperBook.NewDesign.Tools;
@@ -52,7 +53,21 @@ namespace Examples
             wc.Connection.회사 = "1000";
             wc.Connection.년도 = "2026";
             wc.Connection.DBType = DatabaseTypeEnum.Sqlite;
-            wc.Connection.Data["Database"] = Path.Combine(folder, "sbook.db");
+            // The company's SuperBook data file: DATA/<company>/FUZZY1.db, with evidence rows in SBO_JUNGSANG.
+            string data = Path.Combine(folder, "DATA");
+            Directory.CreateDirectory(Path.Combine(data, "1000"));
+            wc.Connection.Data["DatabaseRoot"] = data;
+            wc.Connection.Data["Database"] = Path.Combine(Path.Combine(data, "1000"), "FUZZY1.db");
+            Melralia.Fuzzy.Data.OleDb.DzDirectCommand command = new Melralia.Fuzzy.Data.OleDb.DzDirectCommand(wc);
+            command.ExecuteNonQuery(DatabaseTypeEnum.Sqlite, "DROP TABLE IF EXISTS SBO_JUNGSANG");
+            command.ExecuteNonQuery(DatabaseTypeEnum.Sqlite, "CREATE TABLE SBO_JUNGSANG (TY_TRADE INTEGER, TY_JUNGSTAT INTEGER, DA_SBOOK TEXT)");
+            command.ExecuteBatchNonQuery(DatabaseTypeEnum.Sqlite, "INSERT INTO SBO_JUNGSANG VALUES ({0}, {1}, {2})", new object[][]
+            {
+                new object[] { 1, 1, "20260310" },   // e-tax invoice, ready to send
+                new object[] { 5, 2, "20260401" },   // card, sent
+                new object[] { 10, 5, "20260505" },  // bank, unclassified
+                new object[] { 8, 2, "20250101" },   // cash receipt, outside the period
+            });
             wc.Connection.기수 = "5";
             wc.Connection.Data["회사명"] = "멜라리아상사";
             FuzzyFramework.Workspace = new Workspace(wc);
@@ -70,7 +85,7 @@ namespace Examples
 
             SuperBookViewContainerBase2 shell = new SuperBookViewContainerBase2 { WorkspaceContext = wc.Clone(), Size = new Size(1024, 768) };
             shell.OnWorkspaceContextChanged(wc);
-            View018 view = new View018 { TopLevel = false, FormBorderStyle = FormBorderStyle.None, WorkspaceContext = wc.Clone(), Bounds = shell.GetMainPanelRectangle() };
+            View018 view = new View018 { TopLevel = false, FormBorderStyle = FormBorderStyle.None, WorkspaceContext = wc.Clone(), Bounds = new Rectangle(2, 100, 1020, 636), Text = "일반전표입력" };
             shell.Controls.Add(view);
             shell.AddMenu(view.BusinessID, view.BusinessName, view);
             shell.AddSlideText("안내", "SuperBook 예제가 열렸습니다.");
@@ -88,6 +103,14 @@ namespace Examples
             // The host program reports a screen's exceptions and keeps running.
             bool reported = false;
             System.Windows.Forms.Application.ThreadException += (s, e) => { if (!reported) Console.WriteLine("shell reported: " + e.Exception.Message); reported = true; };
+            shell.Shown += (s, e) =>
+            {
+                shell.RefreshScrapingContent();
+                object panel = typeof(SuperBookViewContainerBase2).GetField("mainPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shell);
+                var tiles = (System.Collections.Generic.IDictionary<string, Melralia.BravoVex.SuperBook.Business.NewDesign.ButtonObject>)panel.GetType().GetField("toolButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                foreach (string key in new[] { "전자세금계산서", "전자계산서", "신용카드", "현금영수증", "통장", "증빙이미지" })
+                    Console.WriteLine("home tile {0}: style {1}", key, tiles[key].Style);
+            };
             end.Start();
             System.Windows.Forms.Application.Run(shell);
 return 0;
