@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Data;
+using Melralia.BravoVex.SuperBook.Business.Views;
 using System.Reflection;
 using Melralia.BravoVex.SuperBook.Business;
 using Melralia.BravoVex.SuperBook.Configuration;
@@ -68,6 +70,12 @@ namespace Examples
                 new object[] { 10, 5, "20260505" },  // bank, unclassified
                 new object[] { 8, 2, "20250101" },   // cash receipt, outside the period
             });
+            command.ExecuteNonQuery(DatabaseTypeEnum.Sqlite, "DROP TABLE IF EXISTS FTA_ACCOUNT");
+            command.ExecuteNonQuery(DatabaseTypeEnum.Sqlite, "CREATE TABLE FTA_ACCOUNT (CD_ACCT TEXT, NM_ACCT TEXT)");
+            command.ExecuteBatchNonQuery(DatabaseTypeEnum.Sqlite, "INSERT INTO FTA_ACCOUNT VALUES ({0}, {1})", new object[][]
+            {
+                new object[] { "10100", "현금" }, new object[] { "10300", "보통예금" }, new object[] { "40100", "상품매출" },
+            });
             wc.Connection.기수 = "5";
             wc.Connection.Data["회사명"] = "멜라리아상사";
             FuzzyFramework.Workspace = new Workspace(wc);
@@ -111,6 +119,16 @@ namespace Examples
                 foreach (string key in new[] { "전자세금계산서", "전자계산서", "신용카드", "현금영수증", "통장", "증빙이미지" })
                     Console.WriteLine("home tile {0}: style {1}", key, tiles[key].Style);
             };
+            shell.Shown += (s, e) =>
+            {
+                // Code help, loaded as the shell's code-help loader loads a template: a silent search, then the list shown and a row picked.
+                Melralia.Interface.Business.View.IBusinessCodeHelp help = FuzzyFramework.Loader.CodeHelpLoader.LoadDirectly(view, typeof(AccountCodeHelp018).FullName, wc.Clone(), "Examples.dll");
+                help.Parameters = new object[] { "보통" };
+                Console.WriteLine("code help search: {0} -> {1} {2}", help.Search(), help.Result[0]["CD_ACCT"], help.Result[0]["NM_ACCT"]);
+                help.Parameters = new object[] { "" };
+                DialogResult picked = help.Show(false);
+                Console.WriteLine("code help shown: {0}, picked {1} {2}", picked, help.Result[0]["CD_ACCT"], help.Result[0]["NM_ACCT"]);
+            };
             end.Start();
             System.Windows.Forms.Application.Run(shell);
 return 0;
@@ -125,6 +143,28 @@ return 0;
             BusinessID = "SPBB0010";
             BusinessName = "일반전표입력";
             Controls.Add(new Label { Text = "일반전표입력 화면", Location = new Point(20, 60), AutoSize = true });
+        }
+    }
+
+    // A code-help template as the host's template plug-in makes them: accounts whose name holds the first parameter.
+    // Shown, it lists them; the example picks the last row, as a user would, and closes with OK.
+    public class AccountCodeHelp018 : DzCodeHelp
+    {
+        protected override void OnRequest()
+        {
+            DataTable table = new Melralia.Fuzzy.Data.OleDb.DzDirectCommand(WorkspaceContext).ExecuteQuery(DatabaseTypeEnum.Sqlite,
+                "SELECT CD_ACCT, NM_ACCT FROM FTA_ACCOUNT WHERE NM_ACCT LIKE {0} ORDER BY CD_ACCT", "%" + Parameters[0] + "%").Tables[0];
+            if (!Visible)
+            {
+                Result = table.Rows.Count > 0 ? new[] { table.Rows[0] } : null;
+                return;
+            }
+            ListBox list = new ListBox { Dock = DockStyle.Fill, DisplayMember = "NM_ACCT", DataSource = table };
+            Controls.Add(list);
+            Timer pick = new Timer { Interval = 500 };
+            pick.Tick += (s, e) => { pick.Stop(); list.SelectedIndex = table.Rows.Count - 1; Result = new[] { table.Rows[list.SelectedIndex] }; DialogResult = DialogResult.OK; };
+            Shown += (s, e) => pick.Start();
+            ShowDialog();
         }
     }
 }
