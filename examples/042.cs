@@ -71,8 +71,12 @@ namespace Examples
             }
             if (args.Length > 2 && args[2] == "jobs")
             {
-                FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
-                Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", wc.Clone(), "Examples.exe").SystemForm;
+                // The Config folder that the installation ships beside the program: the screen keeps its switches there.
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config"));
+                IWorkspaceContext jobsContext = wc.Clone();
+                jobsContext.Business.ModuleID = "FA";
+                jobsContext.Business.BusinessID = "FA0001";
+                Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", jobsContext, "Examples.exe").SystemForm;
                 jobs.Show();
                 jobs.Run(seconds);
                 jobs.Close();
@@ -176,6 +180,13 @@ namespace Examples
             tree.ExpandAll();
             panel.Controls.Add(tree);
             panel.Controls.Add(new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressBar { Width = 200, Height = 20, Value = 60 });
+            // A toolbar: a click returns its other buttons to normal.
+            var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmn { Dock = DockStyle.None, Width = 200 };
+            var search = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "조회" };
+            strip.Items.AddRange(new ToolStripItem[] { search, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "인쇄" } });
+            strip.ItemClicked += (s, e) => Console.WriteLine("toolbar: " + e.ClickedItem.Text + " clicked, 조회 is " + search._State);
+            search._State = Melralia.Fuzzy.Windows.UI.UIElements.TSBCMN_State.MouseDown;
+            panel.Controls.Add(strip);
             // The VAT return header on the company's fiscal period: term 2, final return.
             var vat = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaVat_Header { ParentBusinessItem = this };
             panel.Controls.Add(vat);

@@ -476,5 +476,76 @@ namespace Tests
             }
             finally { screen.Close(); }
         }
+    
+        [Fact]
+        public void NumericEditorHandsAClearedValueToItsBinding()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var editor = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaNumericEditor { BindText = "AM_SUPPLY" };
+                screen.Controls.Add(editor);
+                editor.SetBindData(1200);
+                object bound = null;
+                editor.BindDataChange += (s, e) => bound = e.BindData;
+                Message delete = Message.Create(editor.Handle, 0x0100, (IntPtr)Keys.Delete, IntPtr.Zero);
+                editor.PreProcessMessage(ref delete);
+                Assert.Equal("", bound);
+                Assert.Equal("", editor.Text);
+            }
+            finally { screen.Close(); }
+        }
+    
+        [Fact]
+        public void SplitContainerCollapsesAndRestoresItsPanel()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var split = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaSplitContainer { Orientation = Orientation.Vertical, Size = new System.Drawing.Size(400, 200) };
+                split.SuspendLayout();
+                split.SplitterDistance = 150;
+                split.ResumeLayout(false);
+                screen.Controls.Add(split);
+                split.Hide = true;
+                Assert.True(split.SplitterDistance > 300, "collapsed at " + split.SplitterDistance);
+                split.Hide = false;
+                Assert.Equal(150, split.SplitterDistance);
+            }
+            finally { screen.Close(); }
+        }
+    
+        [Fact]
+        public void MenuTreeOpensTheSelectedBranchAndClosesTheLastOne()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            try
+            {
+                var tree = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTreeMenuControl { Size = new System.Drawing.Size(200, 300) };
+                screen.Controls.Add(tree);
+                TreeNode accounting = tree.Nodes.Add("회계");
+                accounting.Nodes.Add("전표입력");
+                TreeNode vat = tree.Nodes.Add("부가세");
+                vat.Nodes.Add("신고서");
+                tree.SelectedNode = accounting;
+                Assert.True(accounting.IsExpanded);
+                tree.SelectedNode = vat;
+                Assert.True(vat.IsExpanded);
+                Assert.False(accounting.IsExpanded);
+            }
+            finally { screen.Close(); }
+        }
+    
+        [Fact]
+        public void ToolbarPaintsItsButtonsAndDisposesThem()
+        {
+            var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmn { Width = 200 };
+            var search = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "조회" };
+            strip.Items.AddRange(new ToolStripItem[] { search, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmnButton { Text = "인쇄" }, new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripSplitButton { Text = "출력" } });
+            using (var bitmap = new System.Drawing.Bitmap(strip.Width, strip.Height))
+                strip.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, strip.Width, strip.Height));
+            strip.Dispose();
+            Assert.True(search.IsDisposed);
+        }
     }
 }
