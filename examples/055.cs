@@ -1,13 +1,18 @@
 using System;
+using System.Data;
+using System.IO;
 using System.Windows.Forms;
+using Melralia.Windows.Print.Common;
 using Melralia.Windows.Print.Factory;
+using Melralia.Windows.Print.IPrintModule;
 
 namespace Examples
 {
     // 055: one print window at a time. A print dialog and its viewer are registered with the single
     // print module; while printing is busy a new print request is refused (the window in the way is
-    // brought forward), once it waits both windows are closed. The controller, its viewer and the
-    // factory need the report viewer (052) and are not in the build yet.  Examples.exe 055
+    // brought forward), once it waits both windows are closed. Then a report (a DRF made by the 048
+    // designer) goes through the print controller and its dialog: PDF, print to file (.dra), the
+    // dialog's settings saved and read back, and a batch PDF.  Examples.exe 055 [outDir]
     public static class Example055
     {
         public static int Run(string[] args)
@@ -28,7 +33,67 @@ namespace Examples
             DraSettings dra = new DraSettings { PrintToDRA = true, SaveFileFullName = "월별집계.dra", BookMarkName = "1월" };
             dra.Reset();
             Console.WriteLine("== print-to-file settings after reset: " + dra.PrintToDRA + " '" + dra.SaveFileFullName + "'");
+            return PrintThroughController(Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "example055")));
+        }
+
+        /// <summary>The calling screen's part: a controller, its data on request, and the dialog's buttons.</summary>
+        public static int PrintThroughController(string outDir)
+        {
+            Directory.CreateDirectory(outDir);
+            string drf = Example048.SaveDrf(Example048.MakeTemplate(), Path.Combine(outDir, "monthly.drf"));
+            DataTable items = Example048.MakeData(30)[0].Tables["Items"];
+
+            IController ctl = StaticCreateFactory.CreateFactory().CreateControllerQUAMEVEL();
+            ctl.OnPrintEventProc += (s, e) => { ctl.SetDataTable("Items", items.Copy()); return true; };
+            ctl.SetInit(PrintDialogOptionType.Default, 0, "EX055");
+            ctl.AddContentsString("월별집계", drf);
+            ctl.PdfPathAndName = Path.Combine(outDir, "report.pdf");
+            ctl.Print(PrintFlags.NOT_USING_PRINT_DLG, 0);
+            Form dialog = ctl.SmartAOnlinePrintDialogForm;
+            System.Windows.Forms.Application.DoEvents();
+            Console.WriteLine("== dialog '" + dialog.Text + "' open " + dialog.Visible + ", printer '" + ctl.PrinterSettings.PrinterName + "'");
+
+            ((Button)dialog.Controls["btnPDF"]).PerformClick();
+            Report("pdf", ctl.PdfPathAndName);
+
+            DraSettings dra = StaticCreateFactory.CreateFactory().DraPrintSetting;
+            dra.PrintToDRA = true;
+            dra.SaveFileFullName = Path.Combine(outDir, "report.dra");
+            dra.BookMarkName = "1월";
+            ((Button)dialog.Controls["btn인쇄"]).PerformClick();
+            dra.Reset();
+            Report("print to file", Path.Combine(outDir, "report.dra"));
+
+            // The dialog keeps its settings per page code: a margin saved here is read back by the next controller.
+            ((NumericUpDown)dialog.Controls[9]).Value = 7;
+            ((Button)dialog.Controls["btn설정 저장"]).PerformClick();
+            dialog.Close();
+            ctl.Dispose();
+            using (IController again = StaticCreateFactory.CreateFactory().CreateControllerQUAMEVEL())
+            {
+                again.SetInit(PrintDialogOptionType.Default, 0, "EX055");
+                again.AddContentsString("월별집계", drf);
+                again.Print(PrintFlags.NOT_USING_PRINT_DLG, 0);
+                Console.WriteLine("== settings read back: left margin " + again.PrinterSettings.PrinterPaperMargin.Left);
+                again.SmartAOnlinePrintDialogForm.Close();
+            }
+
+            // Batch print without a dialog: the PDF goes to <exe>/_print/<design name>.PDF (the relative
+            // margins cancel the 10/20 the controller takes off a DRF, as no settings were saved for it).
+            using (IController batch = StaticCreateFactory.CreateFactory().CreateControllerQUAMEVEL())
+            {
+                batch.OnPrintEventProc += (s, e) => { batch.SetDataTable("Items", items.Copy()); return true; };
+                batch.SetInit(PrintDialogOptionType.Default, 0, "EX055");
+                batch.AddContentsString("월별집계", drf);
+                batch.Print_일괄출력(PrintFlags.NOT_USING_HIDE_PORTAL, 0, -10, -20);
+                Report("batch pdf", batch.PdfPathAndName);
+            }
             return 0;
+        }
+
+        private static void Report(string job, string path)
+        {
+            Console.WriteLine("== {0}: {1} ({2})", job, path, File.Exists(path) ? new FileInfo(path).Length + " bytes" : "missing");
         }
     }
 }

@@ -220,8 +220,10 @@ namespace Melralia.Windows.Print.Common
 
         public void AutoTextWidth(bool value, bool IsUseSetData) { Viewer.SetAutoFitText(value, IsUseSetData); }
 
+        /// <summary>Applies the dialog's fonts; with no font chosen the design's own fonts stay.</summary>
         public void SetFontStyle(string styleTitleFontName, string styleContentFontName, bool isItalic, bool IsUseSetData)
         {
+            if (string.IsNullOrEmpty(styleTitleFontName) && string.IsNullOrEmpty(styleContentFontName) && !isItalic) return;
             Viewer.SetFontStyle(styleTitleFontName, styleContentFontName, isItalic, IsUseSetData);
         }
 
