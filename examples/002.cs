@@ -64,6 +64,31 @@ namespace Examples
                 r.Zoom(150);
                 Console.WriteLine("== R 150%:  R " + Describe(r));
             }
+            return SmartViewerZoom(Path.Combine(Path.GetTempPath(), "example002"));
+        }
+
+        /// <summary>The report pane: a DRF report on the smart viewer, zoomed to 150% by its zoom button's handler.</summary>
+        public static int SmartViewerZoom(string outDir)
+        {
+            Directory.CreateDirectory(outDir);
+            string drf = Example048.SaveDrf(Example048.MakeTemplate(), Path.Combine(outDir, "smart.drf"));
+            using (Form form = new Form { ClientSize = new Size(900, 600) })
+            {
+                CONTROL.ImageZoom.DoubleViewer.SmartViewer smart = new CONTROL.ImageZoom.DoubleViewer.SmartViewer { Dock = DockStyle.Fill };
+                form.Controls.Add(smart);
+                form.Show();
+                Melralia.ReportViewer.Viewer.ViewerForm2 viewer = new Melralia.ReportViewer.Viewer.ViewerForm2(false) { TopLevel = false, ProgressVisible = false };
+                smart.SetTitle("전기");
+                smart.SetViewer(viewer);
+                viewer.SetScript(drf);
+                viewer.SetRecordset("Items", Example048.MakeData(40)[0].Tables["Items"].Copy());
+                viewer.PreDraw();
+                viewer.Show();
+                System.Windows.Forms.Application.DoEvents();
+                smart.Zoom150(null, null);
+                System.Windows.Forms.Application.DoEvents();
+                Console.WriteLine("== smart viewer: {0} pages, zoom {1}%", viewer.GetTotalPage(), viewer.GetZoom());
+            }
             return 0;
         }
     }
