@@ -500,10 +500,19 @@ namespace HCell
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             // Suppressing finalization keeps the cleanup from running a second time when the
             // object is collected.
             System.GC.SuppressFinalize(this);
         }
+
+        // The interface's events, each reached through its add_/remove_ method above.
+        event IDocEvents_SelectionChangeEventHandler IDocEvents_Event.SelectionChange { add { add_SelectionChange(value); } remove { remove_SelectionChange(value); } }
+        event IDocEvents_BeforeDoubleClickEventHandler IDocEvents_Event.BeforeDoubleClick { add { add_BeforeDoubleClick(value); } remove { remove_BeforeDoubleClick(value); } }
+        event IDocEvents_BeforeRightClickEventHandler IDocEvents_Event.BeforeRightClick { add { add_BeforeRightClick(value); } remove { remove_BeforeRightClick(value); } }
+        event IDocEvents_ActivateEventHandler IDocEvents_Event.Activate { add { add_Activate(value); } remove { remove_Activate(value); } }
+        event IDocEvents_DeactivateEventHandler IDocEvents_Event.Deactivate { add { add_Deactivate(value); } remove { remove_Deactivate(value); } }
+        event IDocEvents_CalculateEventHandler IDocEvents_Event.Calculate { add { add_Calculate(value); } remove { remove_Calculate(value); } }
+        event IDocEvents_ChangeEventHandler IDocEvents_Event.Change { add { add_Change(value); } remove { remove_Change(value); } }
     }
 }

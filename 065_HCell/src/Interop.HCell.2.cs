@@ -192,7 +192,9 @@ namespace HCell
     [ClassInterface(((short)(0)))]
     [ComSourceInterfaces("HCell.WorkbookEvents\0HCell.IWorkbookEvents\0\0")]
     [TypeLibType(((short)(2)))]
-    [ComImport()]
+    // Not [ComImport]: C# gives a ComImport class no way to declare its explicit interface events
+    // (their accessors would have to be extern), so the events below have empty accessors. Nothing
+    // here creates this coclass.
     public class WorkbookClass : _Workbook, Workbook, WorkbookEvents_Event, IWorkbookEvents_Event
     {
         [DispId(4)]
@@ -221,6 +223,9 @@ namespace HCell
         [DispId(9)]
         [LCIDConversion(3)]
         public virtual extern void Close([In()][Optional()][MarshalAs(UnmanagedType.Struct)] object SaveChanges, [In()][Optional()][MarshalAs(UnmanagedType.Struct)] object Filename, [In()][Optional()][MarshalAs(UnmanagedType.Struct)] object RouteWorkbook);
+
+        [DispId(6)]
+        public virtual extern Worksheets Worksheets { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
         /// <summary>
         /// The locale is inserted as the first native argument, ahead of Which.
@@ -293,131 +298,131 @@ namespace HCell
         public virtual extern void SetCurrentBookScript([In()][MarshalAs(UnmanagedType.BStr)] string pVal, [In()] bool bRun = true);
 
         // Events
-        extern event IWorkbookEvents_OpenEventHandler IWorkbookEvents_Event.Open
+        event IWorkbookEvents_OpenEventHandler IWorkbookEvents_Event.Open
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_ActivateEventHandler IWorkbookEvents_Event.Activate
+        event IWorkbookEvents_ActivateEventHandler IWorkbookEvents_Event.Activate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_DeactivateEventHandler IWorkbookEvents_Event.Deactivate
+        event IWorkbookEvents_DeactivateEventHandler IWorkbookEvents_Event.Deactivate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_BeforeCloseEventHandler IWorkbookEvents_Event.BeforeClose
+        event IWorkbookEvents_BeforeCloseEventHandler IWorkbookEvents_Event.BeforeClose
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_BeforeSaveEventHandler IWorkbookEvents_Event.BeforeSave
+        event IWorkbookEvents_BeforeSaveEventHandler IWorkbookEvents_Event.BeforeSave
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_BeforePrintEventHandler IWorkbookEvents_Event.BeforePrint
+        event IWorkbookEvents_BeforePrintEventHandler IWorkbookEvents_Event.BeforePrint
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_NewSheetEventHandler IWorkbookEvents_Event.NewSheet
+        event IWorkbookEvents_NewSheetEventHandler IWorkbookEvents_Event.NewSheet
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_WindowResizeEventHandler IWorkbookEvents_Event.WindowResize
+        event IWorkbookEvents_WindowResizeEventHandler IWorkbookEvents_Event.WindowResize
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_WindowActivateEventHandler IWorkbookEvents_Event.WindowActivate
+        event IWorkbookEvents_WindowActivateEventHandler IWorkbookEvents_Event.WindowActivate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_WindowDeactivateEventHandler IWorkbookEvents_Event.WindowDeactivate
+        event IWorkbookEvents_WindowDeactivateEventHandler IWorkbookEvents_Event.WindowDeactivate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetSelectionChangeEventHandler IWorkbookEvents_Event.SheetSelectionChange
+        event IWorkbookEvents_SheetSelectionChangeEventHandler IWorkbookEvents_Event.SheetSelectionChange
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetBeforeDoubleClickEventHandler IWorkbookEvents_Event.SheetBeforeDoubleClick
+        event IWorkbookEvents_SheetBeforeDoubleClickEventHandler IWorkbookEvents_Event.SheetBeforeDoubleClick
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetBeforeRightClickEventHandler IWorkbookEvents_Event.SheetBeforeRightClick
+        event IWorkbookEvents_SheetBeforeRightClickEventHandler IWorkbookEvents_Event.SheetBeforeRightClick
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetActivateEventHandler IWorkbookEvents_Event.SheetActivate
+        event IWorkbookEvents_SheetActivateEventHandler IWorkbookEvents_Event.SheetActivate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetDeactivateEventHandler IWorkbookEvents_Event.SheetDeactivate
+        event IWorkbookEvents_SheetDeactivateEventHandler IWorkbookEvents_Event.SheetDeactivate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetCalculateEventHandler IWorkbookEvents_Event.SheetCalculate
+        event IWorkbookEvents_SheetCalculateEventHandler IWorkbookEvents_Event.SheetCalculate
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_SheetChangeEventHandler IWorkbookEvents_Event.SheetChange
+        event IWorkbookEvents_SheetChangeEventHandler IWorkbookEvents_Event.SheetChange
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
-        extern event IWorkbookEvents_OnSyncFromXMLEventHandler IWorkbookEvents_Event.OnSyncFromXML
+        event IWorkbookEvents_OnSyncFromXMLEventHandler IWorkbookEvents_Event.OnSyncFromXML
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
-            add;
+            add { }
             [MethodImpl(MethodImplOptions.InternalCall)]
-            remove;
+            remove { }
         }
     }
 }

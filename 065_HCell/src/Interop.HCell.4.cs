@@ -1289,5 +1289,25 @@ namespace HCell {
 			// a second time.
 			System.GC.SuppressFinalize(this);  
         }						
+
+        // The interface's events, each reached through its add_/remove_ method above.
+        event IAppEvents_NewWorkbookEventHandler IAppEvents_Event.NewWorkbook { add { add_NewWorkbook(value); } remove { remove_NewWorkbook(value); } }
+        event IAppEvents_SheetSelectionChangeEventHandler IAppEvents_Event.SheetSelectionChange { add { add_SheetSelectionChange(value); } remove { remove_SheetSelectionChange(value); } }
+        event IAppEvents_SheetBeforeDoubleClickEventHandler IAppEvents_Event.SheetBeforeDoubleClick { add { add_SheetBeforeDoubleClick(value); } remove { remove_SheetBeforeDoubleClick(value); } }
+        event IAppEvents_SheetBeforeRightClickEventHandler IAppEvents_Event.SheetBeforeRightClick { add { add_SheetBeforeRightClick(value); } remove { remove_SheetBeforeRightClick(value); } }
+        event IAppEvents_SheetActivateEventHandler IAppEvents_Event.SheetActivate { add { add_SheetActivate(value); } remove { remove_SheetActivate(value); } }
+        event IAppEvents_SheetDeactivateEventHandler IAppEvents_Event.SheetDeactivate { add { add_SheetDeactivate(value); } remove { remove_SheetDeactivate(value); } }
+        event IAppEvents_SheetCalculateEventHandler IAppEvents_Event.SheetCalculate { add { add_SheetCalculate(value); } remove { remove_SheetCalculate(value); } }
+        event IAppEvents_SheetChangeEventHandler IAppEvents_Event.SheetChange { add { add_SheetChange(value); } remove { remove_SheetChange(value); } }
+        event IAppEvents_WorkbookOpenEventHandler IAppEvents_Event.WorkbookOpen { add { add_WorkbookOpen(value); } remove { remove_WorkbookOpen(value); } }
+        event IAppEvents_WorkbookActivateEventHandler IAppEvents_Event.WorkbookActivate { add { add_WorkbookActivate(value); } remove { remove_WorkbookActivate(value); } }
+        event IAppEvents_WorkbookDeactivateEventHandler IAppEvents_Event.WorkbookDeactivate { add { add_WorkbookDeactivate(value); } remove { remove_WorkbookDeactivate(value); } }
+        event IAppEvents_WorkbookBeforeCloseEventHandler IAppEvents_Event.WorkbookBeforeClose { add { add_WorkbookBeforeClose(value); } remove { remove_WorkbookBeforeClose(value); } }
+        event IAppEvents_WorkbookBeforeSaveEventHandler IAppEvents_Event.WorkbookBeforeSave { add { add_WorkbookBeforeSave(value); } remove { remove_WorkbookBeforeSave(value); } }
+        event IAppEvents_WorkbookBeforePrintEventHandler IAppEvents_Event.WorkbookBeforePrint { add { add_WorkbookBeforePrint(value); } remove { remove_WorkbookBeforePrint(value); } }
+        event IAppEvents_WorkbookNewSheetEventHandler IAppEvents_Event.WorkbookNewSheet { add { add_WorkbookNewSheet(value); } remove { remove_WorkbookNewSheet(value); } }
+        event IAppEvents_WindowResizeEventHandler IAppEvents_Event.WindowResize { add { add_WindowResize(value); } remove { remove_WindowResize(value); } }
+        event IAppEvents_WindowActivateEventHandler IAppEvents_Event.WindowActivate { add { add_WindowActivate(value); } remove { remove_WindowActivate(value); } }
+        event IAppEvents_WindowDeactivateEventHandler IAppEvents_Event.WindowDeactivate { add { add_WindowDeactivate(value); } remove { remove_WindowDeactivate(value); } }
 	}
 }

@@ -187,5 +187,9 @@ namespace HCell
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
+
+        // The interface's events, each reached through its add_/remove_ method above.
+        event _DIHNexcelObjectEvents_LButtonDownEventHandler _DIHNexcelObjectEvents_Event.LButtonDown { add { add_LButtonDown(value); } remove { remove_LButtonDown(value); } }
+        event _DIHNexcelObjectEvents_KeyDownEventHandler _DIHNexcelObjectEvents_Event.KeyDown { add { add_KeyDown(value); } remove { remove_KeyDown(value); } }
     }
 }

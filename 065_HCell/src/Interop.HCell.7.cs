@@ -172,8 +172,12 @@ internal sealed partial class IHNexcelObjectEvents_EventProvider : IHNexcelObjec
 	
 	public void Dispose()
 	{
-		Finalize();
+		GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 		GC.SuppressFinalize(this);
 	}
+
+        // The interface's events, each reached through its add_/remove_ method above.
+        event IHNexcelObjectEvents_LButtonDownEventHandler IHNexcelObjectEvents_Event.LButtonDown { add { add_LButtonDown(value); } remove { remove_LButtonDown(value); } }
+        event IHNexcelObjectEvents_KeyDownEventHandler IHNexcelObjectEvents_Event.KeyDown { add { add_KeyDown(value); } remove { remove_KeyDown(value); } }
 }
 }

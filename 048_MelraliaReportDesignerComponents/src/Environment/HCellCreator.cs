@@ -27,7 +27,8 @@ namespace Melralia.ReportDesigner.Components.Environment
             try
             {
                 // HCell 생성.
-                Type t = Type.GetTypeFromCLSID(new Guid("AC00E9F1-3B40-46EB-9DE9-FF7327AE2417"));
+                // The coclass of CLSID AC00E9F1-3B40-46EB-9DE9-FF7327AE2417 (Type.GetTypeFromCLSID aborts the Mono runtime).
+                Type t = typeof(HCell.ApplicationClass);
                 object obj = Activator.CreateInstance(t);
                 HCell.Application application = (HCell.Application)obj;
 
@@ -91,7 +92,8 @@ namespace Melralia.ReportDesigner.Components.Environment
                         strNewHcellFilePath = dlg.FileName;
 
                         // HCell 생성.
-                        Type t = Type.GetTypeFromCLSID(new Guid("AC00E9F1-3B40-46EB-9DE9-FF7327AE2417"));
+                        // The coclass of CLSID AC00E9F1-3B40-46EB-9DE9-FF7327AE2417 (Type.GetTypeFromCLSID aborts the Mono runtime).
+                Type t = typeof(HCell.ApplicationClass);
                         object obj = Activator.CreateInstance(t);
                         HCell.Application application = (HCell.Application)obj;
                         application.Visible = false;
