@@ -128,6 +128,22 @@ namespace Examples
                 help.Parameters = new object[] { "" };
                 DialogResult picked = help.Show(false);
                 Console.WriteLine("code help shown: {0}, picked {1} {2}", picked, help.Result[0]["CD_ACCT"], help.Result[0]["NM_ACCT"]);
+
+                // The SuperBook message box over the shell, answered by Enter on its focused (default) button.
+                Timer answer = new Timer { Interval = 500 };
+                answer.Tick += (s2, e2) =>
+                {
+                    answer.Stop();
+                    foreach (Form f in System.Windows.Forms.Application.OpenForms)
+                        if (f is SBMessageBoxBase && f.ActiveControl is IButtonControl)
+                        {
+                            Console.WriteLine("message box: buttons \"{0}\", focused \"{1}\"", string.Join("/", Array.ConvertAll(new[] { "button1", "button2", "button3" }, n => f.Controls[n].Visible ? f.Controls[n].Text : "-")), f.ActiveControl.Text);
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.ActiveControl, new object[] { new KeyEventArgs(Keys.Return) });
+                            break;
+                        }
+                };
+                answer.Start();
+                Console.WriteLine("message box answered: " + SBMessageBox.Show("전표를 저장할까요?", "확인", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
             };
             end.Start();
             System.Windows.Forms.Application.Run(shell);

@@ -130,5 +130,17 @@ namespace Tests
                 Assert.False(help.Search());
             }
         }
+            [Fact]
+        public void MessageBoxAnswersWithTheButtonEnterIsPressedOn()
+        {
+            using (SBMessageBoxBase box = new SBMessageBoxBase { Buttons = System.Windows.Forms.MessageBoxButtons.YesNo, Message = "저장할까요?" })
+            {
+                box.Initialize();
+                System.Windows.Forms.Control no = box.Controls["button2"];
+                Assert.Equal("아니오", no.Text);
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(no, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return) });
+                Assert.Equal(System.Windows.Forms.DialogResult.No, box.DialogResult);
+            }
+        }
     }
 }
