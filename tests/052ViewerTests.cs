@@ -97,5 +97,17 @@ namespace Tests
                 Assert.True(page.Width > 500 && page.Height > page.Width);
             }
         }
+    
+        [Fact]
+        public void ViewerFileHoldsTheTemplateAndItsData()
+        {
+            string dra = Path.Combine(_dir, "r.dra");
+            using (ViewerForm2 viewer = Open(45))
+            {
+                viewer.ExportDRA(dra, "r", false);
+            }
+            var entries = Melralia.ReportDesigner.Components.Environment.Common.LoadDraFile(dra);
+            Assert.Single(entries);
+        }
     }
 }
