@@ -97,5 +97,34 @@ namespace Tests
             Assert.True(result);
             Assert.Equal("report", ReadSheet(target).GetRow(0).GetCell(0).StringCellValue);
         }
+
+        // The document's connection point as the spreadsheet program offers it: it keeps each advised sink.
+        // (Removing the last handler releases it as a COM object, which a managed one is not.)
+        sealed class ConnectionPoints : IConnectionPointContainer, IConnectionPoint
+        {
+            public readonly Dictionary<int, object> Sinks = new Dictionary<int, object>();
+            int _next;
+            public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP) { ppCP = this; }
+            public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) { throw new NotSupportedException(); }
+            public void Advise(object pUnkSink, out int pdwCookie) { pdwCookie = ++_next; Sinks[_next] = pUnkSink; }
+            public void Unadvise(int dwCookie) { throw new NotSupportedException(); }
+            public void GetConnectionInterface(out Guid pIID) { throw new NotSupportedException(); }
+            public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC) { ppCPC = this; }
+            public void EnumConnections(out IEnumConnections ppEnum) { throw new NotSupportedException(); }
+        }
+
+        [Fact]
+        public void DocumentEventsReachOnlyTheirOwnHandler()
+        {
+            ConnectionPoints points = new ConnectionPoints();
+            Type t = typeof(HCell.IDocEvents).Assembly.GetType("HCell.IDocEvents_EventProvider");
+            HCell.IDocEvents_Event events = (HCell.IDocEvents_Event)Activator.CreateInstance(t, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { points }, null);
+            int changes = 0;
+            HCell.IDocEvents_ChangeEventHandler handler = delegate { changes++; };
+            events.Change += handler;
+            bool cancel = false;
+            foreach (HCell.IDocEvents sink in points.Sinks.Values) { sink.Change(null); sink.BeforeDoubleClick(null, ref cancel); }
+            Assert.Equal(1, changes);
+        }
     }
 }
