@@ -27,6 +27,7 @@ namespace Examples
             string job = args.Length > 0 ? args[0] : "fax";
             if (job == "sdb") return Sdb();
             if (job == "tools") return Tools();
+            if (job == "excel") return Excel();
             return Fax();
         }
 
@@ -124,6 +125,59 @@ namespace Examples
             Console.WriteLine("count: {0}", master.Scalar("SELECT COUNT(*) FROM FTA_NOTICE"));
             foreach (DataRow row in master.Get("SELECT NO, TITLE FROM FTA_NOTICE").Tables[0].Rows)
                 Console.WriteLine("row: {0} {1}", row["NO"], row["TITLE"]);
+            return 0;
+        }
+
+        /// <summary>The installation's rule file sits at the code's fixed folder name, made under a temp folder here.</summary>
+        /// <summary>Writes the rule file (under the work folder, made the current folder) and the uploaded workbook.</summary>
+        public static string WriteRulesAndBook(string work, string[][] rows)
+        {
+            Directory.CreateDirectory(work);
+            Directory.SetCurrentDirectory(work);
+            string rules = @"D:\MelraliaBravovex\DUZONiPLUS\엑셀기본서식";
+            Directory.CreateDirectory(rules);
+            ExcelDocumentInfo doc = new ExcelDocumentInfo { MenuID = "SAPP0080", ExcelID = "SAPP008001", Version = "1" };
+            doc.ExcelGrid.StartRowIndex = 2;
+            doc.ExcelGrid.ColumnInfos.Add(new FieldInfo { ColumnIndex = "A", DataType = DataType.NumberAndAlphabet, MaxSize = 10, IgnoreChars = "", AllowChars = "" });
+            doc.ExcelGrid.ColumnInfos.Add(new FieldInfo { ColumnIndex = "B", DataType = DataType.Number, FixSize = 10, IgnoreChars = "-", AllowChars = "" });
+            doc.ExcelGrid.ColumnInfos.Add(new FieldInfo { ColumnIndex = "C", DataType = DataType.Amount, IsNullable = true, IgnoreChars = ",", AllowChars = "" });
+            using (StreamWriter writer = new StreamWriter(Path.Combine(rules, "ExcelInfo.xml")))
+                new System.Xml.Serialization.XmlSerializer(typeof(ExcelDocumentInfo)).Serialize(writer, doc);
+
+            string book = Path.Combine(work, "trades.xlsx");
+            NPOI.XSSF.UserModel.XSSFWorkbook wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = wb.CreateSheet("거래처");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            using (FileStream stream = File.Create(book)) wb.Write(stream);
+            return book;
+        }
+
+        static int Excel()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "excel016-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string book = WriteRulesAndBook(work, new[] { new[] { "코드", "사업자번호", "한도" }, new[] { "T001", "123-45-67890", "1,500,000" }, new[] { "T-002", "123-45-678", "" }, new[] { "T003", "2208100001", "1.5e" } });
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    SmartADataViewer viewer = form as SmartADataViewer;
+                    if (viewer == null) continue;
+                    timer.Stop();
+                    foreach (System.Windows.Forms.DataGridViewRow row in viewer.Grid.Rows)
+                        foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
+                            if (cell.Style.BackColor == System.Drawing.Color.LightCoral) Console.WriteLine("bad cell: row {0} column {1} '{2}'", row.Index + 1, (char)('A' + cell.ColumnIndex), cell.Value);
+                    viewer.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            bool valid = new UploadMgr().IsValidate("SAPP008001", book);
+            Console.WriteLine("workbook valid: {0}", valid);
             return 0;
         }
 

@@ -80,6 +80,25 @@ namespace Tests
         }
 
         [Fact]
+        public void UploadedWorkbookPassesTheScreensExcelRules()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            try
+            {
+                string book = Example016.WriteRulesAndBook(Path.Combine(Path.GetTempPath(), "t016x-" + Guid.NewGuid().ToString("N")),
+                    new[] { new[] { "코드", "번호", "한도" }, new[] { "T001", "123-45-67890", "1,500" }, new[] { "T002", "1234567890", "" } });
+                Assert.True(new UploadMgr().IsValidate("SAPP008001", book));
+                using (var read = new C1.C1Excel.C1XLBook())
+                {
+                    read.Load(book);
+                    Assert.Equal("123-45-67890", read.Sheets[0][1, 1].Value);
+                    Assert.Null(read.Sheets[0][9, 9].Value);
+                }
+            }
+            finally { Directory.SetCurrentDirectory(cwd); }
+        }
+
+        [Fact]
         public void HelpersRoundTripAndValidate()
         {
             string aes = EncrypteManager.SmartFaxAESEncrypt("0123456789ABCDEF", "<FSDOC/>");
