@@ -191,6 +191,7 @@ namespace Examples
             byte[] zip = BinaryZipper.Compress(text);
             Console.WriteLine("zip: {0} -> {1} -> {2} bytes", text.Length, zip.Length, BinaryZipper.Decompress(zip).Length);
             Console.WriteLine("convert: {0} {1}", SDBTypeConverter.ToInt((short)42), SDBTypeConverter.ToReal(1.5f));
+            Console.WriteLine("workers' compensation fax number 05022233201: {0}, 0212345678: {1}", new Melralia.BravoVex.SmartA.ExpansionPack.Interfaces.KcomwelXml().IsKcomwelFaxNumber("05022233201"), new Melralia.BravoVex.SmartA.ExpansionPack.Interfaces.KcomwelXml().IsKcomwelFaxNumber("0212345678"));
             Console.WriteLine("valid date 20260230: {0}, 20260228: {1}", Validator.IsValidDateString("20260230"), Validator.IsValidDateString("20260228"));
             return 0;
         }

@@ -105,6 +105,11 @@ namespace Tests
             Assert.Equal("<FSDOC/>", EncrypteManager.SmartFaxAESDecrypt("0123456789ABCDEF", aes));
             byte[] text = Encoding.UTF8.GetBytes(new string('가', 300));
             Assert.Equal(text, BinaryZipper.Decompress(BinaryZipper.Compress(text)));
+            ARIAEngine aria = new ARIAEngine(128); // RFC 5794 test vector
+            aria.SetKey(new byte[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 });
+            aria.SetupRoundKeys();
+            byte[] plain = { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88, 0x99, 0xaa, 0xbb, 0xcc, 0xdd, 0xee, 0xff };
+            Assert.Equal("d718fbd6ab644c739da95f3be6451778", BitConverter.ToString(aria.Encrypt(plain, 0)).Replace("-", "").ToLower());
             Assert.False(Validator.IsValidDateString("20260230"));
             Assert.True(Validator.IsValidDateString("20260228"));
         }
