@@ -11,7 +11,8 @@ namespace Examples
     /// <summary>
     /// Part 052, the report viewer: opens a DRF report (made with the designer's save, e.g. by
     /// "Examples.exe 048 outDir") on ViewerForm2 with a data table, shows it, and exports it to PDF,
-    /// Excel, PNG image and fax TIFF.
+    /// Excel, PNG image, the .dra viewer file, HTML (through its save dialog) and fax TIFF, then prints it to the default
+    /// printer.
     /// Examples.exe 052 [report.drf|make] [outDir] [show]  ("show" keeps the viewer window open)
     /// </summary>
     public static class Example052
@@ -90,6 +91,10 @@ namespace Examples
                 string tif = Path.Combine(outDir, "report.tif");
                 viewer.ExportTiffForFax(1, pages, tif, false);
                 Report("tiff", tif);
+
+                // Print to the default printer (last: the viewer stays in print state afterwards).
+                viewer.RunPrint();
+                Console.WriteLine("print: sent to {0}", new System.Drawing.Printing.PrinterSettings().PrinterName);
             }
             return 0;
         }
