@@ -52,6 +52,12 @@ namespace Examples
             Console.WriteLine("drf: {0} ({1} bytes), loaded {2} report(s), {3} components", drf, new FileInfo(drf).Length,
                 loaded.ReportList.Count, new List<ComponentsObject>(loaded.GetChildComponent<ComponentsObject>(true)).Count);
 
+            // A virtual print package (.dra): the print job's template and data, saved and read back.
+            string dra = Path.Combine(outDir, "jobs.dra");
+            List<VirturePrintItems> jobs = SaveAndLoadPrintJobs(loaded, MakeData(3)[0], dra);
+            Console.WriteLine("dra: {0} ({1} bytes), {2} job(s), first: {3} with {4} rows", dra, new FileInfo(dra).Length,
+                jobs.Count, jobs[0].ReportTemplate.Name, jobs[0].DataSet.Tables["Items"].Rows.Count);
+
             // Pages from a DataSet.
             DzDataSet data = MakeData(45);
             List<List<ComponentsObject>> pages = BuildPages(loaded, data);
@@ -68,6 +74,27 @@ namespace Examples
             string pdf = Path.Combine(outDir, "sample.pdf");
             WritePdf(loaded.ReportList[0], pages, pdf);
             Console.WriteLine("pdf: {0} ({1} bytes)", pdf, new FileInfo(pdf).Length);
+
+            // Excel export of the same pages.
+            string xls = Path.Combine(outDir, "sample.xls");
+            WriteExcel(loaded, pages, xls);
+            Console.WriteLine("xls: {0} ({1} bytes)", xls, new FileInfo(xls).Length);
+
+            // Image export: one PNG per page.
+            List<string> images = WriteImages(loaded.ReportList[0], pages, Path.Combine(outDir, "export.png"));
+            Console.WriteLine("images: {0}", string.Join(", ", images));
+
+            // HTML export: written, then handed to the system to open.
+            string html = Path.Combine(outDir, "sample.html");
+            try
+            {
+                WriteHtml(loaded, pages, html);
+            }
+            catch (System.ComponentModel.Win32Exception e)
+            {
+                Console.WriteLine("html: written, not opened ({0})", e.Message);
+            }
+            Console.WriteLine("html: {0} ({1} bytes)", html, new FileInfo(html).Length);
 
             // Cross-tab from a DataTable.
             ControlCrossTabTable crossTab = MakeCrossTab(SalesTable());
@@ -178,6 +205,16 @@ namespace Examples
             template.SavedLocation = path;
             // Save answers the name of the file it wrote, next to SavedLocation.
             return Path.Combine(Path.GetDirectoryName(path), Common.Save(template, SaveFileType.DRF));
+        }
+
+        public static List<VirturePrintItems> SaveAndLoadPrintJobs(ReportTemplate template, DataSet data, string path)
+        {
+            VirturePrintItems job = new VirturePrintItems(Path.Combine(Path.GetDirectoryName(path), "job1.drv"));
+            job.ReportTemplate = template;
+            job.DataSet = data;
+            job.PrintInfo.Copies = 2;
+            Common.Save(path, new[] { job });
+            return Common.LoadDra(path);
         }
 
         public static DzDataSet MakeData(int rows)
@@ -292,6 +329,58 @@ namespace Examples
                 }
                 pdf.WritePDF();
             }
+        }
+
+        public static void WriteExcel(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
+        {
+            ExcelCreator excel = new ExcelCreator(template.Name);
+            excel.setFileName(false, false, path);
+            excel.SetReportTemplate(template);
+            foreach (List<ComponentsObject> components in pages)
+            {
+                excel.ExcelExport(components);
+            }
+            excel.WriteXLS(false);
+        }
+
+        public static void WriteHtml(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
+        {
+            HtmlCreator html = new HtmlCreator(path);
+            html.SetReportTemplate(template);
+            Report report = template.ReportList[0];
+            foreach (List<ComponentsObject> components in pages)
+            {
+                html.HtmlExport(new List<ComponentsObject>(components), Size.Round(report.PaperSize));
+            }
+            html.WriteHtml();
+        }
+
+        public static List<string> WriteImages(Report report, List<List<ComponentsObject>> pages, string path)
+        {
+            List<string> written = new List<string>();
+            ImageCreator images = new ImageCreator(Path.GetFileNameWithoutExtension(path));
+            images.UserAutoLaunch = false;
+            images.ImageFormat = ImageFormat.Png;
+            images.ExportScale = 1;
+            images.Width = (int)report.PaperSize.Width;
+            images.Height = (int)report.PaperSize.Height;
+            images.SetFileName(path);
+            foreach (List<ComponentsObject> components in pages)
+            {
+                images.newImage();
+                Graphics g = images.Graphics;
+                foreach (ComponentsObject c in components)
+                {
+                    g.TranslateTransform(c.AbsoluteInViewerOffset.X, c.AbsoluteInViewerOffset.Y);
+                    c._isViewerDraw = true;
+                    c.Draw(new PaintEventArgs(g, Rectangle.Empty));
+                    g.TranslateTransform(-c.AbsoluteInViewerOffset.X, -c.AbsoluteInViewerOffset.Y);
+                }
+                images.OnPrintPageExport();
+                written.Add(images.SaveFileName);
+            }
+            images.WriteToFile(false);
+            return written;
         }
 
         public static DataTable SalesTable()

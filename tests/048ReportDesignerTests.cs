@@ -34,6 +34,26 @@ namespace Tests
         }
 
         [Fact]
+        public void DesignSurfacePaintsTheTemplatesBands()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            using (Bitmap bmp = new Bitmap(900, 700))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                form.Show();
+                uxReport ux = (uxReport)form.Controls[0];
+                typeof(System.Windows.Forms.Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ux, new object[] { new System.Windows.Forms.PaintEventArgs(g, new Rectangle(0, 0, 900, 700)) });
+
+                // The data header band is painted misty rose right of its title label, and the data band pale turquoise.
+                Assert.Equal(Color.MistyRose.ToArgb(), bmp.GetPixel(700, 70).ToArgb());
+                Assert.Equal(Color.PaleTurquoise.ToArgb(), bmp.GetPixel(700, 110).ToArgb());
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void TemplateSavedAsDrfLoadsWithItsBindings()
         {
             string drf = Examples.Example048.SaveDrf(Examples.Example048.MakeTemplate(), Path.Combine(_dir, "t.drf"));
@@ -47,6 +67,18 @@ namespace Tests
             Assert.Equal(DataTypes.DataLabel, amount.DataType);
             Assert.Equal(new RectangleF(400, 0, 200, 24), (RectangleF)amount.Rectangle);
             Assert.Single(loaded.GetChildComponent<ControlLine>(true));
+        }
+
+        [Fact]
+        public void PrintJobPackageKeepsTemplateDataAndPrinterSettings()
+        {
+            List<VirturePrintItems> jobs = Examples.Example048.SaveAndLoadPrintJobs(
+                Examples.Example048.MakeTemplate(), Examples.Example048.MakeData(3)[0], Path.Combine(_dir, "jobs.dra"));
+
+            VirturePrintItems job = Assert.Single(jobs);
+            Assert.Equal(2, job.PrintInfo.Copies);
+            Assert.Equal("C003", job.DataSet.Tables["Items"].Rows[2]["Code"]);
+            Assert.Contains(job.ReportTemplate.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>(), l => l.FieldName == "Amount");
         }
 
         [Fact]
@@ -79,6 +111,68 @@ namespace Tests
             Assert.StartsWith("%PDF-", text);
             Assert.Contains("/Count 2", text);
             Assert.Contains("%%EOF", text);
+        }
+
+        [Fact]
+        public void ExcelExportWritesTheBoundValuesIntoCells()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+            string xls = Path.Combine(_dir, "t.xls");
+
+            Examples.Example048.WriteExcel(template, pages, xls);
+
+            List<string> texts = new List<string>();
+            using (FileStream fs = File.OpenRead(xls))
+            {
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+                for (int i = 0; i < book.NumberOfSheets; i++)
+                    foreach (NPOI.SS.UserModel.IRow row in book.GetSheetAt(i))
+                        foreach (NPOI.SS.UserModel.ICell cell in row)
+                            texts.Add(cell.ToString());
+            }
+            Assert.Contains("품목 목록", texts);
+            Assert.Contains("C001", texts);
+            Assert.Contains("품목 45", texts);
+            Assert.Contains(texts, t => t.Replace(",", "") == "45000");
+        }
+
+        [Fact]
+        public void HtmlExportPlacesEachBoundValueWhereThePageHasIt()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+            string path = Path.Combine(_dir, "t.html");
+
+            try
+            {
+                Examples.Example048.WriteHtml(template, pages, path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // written, but no program here opens .html files
+            }
+
+            string html = File.ReadAllText(path);
+            Assert.Contains("left:438px;top:98px;width:200;height:24", html);    // first amount cell
+            Assert.Contains("C045", html);
+            Assert.Contains("45000", html);
+        }
+
+        [Fact]
+        public void ImageExportWritesOnePicturePerPage()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+
+            List<string> files = Examples.Example048.WriteImages(template.ReportList[0], pages, Path.Combine(_dir, "page.png"));
+
+            Assert.Equal(new[] { Path.Combine(_dir, "page_1.png"), Path.Combine(_dir, "page_2.png") }, files);
+            using (Bitmap first = new Bitmap(files[0]))
+            {
+                Assert.Equal((int)template.ReportList[0].PaperSize.Width, first.Width);
+                Assert.NotEqual(Color.White.ToArgb(), first.GetPixel(38, 38 + 60).ToArgb());   // the first data row's top border
+            }
         }
 
         [Fact]
