@@ -27,6 +27,22 @@ namespace Tests
         }
 
         [Fact]
+        public void SuperBookScreenAndDialogOpenOnAWorkspace()
+        {
+            IWorkspaceContext wc = Example016.Workspace("KL-TEST");
+            using (SBForm form = new SBForm { WorkspaceContext = wc })
+            using (SBDialog dialog = new SBDialog())
+            {
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(form.Visible);
+                dialog.WorkspaceContext = wc;
+                Assert.Same(wc, dialog.WorkspaceContext);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void KeyLockExceptionStaysOffWithoutACertificate()
         {
             IWorkspaceContext wc = Example016.Workspace("KL-TEST");

@@ -8,7 +8,6 @@ using Melralia.BravoVex.SuperBook.Business.NewDesign;
 using Melralia.Fuzzy.Framework;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
-using Melralia.Interface.Business.Infra;
 using Melralia.Interface.Data;
 using Melralia.Interface.Data.DB;
 using System.Data.OleDb;
