@@ -136,6 +136,7 @@ namespace Examples
             Directory.SetCurrentDirectory(work);
             string rules = @"D:\MelraliaBravovex\DUZONiPLUS\엑셀기본서식";
             Directory.CreateDirectory(rules);
+            Directory.CreateDirectory(rules.Replace('\\', '/')); // the same folder as MONO_IOMAP maps file opens
             ExcelDocumentInfo doc = new ExcelDocumentInfo { MenuID = "SAPP0080", ExcelID = "SAPP008001", Version = "1" };
             doc.ExcelGrid.StartRowIndex = 2;
             doc.ExcelGrid.ColumnInfos.Add(new FieldInfo { ColumnIndex = "A", DataType = DataType.NumberAndAlphabet, MaxSize = 10, IgnoreChars = "", AllowChars = "" });
