@@ -1,4 +1,3 @@
-using Melralia.Fuzzy.ERPU;
 using Melralia.Fuzzy.Framework;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;

@@ -390,6 +390,29 @@ namespace Melralia.Fuzzy.Data.OleDb
             return commandShadows.TryGetValue(cmd, out shadow) ? shadow.Type : cmd.CommandType;
         }
 
+        /// <summary>
+        /// connKeys의 "이름()" 함수를 값 뒤에 붙인 매개변수로 바꾼다: GETDATE는 지금, GETUSERIP는 이 컴퓨터, 그 밖(SDB_CONN_NAME)은 user.
+        /// </summary>
+        internal static object[] ClientValues(object[] values, string[] connKeys, string user, ref string commandText)
+        {
+            values = values ?? new object[0];
+            if (connKeys == null) return values;
+            object[] all = new object[values.Length + connKeys.Length];
+            values.CopyTo(all, 0);
+            for (int i = 0; i < connKeys.Length; i++)
+            {
+                int n = values.Length + i;
+                commandText = Regex.Replace(commandText, @"\b" + Regex.Escape(connKeys[i]) + @"\(\s*\)", "{" + n + "}");
+                switch (connKeys[i].ToUpperInvariant())
+                {
+                    case "GETDATE": all[n] = DateTime.Now; break;
+                    case "GETUSERIP": all[n] = "127.0.0.1"; break;
+                    default: all[n] = user; break;
+                }
+            }
+            return all;
+        }
+
         internal static int Execute(DbCommand c) { return c.ExecuteNonQuery(); }
         internal static DataSet Select(DbCommand c) { return Fill(c); }
 
@@ -481,7 +504,10 @@ namespace Melralia.Fuzzy.Data.OleDb
             Run(conn, eType, s =>
             {
                 foreach (DzQueryCollection.DzQuery q in queries)
-                    using (DbCommand c = Prepare(s, q.CommandText, CommandType.Text, null, q.Values ?? new object[0]))
+                {
+                    string text = q.CommandText;
+                    object[] values = ClientValues(q.Values, q.ConnKeys, Setting(conn, "User") ?? Environment.UserName, ref text);
+                    using (DbCommand c = Prepare(s, text, CommandType.Text, null, values))
                     {
                         Trace(conn, c.CommandText);
                         if (q.CommandType == DzQueryCollection.DzCommandType.NonQuery) { rows += c.ExecuteNonQuery(); continue; }
@@ -494,6 +520,7 @@ namespace Melralia.Fuzzy.Data.OleDb
                             result.Tables.Add(t);
                         }
                     }
+                }
                 return 0;
             });
             return result.Tables.Count > 0 ? new DataResultEx(result) : new DataResultEx(rows);

@@ -51,22 +51,7 @@ namespace Melralia.Fuzzy.Data.OleDb
 
         private object[] Append(object[] values, string[] connKeys, ref string commandText)
         {
-            values = values ?? new object[0];
-            if (connKeys == null) return values;
-            object[] all = new object[values.Length + connKeys.Length];
-            values.CopyTo(all, 0);
-            for (int i = 0; i < connKeys.Length; i++)
-            {
-                int n = values.Length + i;
-                commandText = Regex.Replace(commandText, @"\b" + Regex.Escape(connKeys[i]) + @"\(\s*\)", "{" + n + "}");
-                switch (connKeys[i].ToUpperInvariant())
-                {
-                    case "GETDATE": all[n] = DateTime.Now; break;
-                    case "GETUSERIP": all[n] = "127.0.0.1"; break;
-                    default: all[n] = context.사용자ID ?? context.ID; break;
-                }
-            }
-            return all;
+            return DatabaseHelper.ClientValues(values, connKeys, context.사용자ID ?? context.ID, ref commandText);
         }
     }
 }

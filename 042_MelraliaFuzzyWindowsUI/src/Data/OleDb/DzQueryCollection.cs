@@ -29,6 +29,8 @@ namespace Melralia.Fuzzy.Data.OleDb
             public string CommandText { get; set; }
             public object[] Values { get; set; }
             public DzCommandType CommandType { get; set; }
+            /// <summary>쿼리 안의 "이름()" 함수(SDB_CONN_NAME, GETDATE, GETUSERIP) 중 클라이언트 값으로 바꿀 것.</summary>
+            public string[] ConnKeys { get; set; }
         }
 
         private readonly List<DzQuery> queries = new List<DzQuery>();
@@ -46,6 +48,11 @@ namespace Melralia.Fuzzy.Data.OleDb
         public void Add(string commandText, object[] values, DzCommandType commandType)
         {
             queries.Add(new DzQuery { CommandText = commandText, Values = values, CommandType = commandType });
+        }
+
+        public void Add(string commandText, object[] values, DzCommandType commandType, string[] connKeys)
+        {
+            queries.Add(new DzQuery { CommandText = commandText, Values = values, CommandType = commandType, ConnKeys = connKeys });
         }
 
         public void Clear()
