@@ -11,15 +11,18 @@ using Melralia.BravoVex.SmartA.ExpansionPack.Objects;
 using Melralia.BravoVex.SmartA.ExpansionPack.Security;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
 using Melralia.BravoVex.SmartFax.PushCounter;
+using Melralia.Fuzzy.Data.OleDb;
 using Melralia.Fuzzy.Framework;
 using Melralia.Fuzzy.Windows.UI.Forms;
+using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
 
 namespace Examples
 {
-    // Part 016 (SmartA add-on, first half): Examples.exe 016 [fax|sdb|tools]
+    // Part 016 (SmartA add-on, first half): Examples.exe 016 [fax|sdb|tools|excel|whg]
     // fax: the SmartFax client against the stand-in server on 127.0.0.1 (login refused, fax/SMS/MMS sent until the refusal,
-    //      usage counters); sdb: direct SDB access (SDBProvider) on the SDB client's stand-in folder; tools: crypto, zip, converters.
+    //      usage counters); sdb: direct SDB access (SDBProvider) on the SDB client's stand-in folder; tools: crypto, zip, converters;
+// whg: the master-change log (QuamevelModMaster) up to its refused WHG (Oracle) connection, then its query collection on SQLite.
     public static class Example016
     {
         public static int Run(string[] args)
@@ -28,6 +31,7 @@ namespace Examples
             if (job == "sdb") return Sdb();
             if (job == "tools") return Tools();
             if (job == "excel") return Excel();
+            if (job == "whg") return Whg();
             return Fax();
         }
 
@@ -179,6 +183,54 @@ namespace Examples
             timer.Start();
             bool valid = new UploadMgr().IsValidate("SAPP008001", book);
             Console.WriteLine("workbook valid: {0}", valid);
+            return 0;
+        }
+
+        /// <summary>A company folder (DatabaseRoot) with its SQLite company DB and the WHG link DB FUZZYWHG.db.</summary>
+        public static WorkspaceContext WhgWorkspace()
+        {
+            WorkspaceContext wc = Workspace("KL-2026-0001");
+            string root = Path.Combine(Path.GetTempPath(), "whg016-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(root);
+            wc.Connection.Data["DatabaseRoot"] = root;
+            wc.Connection.Data["Database"] = Path.Combine(root, "1000.db");
+            wc.Connection.서버Port = "1";
+            DzDirectDatabaseCommand whg = new DzDirectDatabaseCommand(wc, "FUZZYWHG");
+            whg.ExecuteNonQueryCommand("CREATE TABLE WHG_CONNECT (SQ_CONNECT INTEGER, CD_WHGNO INTEGER, CD_SACOM TEXT, MN_SYNCGISU INTEGER, MN_SYNCYEAR INTEGER, YN_SYNC INTEGER, YN_DISABLED INTEGER)", null, null);
+            whg.ExecuteNonQueryCommand("INSERT INTO WHG_CONNECT VALUES (7, 3001, '1000', 5, 2026, 1, 0)", null, null);
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTA_SAAA0003 (FORM TEXT, PAGE INTEGER, GRP INTEGER, STR_1 TEXT, STR_2 TEXT, STR_3 TEXT, MN_1 INTEGER, MN_2 INTEGER, ID_INSERT TEXT, DT_INSERT DATETIME, ID_MODIFY TEXT, DT_MODIFY DATETIME)");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE TABLE FTB_TRADE (CD_TRADE TEXT, NM_TRADE TEXT, NM_LINECOLOR TEXT)");
+            return wc;
+        }
+
+        static int Whg()
+        {
+            WorkspaceContext wc = WhgWorkspace();
+            Console.WriteLine("WHG link DB present: {0}", Melralia.BravoVex.SmartA.ExpansionPack.Quamevel.QuamevelDTO.IsExistsQuamevelDB(wc));
+            QuamevelModMaster mod = new QuamevelModMaster(wc);
+            mod.WHG_MODMASTER_MODIFY(마스터코드구분.거래처, "T001", 변경유형.UPDATE);
+            Console.WriteLine("SQ_CONNECT {0}, CD_WHGNO {1} (the WHG connection is Oracle)", mod.SQ_CONNECT, mod.CD_WHGNO);
+            try
+            {
+                IWorkspaceContext ora = wc.Clone();
+                ora.Connection.DBType = DatabaseTypeEnum.Oracle;
+                new DzDirectDatabaseCommand(ora, "FUZZYWHG").ExecuteSelectCommand(QuamevelModMaster.QUERY_WHG_CONNECT_SELECT(), new object[] { "1000", "5", "2026" });
+            }
+            catch (Exception e) { Console.WriteLine("WHG_CONNECT on Oracle: {0}: {1}", e.GetType().Name, e.Message); }
+
+            // The same query collection on the SQLite company DB: link flag, WHG number and the FTB_TRADE triggers.
+            DzQueryCollection queries = new DzQueryCollection();
+            string[] connKeys = { "SDB_CONN_NAME", "GETDATE", "GETUSERIP" };
+            object[] values = { "1", 7, 3001 };
+            queries.Add(QuamevelModMaster.NONQRY_FUZZY2_WHG_SYNC_FTA_SAAA0003(), values, DzQueryCollection.DzCommandType.NonQuery, connKeys);
+            queries.Add(QuamevelModMaster.NONQRY_FUZZY2_WHG_FTB_TRADE_CREATE_INDEX(), values, DzQueryCollection.DzCommandType.NonQuery, connKeys);
+            DatabaseHelper.ExecuteQueryCollection(wc.Connection, queries);
+            foreach (DataRow row in DatabaseHelper.ExecuteSelectCommand(wc.Connection, "SELECT name FROM sqlite_master WHERE type = 'trigger'").ResultDataSet.Tables[0].Rows)
+                Console.WriteLine("trigger: {0}", row[0]);
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTB_TRADE VALUES ('T001', '멜라리아상사', NULL)");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "UPDATE FTB_TRADE SET NM_TRADE = '멜라리아' WHERE CD_TRADE = 'T001'");
+            foreach (DataRow row in DatabaseHelper.ExecuteSelectCommand(wc.Connection, "SELECT FORM, STR_1, STR_2, STR_3, MN_1, MN_2, ID_INSERT FROM FTA_SAAA0003").ResultDataSet.Tables[0].Rows)
+                Console.WriteLine("FTA_SAAA0003: {0}", string.Join(" | ", row.ItemArray));
             return 0;
         }
 

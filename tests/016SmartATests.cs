@@ -99,6 +99,24 @@ namespace Tests
         }
 
         [Fact]
+        public void MasterChangeLogStopsAtRefusedWhgAndItsQueriesArmTheTradeTriggers()
+        {
+            var wc = Example016.WhgWorkspace();
+            Assert.Equal(0, new QuamevelModMaster(wc).SQ_CONNECT); // the WHG_CONNECT select goes to Oracle: refused
+            var queries = new Melralia.Fuzzy.Data.OleDb.DzQueryCollection();
+            string[] connKeys = { "SDB_CONN_NAME", "GETDATE", "GETUSERIP" };
+            queries.Add(QuamevelModMaster.NONQRY_FUZZY2_WHG_SYNC_FTA_SAAA0003(), new object[] { "1", 7, 3001 }, Melralia.Fuzzy.Data.OleDb.DzQueryCollection.DzCommandType.NonQuery, connKeys);
+            queries.Add(QuamevelModMaster.NONQRY_FUZZY2_WHG_FTB_TRADE_CREATE_INDEX(), new object[] { "1", 7, 3001 }, Melralia.Fuzzy.Data.OleDb.DzQueryCollection.DzCommandType.NonQuery, connKeys);
+            Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteQueryCollection(wc.Connection, queries);
+            Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "INSERT INTO FTB_TRADE VALUES ('T001', 'A', NULL)");
+            var rows = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wc.Connection, "SELECT FORM, STR_1, STR_2, ID_INSERT FROM FTA_SAAA0003 ORDER BY FORM").ResultDataSet.Tables[0].Rows;
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("WHG_SYNC", rows[0]["FORM"]);
+            Assert.NotNull(rows[0]["ID_INSERT"] as string);
+            Assert.Equal(new object[] { "WHG_SYNCDATA", "T001", "1" }, new[] { rows[1]["FORM"], rows[1]["STR_1"], rows[1]["STR_2"] });
+        }
+
+        [Fact]
         public void HelpersRoundTripAndValidate()
         {
             string aes = EncrypteManager.SmartFaxAESEncrypt("0123456789ABCDEF", "<FSDOC/>");
