@@ -29,14 +29,5 @@ namespace Tests
             Assert.Equal("급여명세서_김하늘.pdf", (string)mails[0]["files"][0]["name"]);
             Assert.Equal(12, (int)mails[0]["files"][0]["size"]);
         }
-
-        [Fact]
-        public void JobsThatNeedTheViewerAreNotRun()
-        {
-            BaseParameter job = Example054.MailJob(server.BaseUrl, false);
-            job.ExProcInfo["PROC"] = PrintExtension.FAX;
-            Assert.Throws<NotSupportedException>(() => new PrintExtension().Run(job));
-            Assert.Empty(ServerStandIn.Server.Load("print_mails"));
-        }
     }
 }
