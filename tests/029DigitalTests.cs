@@ -30,12 +30,16 @@ namespace Tests
             if (strEnvName != null) info.EnvironmentVariables[strEnvName] = strEnvValue;
             using (Process process = Process.Start(info))
             {
-                string strError = null;
+                string strError = null, strOutput = null;
                 Thread stderr = new Thread(() => strError = process.StandardError.ReadToEnd());
+                Thread stdout = new Thread(() => strOutput = process.StandardOutput.ReadToEnd());
                 stderr.Start();
-                string strOutput = process.StandardOutput.ReadToEnd();
+                stdout.Start();
+                // A hung example fails its test instead of holding up the whole run.
+                if (!process.WaitForExit(180000)) { process.Kill(); }
                 process.WaitForExit();
                 stderr.Join();
+                stdout.Join();
                 Assert.True(process.ExitCode == 0, strOutput + strError);
                 return strOutput;
             }
