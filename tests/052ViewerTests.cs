@@ -99,6 +99,25 @@ namespace Tests
         }
     
         [Fact]
+        public void FaxTiffExportHoldsEveryPageAsCcitt()
+        {
+            string tif = Path.Combine(_dir, "r.tif");
+            using (ViewerForm2 viewer = Open(45))
+            using (System.Windows.Forms.Panel host = new System.Windows.Forms.Panel())
+            {
+                // With a parent the viewer rethrows an export error instead of showing it in a box.
+                viewer.TopLevel = false;
+                host.Controls.Add(viewer);
+                viewer.ExportTiffForFax(1, viewer.GetTotalPage(), tif, false);
+            }
+            using (BitMiracle.LibTiff.Classic.Tiff t = BitMiracle.LibTiff.Classic.Tiff.Open(tif, "r"))
+            {
+                Assert.Equal(2, t.NumberOfDirectories());
+                Assert.Equal((int)BitMiracle.LibTiff.Classic.Compression.CCITTFAX4, t.GetField(BitMiracle.LibTiff.Classic.TiffTag.COMPRESSION)[0].ToInt());
+            }
+        }
+
+        [Fact]
         public void ViewerFileHoldsTheTemplateAndItsData()
         {
             string dra = Path.Combine(_dir, "r.dra");

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using ConvertTiffFormat;
 using System.Text;
+using BitMiracle.LibTiff.Classic;
 using Melralia.ReportDesigner.Components.Interface;
 
 
@@ -132,7 +133,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 			// only page 1 sets.
 			_encoderParams = new EncoderParameters(1);
 			_encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
-			_masterBitmap.SaveAdd(_encoderParams);
+			CloseTiff();
 		}
 		/// <summary>
 		/// 임시파일의 이름을 만든다.
@@ -221,7 +222,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 				parms.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
 
 				// Only the first cover frame is used, and any file at _filePath is overwritten.
-				masterImage.Save(_filePath, _encoderInfo, parms);
+				SaveTiff(masterImage, _filePath, false);
 
 				parms.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
 
@@ -230,13 +231,13 @@ namespace Melralia.ReportDesigner.Components.Environment
 				for (int i = 0; i < imageCount; i++)
 				{
 					image1.SelectActiveFrame(FrameDimension.Page, i);
-					masterImage.SaveAdd(image1, parms);
+					SaveAddTiff(image1);
 				}
 
 				parms = new EncoderParameters(1);
 
 				parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
-				masterImage.SaveAdd(parms);
+				CloseTiff();
 
 
 				coverImage.Dispose();
@@ -269,19 +270,19 @@ namespace Melralia.ReportDesigner.Components.Environment
 				parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
 				parms.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
 
-				masterImage.Save(_filePath, _encoderInfo, parms);
+				SaveTiff(masterImage, _filePath, false);
 
 				parms.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
 
 				for (int i = 0; i < imageCount; i++)
 				{
 					contentImg.SelectActiveFrame(FrameDimension.Page, i);
-					masterImage.SaveAdd(contentImg, parms);
+					SaveAddTiff(contentImg);
 				}
 
 				parms = new EncoderParameters(1);
 				parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
-				masterImage.SaveAdd(parms);
+				CloseTiff();
 
 				coverImg.Dispose();
 				masterImage.Dispose();
@@ -320,14 +321,14 @@ namespace Melralia.ReportDesigner.Components.Environment
 					masterImage = image;
 					// _filePath must not be one of the inputs, because FromFile keeps each input
 					// file open.
-					masterImage.Save(_filePath, _encoderInfo, parms);
+					SaveTiff(masterImage, _filePath, false);
 					if (imageCount > 1)
 					{
 						parms.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
 						for (int i = 1; i < imageCount; i++)
 						{
 							image.SelectActiveFrame(FrameDimension.Page, i);
-							masterImage.SaveAdd(image, parms);
+							SaveAddTiff(image);
 						}
 					}
 					isFirst = false;
@@ -339,7 +340,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 					for (int i = 0; i < imageCount; i++)
 					{
 						image.SelectActiveFrame(FrameDimension.Page, i);
-						masterImage.SaveAdd(image, parms);
+						SaveAddTiff(image);
 					}
 				}
 			}
@@ -347,7 +348,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 			parms = new EncoderParameters(1);
 			parms.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
 			// An empty list leaves masterImage null, so this line throws.
-			masterImage.SaveAdd(parms);
+			CloseTiff();
 			if (isAutoRun)
 			{
 				System.Diagnostics.Process.Start(_filePath);
@@ -393,7 +394,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 					_encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionCCITT4);
 					_encoderParams.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
 
-					masterImage.Save(_filePath, _encoderInfo, _encoderParams);
+					SaveTiff(masterImage, _filePath, true);
 
 					_encoderParams.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
 
@@ -401,13 +402,13 @@ namespace Melralia.ReportDesigner.Components.Environment
 					for (int i = 1; i < imageCount; i++)
 					{
 						image0.SelectActiveFrame(FrameDimension.Page, i);
-						masterImage.SaveAdd(image0, _encoderParams);
+						SaveAddTiff(image0);
 					}
 
 					// As in Flush, _encoderParams now holds a single parameter.
 					_encoderParams = new EncoderParameters(1);
 					_encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
-					masterImage.SaveAdd(_encoderParams);
+					CloseTiff();
 
 					image0.Dispose();
 					masterImage.Dispose();
@@ -438,6 +439,77 @@ namespace Melralia.ReportDesigner.Components.Environment
 				System.Diagnostics.Process.Start(_filePath);
 			}
 		}
+
+		#region [LibTiff 다중 페이지 저장]
+		// Mono's libgdiplus cannot append page frames (SaveAdd with FrameDimensionPage), so the
+		// pages go to LibTiff: Save starts the file, SaveAdd appends, the Flush save closes it.
+		private Tiff _tiff;
+		private bool _tiffFax;
+
+		private sealed class KeepOpenTiffStream : TiffStream
+		{
+			public override void Close(object clientData) { }
+		}
+
+		/// <summary>
+		/// 첫 페이지로 TIFF를 시작한다 (target: 파일 경로 또는 Stream). fax는 1비트 CCITT4, 아니면 LZW.
+		/// </summary>
+		private void SaveTiff(Image page, object target, bool fax)
+		{
+			Stream stream = target as Stream;
+			_tiff = stream != null ? Tiff.ClientOpen("TiffCreator", "w", stream, new KeepOpenTiffStream()) : Tiff.Open((string)target, "w");
+			_tiffFax = fax;
+			SaveAddTiff(page);
+		}
+
+		private void SaveAddTiff(Image page)
+		{
+			int w = page.Width, h = page.Height;
+			_tiff.SetField(TiffTag.IMAGEWIDTH, w);
+			_tiff.SetField(TiffTag.IMAGELENGTH, h);
+			_tiff.SetField(TiffTag.XRESOLUTION, page.HorizontalResolution);
+			_tiff.SetField(TiffTag.YRESOLUTION, page.VerticalResolution);
+			_tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+			_tiff.SetField(TiffTag.SUBFILETYPE, FileType.PAGE);
+			_tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+			_tiff.SetField(TiffTag.BITSPERSAMPLE, _tiffFax ? 1 : 8);
+			_tiff.SetField(TiffTag.SAMPLESPERPIXEL, _tiffFax ? 1 : 3);
+			_tiff.SetField(TiffTag.PHOTOMETRIC, _tiffFax ? Photometric.MINISWHITE : Photometric.RGB);
+			_tiff.SetField(TiffTag.COMPRESSION, _tiffFax ? Compression.CCITTFAX4 : Compression.LZW);
+			_tiff.SetField(TiffTag.ROWSPERSTRIP, _tiffFax ? h : _tiff.DefaultStripSize(0));
+			using (Bitmap rgb = new Bitmap(w, h, PixelFormat.Format24bppRgb))
+			{
+				using (Graphics g = Graphics.FromImage(rgb))
+					g.DrawImage(page, 0, 0, w, h);
+				BitmapData data = rgb.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+				byte[] bgr = new byte[data.Stride];
+				byte[] row = new byte[_tiffFax ? (w + 7) / 8 : w * 3];
+				for (int y = 0; y < h; y++)
+				{
+					System.Runtime.InteropServices.Marshal.Copy(data.Scan0 + y * data.Stride, bgr, 0, bgr.Length);
+					Array.Clear(row, 0, row.Length);
+					for (int x = 0; x < w; x++)
+					{
+						if (!_tiffFax)
+						{
+							row[x * 3] = bgr[x * 3 + 2]; row[x * 3 + 1] = bgr[x * 3 + 1]; row[x * 3 + 2] = bgr[x * 3];
+						}
+						else if (bgr[x * 3] + bgr[x * 3 + 1] + bgr[x * 3 + 2] < 384) // 어두운 점은 검정 (MINISWHITE: 1 = 검정)
+							row[x / 8] |= (byte)(0x80 >> (x % 8));
+					}
+					_tiff.WriteScanline(row, y);
+				}
+				rgb.UnlockBits(data);
+			}
+			_tiff.WriteDirectory();
+		}
+
+		private void CloseTiff()
+		{
+			_tiff.Dispose();
+			_tiff = null;
+		}
+		#endregion
 
 		#region [사용자 지정 함수]
 		/// <summary>
@@ -514,9 +586,9 @@ namespace Melralia.ReportDesigner.Components.Environment
 				_masterBitmap = _bitmap;
 
 				if (_saveType == SaveType.FileMode)
-					_masterBitmap.Save(_filePath, _encoderInfo, _encoderParams);
+					SaveTiff(_masterBitmap, _filePath, false);
 				else if (_saveType == SaveType.SteramMode)
-					_masterBitmap.Save(_ms, _encoderInfo, _encoderParams);
+					SaveTiff(_masterBitmap, _ms, false);
 			}
 			else
 			{
@@ -528,7 +600,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 					_encoderParams.Param[1] = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
 
 					_bitmap.SetResolution(204, 196);
-					_masterBitmap.SaveAdd(_bitmap, _encoderParams);
+					SaveAddTiff(_bitmap);
 				}
 				catch (Exception e)
 				{
