@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using DIALOG.CloudFaxReceiver;
@@ -18,6 +21,9 @@ namespace Examples
     //   callbacks             the SMS callback-number list
     //   remark                the help text dialog
     //   points                the point-charge message box
+    //   send <cno>            the single send dialog opened through ReceiverFactory as the print helper does (test mode:
+    //                         no preview handle); two receivers filled and one with an empty fax number, each judged
+    //                         by the dialog's own check, whose refusal box is read and closed
     public static class Example005
     {
         public static int Run(string[] args)
@@ -83,14 +89,63 @@ namespace Examples
                     case "points":
                         Show(new PaymentMessageBox(api));
                         return 0;
+                    case "send":
+                        Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
+                        Send(api, args[1]);
+                        return 0;
                 }
             }
             finally
             {
                 server.Dispose();
             }
-            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points ...");
+            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points|send ...");
             return 1;
+        }
+
+        static void Send(OneShotAPI api, string cno)
+        {
+            CommonMethods.IsTestMode = true;
+            ReceriverDalog.OneShotAPI = api;
+            string[][] receivers = { new[] { "김수신", "02", "123", "4567" }, new[] { "이수신", "031", "765", "4321" }, new[] { "박수신", "02", "", "9999" } };
+            int next = 0;
+            bool busy = false;
+            Timer timer = new Timer { Interval = 300 };
+            // A second timer answers the dialog's message boxes (a tick does not fire again while its own handler runs):
+            // its text is read and it is closed as the user would.
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += delegate
+            {
+                if (!busy && next < receivers.Length) return;
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is ReceriverDalog) && f.Visible).ToList())
+                {
+                    var message = box.GetType().GetField("_argument", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as Melralia.Common.Windows.Forms.MsgBoxArgument;
+                    Console.WriteLine("  message box: {0}", message != null ? message.Caption + ": " + message.Text : box.Text);
+                    box.Close();
+                }
+            };
+            answer.Start();
+            timer.Tick += delegate
+            {
+                ReceriverDalog dialog = Application.OpenForms.OfType<ReceriverDalog>().FirstOrDefault();
+                if (dialog == null || !dialog.Visible || busy) return;
+                if (next == receivers.Length) { timer.Stop(); return; }
+                string[] r = receivers[next++];
+                var panel = (DIALOG.CloudFaxReceiver.Ctl.수신자정보)typeof(ReceriverDalog).GetField("수신자정보", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                panel.SetCellValue("1:NAME", r[0]);
+                dialog.Fax1 = r[1]; dialog.Fax2 = r[2]; dialog.Fax3 = r[3];
+                busy = true;
+                object valid = typeof(ReceriverDalog).GetMethod("SendFaxValid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+                busy = false;
+                Console.WriteLine("receiver {0} fax {1}-{2}-{3}: {4}", panel.GetCellValue("1:NAME"), dialog.Fax1, dialog.Fax2, dialog.Fax3, (bool)valid ? "accepted" : "refused");
+            };
+            timer.Start();
+            ReceiverFactory.IsOpenReceiverDialog(new Dictionary<string, object> { { "Quamevel", new List<string> { "user1", "token1", "hash1", cno, "OP", "", "www.quamevel.com", "", "MENU01" } } });
+            // The checks run while the dialog's load shows the fax service's refused sign-in; once that is answered the
+            // load goes on without company data and the dialog stops there.
+            try { Console.WriteLine("dialog result: {0}", ReceiverFactory.ShowDialog()); }
+            catch (Exception e) { Console.WriteLine("dialog stopped after the refused sign-in: {0}", (e.InnerException ?? e).GetType().Name); }
+            answer.Stop();
         }
 
         // Shows the dialog as the program does, closes it after a moment and tells what it held.

@@ -13,5 +13,16 @@ namespace Tests
             Assert.Null(CommonMethods.GetCorrectNumber(null));
             Assert.Equal("", CommonMethods.GetString(System.DBNull.Value));
         }
+
+        [Fact]
+        public void SendDialogAcceptsFilledReceiversAndRefusesAnEmptyFaxNumber()
+        {
+            // The dialog is modal and waits on message boxes, so it runs in its own process.
+            string output = DigitalTests.RunExample("005 send C001");
+            Assert.Contains("receiver 김수신 fax 02-123-4567: accepted", output);
+            Assert.Contains("receiver 이수신 fax 031-765-4321: accepted", output);
+            Assert.Contains("알림: 팩스번호(2) 를 입력하시기 바랍니다.", output);
+            Assert.Contains("receiver 박수신 fax 02--9999: refused", output);
+        }
     }
 }

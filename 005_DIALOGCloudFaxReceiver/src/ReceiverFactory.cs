@@ -79,7 +79,6 @@ namespace DIALOG.CloudFaxReceiver
             {
                 if (param.Key == "Quamevel")
                 {
-                    Debugger.Launch();
                     var inputData = param.Value as List<string>;
                     receiverDalog.Quamevel_UserID = inputData[0].ToString();
                     receiverDalog.Quamevel_위하고토큰 = inputData[1].ToString();

@@ -84,7 +84,6 @@ namespace DIALOG.CloudFaxReceiver
 
         public ReceriverDalog()
         {
-            Debugger.Launch();
             InitializeComponent();
 
             // Replaces the framework-wide object collection with TmpCollections, whose indexer
