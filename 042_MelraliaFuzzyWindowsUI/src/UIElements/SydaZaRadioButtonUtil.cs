@@ -8,10 +8,6 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
     /// <summary>
     /// SydaZaRadioButton의 그림, 크기, 글자 정렬 계산(그림은 체크 상자와 같은 스킨 그림을 쓴다).
     /// </summary>
-    /// <summary>
-    /// Helper owned by one SydaZaCheckBox; chooses its images, text alignment, box rectangle and
-    /// parent background, and hands drawing to a renderer built for the same owner.
-    /// </summary>
     internal class SydaZaRadioButtonUtil
     {
         SydaZaRadioButtonRenderer _radioButtonRenderer;
