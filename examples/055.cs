@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Melralia.Windows.Print.Common;
 using Melralia.Windows.Print.Factory;
@@ -36,10 +38,35 @@ namespace Examples
             return PrintThroughController(Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "example055")));
         }
 
+        /// <summary>
+        /// The factory's first call warms up by building a controller and its dialog on a thread of its own.
+        /// The program calls it at start, long before a screen prints; Mono's WinForms and printer list are
+        /// not safe to use from two threads at once, so the host waits for the warm-up's closing trace line.
+        /// </summary>
+        public static IFactory WarmUpFactory()
+        {
+            using (WarmUpListener listener = new WarmUpListener())
+            {
+                Trace.Listeners.Add(listener);
+                IFactory factory = StaticCreateFactory.CreateFactory();
+                listener.Ended.Wait(60000);
+                Trace.Listeners.Remove(listener);
+                return factory;
+            }
+        }
+
+        private class WarmUpListener : TraceListener
+        {
+            public readonly ManualResetEventSlim Ended = new ManualResetEventSlim();
+            public override void Write(string message) { }
+            public override void WriteLine(string message) { if (message.Contains("jitter end")) Ended.Set(); }
+        }
+
         /// <summary>The calling screen's part: a controller, its data on request, and the dialog's buttons.</summary>
         public static int PrintThroughController(string outDir)
         {
             Directory.CreateDirectory(outDir);
+            WarmUpFactory();
             string drf = Example048.SaveDrf(Example048.MakeTemplate(), Path.Combine(outDir, "monthly.drf"));
             DataTable items = Example048.MakeData(30)[0].Tables["Items"];
 
@@ -78,14 +105,13 @@ namespace Examples
                 again.SmartAOnlinePrintDialogForm.Close();
             }
 
-            // Batch print without a dialog: the PDF goes to <exe>/_print/<design name>.PDF (the relative
-            // margins cancel the 10/20 the controller takes off a DRF, as no settings were saved for it).
+            // Batch print without a dialog: the PDF goes to <exe>/_print/<design name>.PDF.
             using (IController batch = StaticCreateFactory.CreateFactory().CreateControllerQUAMEVEL())
             {
                 batch.OnPrintEventProc += (s, e) => { batch.SetDataTable("Items", items.Copy()); return true; };
                 batch.SetInit(PrintDialogOptionType.Default, 0, "EX055");
                 batch.AddContentsString("월별집계", drf);
-                batch.Print_일괄출력(PrintFlags.NOT_USING_HIDE_PORTAL, 0, -10, -20);
+                batch.Print_일괄출력(PrintFlags.NOT_USING_HIDE_PORTAL, 0);
                 Report("batch pdf", batch.PdfPathAndName);
             }
             return 0;

@@ -29,5 +29,22 @@ namespace Tests
                 Assert.False(dialog.Visible || viewer.Visible);
             }
         }
+
+        /// <summary>
+        /// The headline job, in its own process (the controller keeps its settings and batch output
+        /// beside the program): a DRF report through the controller and its dialog to a PDF and to
+        /// a print file, the dialog's settings saved and read back, and a batch PDF.
+        /// </summary>
+        [Fact]
+        public void ReportPrintsThroughControllerAndDialog()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t055_" + Guid.NewGuid().ToString("N"));
+            string output = DigitalTests.RunExample("055 \"" + dir + "\"");
+            byte[] pdf = File.ReadAllBytes(Path.Combine(dir, "report.pdf"));
+            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.True(new FileInfo(Path.Combine(dir, "report.dra")).Length > 0, output);
+            Assert.Contains("settings read back: left margin 7", output);
+            Assert.Matches(@"batch pdf: .*_print.monthly\.PDF \(\d+ bytes\)", output);
+        }
     }
 }

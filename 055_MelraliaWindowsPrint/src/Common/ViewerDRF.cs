@@ -352,12 +352,14 @@ namespace Melralia.Windows.Print.Common
 
         public int GetSelectionPageCount() { return Viewer.GetSelectionPageCount(); }
 
+        /// <summary>
+        /// Drops the last laid-out report; the next design gets a new viewer. A viewer that already
+        /// has pages lays them out again on its own worker thread when the orientation is set, while
+        /// RunDrfViewer lays the new design out on this one.
+        /// </summary>
         public void Reset()
         {
-            if (m_Viewer != null && !m_Viewer.IsDisposed)
-            {
-                m_Viewer.Reset();
-            }
+            Close();
         }
 
         public void Close()

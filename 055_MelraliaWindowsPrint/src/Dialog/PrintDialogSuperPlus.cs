@@ -138,7 +138,12 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel
             ContentsSel = nSel;
             SelChangeContents();
             if (OnSelChangeContentsProc != null) OnSelChangeContentsProc(nSel);
-            LoadDlgItemAttr();
+            if (LoadDlgItemAttr() && ViewerType == ViewerType.RCM_LISTVIEWER)
+            {
+                // The list viewer's margins were saved with its 10/20 added (SaveDlgItemAttr adds them again).
+                PrinterSettings.PrinterPaperMargin.Left -= 10;
+                PrinterSettings.PrinterPaperMargin.Top -= 20;
+            }
             FillControls();
         }
 

@@ -27,7 +27,9 @@ namespace Melralia.Windows.Print.IPrintModule
         public void Reset()
         {
             PrinterName = string.Empty;
-            PrinterPaperMargin = new Margins(0, 0, 0, 0);
+            // Held as the list viewer saves them (056's SaveDlgItemAttr adds 10 left and 20 top):
+            // a batch print takes these off a DRF again, so a zero margin starts at 10/20.
+            PrinterPaperMargin = new Margins(10, 0, 20, 0);
             Ratio = 100;
             Landscape = false;
             Copies = 1;
