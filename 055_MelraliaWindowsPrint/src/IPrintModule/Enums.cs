@@ -2,12 +2,15 @@ using System;
 
 namespace Melralia.Windows.Print.IPrintModule
 {
-    /// <summary>How Print runs: with the dialog, straight to the preview, or as a silent batch job.</summary>
+    /// <summary>
+    /// How Print runs: with the dialog, straight to the preview, or as a silent batch job. TotalSetting,
+    /// the full settings dialog the user prints, previews and exports from, is the dialog flag's other name.
+    /// </summary>
     [Flags]
     public enum PrintFlags
     {
-        TotalSetting = 0,
         NOT_USING_PRINT_DLG = 0x01,
+        TotalSetting = NOT_USING_PRINT_DLG,
         NOT_USING_MENU = 0x02,
         NOT_USING_HIDE_PORTAL = 0x04,
         NOT_USING_LOGVIEWER = 0x08,
@@ -35,9 +38,11 @@ namespace Melralia.Windows.Print.IPrintModule
     /// <summary>The order is the index into the product's number-format list.</summary>
     public enum SysFormatEnum { 수량, 단가, 금액, 소수4째, 일반, 특B, 특C }
 
-    public enum PrintActionEnum { VIEW_FIRST, VIEW, Print, Preview, Export, Email }
+    /// <summary>Print is VIEW_FIRST's other name: the viewer asks the screen for its data as it lays the report out.</summary>
+    public enum PrintActionEnum { VIEW_FIRST, VIEW, Preview, Export, Email, Print = VIEW_FIRST }
 
-    public enum PrintDialogActionEnum { SHOW, CLOSE, CHANGE, ChangedContentsSetting }
+    /// <summary>ChangedContentsSetting is CHANGE's other name: the contents picked in the dialog changed.</summary>
+    public enum PrintDialogActionEnum { SHOW, CLOSE, CHANGE, ChangedContentsSetting = CHANGE }
 
     public enum 좌측기본버튼타입 { 미리보기열기, PRINT }
 
