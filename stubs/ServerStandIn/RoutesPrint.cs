@@ -16,7 +16,7 @@ namespace ServerStandIn
 {
     internal static class RoutesPrint
     {
-        private static JToken Table(string name)
+        internal static JToken Table(string name)
         {
             JArray stored = Server.Load("print_" + name);
             if (stored.Count > 0) return stored;
@@ -24,14 +24,14 @@ namespace ServerStandIn
             return seed[name] ?? new JArray();
         }
 
-        private static void Append(string name, JObject row)
+        internal static void Append(string name, JObject row)
         {
             JArray rows = (JArray)Table(name).DeepClone();
             rows.Add(row);
             Server.Save("print_" + name, rows);
         }
 
-        private static Dictionary<string, string> Form(Request r)
+        internal static Dictionary<string, string> Form(Request r)
         {
             Dictionary<string, string> p = new Dictionary<string, string>(r.Query, StringComparer.OrdinalIgnoreCase);
             foreach (string pair in r.Text.Split('&'))
@@ -45,8 +45,9 @@ namespace ServerStandIn
         /// <summary>
         /// The print API's signature: HMAC-SHA256 over the URL after ".com" + timestamp + transaction id,
         /// keyed with Base64(SHA-256(hash key + timestamp)); the hash key is the one issued with the token.
+        /// A caller that signs its own path names it as endPoint.
         /// </summary>
-        private static JObject SignedClient(Request r)
+        internal static JObject SignedClient(Request r, string endPoint = null)
         {
             string auth, timestamp, transaction, sign, host;
             if (!r.Headers.TryGetValue("Authorization", out auth) || !r.Headers.TryGetValue("timestamp", out timestamp)
@@ -55,7 +56,7 @@ namespace ServerStandIn
             if (client == null) return null;
             r.Headers.TryGetValue("Host", out host);
             string url = "http://" + host + r.Path;
-            string endPoint = url.Substring(url.IndexOf(".com") + 4);
+            endPoint = endPoint ?? url.Substring(url.IndexOf(".com") + 4);
             byte[] key;
             using (SHA256 sha = SHA256.Create()) key = Encoding.ASCII.GetBytes(Convert.ToBase64String(sha.ComputeHash(Encoding.ASCII.GetBytes((string)client["hash_key"] + timestamp))));
             using (HMACSHA256 hmac = new HMACSHA256(key))

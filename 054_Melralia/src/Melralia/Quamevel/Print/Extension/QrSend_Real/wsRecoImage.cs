@@ -6,15 +6,17 @@ using System.Web.Services.Protocols;
 namespace Melralia.Quamevel.Print.Extension.QrSend_Real
 {
     /// <summary>
-    /// The image-recognition (QR e-filing) SOAP service's proxy; its address is the setting
-    /// QrSendRealUrl.
+    /// The image-recognition (QR e-filing) SOAP service's proxy; its address is DefaultUrl.
     /// </summary>
     [WebServiceBinding(Name = "wsRecoImageSoap", Namespace = "http://tempuri.org/")]
     public class wsRecoImage : SoapHttpClientProtocol
     {
+        /// <summary>The service's address: the setting QrSendRealUrl, or what the host sets.</summary>
+        public static string DefaultUrl = ConfigurationManager.AppSettings["QrSendRealUrl"];
+
         public wsRecoImage()
         {
-            Url = ConfigurationManager.AppSettings["QrSendRealUrl"];
+            Url = DefaultUrl;
         }
 
         [SoapDocumentMethod("http://tempuri.org/wsSendRecoImageQuamevel", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/")]

@@ -30,10 +30,10 @@ namespace Melralia.Quamevel.Print.Extension.common
         internal FaxSender()
         {
             string this_loc = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            DRF_PATH = Path.Combine(this_loc, @"print\kor");
+            DRF_PATH = Path.Combine(this_loc, "print", "kor");
             FAX_PATH = Path.Combine(this_loc, @"BatchFax");
-            LOG_PATH = Path.Combine(this_loc, @"BatchFax\Log");
-            FAX_ATTACH_PATH = Path.Combine(this_loc, @"BatchFax\attach");
+            LOG_PATH = Path.Combine(this_loc, "BatchFax", "Log");
+            FAX_ATTACH_PATH = Path.Combine(this_loc, "BatchFax", "attach");
             
             // These folders must exist before the log is written and before MakeTif saves tifs
             // into FAX_PATH.

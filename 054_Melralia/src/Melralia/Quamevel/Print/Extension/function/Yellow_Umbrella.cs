@@ -180,7 +180,7 @@ namespace Melralia.Quamevel.Print.Extension.function
             // Output goes under one folder per enterprise number and day, for example
             // ...\YellowPdf\<cno_ent>\20240615\. ResolveUnder rejects values that would leave the
             // root.
-            string _create_path = ResolveUnder(@"C:\MelraliaBravovex\SmartA10\YellowPdf\", Path.Combine(_cno_ent, DateTime.Now.ToString("yyyyMMdd")) + @"\");
+            string _create_path = ResolveUnder(Path.GetFullPath(@"C:/MelraliaBravovex/SmartA10/YellowPdf/"), Path.Combine(_cno_ent, DateTime.Now.ToString("yyyyMMdd")) + Path.DirectorySeparatorChar);
             if (!Directory.Exists(_create_path))
             {
                 DirectoryInfo di = Directory.CreateDirectory(_create_path);
@@ -407,7 +407,7 @@ namespace Melralia.Quamevel.Print.Extension.function
 
 
             // Output folders are grouped by user id and day rather than by enterprise number.
-            string _create_path = ResolveUnder(@"C:\MelraliaBravovex\SmartA10\YellowPdf\", Path.Combine(_user_id, DateTime.Now.ToString("yyyyMMdd")) + @"\");
+            string _create_path = ResolveUnder(Path.GetFullPath(@"C:/MelraliaBravovex/SmartA10/YellowPdf/"), Path.Combine(_user_id, DateTime.Now.ToString("yyyyMMdd")) + Path.DirectorySeparatorChar);
             if (!Directory.Exists(_create_path))
             {
                 DirectoryInfo di = Directory.CreateDirectory(_create_path);
