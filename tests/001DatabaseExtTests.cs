@@ -23,6 +23,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ScopeLogWritesItsTimeOnlyWhileSwitchedOn()
+        {
+            string before = Directory.GetCurrentDirectory(), dir = Path.Combine(Path.GetTempPath(), "scope001-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                Assert.Equal(0, Example001.Run(new[] { "scope", "월마감", "on" }));
+                Assert.Matches(@"^\d+(\.\d+)? : 월마감$", File.ReadAllText(Path.Combine(dir, "Log", "TimeScope", "ViewTime.txt")));
+                Assert.Contains(" : 월마감", File.ReadAllText(Path.Combine(dir, "EX001_Log.txt")));
+                Assert.Equal(0, Example001.Run(new[] { "scope", "월마감", "off" }));
+                Assert.False(File.Exists(Path.Combine(dir, "Log", "TimeScope", "ViewTime.txt")));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(before);
+            }
+        }
+
+        [Fact]
         public void SignInServiceStandInRefuses()
         {
             using (var server = new ServerStandIn.Server(Example001.FreePort()))
