@@ -51,7 +51,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PdfExportWritesEveryPage()
+        public void PdfExportWritesEveryPageWithItsText()
         {
             string pdf = Path.Combine(_dir, "r.pdf");
             using (ViewerForm2 viewer = Open(45))
@@ -61,6 +61,9 @@ namespace Tests
             string text = Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
             Assert.StartsWith("%PDF", text);
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count);
+            // The labels' text is on the pages, one string a character, in an embedded font.
+            Assert.Contains("/FontFile2", text);
+            Assert.True(System.Text.RegularExpressions.Regex.Matches(text, @"> Tj").Count > 45 * 5);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 
 namespace DevExpress.XtraPrinting.Export.Pdf
@@ -15,6 +16,11 @@ namespace DevExpress.XtraPrinting.Export.Pdf
         private readonly PrintingSystemBase _ps;
         private PdfDocument _document = NewDocument();
         private XGraphics _gfx;
+
+        static PdfGraphics()
+        {
+            if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new SystemFontResolver();
+        }
 
         public PdfGraphics(Stream stream, PrintingSystemBase ps)
         {
@@ -116,6 +122,58 @@ namespace DevExpress.XtraPrinting.Export.Pdf
                 XPoint[] xp = new XPoint[pts.Length];
                 for (int i = 0; i < pts.Length; i++) xp[i] = new XPoint(pts[i].X, pts[i].Y);
                 _gfx.DrawPolygon(ToBrush(brush), xp, XFillMode.Winding);
+            }
+        }
+
+        /// <summary>Draws a string with its top left at origin; emSize is in document units, scaleX widens or narrows the characters.</summary>
+        public void DrawString(string s, Font font, Brush brush, PointF origin, float emSize, float scaleX)
+        {
+            XGraphicsState state = _gfx.Save();
+            _gfx.TranslateTransform(origin.X, origin.Y);
+            _gfx.ScaleTransform(scaleX, 1);
+            XFont xfont = new XFont(font.FontFamily.Name, emSize, (XFontStyleEx)(font.Style & (FontStyle.Bold | FontStyle.Italic)), new XPdfFontOptions(PdfFontEncoding.Unicode));
+            _gfx.DrawString(s, xfont, ToBrush(brush), 0, 0, XStringFormats.TopLeft);
+            _gfx.Restore(state);
+        }
+
+        public void DrawImage(Image image, RectangleF r)
+        {
+            using (MemoryStream png = new MemoryStream())
+            {
+                image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                png.Position = 0;
+                using (XImage ximage = XImage.FromStream(png))
+                    _gfx.DrawImage(ximage, r.X, r.Y, r.Width, r.Height);
+            }
+        }
+
+        /// <summary>Finds each font family through fontconfig; a family without Korean glyphs gives way to the best face that has them.</summary>
+        private class SystemFontResolver : IFontResolver
+        {
+            public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
+            {
+                string style = ":lang=ko" + (bold ? ":bold" : "") + (italic ? ":italic" : "");
+                string file = FontConfig("fc-list", "-q \"" + familyName + style + "\"", out int missing) != null && missing == 0
+                    ? FontConfig("fc-match", "-f %{file} \"" + familyName + style + "\"", out missing)
+                    : FontConfig("fc-match", "-f %{file} \"" + style + "\"", out missing);
+                return File.Exists(file) ? new FontResolverInfo(file) : null;
+            }
+
+            private static string FontConfig(string command, string arguments, out int exitCode)
+            {
+                var info = new System.Diagnostics.ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+                using (var process = System.Diagnostics.Process.Start(info))
+                {
+                    string output = process.StandardOutput.ReadToEnd().Trim();
+                    process.WaitForExit();
+                    exitCode = process.ExitCode;
+                    return output;
+                }
+            }
+
+            public byte[] GetFont(string faceName)
+            {
+                return File.ReadAllBytes(faceName);
             }
         }
 

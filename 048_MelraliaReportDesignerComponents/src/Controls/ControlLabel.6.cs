@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Text;
@@ -220,7 +221,15 @@ namespace Melralia.ReportDesigner.Components.Controls
                 string s = c.ToString();
                 g.TranslateTransform(cx, y);
                 g.ScaleTransform(scale, 1f);
-                g.DrawString(s, font, brush, 0f, 0f, _measureFormat);
+                if (_isPdfPrint && _pdfGraphics != null)
+                {
+                    // In PDF mode the character goes onto the PDF page, mapped as the fills are: screen units times 3.
+                    float em = font.GetHeight(g) * font.FontFamily.GetEmHeight(font.Style) / font.FontFamily.GetLineSpacing(font.Style);
+                    using (Matrix m = g.Transform)
+                        _pdfGraphics.DrawString(s, font, brush, new PointF(m.Elements[4] * 3, m.Elements[5] * 3), em * m.Elements[3] * 3, m.Elements[0] / m.Elements[3]);
+                }
+                else
+                    g.DrawString(s, font, brush, 0f, 0f, _measureFormat);
                 g.ScaleTransform(1f / scale, 1f);
                 g.TranslateTransform(-cx, -y);
                 cx += CharWidth(g, s, font) * scale + gap;
@@ -422,6 +431,11 @@ namespace Melralia.ReportDesigner.Components.Controls
                         g.DrawImage(image, new PointF[] { dest.Location, new PointF(dest.Right, dest.Top), new PointF(dest.Left, dest.Bottom) },
                             new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attr);
                     }
+                }
+                else if (_isPdfPrint && _pdfGraphics != null)
+                {
+                    using (Matrix m = g.Transform)
+                        _pdfGraphics.DrawImage(image, new RectangleF((dest.X * m.Elements[0] + m.Elements[4]) * 3, (dest.Y * m.Elements[3] + m.Elements[5]) * 3, dest.Width * m.Elements[0] * 3, dest.Height * m.Elements[3] * 3));
                 }
                 else
                 {
