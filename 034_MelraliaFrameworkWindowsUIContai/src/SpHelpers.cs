@@ -35,7 +35,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     Column c = _grid.Cols[index];
                     for (int i = 0; i < _list.Count; i++) if (_list[i].Col == c) return _list[i];
                 }
-                return _list[index];
+                // A column that SetColStyle has not reached yet has none (SetColStyleButton creates it then).
+                return index < _list.Count ? _list[index] : null;
             }
         }
         public SpGridColumn this[string name]
