@@ -4,8 +4,17 @@ using System.Linq;
 using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
+using System.Data;
+using System.Drawing;
 using DIALOG.CloudFaxReceiver;
+using DIALOG.CloudFaxReceiver.BatchFax;
 using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
+using Melralia.ReportDesigner.Components;
+using Melralia.ReportDesigner.Components.Bands;
+using Melralia.ReportDesigner.Components.Controls;
+using Melralia.ReportDesigner.Components.Drawing;
+using Melralia.ReportDesigner.Components.Environment;
+using Melralia.ReportDesigner.Components.ReportFrame;
 
 namespace Examples
 {
@@ -24,6 +33,10 @@ namespace Examples
     //   send <cno>            the single send dialog opened through ReceiverFactory as the print helper does (test mode:
     //                         no preview handle); two receivers filled and one with an empty fax number, each judged
     //                         by the dialog's own check, whose refusal box is read and closed
+    //   batch <cno>           the batch send dialog opened through ReceiverFactory as 054's FaxSender does, for two
+    //                         receivers; its sign-in is refused, so it has no fax number and its send check refuses;
+    //                         then the receivers' covers (print/kor/SFDC0001.drf beside the program, made here with
+    //                         048's designer) shown in FaxCoverDialogBatch and previewed one by one
     public static class Example005
     {
         public static int Run(string[] args)
@@ -93,13 +106,17 @@ namespace Examples
                         Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
                         Send(api, args[1]);
                         return 0;
+                    case "batch":
+                        Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
+                        Batch(api, args[1]);
+                        return 0;
                 }
             }
             finally
             {
                 server.Dispose();
             }
-            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points|send ...");
+            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points|send|batch ...");
             return 1;
         }
 
@@ -146,6 +163,116 @@ namespace Examples
             try { Console.WriteLine("dialog result: {0}", ReceiverFactory.ShowDialog()); }
             catch (Exception e) { Console.WriteLine("dialog stopped after the refused sign-in: {0}", (e.InnerException ?? e).GetType().Name); }
             answer.Stop();
+        }
+
+        static void Batch(OneShotAPI api, string cno)
+        {
+            string drf = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
+            Directory.CreateDirectory(Path.GetDirectoryName(drf));
+            Console.WriteLine("cover layout: " + Example048.SaveDrf(CoverTemplate(), drf));
+            ReceriverDalogBatch.OneShotAPI = api;
+            string[][] receivers = { new[] { "김수신", "0212345678", "01012345678" }, new[] { "이수신", "0317654321", "01098765432" } };
+            List<FDOCPrintPreview> faxParams = new List<FDOCPrintPreview>();
+            foreach (string[] r in receivers)
+            {
+                FDOCPrintPreview p = new FDOCPrintPreview();
+                p.FSInfo.RcptName = r[0]; p.FSInfo.FAX_TO = r[1]; p.FSInfo.MobileNo = r[2];
+                p.FSInfo.DocuName = p.FSInfo.FAX_TITLE = "거래명세서"; p.FSInfo.Pages = "2"; p.FSInfo.ComName = "멜랄리아";
+                p.FSInfo.FAX_FILE_NM = Guid.NewGuid().ToString("N").ToUpper() + ".tif";
+                faxParams.Add(p);
+            }
+            Timer answer = AnswerBoxes();
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                ReceriverDalogBatch dialog = Application.OpenForms.OfType<ReceriverDalogBatch>().FirstOrDefault();
+                if (dialog == null || !dialog.Visible || Application.OpenForms.Count > 1) return;
+                timer.Stop();
+                Func<string, object> field = name => typeof(ReceriverDalogBatch).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Console.WriteLine("batch dialog: {0} documents, '{1}', fax number '{2}', send enabled {3}", dialog.FaxParams.Count, ((Control)field("lblPage")).Text, ((Control)field("lblFaxNumber")).Text, ((Control)field("btnSendFax")).Enabled);
+                object valid = typeof(ReceriverDalogBatch).GetMethod("SendFaxValid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+                Console.WriteLine("send: {0}", (bool)valid ? "accepted" : "refused");
+                typeof(ReceriverDalogBatch).GetMethod("btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null });
+            };
+            timer.Start();
+            ReceiverFactory.IsOpenReceiverDialog(new Dictionary<string, object> { { "FaxParams", faxParams }, { "SendType", "1" }, { "Quamevel", new List<string> { "user1", "token1", "hash1", cno, "" } } });
+            DataTable results = ReceiverFactory.ShowBatchDialog();
+            Console.WriteLine("fax results: {0}", results == null ? "none (nothing sent)" : results.Rows.Count + " rows");
+            Covers(receivers);
+            answer.Stop();
+        }
+
+        // The covers as the batch dialog lists them (CreateCoverData's columns), previewed from the cover layout.
+        static void Covers(string[][] receivers)
+        {
+            DataTable covers = new DataTable("Cover");
+            foreach (string c in new[] { "NM_RECEIVER", "TEL1_RECEIVER", "TEL2_RECEIVER", "TEL3_RECEIVER", "FAX1_RECEIVER", "FAX2_RECEIVER", "FAX3_RECEIVER", "NM_SENDER", "TEL1_SENDER", "TEL2_SENDER", "TEL3_SENDER", "FAX1_SENDER", "FAX2_SENDER", "FAX3_SENDER", "NO_DOCUMENT", "NM_TITLE", "NM_CONTENT", "MN_TOTALPAGES", "BT_PREVIEW" })
+                covers.Columns.Add(c);
+            OneShotAPI split = new OneShotAPI();
+            foreach (string[] r in receivers)
+            {
+                string[] fax = split.GetDividePhoneNumber_public(r[1]), tel = split.GetDividePhoneNumber_public(r[2]);
+                covers.Rows.Add(r[0], tel[0], tel[1], tel[2], fax[0], fax[1], fax[2], "멜랄리아 (홍발신)", "02", "555", "1234", "02", "555", "1235", "FAX-00" + (covers.Rows.Count + 1), "[거래명세서] 송부의 건", "1. 귀사(기관) 의 무궁한 발전을 기원합니다.\r\n2. [거래명세서] 을(를) 송부하오니 확인 바랍니다.", "3", "");
+            }
+            FaxCoverDialogBatch dialog = new FaxCoverDialogBatch { DataSource = covers };
+            var grid = (Melralia.Framework.Windows.UI.Containers.FlexGrids.SpFlexGrid)typeof(FaxCoverDialogBatch).GetField("flexCover", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            int next = 0;
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += delegate
+            {
+                if (!dialog.Visible) return;
+                Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Application.OpenForms.OfType<Melralia.ReportViewer.Viewer.ViewerForm2>().FirstOrDefault(v => v.Visible);
+                if (viewer != null)
+                {
+                    Console.WriteLine("cover preview {0}: {1} page(s)", grid.GetDataRow()["NM_RECEIVER"], viewer.GetTotalPage());
+                    viewer.Close();
+                }
+                else if (next > 0 && typeof(FaxCoverDialogBatch).GetField("p", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) != null) return;
+                if (next == covers.Rows.Count) { timer.Stop(); dialog.DialogResult = DialogResult.OK; return; }
+                grid.Row = grid.Rows.Fixed + next++;
+                typeof(FaxCoverDialogBatch).GetMethod("flexCover_CellButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { grid, new C1.Win.C1FlexGrid.RowColEventArgs(grid.Row, grid.Cols["BT_PREVIEW"].Index) });
+            };
+            timer.Start();
+            Console.WriteLine("cover dialog '{0}': {1}, {2} covers", dialog.Text, dialog.ShowDialog(), dialog.DataSource.Rows.Count);
+        }
+
+        // The fax cover layout: its fields are the parameters the cover dialogs set (SetStringData), each beside its caption.
+        static ReportTemplate CoverTemplate()
+        {
+            ReportTemplate template = new ReportTemplate { Name = "SFDC0001" };
+            Report report = new Report(1) { Id = Guid.NewGuid().ToString(), Name = "Report1" };
+            BandTitle band = new BandTitle(new DzRectangle(0, 0, 700, 520)) { Name = "BandTitle1" };
+            string[] fields = { "NM_TITLE", "제목", "NO_DOCUMENT", "문서번호", "MN_YEAR", "년", "MN_MONTH", "월", "MN_DAY", "일", "NM_RECEIVER", "수신", "TEL_RECEIVER", "수신 전화", "FAX_RECEIVER", "수신 팩스", "NM_SENDER", "발신", "TEL_SENDER", "발신 전화", "FAX_SENDER", "발신 팩스", "MN_TOTALPAGE", "총 매수", "NM_CONTENTS", "내용" };
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                int y = i * 15 + 10;
+                band.ControlList.Add(new ControlLabel(new DzRectangle(10, y, 120, 26)) { Name = "Caption" + i, Text = fields[i + 1], NoBorder = true });
+                band.ControlList.Add(new ControlLabel(new DzRectangle(130, y, 560, i == 24 ? 80 : 26)) { Name = fields[i], DataType = DataTypes.ParameterLabel, ParameterName = fields[i], Font = new Font(FontFamily.GenericSansSerif, 10) });
+            }
+            report.Layers[1].Bands.Add(band);
+            report.Layers[1].Bands.InSequence();
+            foreach (ComponentsObject co in report.GetChildComponent<ComponentsObject>(true)) co.Id = Guid.NewGuid().ToString();
+            template.ReportList.Add(report);
+            Common.SetParent(template);
+            return template;
+        }
+
+        // Reads and closes each message box as the user would (a second timer: a tick does not fire again while its own
+        // handler runs).
+        static Timer AnswerBoxes()
+        {
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().GetField("_argument", BindingFlags.NonPublic | BindingFlags.Instance) != null).ToList())
+                {
+                    var message = (Melralia.Common.Windows.Forms.MsgBoxArgument)box.GetType().GetField("_argument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    Console.WriteLine("  message box: {0}: {1}", message.Caption, message.Text.Split('\n')[0].Trim());
+                    box.Close();
+                }
+            };
+            answer.Start();
+            return answer;
         }
 
         // Shows the dialog as the program does, closes it after a moment and tells what it held.

@@ -24,5 +24,16 @@ namespace Tests
             Assert.Contains("알림: 팩스번호(2) 를 입력하시기 바랍니다.", output);
             Assert.Contains("receiver 박수신 fax 02--9999: refused", output);
         }
+
+        [Fact]
+        public void BatchDialogStopsAtTheRefusedSignInAndItsCoversArePreviewed()
+        {
+            string output = DigitalTests.RunExample("005 batch C001");
+            Assert.Contains("batch dialog: 2 documents, '발신 페이지수 : 4장', fax number '', send enabled False", output);
+            Assert.Contains("send: refused", output);
+            Assert.Contains("fax results: none", output);
+            Assert.Contains("cover preview 김수신: 1 page(s)", output);
+            Assert.Contains("cover preview 이수신: 1 page(s)", output);
+        }
     }
 }

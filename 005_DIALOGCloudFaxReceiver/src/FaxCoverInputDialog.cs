@@ -191,7 +191,7 @@ namespace DIALOG.CloudFaxReceiver
         {
             // The template path is resolved against the application base directory, not the
             // current working directory.
-            CoverDrfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"print\kor\SFDC0001.drf");
+            CoverDrfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
             if (!File.Exists(CoverDrfPath))
             {
                 SydaZaMessageBox.Show(string.Format("팩스 표자 양식지 ({0}) 가 존재하지 않습니다.", CoverDrfPath), "알림", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Warning);

@@ -618,7 +618,7 @@ namespace DIALOG.CloudFaxReceiver
 
             try
             {
-                String drfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print\\kor\\SFDC0001.drf");
+                String drfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
                 // A cover is merged only when the radio is checked, the SFDC0001.drf form exists
                 // and CoverData was set by an accepted cover dialog. Otherwise the plain document
                 // is exported even with the radio checked.
@@ -1914,7 +1914,7 @@ namespace DIALOG.CloudFaxReceiver
             try
             {
 
-                String drfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print\\kor\\SFDC0001.drf");
+                String drfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
                 if (this.rdFaxCoverUse.Checked && File.Exists(drfPath) && this.CoverData != null)
                 {
                     // 표지까지 포함

@@ -99,7 +99,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             {
                 // The template path is rebuilt from the application folder on each click. It is
                 // checked before any viewer is created, so a missing file stops here.
-                CoverDrfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"print\kor\SFDC0001.drf");
+                CoverDrfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
 
                 if (!System.IO.File.Exists(CoverDrfPath))
                 {

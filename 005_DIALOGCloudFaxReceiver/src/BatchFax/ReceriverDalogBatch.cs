@@ -1481,7 +1481,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
         {
             try
             {
-                string currentStartupPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"print\kor\SFDC0001.drf");
+                string currentStartupPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
                 string tempPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"BatchFax", "CoverTemp");
                 foreach (FDOCPrintPreview p in FaxParams)
                 {
