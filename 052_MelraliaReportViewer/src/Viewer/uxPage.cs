@@ -337,7 +337,8 @@ namespace Melralia.ReportViewer.Viewer
 				VerticalCenter ? (ReportSize.Height - ReportSize.Height * _componentScale) / 2f : 0f);
 			g.ScaleTransform(_componentScale, _componentScale);
 			List<ComponentsObject> delay = new List<ComponentsObject>();
-			foreach (ComponentsObject component in CompenontsListPerPage[index])
+			// A copy: the first page is shown while the viewer's worker may still add to it.
+			foreach (ComponentsObject component in CompenontsListPerPage[index].ToArray())
 			{
 				if (component.Name == "Annexmark")
 				{
