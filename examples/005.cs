@@ -33,6 +33,8 @@ namespace Examples
     //   send <cno>            the single send dialog opened through ReceiverFactory as the print helper does (test mode:
     //                         no preview handle); two receivers filled and one with an empty fax number, each judged
     //                         by the dialog's own check, whose refusal box is read and closed
+    //   cover                 the single send dialog's cover entry (FaxCoverInputDialog): filled, previewed from
+    //                         print/kor/SFDC0001.drf beside the program (made here with 048's designer), confirmed
     //   batch <cno>           the batch send dialog opened through ReceiverFactory as 054's FaxSender does, for two
     //                         receivers; its sign-in is refused, so it has no fax number and its send check refuses;
     //                         then the receivers' covers (print/kor/SFDC0001.drf beside the program, made here with
@@ -106,6 +108,10 @@ namespace Examples
                         Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
                         Send(api, args[1]);
                         return 0;
+                    case "cover":
+                        Example048.SaveDrf(CoverTemplate(), CoverPath());
+                        Cover();
+                        return 0;
                     case "batch":
                         Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
                         Batch(api, args[1]);
@@ -116,7 +122,7 @@ namespace Examples
             {
                 server.Dispose();
             }
-            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points|send|batch ...");
+            Console.WriteLine("usage: 005 phone|recent|senders|receivers|sender-info|callbacks|remark|points|send|cover|batch ...");
             return 1;
         }
 
@@ -167,9 +173,7 @@ namespace Examples
 
         static void Batch(OneShotAPI api, string cno)
         {
-            string drf = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
-            Directory.CreateDirectory(Path.GetDirectoryName(drf));
-            Console.WriteLine("cover layout: " + Example048.SaveDrf(CoverTemplate(), drf));
+            Console.WriteLine("cover layout: " + Example048.SaveDrf(CoverTemplate(), CoverPath()));
             ReceriverDalogBatch.OneShotAPI = api;
             string[][] receivers = { new[] { "김수신", "0212345678", "01012345678" }, new[] { "이수신", "0317654321", "01098765432" } };
             List<FDOCPrintPreview> faxParams = new List<FDOCPrintPreview>();
@@ -186,7 +190,8 @@ namespace Examples
             timer.Tick += delegate
             {
                 ReceriverDalogBatch dialog = Application.OpenForms.OfType<ReceriverDalogBatch>().FirstOrDefault();
-                if (dialog == null || !dialog.Visible || Application.OpenForms.Count > 1) return;
+                // Read once the dialog is idle (it then makes its hidden cover viewer) and no message box is open.
+                if (dialog == null || !dialog.Visible || Application.OpenForms.Count > 1 || typeof(ReceriverDalogBatch).GetProperty("PreviewControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) == null) return;
                 timer.Stop();
                 Func<string, object> field = name => typeof(ReceriverDalogBatch).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                 Console.WriteLine("batch dialog: {0} documents, '{1}', fax number '{2}', send enabled {3}", dialog.FaxParams.Count, ((Control)field("lblPage")).Text, ((Control)field("lblFaxNumber")).Text, ((Control)field("btnSendFax")).Enabled);
@@ -216,7 +221,29 @@ namespace Examples
             }
             FaxCoverDialogBatch dialog = new FaxCoverDialogBatch { DataSource = covers };
             var grid = (Melralia.Framework.Windows.UI.Containers.FlexGrids.SpFlexGrid)typeof(FaxCoverDialogBatch).GetField("flexCover", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Action[] clicks = covers.Rows.Cast<DataRow>().Select(r => (Action)delegate
+            {
+                grid.Row = grid.Rows.Fixed + covers.Rows.IndexOf(r);
+                typeof(FaxCoverDialogBatch).GetMethod("flexCover_CellButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { grid, new C1.Win.C1FlexGrid.RowColEventArgs(grid.Row, grid.Cols["BT_PREVIEW"].Index) });
+            }).ToArray();
+            PreviewCovers(dialog, () => grid.GetDataRow()["NM_RECEIVER"], clicks);
+            Console.WriteLine("cover dialog '{0}': {1}, {2} covers", dialog.Text, dialog.ShowDialog(), dialog.DataSource.Rows.Count);
+        }
+
+        // The single send dialog's cover entry, filled as ReceriverDalog fills it, previewed and confirmed.
+        static void Cover()
+        {
+            FaxCoverInputDialog dialog = new FaxCoverInputDialog { 제목 = "[거래명세서] 송부의 건", 문서번호 = "FAX-001", 발신자 = "멜랄리아 (홍발신)", 수신자 = "김수신", 총페이지수 = 3, 내용 = "거래명세서를 보내드립니다.", 수신자연락처 = "010-1234-5678", 수신자팩스 = "02-1234-5678", 발신자연락처 = "-02-555-1234", 발신자팩스 = "--" };
+            PreviewCovers(dialog, () => dialog.수신자, () => typeof(FaxCoverInputDialog).GetMethod("btnPreview_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null }));
+            Console.WriteLine("cover dialog '{0}': {1}", dialog.Text, dialog.ShowDialog());
+            foreach (var pair in dialog.StringData) Console.WriteLine("  {0} = {1}", pair.Key, pair.Value);
+        }
+
+        // Presses each preview in turn, reads the cover viewer it opens and closes it, then confirms the dialog (OK).
+        static void PreviewCovers(Form dialog, Func<object> receiver, params Action[] clicks)
+        {
             int next = 0;
+            Melralia.ReportViewer.Viewer.ViewerForm2 shown = null;
             Timer timer = new Timer { Interval = 500 };
             timer.Tick += delegate
             {
@@ -224,16 +251,29 @@ namespace Examples
                 Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Application.OpenForms.OfType<Melralia.ReportViewer.Viewer.ViewerForm2>().FirstOrDefault(v => v.Visible);
                 if (viewer != null)
                 {
-                    Console.WriteLine("cover preview {0}: {1} page(s)", grid.GetDataRow()["NM_RECEIVER"], viewer.GetTotalPage());
+                    // The viewer refuses to close (and to be disposed) while it is still drawing: read once it is done.
+                    if (new[] { "preDrawWorker", "testWorker", "executeVirtualWorker" }.Any(w => ((System.ComponentModel.BackgroundWorker)typeof(Melralia.ReportViewer.Viewer.ViewerForm2).GetField(w, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer)).IsBusy)) return;
+                    if (viewer != shown) Console.WriteLine("cover preview {0}: {1} page(s)", receiver(), (shown = viewer).GetTotalPage());
                     viewer.Close();
+                    if (!viewer.IsDisposed) return;
                 }
-                else if (next > 0 && typeof(FaxCoverDialogBatch).GetField("p", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) != null) return;
-                if (next == covers.Rows.Count) { timer.Stop(); dialog.DialogResult = DialogResult.OK; return; }
-                grid.Row = grid.Rows.Fixed + next++;
-                typeof(FaxCoverDialogBatch).GetMethod("flexCover_CellButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { grid, new C1.Win.C1FlexGrid.RowColEventArgs(grid.Row, grid.Cols["BT_PREVIEW"].Index) });
+                else if (next > 0 && dialog.GetType().GetProperty("PreviewFaxCoverBw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) != null) return;
+                // Finalizers run here, not on their own thread while the next preview loads its layout off the UI thread.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                if (next < clicks.Length) { clicks[next++](); return; }
+                timer.Stop();
+                dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null });
             };
             timer.Start();
-            Console.WriteLine("cover dialog '{0}': {1}, {2} covers", dialog.Text, dialog.ShowDialog(), dialog.DataSource.Rows.Count);
+        }
+
+        // Where the cover dialogs read the layout: print/kor beside the program.
+        static string CoverPath()
+        {
+            string drf = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
+            Directory.CreateDirectory(Path.GetDirectoryName(drf));
+            return drf;
         }
 
         // The fax cover layout: its fields are the parameters the cover dialogs set (SetStringData), each beside its caption.

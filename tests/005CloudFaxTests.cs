@@ -35,5 +35,15 @@ namespace Tests
             Assert.Contains("cover preview 김수신: 1 page(s)", output);
             Assert.Contains("cover preview 이수신: 1 page(s)", output);
         }
+    
+        [Fact]
+        public void CoverEntryIsPreviewedFromTheCoverLayoutAndHandedBack()
+        {
+            string output = DigitalTests.RunExample("005 cover");
+            Assert.Contains("cover preview 김수신: 1 page(s)", output);
+            Assert.Contains("cover dialog '팩스 표지 작성': OK", output);
+            Assert.Contains("TEL_SENDER = 02-555-1234", output);
+            Assert.Contains("MN_TOTALPAGE = 3", output);
+        }
     }
 }
