@@ -19,7 +19,7 @@ using Melralia.ReportDesigner.Components.ReportFrame;
 namespace Examples
 {
     // 005 DIALOG.CloudFaxReceiver (the cloud-fax dialogs; the fax service is the stand-in on 127.0.0.1, whose sign-in
-    // refuses; the single and batch send dialogs wait for 052/055):
+    // refuses):
     //   phone <number>        the number as the dialogs clean it
     //   recent                the recent-receivers file (Config/SmartFaxRecentData.xml beside the program) created
     //   receiver <cno> <name> <mobile 3 parts>   the receiver-info panel (tax-agent mode): filled, kept as the recent
@@ -62,6 +62,10 @@ namespace Examples
                         Console.WriteLine("recent receiver: {0} {1}-{2}-{3}", again.GetCellValue("1:NAME"), again.GetCellValue("1:CEL1"), again.GetCellValue("1:CEL2"), again.GetCellValue("1:CEL3"));
                         return 0;
                     }
+                case "cover":
+                    Example048.SaveDrf(CoverTemplate(), CoverPath());
+                    Cover();
+                    return 0;
                 case "recent":
                     CommonMethods.Create최근송신정보파일();
                     Console.WriteLine(CommonMethods.최근송수신자정보파일 + ": " + new FileInfo(CommonMethods.최근송수신자정보파일).Length + " bytes");
@@ -107,10 +111,6 @@ namespace Examples
                     case "send":
                         Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
                         Send(api, args[1]);
-                        return 0;
-                    case "cover":
-                        Example048.SaveDrf(CoverTemplate(), CoverPath());
-                        Cover();
                         return 0;
                     case "batch":
                         Zalvinor.Quamevel.Helper.QuamevelClientHelper.QuamevelClient = new Zalvinor.Quamevel.Client.QuamevelClient(server.BaseUrl) { ClientId = "smarta", HashKey = "hash1" };
