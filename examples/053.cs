@@ -154,22 +154,35 @@ namespace Examples
                     }
                 case "bill":
                     {
-                        // The login dialog is filled and closed: confirming it would create the SDK by its CLSID, which
-                        // Mono's runtime cannot do (it aborts), so the sign-in itself is not reached here.
+                        // The login dialog is filled and confirmed; the SDK's stand-in refuses the sign-in, the refusal
+                        // is read from its message box, and the login dialog shown again is cancelled.
                         int shown = 0;
                         Timer fill = new Timer { Interval = 700 };
                         fill.Tick += delegate
                         {
                             foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
                             {
+                                if (!form.Visible) continue;
                                 Bill36524Dialog dialog = form as Bill36524Dialog;
-                                if (dialog == null || !dialog.Visible) continue;
-                                shown++;
-                                fill.Stop();
-                                dialog.EBANKID = args[1];
-                                dialog.EBANKPW = args[2];
-                                Console.WriteLine("login dialog shown, filled with {0}/{1}; closed", dialog.EBANKID, new string('*', dialog.EBANKPW.Length));
-                                dialog.DialogResult = DialogResult.Cancel;
+                                if (form is Melralia.Common.Windows.Forms.SpMsgBoxBase)
+                                {
+                                    Console.WriteLine("message: " + ((Melralia.Common.Windows.Forms.MsgBoxLabel)form.Controls["labelText"]).Message);
+                                    form.DialogResult = DialogResult.OK;
+                                }
+                                else if (dialog != null && ++shown == 1)
+                                {
+                                    dialog.EBANKID = args[1];
+                                    dialog.EBANKPW = args[2];
+                                    Console.WriteLine("login dialog shown, filled with {0}/{1}; confirmed", dialog.EBANKID, new string('*', dialog.EBANKPW.Length));
+                                    dialog.DialogResult = DialogResult.OK;
+                                }
+                                else if (dialog != null)
+                                {
+                                    Console.WriteLine("login dialog shown again with " + dialog.EBANKID + "; cancelled");
+                                    dialog.DialogResult = DialogResult.Cancel;
+                                    fill.Stop();
+                                }
+                                else continue;
                                 break;
                             }
                         };

@@ -114,5 +114,14 @@ namespace Tests
             Assert.Equal("07", Util.GetPadTextZero2(box));
             Assert.True(Util.IsEmpty(new TextBox()));
         }
+
+        [Fact]
+        public void EBankSignInRefusedByTheServiceAsksForTheLoginAgain()
+        {
+            string output = DigitalTests.RunExample("053 bill ebank01 pw1234");
+            Assert.Contains("message: Bill36524에 등록되지 않은 아이디이거나 비밀번호가 일치하지 않습니다.", output);
+            Assert.Contains("login dialog shown again with ebank01", output);
+            Assert.Contains("login: False", output);
+        }
     }
 }

@@ -291,7 +291,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
             bar.Show(string.Format(isAuto ? "Bill36524 자동 로그인 중 입니다.\nID : {0}" : "Bill36524 로그인 중 입니다.\nID : {0}", sID));
             try
             {
-                DzDataRow subData     = (DzDataRow) (Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("844211A4-CDFA-4A91-A79C-90BB41456F4D"))));
+                DzDataRow subData     = new DzDataRow(); // the SDK's row coclass 844211A4-CDFA-4A91-A79C-90BB41456F4D
                 
                 subData.AddNew("ID"    , sID);
                 subData.AddNew("PASSWD", sPW);
@@ -485,7 +485,9 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
         {
             if (_axDzBill365Api == null)
             {
-                _axDzBill365Api = (DZEBANKSDKLib.DzBill365Api)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2BA1026D-45FF-42E6-8471-925D01137DBB")));
+                // Created through the SDK's own type (the coclass 2BA1026D-45FF-42E6-8471-925D01137DBB): Mono has no COM
+                // activation by CLSID, and the SDK's stand-in is reached the same way.
+                _axDzBill365Api = new DZEBANKSDKLib.DzBill365Api();
                 /* S - 초기 설정 */
                 _axDzBill365Api.EnableTrayIcon = 0;                     /* API 가 사용하는 TrayIcon 표시 여부 */
                 _axDzBill365Api.EnableUnique_NO_SENDER_PK = 1;
