@@ -40,8 +40,9 @@ namespace Examples
 
         /// <summary>
         /// The factory's first call warms up by building a controller and its dialog on a thread of its own.
-        /// The program calls it at start, long before a screen prints; Mono's WinForms and printer list are
-        /// not safe to use from two threads at once, so the host waits for the warm-up's closing trace line.
+        /// The program calls it at start, long before a screen prints. Mono's libgdiplus measures text unsafely
+        /// from two threads (a dialog built on both at once crashed in pango or hung), so the host waits for
+        /// the warm-up's closing trace line.
         /// </summary>
         public static IFactory WarmUpFactory()
         {
