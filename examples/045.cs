@@ -22,7 +22,9 @@ namespace Examples
             Directory.CreateDirectory(outDir);
             string json = args.Length > 1 ? File.ReadAllText(args[1])
                 : "[{\"Code\":\"20261214-01\",\"Name\":\"사무용품 공급가액\",\"Amount\":50000},{\"Code\":\"20261214-02\",\"Name\":\"부가세\",\"Amount\":5000}]";
+            // print/kor of the program's folder holds the invoice layouts alone: other examples' layouts are taken out first.
             string layouts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor");
+            if (Directory.Exists(layouts)) Directory.Delete(layouts, true);
             Directory.CreateDirectory(layouts);
             for (int i = 1; i <= 2; i++)
             {
