@@ -206,7 +206,8 @@ namespace Melralia.Windows.Print.Dialog.Data
             else
             {
                 System.Drawing.Printing.PrinterSettings ps = new System.Drawing.Printing.PrinterSettings();
-                ps.PrinterName = printerName;
+                // A layout with no printer chosen yet lists the default printer's papers.
+                if (!string.IsNullOrEmpty(printerName)) ps.PrinterName = printerName;
                 defaultPaper = ps.DefaultPageSettings.PaperSize;
                 List<PaperSize> installed = new List<PaperSize>();
                 foreach (PaperSize p in ps.PaperSizes) installed.Add(p);
