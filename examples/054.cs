@@ -56,8 +56,10 @@ namespace Examples
         }
 
         /// <summary>The payroll statement layout (SACL0129) from the forms and columns the print API gives.</summary>
-        public static BaseParameter LayoutJob(string serverUrl)
+        public static BaseParameter LayoutJob(string serverUrl, string proc = PrintExtension.SACL0129, string indexes = null)
         {
+            JObject apiParams = new JObject { ["ym_insa"] = "202612" };
+            if (indexes != null) apiParams["sq_indexs"] = indexes;
             return new BaseParameter
             {
                 CNO = Example007.Cno,
@@ -65,8 +67,8 @@ namespace Examples
                 HASHVAL = Hash,
                 ExProcInfo = new JObject
                 {
-                    ["PROC"] = PrintExtension.SACL0129,
-                    ["BASE_PARAM"] = new JObject { ["API"] = serverUrl + "smarta/sacl0129/layout/", ["APIParams"] = new JObject { ["ym_insa"] = "202612" } }
+                    ["PROC"] = proc,
+                    ["BASE_PARAM"] = new JObject { ["API"] = serverUrl + "smarta/sacl0129/layout/", ["APIParams"] = apiParams }
                 }
             };
         }
@@ -142,6 +144,10 @@ namespace Examples
                 Console.WriteLine("== layout job: " + new PrintExtension().Run(LayoutJob(server.BaseUrl)));
                 string drf = Path.Combine(layouts, "SACL0122_1.drf");
                 Console.WriteLine("   " + drf + ": " + new FileInfo(drf).Length + " bytes");
+                // The e-book variant: one layout file a form index.
+                Console.WriteLine("== e-book layout job: " + new PrintExtension().Run(LayoutJob(server.BaseUrl, PrintExtension.SACL0129_EBOOK, "2,3")));
+                foreach (string index in new[] { "2", "3" })
+                    Console.WriteLine("   SACL0122_" + index + ".drf: " + new FileInfo(Path.Combine(layouts, "SACL0122_" + index + ".drf")).Length + " bytes");
 
                 object code = new PrintExtension().Run(MailJob(server.BaseUrl, args.Length > 0 && args[0] == "multipart"));
                 Console.WriteLine("== mail job: " + code);

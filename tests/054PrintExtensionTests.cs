@@ -23,6 +23,17 @@ namespace Tests
         }
 
         [Fact]
+        public void LayoutJobsWriteOneLayoutAndOneAFormIndex()
+        {
+            string output = DigitalTests.RunExample("054");
+            Assert.Contains("== layout job: True", output);
+            Assert.Contains("== e-book layout job: True", output);
+            Assert.Matches(@"SACL0122_1\.drf: [1-9]\d* bytes", output);
+            Assert.Matches(@"SACL0122_2\.drf: [1-9]\d* bytes", output);
+            Assert.Matches(@"SACL0122_3\.drf: [1-9]\d* bytes", output);
+        }
+
+        [Fact]
         public void MultipartMailApiGetsTheFilesAsParts()
         {
             Assert.Equal(200, new PrintExtension().Run(Example054.MailJob(server.BaseUrl, true)));
