@@ -139,7 +139,7 @@ namespace Examples
                     case "qr": return Qr(server);
                     case "yellow": return Yellow(server);
                 }
-                string layouts = Path.Combine(System.Windows.Forms.Application.StartupPath, "Print", "kor");
+                string layouts = Path.Combine(System.Windows.Forms.Application.StartupPath, "print", "kor");
                 Directory.CreateDirectory(layouts);
                 Console.WriteLine("== layout job: " + new PrintExtension().Run(LayoutJob(server.BaseUrl)));
                 string drf = Path.Combine(layouts, "SACL0122_1.drf");

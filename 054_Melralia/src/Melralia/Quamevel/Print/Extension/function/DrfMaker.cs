@@ -45,7 +45,7 @@ namespace Melralia.Quamevel.Print.Extension.function
             // When parsing fails, apiResJO stays null, so page division falls back to true.
             bool isPageDivide = Util.GetJObjectBoolean(apiResJO, "PAGE_DIVIDE", true);
             _rdfs[0] = new DRF();
-            _rdfs[0].FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, "Print", "kor", "SACL0122_1.drf");
+            _rdfs[0].FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, "print", "kor", "SACL0122_1.drf");
             _rdfs[0].PageDivide = isPageDivide;
             // If the reply has no main or descript part, one blank page is still added so that
             // Make always writes a layout file.
@@ -243,7 +243,7 @@ namespace Melralia.Quamevel.Print.Extension.function
                 // The single slot is replaced on each pass, so Make must run before the next index
                 // begins.
                 _rdfs[0] = new DRF();
-                _rdfs[0].FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, "Print", "kor", string.Format("SACL0122_{0}.drf", drfIndex));
+                _rdfs[0].FileName = Path.Combine(System.Windows.Forms.Application.StartupPath, "print", "kor", string.Format("SACL0122_{0}.drf", drfIndex));
                 _rdfs[0].PageDivide = isPageDivide;
                 if (apiResJO != null && mainObj != null && descriptObj != null)
                 {
