@@ -153,9 +153,8 @@ namespace DevExpress.XtraPrinting.Export.Pdf
             public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
             {
                 string style = ":lang=ko" + (bold ? ":bold" : "") + (italic ? ":italic" : "");
-                string file = FontConfig("fc-list", "-q \"" + familyName + style + "\"", out int missing) != null && missing == 0
-                    ? FontConfig("fc-match", "-f %{file} \"" + familyName + style + "\"", out missing)
-                    : FontConfig("fc-match", "-f %{file} \"" + style + "\"", out missing);
+                FontConfig("fc-list", "-q \"" + familyName + style + "\"", out int missing);
+                string file = FontConfig("fc-match", "-f %{file} \"" + (missing == 0 ? familyName : "") + style + "\"", out missing);
                 return File.Exists(file) ? new FontResolverInfo(file) : null;
             }
 
