@@ -76,6 +76,8 @@ namespace Examples
                 if (what == "schedule" || what == "all")
                 {
                     Example007.Print("Get_미상각자산조정명세서_유형고정_정률법", screen.Get_미상각자산조정명세서_유형고정_정률법(cno, P()));
+                    Example007.Print("Get_미상각자산조정명세서_유형고정_정액법", screen.Get_미상각자산조정명세서_유형고정_정액법(cno, P()));
+                    Example007.Print("Get_성실용감가상각조정명세서_미상각분_정액법", screen.Get_성실용감가상각조정명세서_미상각분_정액법(cno, P()));
                 }
                 if (what == "codehelp" || what == "all")
                 {

@@ -25,9 +25,9 @@ namespace Examples
                     return read != null && read.Text == text ? 0 : 1;
                 }
             }
-            catch (ArgumentException e)
+            catch (Exception e)
             {
-                Console.WriteLine("refused: " + e.Message);
+                Console.WriteLine("refused ({0}): {1}", e.GetType().Name, e.Message);
                 return 2;
             }
         }

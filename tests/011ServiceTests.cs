@@ -39,6 +39,16 @@ namespace Tests
         }
 
         [Fact]
+        public void StraightLineSchedulesComputedFromAssets()
+        {
+            DataTable t = screen.Get_미상각자산조정명세서_유형고정_정액법(Cno, P());
+            Assert.Equal("000102", (string)t.Rows.Cast<DataRow>().Single()["CD_FIXAST"]);
+            Assert.Equal(3000000m, t.Rows[0]["MN_FTDEPSUM"]);
+            t = screen.Get_성실용감가상각조정명세서_미상각분_정액법(Cno, P());
+            Assert.Equal(new[] { "000101", "000102", "000104" }, t.Rows.Cast<DataRow>().Select(r => (string)r["CD_FIXAST"]));
+        }
+
+        [Fact]
         public void CodeHelpAndSessionList()
         {
             Assert.Equal(2, screen.GetCodeHelpTrade(Cno, P()).Rows.Count);

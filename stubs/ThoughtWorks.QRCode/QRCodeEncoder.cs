@@ -39,13 +39,13 @@ namespace ThoughtWorks.QRCode.Codec
         /// </summary>
         public Bitmap Encode(string content, Encoding encoding)
         {
-            if (string.IsNullOrEmpty(content)) throw new ArgumentException("empty content", "content");
+            if (string.IsNullOrEmpty(content)) throw new QRCodeEncoderException("empty content");
             foreach (char c in content)
             {
                 if (QRCodeEncodeMode == ENCODING_TYPE.NUMERIC && (c < '0' || c > '9'))
-                    throw new ArgumentException("not numeric: " + content, "content");
+                    throw new QRCodeEncoderException("not numeric: " + content);
                 if (QRCodeEncodeMode == ENCODING_TYPE.ALPHA_NUMERIC && AlphaNumericChars.IndexOf(c) < 0)
-                    throw new ArgumentException("not alphanumeric: " + content, "content");
+                    throw new QRCodeEncoderException("not alphanumeric: " + content);
             }
             QrCodeEncodingOptions options = new QrCodeEncodingOptions { Margin = 0, CharacterSet = encoding.WebName };
             BitMatrix matrix = new QRCodeWriter().encode(content, BarcodeFormat.QR_CODE, 0, 0, options.Hints);
