@@ -142,7 +142,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <returns>Object값 리턴한다</returns>
         public object ComputeMinValue(string colname, string expression)
         {
-            return string.Empty;
+            return ComputeByTable("MIN", colname, expression);
         }
         #endregion
 
@@ -155,7 +155,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <returns>Object값 리턴한다</returns>
         public object ComputeMaxValue(string colname, string expression)
         {
-            return string.Empty;
+            return ComputeByTable("MAX", colname, expression);
         }
         #endregion
 
@@ -168,7 +168,34 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <returns>Object값 리턴한다</returns>
         public object ComputeAverage(string colname, string expression)
         {
-            return string.Empty;
+            // SUM over COUNT in decimal: DataTable's AVG would cut an integer column's average to an integer.
+            // A sum that is a number means at least one value matched, so COUNT is above 0.
+            object sum = ComputeByTable("SUM", colname, expression);
+            return sum is string ? sum : Convert.ToDecimal(sum) / (int)ComputeByTable("COUNT", colname, expression);
+        }
+        #endregion
+
+        #region function - ComputeByTable
+        /// <summary>
+        /// DataTable.Compute로 특정 칼럼의 집계(MIN, MAX, SUM, COUNT)를 행 조건 식에 맞는 행으로 구합니다.
+        /// 맞는 값이 없거나 칼럼형이 집계를 받지 않으면 빈 문자열입니다.
+        /// </summary>
+        private object ComputeByTable(string function, string colname, string expression)
+        {
+            DataTable dt = ((C1.Win.C1FlexGrid.C1FlexGridBase)Footer.Grid).DataSource as DataTable;
+
+            if (dt == null || !dt.Columns.Contains(colname))
+                return string.Empty;
+
+            try
+            {
+                object result = dt.Compute(string.Format("{0}([{1}])", function, colname), expression);
+                return result == null || result == DBNull.Value ? string.Empty : result;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
         #endregion
 
