@@ -1222,6 +1222,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 			// fill.
 			this.m_gridControl.m_customHeaderBackColor1 = c;
 			this.m_gridControl.m_customHeaderBackColor2 = c;
+			this.m_gridControl.Theme = SpGridThemeEnum.Custom;
 		}
 
 		public void DrawCell(int row, int col)

@@ -419,6 +419,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     m_HeaderBackColor1 = SpGridColors.ColumnHeaderCustomColor1;
                     m_HeaderBackColor2 = SpGridColors.ColumnHeaderCustomColor2;
                     break;
+                case SpGridThemeEnum.Custom:
+                    m_HeaderBackColor1 = m_customHeaderBackColor1;
+                    m_HeaderBackColor2 = m_customHeaderBackColor2;
+                    break;
                 default:
                     m_HeaderBackColor1 = SpGridColors.ColumnHeaderBackColor1;
                     m_HeaderBackColor2 = SpGridColors.ColumnHeaderBackColor2;
