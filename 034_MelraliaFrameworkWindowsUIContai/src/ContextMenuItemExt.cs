@@ -20,7 +20,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         /// <summary>
         /// The items array passed to CreateContextMenuItem must hold at least this many entries,
-        /// because fixed slots 2 to 7 are indexed directly.
+        /// because fixed slots 1 to 7 are indexed directly.
         /// </summary>
         internal const int DEFAULT_ITEM_COUNT = 8;
         private SpFlexGrid m_grid = null;
@@ -108,6 +108,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             //  찾기
             if (this.m_grid.UseContextMenuWithFind)
                 this.CreateContextMenuItemFind(menu, items[5]);
+
+            //  셀 확대 보기
+            this.CreateContextMenuItemZoom(menu, items[1]);
 
             //  조세법전
             if (this.m_grid.UseLink)
@@ -220,6 +223,11 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         private void CreateContextMenuItemZoom(ContextMenuStrip menu, ToolStripMenuItem parent)
         {
+            // 부모 생성..
+            parent.Name = "mnuZoom";
+            parent.Text = "셀 확대 보기";
+            parent.Click += new EventHandler(this.m_grid.OnContextMenuClick);
+            menu.Items.Add(parent);
         }
 
         private void CreateContextMenuItemSort(ContextMenuStrip menu, ToolStripMenuItem parent)
