@@ -10,19 +10,27 @@ namespace Melralia.Fuzzy.Windows.Drawing
     {
         public static Color GetBackColor(SpGridItemEnum item)
         {
-            // 코드 안의 색 이름(G_FLUOR_GREEN, CheckPenYellow, dOrange)은 그 색이다.
+            // 열거형 설명이 이름 붙인 색 (039 SpGridItemEnum.cs)
+            switch (item)
+            {
+                case SpGridItemEnum.G_ERROR: return Color.Red;
+                case SpGridItemEnum.G_DISABLE: return SystemColors.Control;
+                case SpGridItemEnum.G_DEPTH1: return Color.SkyBlue;
+                case SpGridItemEnum.G_DEPTH2: return Color.Olive;
+                case SpGridItemEnum.G_DEPTH3: return Color.Gold;
+                case SpGridItemEnum.G_TY_MTH1: return Color.Yellow;
+                case SpGridItemEnum.G_TY_MTH2: return Color.Orange;
+                case SpGridItemEnum.G_TY_MTH3: return Color.Pink;
+                case SpGridItemEnum.G_HEADER_SEARCH: return Color.FromArgb(0, 123, 167); // Cerulean
+                case SpGridItemEnum.G_HEADER_SORT: return Color.Purple;
+                case SpGridItemEnum.G_HEADER_EXTRA: return Color.Orange;
+                case SpGridItemEnum.G_FLUOR_GREEN: return Color.Lime;
+            }
+            // 코드 안의 색 이름(G_FLUOR_YELLOW, CheckPenGreen, dOrange)은 그 색이다.
             string name = item.ToString().Replace("_", "");
             foreach (string color in new string[] { "Green", "Yellow", "Orange" })
                 if (name.IndexOf(color, StringComparison.OrdinalIgnoreCase) >= 0) return Color.FromName(color);
-            switch (item)
-            {
-                case SpGridItemEnum.G_ERROR: return Color.MistyRose;
-                case SpGridItemEnum.G_DISABLE: return SystemColors.Control;
-                case SpGridItemEnum.G_HEADER_SEARCH:
-                case SpGridItemEnum.G_HEADER_SORT:
-                case SpGridItemEnum.G_HEADER_EXTRA: return SystemColors.Control;
-                default: return SystemColors.Window;
-            }
+            return SystemColors.Window;
         }
     }
 }
