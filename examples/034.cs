@@ -20,9 +20,10 @@ namespace Examples
 {
     // 034: the business data grid SpFlexGrid on a DataTable. Examples.exe 034 [outdir] [holdSeconds]
     // Opens a window (the host form gives the grid its workspace context) and runs each job of the grid:
-    // edit/add/remove with row states, a code-help lookup, checked rows, footer sum and subtotal rows,
-    // sort and find, CSV and .xlsx export through the grid's own right-click menu (the host answers
-    // the file and question dialogs), and a column layout saved on resize and loaded by a new grid.
+    // edit/add/remove with row states, a code-help lookup, checked rows, footer sum, average, maximum and
+    // minimum, subtotal rows, a header colour, sort and find, CSV and .xlsx export and cell zoom through the
+    // grid's own right-click menu (the host answers the file and question dialogs), and a column layout
+    // saved on resize and loaded by a new grid.
     public static class Example034
     {
         public static int Run(string[] args)
@@ -117,12 +118,19 @@ namespace Examples
             Console.WriteLine("[data] bound {0} rows; subtotal rows by DEPT over AMT:", grid.Rows.Count - grid.Rows.Fixed);
             Print(grid);
 
-            // footer sum
+            // footer sum, average, maximum and minimum (the last three over DEPT D1 only), header colour
             SpFooter footer = grid.SpFooter;
-            footer.SetData(0, grid.Cols["ITEM"].Index, "합계");
-            footer.SetCompute(0, "AMT", SpCalcEnum.Sum, "");
-            footer.UpdateCalculate();
-            Console.WriteLine("[footer] sum of AMT = {0} (table sum {1})", footer.GetData(0, grid.Cols["AMT"].Index), ((DataTable)grid.DataSource).Compute("SUM(AMT)", ""));
+            footer.RowCount = 4;
+            string[] labels = { "합계", "평균 D1", "최대 D1", "최소 D1" };
+            SpCalcEnum[] calcs = { SpCalcEnum.Sum, SpCalcEnum.AVG, SpCalcEnum.Max, SpCalcEnum.Min };
+            for (int i = 0; i < 4; i++)
+            {
+                footer.SetData(i, grid.Cols["ITEM"].Index, labels[i]);
+                footer.SetCompute(i, "AMT", calcs[i], i == 0 ? "" : "DEPT = 'D1'");
+                Console.WriteLine("[footer] {0} of AMT = {1}", calcs[i], footer.GetData(i, grid.Cols["AMT"].Index));
+            }
+            Console.WriteLine("[footer] table sum {0}", ((DataTable)grid.DataSource).Compute("SUM(AMT)", ""));
+            grid.SetHeaderColor(Color.SteelBlue);
             DataTable withTotals = grid.GetDataSourceWithSubTotal();
             Console.WriteLine("[subtotal] DataTable with subtotal rows: {0} rows", withTotals.Rows.Count);
 
@@ -201,6 +209,9 @@ namespace Examples
             grid.ActivateToolTip += delegate (object s, SpActivateToolTipEventArgs e) { Console.WriteLine("[tooltip] ActivateToolTip row {0} col {1}: '{2}'", e.Row, e.Col, e.Text); };
             Rectangle memoCell = grid.InnerGridControl.GetCellRect(FindDataRow(grid, "fee2"), grid.Cols["MEMO"].Index, false);
             Mouse(grid.InnerGridControl, "OnMouseMove", MouseButtons.None, memoCell.X + 5, memoCell.Y + 5);
+            // cell zoom from the right-click menu, on the cell under the pointer
+            ClickMenu(grid, "mnuZoom", null);
+            foreach (Form f in Application.OpenForms.Cast()) if (f is ZoomCell) Console.WriteLine("[zoom] '{0}' shows '{1}'", f.Text, ((ZoomCell)f).ZoomText);
 
             // debug window: Ctrl+Alt on the grid opens it (closed again by the host)
             Answering(delegate

@@ -150,6 +150,38 @@ namespace Tests
         }
 
         [Fact]
+        public void FooterAverageMaximumAndMinimumFollowTheRowFilter()
+        {
+            WithGrid((form, grid) =>
+            {
+                int amt = grid.Cols["AMT"].Index;
+                grid.SpFooter.RowCount = 3;
+                grid.SpFooter.SetCompute(0, "AMT", SpCalcEnum.AVG, "DEPT = 'D2'");
+                grid.SpFooter.SetCompute(1, "AMT", SpCalcEnum.Max, "DEPT = 'D2'");
+                grid.SpFooter.SetCompute(2, "AMT", SpCalcEnum.Min, "");
+                Assert.Equal(45m, grid.SpFooter.GetData(0, amt));
+                Assert.Equal(70m, grid.SpFooter.GetData(1, amt));
+                Assert.Equal(20m, grid.SpFooter.GetData(2, amt));
+            }, grid => grid.ShowFooter = true);
+        }
+
+        [Fact]
+        public void SetHeaderColorPaintsTheColumnHeaders()
+        {
+            WithGrid((form, grid) =>
+            {
+                grid.SetHeaderColor(System.Drawing.Color.Red);
+                SpFlexGridControlBase inner = grid.InnerGridControl;
+                System.Drawing.Rectangle head = inner.GetCellRect(0, grid.Cols["AMT"].Index, false);
+                using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(inner.Width, inner.Height))
+                {
+                    inner.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, inner.Width, inner.Height));
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), shot.GetPixel(head.Left + 3, head.Top + 2).ToArgb());
+                }
+            });
+        }
+
+        [Fact]
         public void SortOrdersRowsAndFindMovesToTheMatch()
         {
             WithGrid((form, grid) =>

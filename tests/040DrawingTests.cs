@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using Melralia.Fuzzy.Windows.Drawing;
 using Xunit;
 
@@ -35,7 +36,8 @@ namespace Tests
         {
             Assert.Equal(Color.Yellow, SpGridDesigns.GetBackColor(SpGridItemEnum.G_FLUOR_YELLOW));
             Assert.Equal(Color.Orange, SpGridDesigns.GetBackColor(SpGridItemEnum.CheckPenOrange2));
-            Assert.Equal(SystemColors.Window, SpGridDesigns.GetBackColor(SpGridItemEnum.G_DEPTH1));
+            Assert.Equal(new[] { Color.SkyBlue, Color.Olive, Color.Gold, Color.Pink, Color.Purple },
+                new[] { SpGridItemEnum.G_DEPTH1, SpGridItemEnum.G_DEPTH2, SpGridItemEnum.G_DEPTH3, SpGridItemEnum.G_TY_MTH3, SpGridItemEnum.G_HEADER_SORT }.Select(SpGridDesigns.GetBackColor));
         }
     }
 }
