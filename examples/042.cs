@@ -19,7 +19,8 @@ namespace Examples
     //   Examples.exe 042 [sqlite|mysql] [seconds] [tour|jobs]
     // sqlite (default): a database file under the temp folder; mysql: the MariaDB on 127.0.0.1 (database/user/password fuzzy042).
     // tour: the first menu is a dialog holding 042's controls and the helpers' results instead.
-    // jobs: the screen's ID-number masking switch, its progress window and splash bar, and a date picked on the calendar.
+    // jobs: the screen floating on its own, with the ID-number masking switch, its progress window and splash bar, a message
+    // shown by its resource ID, and a date picked on the calendar.
     public static class Example042
     {
         static IWorkspaceContext context;
@@ -49,6 +50,8 @@ namespace Examples
             context = wc;
             FuzzyFramework.Workspace = new Workspace(wc);
             FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+            // The vendor's message plug-in, loaded by name and handed in: messages shown by their resource ID come from it.
+            FuzzyFramework.GlobalObjects["Object.MessageResources"] = FuzzyFramework.Loader.BusinessObjectLoader.LoadDirectly(null, "Object.Resources.MessageResources", wc, "Object.Resources.dll");
 
             // The company's accounts, written through the framework's own command.
             DzDirectCommand command = new DzDirectCommand(wc);
@@ -77,7 +80,7 @@ namespace Examples
                 jobsContext.Business.ModuleID = "FA";
                 jobsContext.Business.BusinessID = "FA0001";
                 Jobs042 jobs = (Jobs042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Examples.Jobs042", jobsContext, "Examples.exe").SystemForm;
-                jobs.Show();
+                jobs.SydaZaFormShow();
                 jobs.Run(seconds);
                 jobs.Close();
                 return 0;
@@ -209,6 +212,8 @@ namespace Examples
     public class Jobs042 : SydaZaForm
     {
         readonly Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor date = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor { Text = "20260315", Location = new System.Drawing.Point(20, 120), Width = 120 };
+        // Its caption comes from the message resources by its text key.
+        readonly Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel account = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel { TextKey = "COMM_06_0001", Location = new System.Drawing.Point(20, 150), Width = 120 };
         Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip menu;
 
         public Jobs042()
@@ -217,6 +222,7 @@ namespace Examples
             Size = new System.Drawing.Size(700, 420);
             AllowDescription = true;
             Controls.Add(date);
+            Controls.Add(account);
         }
 
         protected override bool OnSetContextMenuItem(Melralia.Fuzzy.Windows.UI.UIElements.SydaZaContextMenuStrip menu, Control actionControl) { this.menu = menu; return true; }
@@ -258,6 +264,17 @@ namespace Examples
             SplashWindowMessage("계정 조회 중입니다.");
             Pause(ms);
             SplashWindowClose();
+
+            // A question by its resource ID, answered Yes after a pause.
+            Timer answer = new Timer { Interval = ms };
+            answer.Tick += delegate
+            {
+                answer.Stop();
+                foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; break; }
+            };
+            answer.Start();
+            Console.WriteLine("label " + account.TextKey + ": " + account.Text);
+            Console.WriteLine("COMM_02_0001: " + SydaZaMessageBox.ShowMessageItem("COMM_02_0001", null, SydaZaMessageBoxButtons.YesNo));
 
             // A date picked on the one-month calendar under the editor; the pop-up is closed as Apply would.
             Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCalendar calendar = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaCalendar { SelectCtrl = date };

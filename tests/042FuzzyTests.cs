@@ -215,6 +215,13 @@ namespace Tests
         }
     }
 
+    // A screen with a caption keyed to the message resources.
+    public class KeyedScreen042 : Screen042
+    {
+        public readonly Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel Caption = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaLabel { TextKey = "COMM_06_0001" };
+        public KeyedScreen042() { Controls.Add(Caption); }
+    }
+
     public class Dialog042 : SydaZaDialog
     {
         public object Count() { return ExecuteScalar(DatabaseTypeEnum.Business, "SELECT COUNT(*) FROM FTA_ACCOUNT", new object[0]); }
@@ -305,6 +312,57 @@ namespace Tests
             };
             press.Start();
             Assert.Equal(DialogResult.No, SydaZaMessageBox.Show("계속할까요?", "확인", SydaZaMessageBoxButtons.YesNo));
+        }
+
+        static List<string> Texts(Control control, List<string> texts)
+        {
+            texts.Add(control is Melralia.Common.Windows.Forms.MsgBoxLabel ? ((Melralia.Common.Windows.Forms.MsgBoxLabel)control).Text : control.Text);
+            foreach (Control c in control.Controls) Texts(c, texts);
+            return texts;
+        }
+
+        [Fact]
+        public void MessageByIdComesFromTheMessagePlugin()
+        {
+            KeyedScreen042 screen = (KeyedScreen042)Load(Fuzzy042.Workspace(), "Tests.KeyedScreen042");
+            try
+            {
+                Assert.Equal("계정", screen.Caption.Text);
+                // The host hands the same plug-in in for messages shown by their ID.
+                FuzzyFramework.GlobalObjects["Object.MessageResources"] = screen.MessageResources;
+                List<string> shown = null;
+                Timer press = new Timer { Interval = 300 };
+                press.Tick += delegate
+                {
+                    press.Stop();
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal) { shown = Texts(f, new List<string>()); f.DialogResult = DialogResult.No; break; }
+                };
+                press.Start();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.No, SydaZaMessageBox.ShowMessageItem("COMM_02_0001", null, SydaZaMessageBoxButtons.YesNo));
+                Assert.Contains("변경된 내용을 저장하시겠습니까?", string.Join("|", shown));
+            }
+            finally { screen.Close(); }
+        }
+
+        [Fact]
+        public void FloatingScreenOpensWithItsTitleBarAndToolbar()
+        {
+            FuzzyFramework.GlobalObjects["가상메뉴실행"] = "false";
+            Screen042 screen = (Screen042)FuzzyFramework.Loader.BusinessFormLoader.LoadDirectly(null, "Tests.Screen042", Fuzzy042.Workspace(), "Tests.dll").SystemForm;
+            try
+            {
+                screen.SydaZaFormShow();
+                Assert.False(screen.Attach);
+                // The window buttons, help and the six toolbar buttons, each with its picture.
+                int pictures = 0;
+                Action<Control> count = null;
+                count = c => { if (c is PictureBox && ((PictureBox)c).Image != null) pictures++; foreach (Control x in c.Controls) count(x); };
+                count(screen);
+                Assert.True(pictures >= 10, pictures + " pictures");
+            }
+            finally { screen.Close(); }
         }
 
         [Fact]

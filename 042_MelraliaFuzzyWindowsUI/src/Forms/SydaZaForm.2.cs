@@ -827,10 +827,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
         private Image ImageManager(IMAGELLIST name)
         {
-            // This always returns null, so every panel built in InitializePanel gets no background
-            // image.
-            Image image = null;
-            return image;
+            // The skin's pictures are not in the tree: every name gets a blank 16x16 placeholder, as 040's
+            // MelraliaGraphics gives for its images.
+            return new Bitmap(16, 16);
         }
 
         private void InitializePanel()
