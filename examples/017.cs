@@ -1,24 +1,28 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Melralia.BravoVex.SmartA.ExpansionPack;
 using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
 using Melralia.BravoVex.SmartA.ExpansionPack.Objects;
+using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
 using Melralia.Interface.Business;
 using Melralia.Interface.Data;
 
 namespace Examples
 {
-    // Part 017 (SmartA add-on, second half): Examples.exe 017 [seconds]
+    // Part 017 (SmartA add-on, second half): Examples.exe 017 [seconds|fax]
     // Opens a SmartA screen on a workspace (SQLite company database under the temp folder). The screen loads its business
     // layer FORM.SAPP0080.Logics.BusinessProcessLayer (below, the business DLL's part) and writes and reads rows through
     // DataProvider for the company database (회사) and the VAT-closing file (부가세마감, straight to the SDB stand-in);
     // then the key-lock exception check, which reads the licence certificate.
+    // fax: a fax sent for preview and its result asked for, signed in to the cloud stand-in on 127.0.0.1 (its fax calls refuse).
     public static class Example017
     {
         public static int Run(string[] args)
         {
+            if (args.Length > 0 && args[0] == "fax") return Fax();
             int seconds = args.Length > 0 ? int.Parse(args[0]) : 1;
             Environment.SetEnvironmentVariable("DZDB_SERVER_ROOT", Path.Combine(Path.GetTempPath(), "sdb-017-" + Guid.NewGuid().ToString("N").Substring(0, 8)));
             Example016.Workspace("KL-2026-0001");
@@ -47,6 +51,48 @@ namespace Examples
             screen.FormClosed += (s, e) => Application.ExitThread();
             Application.Run();
             return rows > 0 ? 0 : 1;
+        }
+
+        /// <summary>The fax job as the send dialog calls it: the XML request is written, encrypted and posted.</summary>
+        static int Fax()
+        {
+            using (Example007.Connect(new string[0])) // the cloud stand-in, signed in
+            {
+                Example016.Workspace("KL-2026-0001");
+                OneShotAPI api = new OneShotAPI { _CNO = Example007.Cno };
+                api.InitializeSessionInfo(Example007.ClientId, Example007.AccessToken, Example007.HashKey);
+
+                string tif = Path.Combine(Path.GetTempPath(), "fax017.tif");
+                new System.Drawing.Bitmap(64, 64).Save(tif, System.Drawing.Imaging.ImageFormat.Tiff);
+                FDOCPrintPreview fax = PreviewFax();
+                Console.WriteLine("send for preview: {0}", api.SendFaxForPreview(Example007.Cno, tif, fax));
+                Console.WriteLine("  {0}", LastTrace("SendFaxForPreview"));
+
+                FSDOCFaxResult query = new FSDOCFaxResult();
+                query.FSInfo.FaxInfo.Add(new FaxInfoResult(new FaxRequestList(DateTime.Now.ToString("yyyyMM"), fax.FSInfo.SmartFaxKey)));
+                string xml;
+                Console.WriteLine("fax result: {0} '{1}'", api.GetFaxResult(query, out xml), xml);
+                Console.WriteLine("  {0}", LastTrace("GetFaxResult"));
+            }
+            return 0;
+        }
+
+        /// <summary>A fax to one receiver with the fields the send dialog fills.</summary>
+        public static FDOCPrintPreview PreviewFax()
+        {
+            FDOCPrintPreview fax = new FDOCPrintPreview();
+            FSInfoPrintPreview i = fax.FSInfo;
+            i.FAX_TYPE = "1"; i.FAX_FROM = "0212345678"; i.FAX_TO = "0317654321"; i.FAX_TITLE = "견적서"; i.FAX_FILE_NM = "견적서.tif";
+            i.ComName = "멜라리아상사"; i.ComNo = "1234567890"; i.DocuName = "견적서"; i.RcptName = "김수신"; i.Pages = "1";
+            i.FaxCoverUse = "N"; i.FaxCoverMemo = ""; i.CallbackNo = ""; i.MobileNo = ""; i.SendMsg = ""; i.SendInfo = ""; i.SendName = "홍발신"; i.MenuID = "SAPP0080";
+            return fax;
+        }
+
+        /// <summary>The last line the fax client wrote to its trace log from the named call.</summary>
+        public static string LastTrace(string method)
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "SmartFax_Log", DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
+            return File.ReadAllLines(log).Last(l => l.Contains("[" + method + "]"));
         }
     }
 

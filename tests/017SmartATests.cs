@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using Examples;
 using Melralia.BravoVex.SmartA.ExpansionPack.Forms;
+using Melralia.BravoVex.SmartA.ExpansionPack.SmartFax;
 using Melralia.Fuzzy.Data.OleDb;
 using Melralia.Interface.Business;
 using Melralia.Interface.Business.DB;
@@ -23,6 +24,26 @@ namespace Tests
             {
                 Assert.Equal(2, screen.SaveAndList());
                 Assert.IsType<FORM.SAPP0080.Logics.BusinessProcessLayer>(screen.BusinessProcessLayer);
+            }
+        }
+
+        [Fact]
+        public void FaxForPreviewAndItsResultAreWrittenAndRefusedByTheFaxService()
+        {
+            using (Example007.Connect(new string[0]))
+            {
+                Example016.Workspace("KL-TEST");
+                OneShotAPI api = new OneShotAPI { _CNO = Example007.Cno };
+                string tif = Path.Combine(Path.GetTempPath(), "t017.tif");
+                File.WriteAllBytes(tif, new byte[] { 0x49, 0x49, 0x2A, 0 });
+                FDOCPrintPreview fax = Example017.PreviewFax();
+                Assert.Equal(0, api.SendFaxForPreview(Example007.Cno, tif, fax));
+                Assert.Contains("QuamevelInvalidTokenException", Example017.LastTrace("SendFaxForPreview")); // the fax service's 401
+                FSDOCFaxResult query = new FSDOCFaxResult();
+                query.FSInfo.FaxInfo.Add(new FaxInfoResult(new FaxRequestList("202612", fax.FSInfo.SmartFaxKey)));
+                string xml;
+                Assert.Equal(0, api.GetFaxResult(query, out xml));
+                Assert.Contains("QuamevelInvalidTokenException", Example017.LastTrace("GetFaxResult"));
             }
         }
 

@@ -966,12 +966,13 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
                         // back below; the server receives those raw bytes after encryption.
                         settings.Encoding = Encoding.GetEncoding("euc-kr");
                         settings.Indent = true;
+                        settings.CloseOutput = true;
 
                         string folderPath = AppDomain.CurrentDomain.BaseDirectory + @"FAX_TEMP\";
                         if (!Directory.Exists(folderPath))
                             Directory.CreateDirectory(folderPath);
 
-                        XmlWriter xmlwriter = XmlWriter.Create(path, settings);
+                        XmlWriter xmlwriter = XmlWriter.Create(new StreamWriter(path, false, settings.Encoding), settings); // a StreamWriter encodes euc-kr; XmlWriter's own encoder overflows on Close under Mono
                         xmlwriter.WriteStartElement("FSDOC");
                         xmlwriter.WriteStartElement("FSInfo");
 
@@ -1084,12 +1085,13 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
                         XmlWriterSettings settings = new XmlWriterSettings();
                         settings.Encoding = Encoding.GetEncoding("euc-kr");
                         settings.Indent = true;
+                        settings.CloseOutput = true;
 
                         string folderPath = AppDomain.CurrentDomain.BaseDirectory + @"FAX_TEMP\";
                         if (!Directory.Exists(folderPath))
                             Directory.CreateDirectory(folderPath);
 
-                        XmlWriter xmlwriter = XmlWriter.Create(path, settings);
+                        XmlWriter xmlwriter = XmlWriter.Create(new StreamWriter(path, false, settings.Encoding), settings); // a StreamWriter encodes euc-kr; XmlWriter's own encoder overflows on Close under Mono
                         xmlwriter.WriteStartElement("FSDOC");
                         xmlwriter.WriteStartElement("FSInfo");
 
@@ -1730,12 +1732,13 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.SmartFax
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.Encoding = Encoding.GetEncoding("euc-kr");
                 settings.Indent = true;
+                settings.CloseOutput = true;
 
                 string folderPath = AppDomain.CurrentDomain.BaseDirectory + @"FAX_TEMP\";
                 if (!Directory.Exists(folderPath))
                     Directory.CreateDirectory(folderPath);
 
-                XmlWriter xmlwriter = XmlWriter.Create(path, settings);
+                XmlWriter xmlwriter = XmlWriter.Create(new StreamWriter(path, false, settings.Encoding), settings); // a StreamWriter encodes euc-kr; XmlWriter's own encoder overflows on Close under Mono
                 xmlwriter.WriteStartElement("FSDOC");
                 xmlwriter.WriteStartElement("FSInfo");
 
