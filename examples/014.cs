@@ -20,7 +20,7 @@ namespace Examples
     // INI write/read, the text log, image stretch and info, object serialization, the plug-in assembly loaded from
     // its bytes, the provider loader and the Excel reader (their DLL / OLE DB provider are not here: the error is
     // printed), the assembly-key gate, and the borderless form with the folder tree, a four-state button and a
-    // bordered panel.
+    // bordered panel; the tree selects <folder>/sub when the folder lies under the home folder.
     public static class Example014
     {
         [Serializable]
@@ -88,6 +88,9 @@ namespace Examples
             form.Shown += (s, e) =>
             {
                 Console.WriteLine("folder tree: root {0}, {1} folders", tree.Nodes.Count > 0 ? tree.Nodes[0].Text : "-", tree.Nodes.Count > 0 ? tree.Nodes[0].Nodes.Count : 0);
+                // The tree starts at the home folder: a folder given under it is found and selected.
+                try { tree.SelectedPath = Path.Combine(folder, "sub"); Console.WriteLine("folder tree: selected {0} ({1})", tree.SelectedPath, tree.SelectedName); }
+                catch (DirectoryNotFoundException) { Console.WriteLine("folder tree: {0} not found in the tree", Path.Combine(folder, "sub")); }
                 Timer timer = new Timer { Interval = seconds * 1000 };
                 timer.Tick += (s2, e2) => { timer.Stop(); form.Close(); };
                 timer.Start();

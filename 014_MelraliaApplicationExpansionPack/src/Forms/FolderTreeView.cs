@@ -69,17 +69,12 @@ namespace Melralia.Application.ExpansionPack.Forms {
 
                 string orgValue = value;
 
-                string[] path = orgValue.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                string processFullPath = Path.GetPathRoot(orgValue);
+                string[] path = orgValue.Substring(processFullPath.Length).Split(new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
 
-                string processFullPath = string.Empty;
                 TreeNode[] selectedNode = null;
                 for (int i = 0; i < path.Length; i++) {
-                    if (i == 0)
-                        processFullPath += path[i] + "\\";
-                    else if (i == 1)
-                        processFullPath += path[i];
-                    else
-                        processFullPath = processFullPath + "\\" + path[i];
+                    processFullPath = Path.Combine(processFullPath, path[i]);
 
                     DirectoryInfo di = new DirectoryInfo(processFullPath);
                     selectedNode = Nodes[0].Nodes.Find(di.FullName, true);
