@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Melralia.BravoVex.RaltaZo.xTalk;
 using Melralia.BravoVex.RaltaZo.xTalk.Controls;
@@ -10,14 +11,16 @@ using Melralia.Fuzzy.Windows.Interface;
 
 namespace Examples
 {
-    // Part 019 (messenger add-on): Examples.exe 019
+    // Part 019 (messenger add-on): Examples.exe 019 [seconds]
     // Against the stand-in admin server on 127.0.0.1: the protocol table, the sign-in (refused), a message with an
     // attached file registered, uploaded in parts and sent; the department tree; the account settings written to the
-    // xTalk config and read back.
+    // xTalk config and read back; the notice popup and the send dialog (as the messenger opens it after a granted
+    // sign-in), each shown for some seconds and closed.
     public static class Example019
     {
         public static int Run(string[] args)
         {
+            int seconds = args.Length > 0 ? int.Parse(args[0]) : 1;
             int port = Example016.FreePort();
             ServerStandIn.Server server = new ServerStandIn.Server(port, Path.Combine(Path.GetTempPath(), "standin-019-" + port));
             server.Start();
@@ -63,8 +66,40 @@ namespace Examples
                 Console.WriteLine("account saved: {0}", dialog.Confirm());
             DzFormItem item = Configuration.Read().GetFormItem("사용자정보");
             Console.WriteLine("account read back: {0} / {1} / {2}", item.Data1, item.Data2, item.Data5);
+
+            xTalkService.ShowPopup("20150519");
+            Form popup = Application.OpenForms.OfType<PopupForm_20150519>().First();
+            Console.WriteLine("popup: {0}", popup.Text);
+            ShowFor(popup, seconds);
+            // The company's departments and a user on the admin server, which the send dialog lists.
+            int top = 0, team = 0;
+            DeptService deptService = new DeptService("melralia", "admin");
+            deptService.Add(new Dept { parentSeq = 0, deptName = "멜라리아상사", orderNo = 1, deptLevel = 1 }, ref top);
+            deptService.Add(new Dept { parentSeq = top, deptName = "경영지원팀", orderNo = 1, deptLevel = 2 }, ref team);
+            UserAddResult added = new UserAddResult();
+            new UserSerivce("melralia", "admin", "secret").Add(new User { userId = "kim", userName = "김회계", password = "pw", dept = new[] { new UserDept { deptSeq = team } } }, ref added);
+            using (전송설정 send = new 전송설정 { CorpID = "melralia", UserID = "admin", UserPW = "secret", CorpSeq = login.companyId, UserNM = "관리자", MediaType = xTalkMediaType.Print })
+            {
+                send.Shown += (s, e) =>
+                {
+                    TreeView tree = (TreeView)send.Controls.Find("trDept", true)[0];
+                    ListView users = (ListView)send.Controls.Find("lstUsers", true)[0];
+                    Console.WriteLine("send dialog: {0}: {1} > {2}, users {3}", send.Text, tree.Nodes[0].Text, tree.Nodes[0].Nodes[0].Text, string.Join(", ", users.Items.Cast<ListViewItem>().Select(i => i.Text)));
+                };
+                ShowFor(send, seconds);
+            }
             server.Dispose();
             return ok ? 1 : 0;
+        }
+
+        /// <summary>Shows the dialog (or lets the open form be seen) for some seconds, then closes it.</summary>
+        static void ShowFor(Form form, int seconds)
+        {
+            Timer timer = new Timer { Interval = seconds * 1000 };
+            timer.Tick += (s, e) => { timer.Stop(); form.Close(); };
+            timer.Start();
+            if (!form.Visible) form.ShowDialog();
+            while (form.Visible) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         }
     }
 }

@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Examples;
+using Melralia.BravoVex.RaltaZo.xTalk;
 using Melralia.BravoVex.RaltaZo.xTalk.Controls;
 using Melralia.BravoVex.RaltaZo.xTalk.Objects;
 using Xunit;
@@ -49,9 +51,28 @@ namespace Tests
                 UserLoginResult login = new UserLoginResult();
                 Assert.False(new UserSerivce("corp", "admin", "pw").Login(ref login));
                 Assert.Contains("거부", login.errorMessage);
-                int seq = 0;
-                Exception e = Assert.Throws<Exception>(() => new DeptService("corp", "admin").Add(new Dept { parentSeq = 1 }, ref seq));
-                Assert.Contains("P603", e.Message);
+                Exception e = Assert.Throws<Exception>(() => new DeptService("corp", "admin").Edit(new Dept { deptSeq = 1 }));
+                Assert.Contains("P604", e.Message);
+            }
+        }
+
+        [Fact]
+        public void SendDialogListsTheCompanysDepartmentsAndTheNoticeShowsItsPicture()
+        {
+            using (Start())
+            {
+                int top = 0, team = 0;
+                DeptService depts = new DeptService("corp", "admin");
+                depts.Add(new Dept { parentSeq = 0, deptName = "본사", deptLevel = 1 }, ref top);
+                depts.Add(new Dept { parentSeq = top, deptName = "지원", deptLevel = 2 }, ref team);
+                using (전송설정 send = new 전송설정 { CorpID = "corp", UserID = "admin", UserPW = "pw" })
+                {
+                    send.Show();
+                    Assert.Equal("지원", ((TreeView)send.Controls.Find("trDept", true)[0]).Nodes[0].Nodes[0].Text);
+                }
+                xTalkService.ShowPopup("20150519");
+                using (Form popup = Application.OpenForms.OfType<PopupForm_20150519>().Single())
+                    Assert.NotNull(((PictureBox)popup.Controls.Find("pictureBox1", true)[0]).Image);
             }
         }
 

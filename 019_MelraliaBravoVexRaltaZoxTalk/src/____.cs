@@ -313,10 +313,13 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "img_tree_company.png");
-            this.imageList1.Images.SetKeyName(1, "img_tree_folder.png");
-            this.imageList1.Images.SetKeyName(2, "img_tree_folder_sele.png");
-            this.imageList1.Images.SetKeyName(3, "ico_log_on.png");
+            if (this.imageList1.Images.Count > 0) // its stream (the pictures) is not in the tree: an empty list has no keys to name
+            {
+                this.imageList1.Images.SetKeyName(0, "img_tree_company.png");
+                this.imageList1.Images.SetKeyName(1, "img_tree_folder.png");
+                this.imageList1.Images.SetKeyName(2, "img_tree_folder_sele.png");
+                this.imageList1.Images.SetKeyName(3, "ico_log_on.png");
+            }
             // 
             // trDept
             // 

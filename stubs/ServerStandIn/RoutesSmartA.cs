@@ -3,8 +3,9 @@
 // service: it always refuses, so no company/user key is ever issued, and every send or query made with keys
 // answers "company key error" (2). Each SOAP call is recorded in the store "smarta_fax_calls".
 // The messenger admin server (part 019, JSON over HTTP under /xtalk/): the protocol table, the sign-in (P001,
-// refused), attachment registration (P005) and upload parts (P006), and messages (P013), kept in the stores
-// "xtalk_attachments" and "xtalk_messages"; other protocols answer that they are not served here.
+// refused), attachment registration (P005) and upload parts (P006), messages (P013), departments (P603 add, P602 list)
+// and users (P616 add, P615 list), kept in the stores "xtalk_attachments", "xtalk_messages", "xtalk_depts" and
+// "xtalk_users"; other protocols answer that they are not served here.
 using System;
 using System.Linq;
 using System.Security;
@@ -106,6 +107,37 @@ namespace ServerStandIn
                     Server.Save("xtalk_messages", messages);
                     return XTalk("0");
                 }
+                case "P603":
+                {
+                    // A department: its seq is its place in the store; parent 0 is the top of the company.
+                    JArray depts = Server.Load("xtalk_depts");
+                    depts.Add(new JObject
+                    {
+                        ["companyId"] = header["companyId"], ["deptSeq"] = depts.Count + 1, ["parentSeq"] = body["parentSeq"], ["deptName"] = body["deptName"],
+                        ["orderNo"] = body["orderNo"], ["deptLevel"] = body["deptLevel"], ["regDate"] = DateTime.Now.ToString("yyyyMMdd"),
+                    });
+                    Server.Save("xtalk_depts", depts);
+                    return XTalk("0", null, new JObject { ["seq"] = depts.Count });
+                }
+                case "P616":
+                {
+                    // A user, placed in the first department the request names.
+                    JArray users = Server.Load("xtalk_users");
+                    JToken dept = body["dept"] is JArray named && named.Count > 0 ? named[0] : null;
+                    JToken deptRow = dept == null ? null : Server.Load("xtalk_depts").FirstOrDefault(d => (int)d["deptSeq"] == (int)dept["deptSeq"]);
+                    users.Add(new JObject
+                    {
+                        ["companyId"] = header["companyId"], ["userSeq"] = users.Count + 1, ["userId"] = body["userId"], ["userName"] = body["userName"],
+                        ["userType"] = body["userType"], ["hpNum"] = body["hpNum"], ["deptSeq"] = dept?["deptSeq"] ?? 0, ["deptName"] = deptRow?["deptName"],
+                        ["positionSeq"] = dept?["positionSeq"] ?? 0, ["accessYn"] = "Y", ["regDate"] = DateTime.Now.ToString("yyyyMMdd"),
+                    });
+                    Server.Save("xtalk_users", users);
+                    return XTalk("0", null, new JObject { ["seq"] = users.Count });
+                }
+                case "P602":
+                case "P615":
+                    // The company's departments or users.
+                    return XTalk("0", null, new JObject { ["list"] = new JArray(Server.Load(code == "P602" ? "xtalk_depts" : "xtalk_users").Where(row => (string)row["companyId"] == (string)header["companyId"])) });
                 default:
                     return XTalk("9", "이 서버에서 지원하지 않는 프로토콜입니다: " + code);
             }
