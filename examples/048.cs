@@ -12,13 +12,14 @@ using Melralia.ReportDesigner.Components.Controls.CrossTab;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.Environment;
 using Melralia.ReportDesigner.Components.ReportFrame;
+using Melralia.ReportViewer.Viewer;
 
 namespace Examples
 {
     /// <summary>
     /// Part 048, the report designer's components: makes a template, opens it on the design surface,
-    /// saves it as DRF and loads it again, renders its pages from a DataSet (PNG), writes them to a
-    /// PDF, builds a cross-tab from a DataTable, and draws a barcode and a QR label.
+    /// saves it as DRF and loads it again, shows its pages from a DataSet in the report viewer (052) and
+    /// exports them (PNG, PDF, Excel, HTML), builds a cross-tab from a DataTable, and draws a barcode and a QR label.
     /// Examples.exe 048 [outDir] [show]  ("show" keeps the design window open until it is closed)
     /// </summary>
     public static class Example048
@@ -58,43 +59,30 @@ namespace Examples
             Console.WriteLine("dra: {0} ({1} bytes), {2} job(s), first: {3} with {4} rows", dra, new FileInfo(dra).Length,
                 jobs.Count, jobs[0].ReportTemplate.Name, jobs[0].DataSet.Tables["Items"].Rows.Count);
 
-            // Pages from a DataSet.
-            DzDataSet data = MakeData(45);
-            List<List<ComponentsObject>> pages = BuildPages(loaded, data);
-            for (int i = 0; i < pages.Count; i++)
+            // The report's pages from a DataSet, through the report viewer (052) as the print module uses it:
+            // one PNG a page, PDF, Excel and HTML (its save dialog answered with the file name).
+            using (ViewerForm2 viewer = View(drf, MakeData(45)[0].Tables["Items"]))
             {
-                using (Bitmap page = DrawPage(loaded.ReportList[0], pages[i]))
+                int pages = viewer.GetTotalPage();
+                viewer.ExportImage(ViewerForm2.ImageType.PNG, 1, pages, Path.Combine(outDir, "page.png"));
+                Console.WriteLine("pages: {0}, images: {1}", pages, string.Join(", ", Directory.GetFiles(outDir, "page_*.png")));
+                string pdf = Path.Combine(outDir, "sample.pdf");
+                viewer.ExportPDF(pdf, 1, pages);
+                Console.WriteLine("pdf: {0} ({1} bytes)", pdf, new FileInfo(pdf).Length);
+                string xls = Path.Combine(outDir, "sample.xls");
+                viewer.ExportXls(ViewerForm2.XlsExportType.FRAG, 1, pages, false, xls);
+                Console.WriteLine("xls: {0} ({1} bytes)", xls, new FileInfo(xls).Length);
+                string html = Path.Combine(outDir, "sample.html");
+                try
                 {
-                    page.Save(Path.Combine(outDir, string.Format("page{0}.png", i + 1)), ImageFormat.Png);
+                    ExportHtml(viewer, html);
                 }
+                catch (System.ComponentModel.Win32Exception e)
+                {
+                    Console.WriteLine("html: written, not opened ({0})", e.Message);
+                }
+                Console.WriteLine("html: {0} ({1} bytes)", html, new FileInfo(html).Length);
             }
-            Console.WriteLine("pages: {0}", pages.Count);
-
-            // PDF export of the same pages.
-            string pdf = Path.Combine(outDir, "sample.pdf");
-            WritePdf(loaded.ReportList[0], pages, pdf);
-            Console.WriteLine("pdf: {0} ({1} bytes)", pdf, new FileInfo(pdf).Length);
-
-            // Excel export of the same pages.
-            string xls = Path.Combine(outDir, "sample.xls");
-            WriteExcel(loaded, pages, xls);
-            Console.WriteLine("xls: {0} ({1} bytes)", xls, new FileInfo(xls).Length);
-
-            // Image export: one PNG per page.
-            List<string> images = WriteImages(loaded.ReportList[0], pages, Path.Combine(outDir, "export.png"));
-            Console.WriteLine("images: {0}", string.Join(", ", images));
-
-            // HTML export: written, then handed to the system to open.
-            string html = Path.Combine(outDir, "sample.html");
-            try
-            {
-                WriteHtml(loaded, pages, html);
-            }
-            catch (System.ComponentModel.Win32Exception e)
-            {
-                Console.WriteLine("html: written, not opened ({0})", e.Message);
-            }
-            Console.WriteLine("html: {0} ({1} bytes)", html, new FileInfo(html).Length);
 
             // Cross-tab from a DataTable.
             ControlCrossTabTable crossTab = MakeCrossTab(SalesTable());
@@ -234,153 +222,37 @@ namespace Examples
         }
 
         /// <summary>
-        /// The host's page loop for one report: each page's components, as the report's bands bind
-        /// them to the data.
+        /// The report viewer on a DRF and one data table, headless, as the print module and fax callers
+        /// open it; hosted in a panel, so an export error is thrown to the caller instead of shown in a box.
         /// </summary>
-        public static List<List<ComponentsObject>> BuildPages(ReportTemplate template, DzDataSet data)
+        public static ViewerForm2 View(string drf, DataTable table)
         {
-            globalprintinfo info = new globalprintinfo();
-            info.PrintDataSet = data;
-            info.Graphics = Graphics.FromImage(new Bitmap(1, 1));
-            info.SetJintParams();
-            info.PageNumber = 1;
-            Report report = template.ReportList[0];
-            report._dzPrintInfo = new DzPrintInfo();
-            report.WasPrinted = false;
-            report.setprintinfo(info);
-            info.ReportList.Add(report);
-            foreach (ComponentsObject co in report.GetChildComponent<ComponentsObject>(true))
-            {
-                co.DrawingSources = EDrawingSources.Printer;
-                BandData dataBand = co as BandData;
-                if (dataBand != null)
-                {
-                    // Bands with a table or chart print as one block.
-                    dataBand.IsContainTypeDynamicTable = dataBand.ControlList.ContainType(typeof(Melralia.ReportDesigner.Components.Controls.DynamicTable.ControlDynamicTable));
-                    dataBand.IsContainTypeCrossTable = dataBand.ControlList.ContainType(typeof(ControlCrossTabTable));
-                    dataBand.IsContainTypeChart = dataBand.ControlList.ContainType(typeof(ControlChart));
-                }
-                if (co is BandObject)
-                    report._dzPrintInfo.SetdrawingBandIndex(co.Id, 0);
-            }
-            report._dzPrintInfo.globalInfo = info;
-            report.RunScriptOnBind(report._dzPrintInfo);
-
-            List<List<ComponentsObject>> pages = new List<List<ComponentsObject>>();
-            do
-            {
-                info.Components = new List<ComponentsObject>();
-                info.PrintStartPosition = 0;
-                info.SetReport();
-                info.SetReportInfo(true);
-                // Usable height of a page: the paper less the top and bottom margins.
-                report._dzPrintInfo.PaperSize = new SizeF(1000000, report.PaperSize.Height);
-                report._dzPrintInfo.PageEveryBottomMargin = new DzRectangle(0, 0, 1000000, report.PaperSize.Height - report.Margin.Top - report.Margin.Height);
-                report._dzPrintInfo.HasMorePage = false;
-                report.Drawgraphics();
-                pages.Add(info.Components);
-                info.PageNumber++;
-            } while (report._dzPrintInfo.HasMorePage && pages.Count < 100);
-            return pages;
+            ViewerForm2 viewer = new ViewerForm2(false);
+            viewer.ProgressVisible = false;
+            viewer.UserAutoLaunch = false;
+            viewer.IsNeedShow = false;
+            viewer.TopLevel = false;
+            new Panel().Controls.Add(viewer);
+            viewer.SetScript(drf);
+            viewer.SetRecordset(table.TableName, table.Copy());
+            viewer.PreDraw();
+            return viewer;
         }
 
-        public static Bitmap DrawPage(Report report, List<ComponentsObject> components)
+        /// <summary>The viewer's HTML export, its save dialog answered with path as the user would.</summary>
+        public static void ExportHtml(ViewerForm2 viewer, string path)
         {
-            Bitmap page = new Bitmap((int)report.PaperSize.Width, (int)report.PaperSize.Height);
-            using (Graphics g = Graphics.FromImage(page))
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (s, e) => Example045.AnswerSaveDialog(answer, path);
+            answer.Start();
+            try
             {
-                g.Clear(Color.White);
-                foreach (ComponentsObject c in components)
-                {
-                    g.TranslateTransform(c.AbsoluteInViewerOffset.X, c.AbsoluteInViewerOffset.Y);
-                    c._isViewerDraw = true;
-                    c.Draw(new PaintEventArgs(g, Rectangle.Empty));
-                    g.TranslateTransform(-c.AbsoluteInViewerOffset.X, -c.AbsoluteInViewerOffset.Y);
-                }
+                viewer.ExportHtml();
             }
-            return page;
-        }
-
-        public static void WritePdf(Report report, List<List<ComponentsObject>> pages, string path)
-        {
-            using (PdfCreator pdf = new PdfCreator())
+            finally
             {
-                pdf.UserAutoLaunch = false;
-                pdf.FileName = path;
-                pdf.SetFileStream();
-                foreach (List<ComponentsObject> components in pages)
-                {
-                    pdf.SetPageOrientation(!report.PaperDirection);
-                    pdf.NewPage();
-                    using (Bitmap scratch = new Bitmap(1, 1))
-                    using (Graphics g = Graphics.FromImage(scratch))
-                    {
-                        foreach (ComponentsObject c in components)
-                        {
-                            g.TranslateTransform(c.AbsoluteInViewerOffset.X, c.AbsoluteInViewerOffset.Y);
-                            ComponentsObject item = c is ControlLabel ? c.Clone() : c;
-                            item._isPdfPrint = true;
-                            item.PDFGraphics = pdf.PDFGraphics;
-                            item.Draw(new PaintEventArgs(g, Rectangle.Empty));
-                            item._isPdfPrint = false;
-                            g.TranslateTransform(-c.AbsoluteInViewerOffset.X, -c.AbsoluteInViewerOffset.Y);
-                        }
-                    }
-                }
-                pdf.WritePDF();
+                answer.Dispose();
             }
-        }
-
-        public static void WriteExcel(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
-        {
-            ExcelCreator excel = new ExcelCreator(template.Name);
-            excel.setFileName(false, false, path);
-            excel.SetReportTemplate(template);
-            foreach (List<ComponentsObject> components in pages)
-            {
-                excel.ExcelExport(components);
-            }
-            excel.WriteXLS(false);
-        }
-
-        public static void WriteHtml(ReportTemplate template, List<List<ComponentsObject>> pages, string path)
-        {
-            HtmlCreator html = new HtmlCreator(path);
-            html.SetReportTemplate(template);
-            Report report = template.ReportList[0];
-            foreach (List<ComponentsObject> components in pages)
-            {
-                html.HtmlExport(new List<ComponentsObject>(components), Size.Round(report.PaperSize));
-            }
-            html.WriteHtml();
-        }
-
-        public static List<string> WriteImages(Report report, List<List<ComponentsObject>> pages, string path)
-        {
-            List<string> written = new List<string>();
-            ImageCreator images = new ImageCreator(Path.GetFileNameWithoutExtension(path));
-            images.UserAutoLaunch = false;
-            images.ImageFormat = ImageFormat.Png;
-            images.ExportScale = 1;
-            images.Width = (int)report.PaperSize.Width;
-            images.Height = (int)report.PaperSize.Height;
-            images.SetFileName(path);
-            foreach (List<ComponentsObject> components in pages)
-            {
-                images.newImage();
-                Graphics g = images.Graphics;
-                foreach (ComponentsObject c in components)
-                {
-                    g.TranslateTransform(c.AbsoluteInViewerOffset.X, c.AbsoluteInViewerOffset.Y);
-                    c._isViewerDraw = true;
-                    c.Draw(new PaintEventArgs(g, Rectangle.Empty));
-                    g.TranslateTransform(-c.AbsoluteInViewerOffset.X, -c.AbsoluteInViewerOffset.Y);
-                }
-                images.OnPrintPageExport();
-                written.Add(images.SaveFileName);
-            }
-            images.WriteToFile(false);
-            return written;
         }
 
         public static DataTable SalesTable()

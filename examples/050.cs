@@ -1,21 +1,19 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using Melralia.ReportDesigner.Components;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Drawing;
 using Melralia.ReportDesigner.Components.ReportFrame;
 using Melralia.ReportDesigner.DRFGenerator;
+using Melralia.ReportViewer.Viewer;
 
 namespace Examples
 {
     /// <summary>
     /// Part 050, the list-report generator: builds a DRF from code (title, header row, data and
-    /// total columns), loads it with 048 and renders its pages from a DataSet whose table "1"
-    /// holds the rows (total rows marked by IS_SUM_ROW).
+    /// total columns), loads it with 048 and shows its pages in the report viewer (052) from a DataSet
+    /// whose table "1" holds the rows (total rows marked by IS_SUM_ROW), exported as PNG and PDF.
     /// Examples.exe 050 [outDir] [rows]
     /// </summary>
     public static class Example050
@@ -30,20 +28,13 @@ namespace Examples
             Console.WriteLine("drf: {0} ({1} bytes), {2} report(s)", drf, new FileInfo(drf).Length, template.ReportList.Count);
 
             Melralia.ReportDesigner.Components.Environment.Common.OnAddScript += (o, e) => Console.WriteLine("script: " + o);
-            List<List<ComponentsObject>> pages = Example048.BuildPages(template, Data(args.Length > 1 ? int.Parse(args[1]) : 10));
-            for (int i = 0; i < pages.Count; i++)
+            using (ViewerForm2 viewer = Example048.View(drf, Data(args.Length > 1 ? int.Parse(args[1]) : 10)[0].Tables["1"]))
             {
-                using (Bitmap page = Example048.DrawPage(template.ReportList[0], pages[i]))
-                {
-                    page.Save(Path.Combine(outDir, string.Format("list{0}.png", i + 1)), ImageFormat.Png);
-                }
-            }
-            Console.WriteLine("pages: {0}", pages.Count);
-            foreach (ComponentsObject c in pages[pages.Count - 1])
-            {
-                ControlLabel label = c as ControlLabel;
-                if (label != null && label.FieldName == "AMOUNT")
-                    Console.WriteLine("  {0,8} bold={1} back={2}", label.Text, label.Font.Bold, label.BackGroundColor.Name);
+                int pages = viewer.GetTotalPage();
+                viewer.ExportImage(ViewerForm2.ImageType.PNG, 1, pages, Path.Combine(outDir, "list.png"));
+                string pdf = Path.Combine(outDir, "list.pdf");
+                viewer.ExportPDF(pdf, 1, pages);
+                Console.WriteLine("pages: {0}, pdf: {1} ({2} bytes)", pages, pdf, new FileInfo(pdf).Length);
             }
             return 0;
         }

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Melralia.ReportDesigner.Components;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
@@ -82,97 +81,34 @@ namespace Tests
         }
 
         [Fact]
-        public void PagesAreRenderedFromTheDataSetAndScriptsRun()
+        public void ViewerLaysTheRowsOutFromTheDataSetAndRunsTheBindScripts()
         {
-            ReportTemplate template = Examples.Example048.MakeTemplate();
-
-            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
-
-            Assert.Equal(2, pages.Count);
-            List<ControlLabel> all = pages.SelectMany(p => p).OfType<ControlLabel>().ToList();
-            Assert.Equal(45, all.Count(l => l.FieldName == "Code"));
-            Assert.Contains(pages[1].OfType<ControlLabel>(), l => l.Text == "C045");
-            ControlLabel big = all.Single(l => l.FieldName == "Amount" && l.Text == "45000");
-            ControlLabel small = all.Single(l => l.FieldName == "Amount" && l.Text == "1000");
-            Assert.Equal(Color.Red.ToArgb(), big.TextColor.ToArgb());           // set by the label's bind script
-            Assert.NotEqual(Color.Red.ToArgb(), small.TextColor.ToArgb());
-        }
-
-        [Fact]
-        public void PdfExportWritesOnePdfPagePerReportPage()
-        {
-            ReportTemplate template = Examples.Example048.MakeTemplate();
-            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
-            string pdf = Path.Combine(_dir, "t.pdf");
-
-            Examples.Example048.WritePdf(template.ReportList[0], pages, pdf);
-
-            string text = Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
-            Assert.StartsWith("%PDF-", text);
-            Assert.Contains("/Count 2", text);
-            Assert.Contains("%%EOF", text);
-        }
-
-        [Fact]
-        public void ExcelExportWritesTheBoundValuesIntoCells()
-        {
-            ReportTemplate template = Examples.Example048.MakeTemplate();
-            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
-            string xls = Path.Combine(_dir, "t.xls");
-
-            Examples.Example048.WriteExcel(template, pages, xls);
-
-            List<string> texts = new List<string>();
-            using (FileStream fs = File.OpenRead(xls))
-            {
-                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
-                for (int i = 0; i < book.NumberOfSheets; i++)
-                    foreach (NPOI.SS.UserModel.IRow row in book.GetSheetAt(i))
-                        foreach (NPOI.SS.UserModel.ICell cell in row)
-                            texts.Add(cell.ToString());
-            }
-            Assert.Contains("품목 목록", texts);
-            Assert.Contains("C001", texts);
-            Assert.Contains("품목 45", texts);
-            Assert.Contains(texts, t => t.Replace(",", "") == "45000");
-        }
-
-        [Fact]
-        public void HtmlExportPlacesEachBoundValueWhereThePageHasIt()
-        {
-            ReportTemplate template = Examples.Example048.MakeTemplate();
-            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
+            string drf = Examples.Example048.SaveDrf(Examples.Example048.MakeTemplate(), Path.Combine(_dir, "t.drf"));
             string path = Path.Combine(_dir, "t.html");
-
-            try
+            using (Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Examples.Example048.View(drf, Examples.Example048.MakeData(45)[0].Tables["Items"]))
             {
-                Examples.Example048.WriteHtml(template, pages, path);
+                Assert.Equal(2, viewer.GetTotalPage());
+                try
+                {
+                    Examples.Example048.ExportHtml(viewer, path);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // written, but no program here opens .html files
+                }
             }
-            catch (System.ComponentModel.Win32Exception)
-            {
-                // written, but no program here opens .html files
-            }
 
-            string html = File.ReadAllText(path);
-            Assert.Contains("left:438px;top:98px;width:200;height:24", html);    // first amount cell
-            Assert.Contains("C045", html);
-            Assert.Contains("45000", html);
-        }
-
-        [Fact]
-        public void ImageExportWritesOnePicturePerPage()
-        {
-            ReportTemplate template = Examples.Example048.MakeTemplate();
-            List<List<ComponentsObject>> pages = Examples.Example048.BuildPages(template, Examples.Example048.MakeData(45));
-
-            List<string> files = Examples.Example048.WriteImages(template.ReportList[0], pages, Path.Combine(_dir, "page.png"));
-
-            Assert.Equal(new[] { Path.Combine(_dir, "page_1.png"), Path.Combine(_dir, "page_2.png") }, files);
-            using (Bitmap first = new Bitmap(files[0]))
-            {
-                Assert.Equal((int)template.ReportList[0].PaperSize.Width, first.Width);
-                Assert.NotEqual(Color.White.ToArgb(), first.GetPixel(38, 38 + 60).ToArgb());   // the first data row's top border
-            }
+            // Each label as the HTML export places it: its style and its text.
+            var cells = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(path), "style=\"([^\"]*top:(\\d+)px[^\"]*)\">\\s*([^<]*?)\\s*</p>")
+                .Cast<System.Text.RegularExpressions.Match>()
+                .Select(m => new { Style = m.Groups[1].Value, Top = int.Parse(m.Groups[2].Value), Text = System.Net.WebUtility.HtmlDecode(m.Groups[3].Value) }).ToList();
+            Assert.Single(cells, c => c.Text == "품목 목록");
+            var codes = cells.Where(c => c.Text.StartsWith("C0")).ToList();
+            Assert.Equal(Enumerable.Range(1, 45).Select(i => "C" + i.ToString("000")), codes.Select(c => c.Text));
+            Assert.True(codes.Zip(codes.Skip(1), (a, b) => b.Top > a.Top).All(x => x));    // each row under the last
+            Assert.Contains("left:438px;top:98px;width:200;height:24;", cells.First(c => c.Text == "1000").Style);
+            Assert.Contains("color:Red;font-weight:bold", cells.Single(c => c.Text == "45000").Style);    // set by the label's bind script
+            Assert.DoesNotContain("color:Red", cells.Single(c => c.Text == "40000").Style);
         }
 
         [Fact]

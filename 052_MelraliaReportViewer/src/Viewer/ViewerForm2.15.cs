@@ -78,7 +78,7 @@ namespace Melralia.ReportViewer.Viewer
 
 		/// <summary>
 		/// Makes the template the only bookmark: the loaded template stays as the original and the
-		/// viewer works on its copy, with a fresh print info.
+		/// viewer works on its copy, with a fresh print info, prepared as the DRA/DRV loaders prepare theirs.
 		/// </summary>
 		private void SetReportTemplate(ReportTemplate reportTemplate)
 		{
@@ -95,6 +95,9 @@ namespace Melralia.ReportViewer.Viewer
 			BookMarkList.Clear();
 			BookMarkList.Add(book);
 			_BookMark = book;
+			HideColumn(book.ReportTemplate);
+			CheckBandDataContainType(book);
+			SetReportTemplateInit(book.ReportTemplate);
 		}
 
 		/// <summary>A template can be printed only when it holds at least one report.</summary>
