@@ -16,7 +16,7 @@ namespace Examples
         {
             string options = Path.Combine(appFolder, "Print", "Common");
             Directory.CreateDirectory(options);
-            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Example056).Assembly.Location), "print", "common", "PrintOption.xml"), Path.Combine(options, "PrintOption.xml"), true);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Example056).Assembly.Location), "Print", "Common", "PrintOption.xml"), Path.Combine(options, "PrintOption.xml"), true);
             File.WriteAllLines(Path.Combine(options, "VirtualPrinter.ini"), new[]
             {
                 "[common]", "localcomputername=PC01",
