@@ -40,7 +40,7 @@ namespace Tests
             var converter = new ConvertTiffFormatFromLzwToCcitt();
             int code = converter.Convert(Path.Combine(Path.GetTempPath(), "no_such_file.tif"), Path.Combine(Path.GetTempPath(), "x.tif"));
             Assert.Equal(10, code);                                  // SOURCE_TIFF_NOT_EXIST
-            Assert.Equal("ErrorCode0010", converter.getErrorMessage(code));
+            Assert.Equal("入力TIFFファイル不在", converter.getErrorMessage(code));
         }
     }
 }
