@@ -40,15 +40,17 @@ namespace Tests
                     FieldInfo owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (owner != null && owner.GetValue(form) is CommonDialog dialog)
                     {
-                        // Mono's file dialog deadlocks when closed before its view has settled.
+                        // Mono's file dialog deadlocks when closed before its view has settled. One still open
+                        // after its answer (it said the file does not exist) is cancelled.
                         seen[form] = seen.TryGetValue(form, out int ticks) ? ticks + 1 : 1;
-                        if (seen[form] < 5) continue;
+                        if (seen[form] < 5 || Application.OpenForms.Cast<Form>().Last(f => f.Modal) != form) continue;
                         BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
                         if (dialog is FileDialog)
                             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = File;
                         else
                             ((FolderBrowserDialog)dialog).SelectedPath = Folder;
-                        ((Button)(dialog is FileDialog ? typeof(FileDialog).GetField("openSaveButton", flags) : typeof(FolderBrowserDialog).GetField("okButton", flags)).GetValue(dialog)).PerformClick();
+                        Button button = (Button)(dialog is FileDialog ? typeof(FileDialog) : typeof(FolderBrowserDialog)).GetField(seen[form] > 5 ? "cancelButton" : dialog is FileDialog ? "openSaveButton" : "okButton", flags).GetValue(dialog);
+                        form.BeginInvoke((Action)button.PerformClick);
                         continue;
                     }
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -93,8 +95,7 @@ namespace Tests
             server.Start();
             Directory.CreateDirectory(folder);
             // The program's fixed C:\... folders are made in the current (test output) folder: start without
-            // the copies of earlier runs. Under MONO_IOMAP a file path's backslashes become '/' while a created
-            // folder keeps them in its name, so the EosData copies land in C:/Zalvinor/Quamevel/EosData/통합.
+            // the copies of earlier runs, so that the program makes the EosData folder itself.
             if (Directory.GetCurrentDirectory() == Path.GetDirectoryName(typeof(FilingTests).Assembly.Location))
             {
                 foreach (string made in Directory.GetFileSystemEntries(".", "C:*"))
@@ -102,18 +103,22 @@ namespace Tests
                     try { if (File.Exists(made)) File.Delete(made); else Directory.Delete(made, true); } catch (IOException) { }
                 }
             }
-            Directory.CreateDirectory(Path.Combine("C:", "Zalvinor", "Quamevel", "EosData", "통합"));
             ServerStandIn.Server.Save("044_closes", JArray.Parse(@"[
-                {cno:'1001',ccode:'1',ty_form:'SCIH0102',nm_krcom:'가나상사',no_biz:'1234567890',lines:['83D109200 X','83D109300 Y','83A000000 -']},
+                {cno:'1001',ccode:'1',ty_form:'SCIH0102',nm_krcom:'가나상사',no_biz:'1234567890',lines:['83D109200 한빛상사','83D109300 Y','83A000000 -']},
                 {cno:'1001',ccode:'1',ty_form:'SRTP0101',nm_krcom:'가나상사',no_biz:'1234567890',lines:['A20 1234567890','B20 0000001']},
                 {cno:'1001',ccode:'1',ty_form:'SWER0103',nm_krcom:'가나상사',no_biz:'1234567890',nm_file:'C1234567.890',lines:['A20 2025 1234567890',
-                    'B20001GANA CO.  12345678900000200000005000000000010000000000100000','C20001 EMPLOYEE 1','C20002 EMPLOYEE 2']},
+                    'B20001한빛상사  12345678900000200000005000000000010000000000100000','C20001 EMPLOYEE 1','C20002 EMPLOYEE 2']},
+                {cno:'1001',ccode:'2',ty_form:'SWER0103',nm_krcom:'두리물산',no_biz:'1078154321',nm_file:'C1078154.321',lines:['A20 2025 1078154321',
+                    'B20001두리물산  10781543210000100000003000000000010000000000100000','C20001 EMPLOYEE 3']},
                 {cno:'1001',ccode:'1',ty_form:'SAVQ0101',nm_krcom:'가나상사',no_biz:'1234567890',lines:['11I103200 2025','17 0000001']}]"));
         }
 
         public void Dispose() { server.Dispose(); }
 
-        private static readonly string EosFolder = @"C:\Zalvinor\Quamevel\EosData\통합";
+        private static readonly string EosFolder = Path.Combine("C:", "Zalvinor", "Quamevel", "EosData", "통합");
+
+        /// <summary>The filing files' code page, that of a Korean Windows.</summary>
+        private static readonly System.Text.Encoding Cp949 = System.Text.Encoding.GetEncoding(949);
 
         private static string Decrypt(string text, string key)
         {
@@ -166,7 +171,7 @@ namespace Tests
             Dialogs dialogs = Send(Args("SEND", 2, "SCIH0102"));
 
             Assert.Contains("지정한 경로에 저장되었습니다", dialogs.Messages.Last());
-            Assert.Equal("83D109200 X\r", File.ReadAllText(Path.Combine(folder, "X1234567890.102")));
+            Assert.Equal(Cp949.GetBytes("83D109200 한빛상사\r"), File.ReadAllBytes(Path.Combine(folder, "X1234567890.102")));
             Assert.Equal("83D109300 Y\r", File.ReadAllText(Path.Combine(folder, "Y1234567890.102")));
             JObject history = Rows("044_history").Skip(before).Single();
             Assert.Equal("SCIH0102", (string)history["ty_form"]);
@@ -190,8 +195,8 @@ namespace Tests
             Dialogs dialogs = Send(Args("SEND", 3, "SWER0103"));
 
             Assert.Contains("C1234567.890", dialogs.Messages.Last());
-            string text = File.ReadAllText(Path.Combine(folder, "C1234567.890"));
-            Assert.StartsWith("A20 2025 1234567890\r\nB20001GANA", text);
+            string text = Cp949.GetString(File.ReadAllBytes(Path.Combine(folder, "C1234567.890")));
+            Assert.StartsWith("A20 2025 1234567890\r\nB20001한빛상사  1234567890", text);
             Assert.Equal(text, Decrypt(File.ReadAllText(Path.Combine(EosFolder, "C1234567.890")), Key()));
             Assert.Contains(Rows("044_logs", "/common/make/log/"), l => (string)l["result"] == "success" && (string)l["cno"] == "1001");
         }
@@ -270,9 +275,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ReceiveRegistersAMadeFileAndMergesIt()
+        public void ReceiveRegistersTwoMadeFilesPickedInTheEosFolderAndMergesThem()
         {
-            Send(Args("SEND", 3, "SWER0103"));
+            var companies = new[]
+            {
+                new { cno = "1001", ccode = "1", key_closes = "K1", report_data = "", nm_krcom = "한빛상사" },
+                new { cno = "1001", ccode = "2", key_closes = "K2", report_data = "", nm_krcom = "두리물산" }
+            };
+            Send(Args("SEND", 3, "SWER0103", new { str_companyList = companies }));
             ServerStandIn.Server.Save("044_integration_files", new JArray());
             ServerStandIn.Server.Save("044_integration_info", JArray.Parse(@"[
                 {fg_data:'3',cd_form:'20',fg_oldnew:'1'},
@@ -280,22 +290,31 @@ namespace Tests
                  cumlen15:'0',len15:'0',cumlen16:'0',len16:'0',cumlen17:'0',len17:'0',cumlen18:'0',len18:'0',cumlen19:'0',len19:'0',cumlen20:'0',len20:'0'},
                 {fg_data:'2',CD_FORM:'20',FG_RPT:'B',NUM_NO:'4',ST:'3',ED:'3',DC_TYPE:'9'},
                 {fg_data:'0',cno:'1001',cd_taxoffcom:'101',ty_intro:'2',no_master:'',NM_USERID:'',no_biz:'9876543210',nm_trade:'TAX OFFICE',nm_chargedept:'ACC',nm_charger:'KIM',tel_charger:'021234'}]"));
-            string[] args = Args("RECEIVE", 0, "SWER0103", new { ty_gubun = "1", ty_tonghab = "1", ty_date = "3", dt_supply = "20260310", no_rporter_biz = "9876543210", nm_rporter_common_id = "1", EosCodeList = new[] { 1 } });
-            using (Dialogs dialogs = new Dialogs { Folder = folder, File = Path.GetFullPath(Path.Combine(EosFolder, "C1234567.890")) })
+            string[] args = Args("RECEIVE", 0, "SWER0103", new { ty_gubun = "1", ty_tonghab = "1", ty_date = "3", dt_supply = "20260310", no_rporter_biz = "9876543210", nm_rporter_common_id = "1", EosCodeList = new[] { 1, 2 } });
+            using (Dialogs dialogs = new Dialogs { Folder = folder })
             using (FormReceive form = new FormReceive(Arguments.Parse(args)))
             {
                 form.Show();
-                form.Controls.OfType<Button>().Single(b => b.Text == "파일 선택").PerformClick();
-                JObject registered = Rows("044_integration_files").Single();
-                Assert.Equal("GANA CO.", ((string)registered["nm_krcom"]).Trim());
-                Assert.Equal("50000000", (string)registered["mn_sum"]);
+                // Each file is picked by its name in the folder the open dialog starts in.
+                foreach (string file in new[] { "C1234567.890", "C1078154.321" })
+                {
+                    dialogs.File = file;
+                    form.Controls.OfType<Button>().Single(b => b.Text == "파일 선택").PerformClick();
+                }
+                JObject[] registered = Rows("044_integration_files");
+                Assert.Equal(new[] { "한빛상사|1234567890|50000000", "두리물산|1078154321|30000000" },
+                    registered.Select(f => ((string)f["nm_krcom"]).Trim() + "|" + f["no_biz"] + "|" + f["mn_sum"]));
                 form.Controls.OfType<Button>().Single(b => b.Text == "통합 파일 제작").PerformClick();
                 Assert.Contains("파일제작이 완료", dialogs.Messages.Last());
             }
-            string merged = File.ReadAllText(Path.Combine(folder, "C9876543.210"));
-            Assert.StartsWith("A20101", merged);
-            Assert.Contains("B20001GANA CO.", merged);
-            Assert.Contains(Rows("044_integration_made"), m => ((string)m["str_close"]).Contains("§B20001"));
+            byte[] merged = File.ReadAllBytes(Path.Combine(folder, "C9876543.210"));
+            string text = Cp949.GetString(merged);
+            Assert.Equal((byte)'A', merged[0]);
+            Assert.StartsWith("A20101", text);
+            Assert.Contains("\r\nB20001한빛상사  1234567890", text);
+            Assert.Contains("\r\nB20001두리물산  1078154321", text);
+            Assert.Equal(text, Decrypt(File.ReadAllText(Path.Combine(EosFolder, "C9876543.210")), Key()));
+            Assert.Contains(Rows("044_integration_made"), m => ((string)m["str_close"]).Contains("§B20001두리물산"));
         }
     }
 }

@@ -30,5 +30,11 @@ namespace Melralia.SOLNONEX.SmartA
         /// 로그인 아이디
         /// </summary>
         public static string LOGIN_ID { get { return _userId; } set { _userId = value; } }
+
+        /// <summary>
+        /// The filing files' character set: code page 949, the ANSI code page of a Korean Windows, without a
+        /// BOM. Files are written in it and fixed-width fields are cut by its byte counts.
+        /// </summary>
+        public static readonly System.Text.Encoding ANSI = System.Text.Encoding.GetEncoding(949);
     }
 }

@@ -46,12 +46,12 @@ namespace Melralia.SOLNONEX.SmartA
 				replace = replace.PadLeft(end, '0');
 			}
 
-			int orilen = System.Text.Encoding.Default.GetByteCount(original);
+			int orilen = SmartAGlobal.ANSI.GetByteCount(original);
 			return SubString_BYTE(original, 0, start) + replace + SubString_BYTE(original, start + (end), orilen - (start + (end)));
 		}
 
 		/// <summary>
-		/// Pads with spaces, then cuts to exactly ByteCnt bytes under Encoding.Default. If a
+		/// Pads with spaces, then cuts to exactly ByteCnt bytes under SmartAGlobal.ANSI. If a
 		/// two-byte character would cross the limit, a space takes its place. For example, "가나" in
 		/// 3 bytes becomes "가 ".
 		/// </summary>
@@ -67,7 +67,7 @@ namespace Melralia.SOLNONEX.SmartA
 				for (int i = 0; i < StringValue.Length; i++)
 				{
 					strResult += StringValue.Substring(i, 1);
-					nReal = System.Text.Encoding.Default.GetByteCount(strResult);
+					nReal = SmartAGlobal.ANSI.GetByteCount(strResult);
 
 					if (nReal == ByteCnt)
 					{
@@ -97,7 +97,7 @@ namespace Melralia.SOLNONEX.SmartA
 			string dc_type;
 			int orilen;
 			MY_GetLength_Info(original, num, out start, out end, out dc_type);
-			orilen = System.Text.Encoding.Default.GetByteCount(original);
+			orilen = SmartAGlobal.ANSI.GetByteCount(original);
 			return SubString_BYTE(original, start, end);
 		}
 
@@ -109,7 +109,7 @@ namespace Melralia.SOLNONEX.SmartA
 			int end;
 			string dc_type;
 			MY_GetLength_Info(original, num, out start, out end, out dc_type);
-			System.Text.Encoding.Default.GetByteCount(original);
+			SmartAGlobal.ANSI.GetByteCount(original);
 			// A blank field reads as 0 instead of failing in Convert.ToDecimal.
 			if (SubString_BYTE(original, start, end).Trim() == "")
 			{
@@ -141,14 +141,14 @@ namespace Melralia.SOLNONEX.SmartA
 				for (int i = 0; i < sInString.Length; i++)
 				{
 					SubSource += sInString.Substring(i, 1);
-					nReal = System.Text.Encoding.Default.GetByteCount(SubSource);
+					nReal = SmartAGlobal.ANSI.GetByteCount(SubSource);
 
 					// Characters are copied once the running byte count passes n_Start. The result
 					// is n_Length bytes long, and a character cut at the end becomes a space.
 					if (nReal > n_Start)
 					{
 						strResult += sInString.Substring(i, 1);
-						nReal = System.Text.Encoding.Default.GetByteCount(strResult);
+						nReal = SmartAGlobal.ANSI.GetByteCount(strResult);
 
 						if (nReal == n_Length)
 						{

@@ -234,11 +234,10 @@ namespace Melralia.SOLNONEX.SmartA
                                 StringBuilder fileName = new StringBuilder(dicSubPara.Key);
                                 if(commonSOLNONEXObject.singoType.ToUpper()== "SAVQ0101")
                                 {
-                                    // Encoding.Default is the system ANSI code page, so the
-                                    // encrypted bytes depend on the machine's locale. SAVQ0103 to
-                                    // SAVQ0108 are also written in that code page. Other types use
-                                    // WriteAllText's default of UTF-8 without BOM.
-                                    byte[] indata = Encoding.Default.GetBytes(strResult);
+                                    // Every type is written in the filing files' code page
+                                    // (SmartAGlobal.ANSI, 949 without BOM); SAVQ0101 through the
+                                    // native encryption.
+                                    byte[] indata = SmartAGlobal.ANSI.GetBytes(strResult);
                                     StringBuilder encryptionKey = new StringBuilder(commonSOLNONEXObject.passWord);
                                     int temp = smartaSOLNONEX.DSFC_EncryptData(passWordHandle, indata, indata.Length, fileName, encryptionKey, 1);
                                     // Nonzero return codes are summed, so any failed file sends
@@ -248,11 +247,11 @@ namespace Melralia.SOLNONEX.SmartA
                                         nRtn += temp;
                                 }else if(commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0103" || commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0104" || commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0105" || commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0106" || commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0107" || commonSOLNONEXObject.singoType.ToUpper() == "SAVQ0108")
                                 {
-                                    System.IO.File.WriteAllText(fileName.ToString(), strResult, Encoding.Default);
+                                    System.IO.File.WriteAllText(fileName.ToString(), strResult, SmartAGlobal.ANSI);
                                 }
                                 else
                                 {
-                                    System.IO.File.WriteAllText(fileName.ToString(), strResult);
+                                    System.IO.File.WriteAllText(fileName.ToString(), strResult, SmartAGlobal.ANSI);
                                 }                                
 
                                 // Each saved name is prefixed with "\n". For example, two files

@@ -236,16 +236,16 @@ namespace Melralia.SOLNONEX.SmartA
                                 // and it is written only when Y lines exist.
                                 if (commonSOLNONEXObject.singoType.ToUpper() == "SCIH0102")
                                 {
-                                    File.WriteAllText(sbNewFile.ToString(), strX, Encoding.Default);
+                                    File.WriteAllText(sbNewFile.ToString(), strX, SmartAGlobal.ANSI);
 
                                     if(strY.ToString().Length > 0 )
-                                        File.WriteAllText(sbNewFile.ToString().Replace('X','Y'), strY, Encoding.Default);
+                                        File.WriteAllText(sbNewFile.ToString().Replace('X','Y'), strY, SmartAGlobal.ANSI);
 
                                 }
                                 else if (commonSOLNONEXObject.yn_encypt)
                                 {
                                     //파일 제작
-                                    byte[] byteString = Encoding.Default.GetBytes(json);
+                                    byte[] byteString = SmartAGlobal.ANSI.GetBytes(json);
                                     StringBuilder sbPwd = new StringBuilder(commonSOLNONEXObject.passWord);
                                     var IntPtr = new IntPtr();
                                     // A non-zero return marks a failure. The codes are added
@@ -259,10 +259,7 @@ namespace Melralia.SOLNONEX.SmartA
                                 }
                                 else
                                 {
-                                    // Plain output uses WriteAllText's default encoding (UTF-8),
-                                    // while the SCIH0102 and encrypted paths use Encoding.Default,
-                                    // the system ANSI code page.
-                                    File.WriteAllText(sbNewFile.ToString(), json);
+                                    File.WriteAllText(sbNewFile.ToString(), json, SmartAGlobal.ANSI);
                                 }
                                 madeFiles = madeFiles + "\n" + item.Key;
                             }

@@ -72,8 +72,9 @@ namespace Melralia.SOLNONEX.SmartA
             }
 
             // Directory that receives the extra AES-encrypted integration copy; it and its parent
-            // are created only for the two report types above.
-            string eosdir = @"C:\Zalvinor\Quamevel\EosData\통합";
+            // are created only for the two report types above. Written with this system's separator, so
+            // that the folder made is the one the copies are written to.
+            string eosdir = @"C:\Zalvinor\Quamevel\EosData\통합".Replace('\\', Path.DirectorySeparatorChar);
             if (createEosDir)
             {
                 DirectoryInfo eosdi = new DirectoryInfo(eosdir);
@@ -223,9 +224,9 @@ namespace Melralia.SOLNONEX.SmartA
                         System.Text.StringBuilder sb = new System.Text.StringBuilder(item.Key);
                         if (commonSOLNONEXObject.yn_encypt)
                         {
-                            // Content is encoded with the system ANSI code page before encryption;
+                            // Content is encoded with the filing files' code page before encryption;
                             // the StringBuilders carry the output path and the password.
-                            byte[] buffer = System.Text.Encoding.Default.GetBytes(responseString);
+                            byte[] buffer = SmartAGlobal.ANSI.GetBytes(responseString);
 
                             System.Text.StringBuilder sb2 = new System.Text.StringBuilder(commonSOLNONEXObject.passWord);
                             int tempState = smartaSOLNONEX.DSFC_EncryptData(pCtx, buffer, buffer.Length, sb, sb2, 1);
@@ -236,7 +237,7 @@ namespace Melralia.SOLNONEX.SmartA
                         }
                         else
                         {
-                            File.WriteAllText(sb.ToString(), responseString);
+                            File.WriteAllText(sb.ToString(), responseString, SmartAGlobal.ANSI);
                         }
 
                         strMakeFiles = strMakeFiles + "\n" + item.Key;

@@ -62,7 +62,7 @@ namespace Melralia.SOLNONEX.SmartA
 
         #region 파일 열기
 
-        string eosDataFolder = @"C:\Zalvinor\Quamevel\EosData\통합";
+        string eosDataFolder = @"C:\Zalvinor\Quamevel\EosData\통합".Replace('\\', Path.DirectorySeparatorChar);
 
         private string _selectedFilePath = String.Empty;
         string _no_biz = String.Empty;
@@ -341,7 +341,7 @@ namespace Melralia.SOLNONEX.SmartA
         }
 
         /// <summary>
-        /// Cuts by byte position in Encoding.Default, the system ANSI code page, not by character.
+        /// Cuts by byte position in SmartAGlobal.ANSI (code page 949), not by character.
         /// n_Start is a zero-based byte offset and n_Length is a byte count. The text is first
         /// padded to n_Length characters, so a short field comes back as spaces. Text shorter than
         /// n_Start bytes gives an empty string. For single-byte text, SubString_BYTE("ABCDE", 1, 2)
@@ -361,12 +361,12 @@ namespace Melralia.SOLNONEX.SmartA
                 for (int i = 0; i < sInString.Length; i++)
                 {
                     scanned += sInString.Substring(i, 1);
-                    byteCount = Encoding.Default.GetByteCount(scanned);
+                    byteCount = SmartAGlobal.ANSI.GetByteCount(scanned);
 
                     if (byteCount > n_Start)
                     {
                         result += sInString.Substring(i, 1);
-                        byteCount = Encoding.Default.GetByteCount(result);
+                        byteCount = SmartAGlobal.ANSI.GetByteCount(result);
 
                         if (byteCount >= n_Length)
                         {
@@ -1804,7 +1804,7 @@ namespace Melralia.SOLNONEX.SmartA
                                                UInt16 option);
 
         /// <summary>
-        /// Writes the merged text twice. The native call encrypts the Encoding.Default bytes to the
+        /// Writes the merged text twice. The native call encrypts the SmartAGlobal.ANSI bytes to the
         /// chosen path with EosContext.passWord. A second copy, AES-encrypted with the key from
         /// GetKeyFromAPI, goes to the fixed merge folder under the same file name. ExtractFromFile
         /// decrypts that copy, so a merged file can be picked again from that folder. If that write
@@ -1817,23 +1817,23 @@ namespace Melralia.SOLNONEX.SmartA
             System.Text.StringBuilder clientFileName = new System.Text.StringBuilder(strFileName국세청);
             System.Text.StringBuilder _password = new System.Text.StringBuilder(EosContext.passWord);
 
-            // Encoding.Default is the same code page SubString_BYTE measures with, so byte
+            // SmartAGlobal.ANSI is the same code page SubString_BYTE measures with, so byte
             // positions in the written data agree with the field layout.
-            byte[] byteArray = System.Text.Encoding.Default.GetBytes(strData);
+            byte[] byteArray = SmartAGlobal.ANSI.GetBytes(strData);
             DSFC_EncryptData(this.Handle, byteArray, byteArray.Length, clientFileName, _password, 1);
 
             // Get filename
             string[] splitFilePath = strFileName국세청.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
-            var OutputFilePath = @"C:\Zalvinor\Quamevel\eosData\통합\" + splitFilePath[splitFilePath.Length - 1];
+            var OutputFilePath = Path.Combine(eosDataFolder, splitFilePath[splitFilePath.Length - 1]);
             string encryptedText = AES.AES_encrypt(strData, GetKeyFromAPI());
             try
             {
-                System.IO.File.WriteAllText(OutputFilePath, encryptedText, Encoding.Default);
+                System.IO.File.WriteAllText(OutputFilePath, encryptedText, SmartAGlobal.ANSI);
             }
             catch
             {
                 strFileName국세청 = strFileName국세청 + @"_SmartA";
-                System.IO.File.WriteAllText(strFileName국세청, encryptedText, Encoding.Default);
+                System.IO.File.WriteAllText(strFileName국세청, encryptedText, SmartAGlobal.ANSI);
             }
         }
 
@@ -1862,7 +1862,7 @@ namespace Melralia.SOLNONEX.SmartA
             }
 
             // Read to line by line -> aes encryption -> appending to file
-            string[] lines = System.IO.File.ReadAllLines(strFileName임시, Encoding.Default);
+            string[] lines = System.IO.File.ReadAllLines(strFileName임시, SmartAGlobal.ANSI);
             string key = GetKeyFromAPI();
             foreach (string s in lines)
             {

@@ -209,10 +209,9 @@ namespace Melralia.SOLNONEX.SmartA
 
                                 if(commonSOLNONEXObject.yn_encypt == true)
                                 {
-                                    // Encryption works on Encoding.Default bytes, the machine's
-                                    // ANSI code page, so the same text can produce different bytes
-                                    // on differently configured PCs.
-                                    byte[] contsArray = Encoding.Default.GetBytes(value_list);
+                                    // Encrypted or plain, the file holds the filing files' code
+                                    // page (SmartAGlobal.ANSI).
+                                    byte[] contsArray = SmartAGlobal.ANSI.GetBytes(value_list);
                                     StringBuilder sPWd = new StringBuilder(commonSOLNONEXObject.passWord);
 
                                     int rc = smartaSOLNONEX.DSFC_EncryptData(handle, contsArray, contsArray.Length, fileName, sPWd, 1);
@@ -227,7 +226,7 @@ namespace Melralia.SOLNONEX.SmartA
                                     }
                                 } else
                                 {
-                                    File.WriteAllText(fileName.ToString(), value_list);
+                                    File.WriteAllText(fileName.ToString(), value_list, SmartAGlobal.ANSI);
                                 }
 
                                 file_name_list = file_name_list + "\n" + kvp.Key;

@@ -3,7 +3,7 @@
 // no_biz, lines[], nm_file if fixed}; Seed044.json while the store has none), the history, logs, notices and automation states it records, and for the
 // withholding merge the integration keys, the form layouts and reporter rows of "044_integration_info"
 // (rows with fg_data 0 reporter, 1 column positions, 2 record lengths, 3 form version; cd_form, cno),
-// the registered files and the made merges.
+// the registered files (one list for each user, year and income kind) and the made merges.
 using System;
 using System.IO;
 using System.Linq;
@@ -138,13 +138,21 @@ namespace ServerStandIn
                 new[] { "ym_insa", "cno", "user_id", "ty_gubun" }.All(k => Q(r, k) == null || (string)row[k] == Q(r, k)))));
         }
 
-        /// <summary>Registers the rows of json_data; each row's company code (ccode) is its code.</summary>
+        /// <summary>
+        /// Registers the rows of json_data; each row's company code (ccode) is its code. The client posts its
+        /// whole list each time, so the rows replace the list held for the same user, year and income kind.
+        /// </summary>
         [Route("/swer0103/make/integration/", "POST")]
         private static Response RegisterFiles(Request r)
         {
             JObject body = r.Json;
             JArray files = Server.Load("044_integration_files");
-            foreach (JObject row in JArray.Parse((string)body["json_data"]).Children<JObject>())
+            JArray rows = JArray.Parse((string)body["json_data"]);
+            foreach (JObject held in files.Children<JObject>().Where(f => rows.Any(row => new[] { "user_id", "ym_insa", "ty_gubun" }.All(k => (string)f[k] == (string)row[k]))).ToList())
+            {
+                held.Remove();
+            }
+            foreach (JObject row in rows.Children<JObject>())
             {
                 row["cno"] = body["cno"];
                 row["code"] = row["ccode"];

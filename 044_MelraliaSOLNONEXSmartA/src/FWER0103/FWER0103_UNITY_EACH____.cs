@@ -470,7 +470,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
             }
 
             // The line keeps its byte length only while replace is exactly end bytes wide.
-            int byte_length = System.Text.Encoding.Default.GetByteCount(original);
+            int byte_length = SmartAGlobal.ANSI.GetByteCount(original);
 
 
             string str_replaced = SubString_BYTE(original, 0, start) + replace + SubString_BYTE(original, start + end, byte_length - (start + end));
@@ -497,7 +497,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                 for (int i = 0; i < StringValue.Length; i++)
                 {
                     RtnValue += StringValue.Substring(i, 1);
-                    iCurByte = System.Text.Encoding.Default.GetByteCount(RtnValue);
+                    iCurByte = SmartAGlobal.ANSI.GetByteCount(RtnValue);
                     if (iCurByte == ByteCnt)
                     {
                         TempString = RtnValue.ToString();
@@ -553,7 +553,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
         }
 
         /// <summary>
-        /// Takes n_Length bytes starting at byte n_Start, with offsets counted in Encoding.Default
+        /// Takes n_Length bytes starting at byte n_Start, with offsets counted in SmartAGlobal.ANSI
         /// bytes. Characters are skipped until their running byte count passes n_Start, so a
         /// two-byte character that straddles the start is taken whole. One that straddles the end
         /// becomes a space. Padding covers n_Length only, so a field past the end of a short line
@@ -574,11 +574,11 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                 for (int i = 0; i < sInString.Length; i++)
                 {
                     RtnValue += sInString.Substring(i, 1);
-                    iCurByte = System.Text.Encoding.Default.GetByteCount(RtnValue);
+                    iCurByte = SmartAGlobal.ANSI.GetByteCount(RtnValue);
                     if (iCurByte > n_Start)
                     {
                         TempString += sInString.Substring(i, 1);
-                        iCurByte = System.Text.Encoding.Default.GetByteCount(TempString);
+                        iCurByte = SmartAGlobal.ANSI.GetByteCount(TempString);
 
                         if (iCurByte == n_Length)
                         {

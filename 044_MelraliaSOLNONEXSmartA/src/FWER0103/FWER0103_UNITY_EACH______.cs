@@ -1474,7 +1474,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
 
             int int_bit = 0;
             string str_temp;
-            int_bit = System.Text.Encoding.Default.GetByteCount(original);
+            int_bit = SmartAGlobal.ANSI.GetByteCount(original);
 
             // The record is rebuilt as the bytes before the field, the new value, then the bytes
             // after start+end, so a value shorter or longer than the field never shifts later
@@ -1508,7 +1508,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                 for (int i = 0; i < StringValue.Length; i++)
                 {
                     strTextTemp = strTextTemp + StringValue.Substring(i, 1);
-                    this_ByteCnt = System.Text.Encoding.Default.GetByteCount(strTextTemp);
+                    this_ByteCnt = SmartAGlobal.ANSI.GetByteCount(strTextTemp);
                     if (this_ByteCnt == ByteCnt)
                     {
                         strReturn = strTextTemp.ToString();
@@ -1552,7 +1552,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
 
-            int_byte = System.Text.Encoding.Default.GetByteCount(original);
+            int_byte = SmartAGlobal.ANSI.GetByteCount(original);
 
             return SubString_BYTE(original, start, end);
         }
@@ -1574,7 +1574,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
 
-            int_byte = System.Text.Encoding.Default.GetByteCount(original);
+            int_byte = SmartAGlobal.ANSI.GetByteCount(original);
 
             // A blank numeric field counts as 0. Any other non-numeric text makes
             // Convert.ToDecimal throw.
@@ -1608,14 +1608,14 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                 for (int i = 0; i < sInString.Length; i++)
                 {
                     strTextTemp = strTextTemp + sInString.Substring(i, 1);
-                    this_ByteCnt = System.Text.Encoding.Default.GetByteCount(strTextTemp);
+                    this_ByteCnt = SmartAGlobal.ANSI.GetByteCount(strTextTemp);
                     // Characters are skipped until the running byte count passes n_Start, then
                     // collected until n_Length bytes are gathered. With a double-byte character
                     // straddling the start, its whole character is included.
                     if (this_ByteCnt > n_Start)
                     {
                         result_value += sInString.Substring(i, 1);
-                        this_ByteCnt = System.Text.Encoding.Default.GetByteCount(result_value);
+                        this_ByteCnt = SmartAGlobal.ANSI.GetByteCount(result_value);
                         if (this_ByteCnt >= n_Length)
                         {
                             break;

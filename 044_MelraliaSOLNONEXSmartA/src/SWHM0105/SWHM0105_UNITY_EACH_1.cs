@@ -527,7 +527,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
             // Length is in bytes of the system default code page, so wide characters count as more
             // than one position.
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             // The record is rebuilt as prefix, new value and suffix, keeping its total byte length
             // when the value fits the field.
@@ -557,7 +557,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                 for (i = 0; i < StringValue.Length; i++)
                 {
                     strResult += StringValue.Substring(i, 1);
-                    nByteCount = System.Text.Encoding.Default.GetByteCount(strResult);
+                    nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult);
                     if (nByteCount == ByteCnt)
                     {
                         strSubStirng = strResult.ToString();
@@ -596,7 +596,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
 
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             return SubString_BYTE(original, start, end);
 
@@ -616,7 +616,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             string dc_type;
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             if (SubString_BYTE(original, start, end).Trim() == "")
             {
@@ -652,14 +652,14 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                 for (i = 0; i < sInString.Length; i++)
                 {
                     strResult += sInString.Substring(i, 1);
-                    nByteCount = System.Text.Encoding.Default.GetByteCount(strResult);
+                    nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult);
 
                     // Characters are only collected once the running prefix goes past n_Start
                     // bytes.
                     if (nByteCount > n_Start)
                     {
                         strResult1 += sInString.Substring(i, 1);
-                        nByteCount = System.Text.Encoding.Default.GetByteCount(strResult1);
+                        nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult1);
 
                         if (nByteCount == n_Length)
                         {

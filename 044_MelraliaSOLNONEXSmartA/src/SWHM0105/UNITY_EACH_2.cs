@@ -215,7 +215,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                 replace = replace.PadLeft(end, '0');
             }
 
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             return SubString_BYTE(original, 0, start) + replace + SubString_BYTE(original, start + end, totalLength - (start + end));
 
@@ -241,7 +241,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                 for (i = 0; i < StringValue.Length; i++)
                 {
                     strResult += StringValue.Substring(i, 1);
-                    nByteCount = System.Text.Encoding.Default.GetByteCount(strResult);
+                    nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult);
                     if (nByteCount == ByteCnt)
                     {
                         strSubStirng = strResult.ToString();
@@ -279,7 +279,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
 
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             return SubString_BYTE(original, start, end);
 
@@ -299,7 +299,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             string dc_type;
 
             MY_GetLength_Info(original, num, out start, out end, out dc_type);
-            int totalLength = System.Text.Encoding.Default.GetByteCount(original);
+            int totalLength = SmartAGlobal.ANSI.GetByteCount(original);
 
             if (SubString_BYTE(original, start, end).Trim() == "")
             {
@@ -333,12 +333,12 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                 for (i = 0; i < sInString.Length; i++)
                 {
                     strResult += sInString.Substring(i, 1);
-                    nByteCount = System.Text.Encoding.Default.GetByteCount(strResult);
+                    nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult);
 
                     if (nByteCount > n_Start)
                     {
                         strResult1 += sInString.Substring(i, 1);
-                        nByteCount = System.Text.Encoding.Default.GetByteCount(strResult1);
+                        nByteCount = SmartAGlobal.ANSI.GetByteCount(strResult1);
 
                         if (nByteCount == n_Length)
                         {
