@@ -11,7 +11,7 @@ namespace Examples
     /// <summary>
     /// Part 052, the report viewer: opens a DRF report (made with the designer's save, e.g. by
     /// "Examples.exe 048 outDir") on ViewerForm2 with a data table, shows it, and exports it to PDF,
-    /// Excel, PNG image, the .dra viewer file, HTML (through its save dialog) and fax TIFF, then prints it to the default
+    /// Excel, PNG image, the .dra viewer file, HTML (answering its save dialog) and fax TIFF, then prints it to the default
     /// printer.
     /// Examples.exe 052 [report.drf|make] [outDir] [show]  ("show" keeps the viewer window open)
     /// </summary>
@@ -84,9 +84,15 @@ namespace Examples
                 viewer.ExportDRA(dra, "report", false);
                 Report("dra", dra);
 
-                // HTML asks for its file name in a save dialog.
+                // HTML asks for its file name in a save dialog, then hands the file to the system to
+                // open; with no program for it here a message box says so. The user answers both.
+                string html = Path.Combine(outDir, "report.html");
+                Timer answer = new Timer { Interval = 200 };
+                answer.Tick += (s, e) => AnswerDialogs(html);
+                answer.Start();
                 viewer.ExportHtml(1, pages);
-                foreach (string f in Directory.GetFiles(outDir, "*.htm*")) Report("html", f);
+                answer.Dispose();
+                Report("html", html);
 
                 string tif = Path.Combine(outDir, "report.tif");
                 viewer.ExportTiffForFax(1, pages, tif, false);
@@ -97,6 +103,30 @@ namespace Examples
                 Console.WriteLine("print: sent to {0}", new System.Drawing.Printing.PrinterSettings().PrinterName);
             }
             return 0;
+        }
+
+        /// <summary>The user's part: types the file name into a save dialog and presses Save, and presses OK in a message box.</summary>
+        public static void AnswerDialogs(string path)
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                if (!form.Modal) continue;
+                ComboBox name = Find<ComboBox>(form, c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                Button button = Find<Button>(form, b => b.Text.Replace("&", "") == (name != null ? "Save" : "OK"));
+                if (name != null) name.Text = path;
+                if (button != null) button.PerformClick();
+                return;
+            }
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                T found = c is T t && match(t) ? t : Find(c, match);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         private static void Report(string job, string path)
