@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Melralia.ReportViewer.Viewer;
 using NPOI.SS.UserModel;
@@ -67,23 +68,53 @@ namespace Tests
         }
 
         [Fact]
-        public void ExcelExportHoldsTheBoundRows()
+        public void ExcelExportToXlsxIsAnOpenXmlWorkbookWithTheBoundRows()
         {
-            string xls = Path.Combine(_dir, "r.xls");
+            string xlsx = Path.Combine(_dir, "r.xlsx");
             using (ViewerForm2 viewer = Open(45))
             {
-                viewer.ExportXls(ViewerForm2.XlsExportType.FRAG, 1, viewer.GetTotalPage(), false, xls);
+                viewer.ExportXls(ViewerForm2.XlsExportType.FRAG, 1, viewer.GetTotalPage(), false, xlsx);
             }
-            StringBuilder cells = new StringBuilder();
-            using (FileStream fs = File.OpenRead(xls))
+            Assert.IsType<NPOI.XSSF.UserModel.XSSFWorkbook>(Cells(xlsx, out string cells));
+            Assert.Contains("C001", cells);
+            Assert.Contains("C045", cells);
+        }
+
+        private static IWorkbook Cells(string path, out string cells)
+        {
+            StringBuilder text = new StringBuilder();
+            using (FileStream fs = File.OpenRead(path))
             {
                 IWorkbook book = WorkbookFactory.Create(fs);
                 foreach (IRow row in book.GetSheetAt(0))
                     foreach (ICell cell in row)
-                        cells.Append(cell.ToString()).Append('|');
+                        text.Append(cell.ToString()).Append('|');
+                cells = text.ToString();
+                return book;
             }
-            Assert.Contains("C001", cells.ToString());
-            Assert.Contains("C045", cells.ToString());
+        }
+
+        /// <summary>
+        /// The HCell export: the spreadsheet goes through a scratch file to the HCell program, which
+        /// saves it where the user says in the save dialog.
+        /// </summary>
+        [Fact]
+        public void HCellExportSavesTheWorkbookWhereTheUserSays()
+        {
+            string cell = Path.Combine(_dir, "r.cell");
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += (s, e) => Examples.Example052.AnswerDialogs(cell);
+            using (ViewerForm2 viewer = Open(45))
+            using (System.Windows.Forms.Panel host = new System.Windows.Forms.Panel())
+            {
+                viewer.TopLevel = false;
+                host.Controls.Add(viewer);
+                answer.Start();
+                viewer.ExportHCell(ViewerForm2.XlsExportType.FRAG);
+            }
+            answer.Dispose();
+            Cells(cell, out string cells);
+            Assert.Contains("C045", cells);
         }
 
         [Fact]
@@ -120,16 +151,65 @@ namespace Tests
             }
         }
 
+        /// <summary>A viewer file (.dra) that the viewer saved opens in the viewer with every page, which export.</summary>
         [Fact]
-        public void ViewerFileHoldsTheTemplateAndItsData()
+        public void SavedViewerFileOpensWithEveryPage()
         {
             string dra = Path.Combine(_dir, "r.dra");
+            string pdf = Path.Combine(_dir, "r.pdf");
             using (ViewerForm2 viewer = Open(45))
             {
                 viewer.ExportDRA(dra, "r", false);
             }
-            var entries = Melralia.ReportDesigner.Components.Environment.Common.LoadDraFile(dra);
-            Assert.Single(entries);
+            using (ViewerForm2 viewer = new ViewerForm2())
+            using (System.Windows.Forms.Panel host = new System.Windows.Forms.Panel())
+            {
+                viewer.ProgressVisible = false;
+                viewer.UserAutoLaunch = false;
+                viewer.TopLevel = false;
+                host.Controls.Add(viewer);
+                viewer.OpenDRA(dra);
+                for (int i = 0; i < 100 && viewer.GetTotalPage() < 2; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal(2, viewer.GetTotalPage());
+                viewer.ExportPDF(pdf, 1, 2);
+            }
+            string text = PdfText(pdf);
+            Assert.Contains("C001", text);
+            Assert.Contains("C045", text);
+        }
+
+        /// <summary>
+        /// Printing to the default queue (PDF): cups-pdf writes the job as a PDF in the user's PDF
+        /// folder (or its spool folder), which holds the report's text.
+        /// </summary>
+        [Fact]
+        public void PrintedJobHoldsTheReportText()
+        {
+            string[] outDirs = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), Path.Combine("/var/spool/cups-pdf", Environment.UserName) };
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            using (ViewerForm2 viewer = Open(45))
+            {
+                viewer.RunPrint();
+            }
+            string text = string.Empty;
+            for (int i = 0; i < 120 && !text.Contains("C045"); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                text = string.Concat(outDirs.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Where(f => File.GetLastWriteTime(f) >= start).Select(PdfText));
+            }
+            Assert.Contains("C001", text);
+            Assert.Contains("C045", text);
+        }
+
+        private static string PdfText(string pdf)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = System.Diagnostics.Process.Start(info))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return text;
+            }
         }
     }
 }

@@ -720,7 +720,9 @@ namespace Melralia.ReportDesigner.Components.Environment
                 }
                 else
                 {
-                    this.InitializeWorkbook();
+                    // As in the dialog, the extension decides the format.
+                    this._isXlsx = string.Compare(System.IO.Path.GetExtension(filePath), ".xlsx", true) == 0;
+                    if (this._isXlsx) this.InitializeXlsxWorkbook(); else this.InitializeWorkbook();
                     this.CreateSheet();
                     this.styleDictionary.Clear();
                     fileName = filePath;
@@ -732,9 +734,9 @@ namespace Melralia.ReportDesigner.Components.Environment
                 this.InitializeWorkbook();
                 this.CreateSheet();
                 this.styleDictionary.Clear();
-                // For conversion, the file always goes to the Templates folder as .xls, with a new
+                // For conversion, the file always goes to the temporary folder as .xls, with a new
                 // GUID as its name.
-                fileName = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Templates), string.Format("{0}.xls", Guid.NewGuid().ToString()));
+                fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), string.Format("{0}.xls", Guid.NewGuid().ToString()));
                 return true;
             }
             // Returned when the user cancels the save dialog; no workbook or sheet is created

@@ -169,7 +169,8 @@ namespace Melralia.ReportDesigner.Components.Environment
 		{
 			// This writes back the same subset that SetPrintInfo reads. PaperSize is a reference
 			// type, so this object and pageSettings share one instance afterwards.
-			printerSettings.PrinterName = this.PrinterName;
+			// A file saved with no printer chosen prints on the default printer.
+			if (!string.IsNullOrEmpty(this.PrinterName)) printerSettings.PrinterName = this.PrinterName;
 			printerSettings.PrintRange = this.PrintRange;
 			printerSettings.Copies = this.Copies;
 			printerSettings.FromPage = this.FromPage;

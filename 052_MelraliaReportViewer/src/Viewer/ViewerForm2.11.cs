@@ -172,6 +172,7 @@ namespace Melralia.ReportViewer.Viewer
 
             switch (_dzPrintState)
             {
+                case PrintState.print:
                 case PrintState.preview:
                 case PrintState.pdf:
                 case PrintState.img:
