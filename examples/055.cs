@@ -2,8 +2,10 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Melralia.ReportViewer.Viewer;
 using Melralia.Windows.Print.Common;
 using Melralia.Windows.Print.Factory;
 using Melralia.Windows.Print.IPrintModule;
@@ -13,7 +15,7 @@ namespace Examples
     // 055: one print window at a time. A print dialog and its viewer are registered with the single
     // print module; while printing is busy a new print request is refused (the window in the way is
     // brought forward), once it waits both windows are closed. Then a report (a DRF made by the 048
-    // designer) goes through the print controller and its dialog: PDF, print to file (.dra), the
+    // designer) goes through the print controller and its dialog: PDF, preview, print to file (.dra), the
     // dialog's settings saved and read back, and a batch PDF.  Examples.exe 055 [outDir]
     public static class Example055
     {
@@ -84,6 +86,13 @@ namespace Examples
             ((Button)dialog.Controls["btnPDF"]).PerformClick();
             Report("pdf", ctl.PdfPathAndName);
 
+            // The preview lays the report out in the dialog's own viewer area.
+            ((Button)dialog.Controls["btn미리보기"]).PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+            ViewerForm2 preview = All(dialog).OfType<ViewerForm2>().First();
+            Control page = All(preview).FirstOrDefault(c => c is uxPage && c.Visible);
+            Console.WriteLine("== preview: page {0} of {1}, page {2}", preview.GetCurrentPage(), preview.GetTotalPage(), page == null ? "not shown" : "shown " + page.Width + "x" + page.Height);
+
             DraSettings dra = StaticCreateFactory.CreateFactory().DraPrintSetting;
             dra.PrintToDRA = true;
             dra.SaveFileFullName = Path.Combine(outDir, "report.dra");
@@ -116,6 +125,15 @@ namespace Examples
                 Report("batch pdf", batch.PdfPathAndName);
             }
             return 0;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in All(c)) yield return child;
+            }
         }
 
         private static void Report(string job, string path)

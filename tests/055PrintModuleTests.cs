@@ -46,5 +46,14 @@ namespace Tests
             Assert.Contains("settings read back: left margin 7", output);
             Assert.Matches(@"batch pdf: .*_print.monthly\.PDF \(\d+ bytes\)", output);
         }
+
+        /// <summary>The dialog's preview button shows the report's first page in the dialog's viewer area.</summary>
+        [Fact]
+        public void DialogPreviewShowsTheReportPage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t055_" + Guid.NewGuid().ToString("N"));
+            string output = DigitalTests.RunExample("055 \"" + dir + "\"");
+            Assert.Matches(@"preview: page 1 of \d+, page shown \d\d+x\d\d+", output);
+        }
     }
 }

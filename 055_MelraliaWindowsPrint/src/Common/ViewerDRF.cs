@@ -51,7 +51,7 @@ namespace Melralia.Windows.Print.Common
             {
                 if (m_Viewer == null || m_Viewer.IsDisposed)
                 {
-                    m_Viewer = new ViewerForm2(m_Parent == null);
+                    m_Viewer = new ViewerForm2();
                     m_Viewer.ProgressVisible = m_PrintContext != null && m_PrintContext.ProgressVisible;
                     m_Viewer.UserAutoLaunch = false;
                     m_Viewer.StartPrintDRF += Viewer_StartPrintDRF;
