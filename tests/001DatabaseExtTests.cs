@@ -23,6 +23,17 @@ namespace Tests
         }
 
         [Fact]
+        public void YearCheckRunsOnTheShiftedYearsDatabase()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ext001-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "1000", "2027"));
+            File.WriteAllBytes(Path.Combine(root, "1000", "2027", "FUZZY3.db"), new byte[0]);
+            var wc = Example001.Workspace(root, "1000", "2026", "5");
+            DatabaseExt.UPDATE_SCHEMA_YEAR(wc, DatabaseExt.eYear.NEXT_YEAR);
+            Assert.False(File.Exists(Path.Combine(root, "FUZZY.db")));
+        }
+
+        [Fact]
         public void ScopeLogWritesItsTimeOnlyWhileSwitchedOn()
         {
             string before = Directory.GetCurrentDirectory(), dir = Path.Combine(Path.GetTempPath(), "scope001-" + System.Guid.NewGuid().ToString("N"));

@@ -22,10 +22,7 @@ namespace Melralia.Fuzzy.Data.OleDb
 
             public string GetDatabaseRootPath()
             {
-                string root;
-                if (context.Connection.Data == null || !context.Connection.Data.TryGetValue("DatabaseRoot", out root) || string.IsNullOrEmpty(root))
-                    root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA");
-                return root;
+                return DatabaseRoot(context.Connection);
             }
 
             public bool DBFileExists(string 회사코드)
@@ -41,6 +38,14 @@ namespace Melralia.Fuzzy.Data.OleDb
                 string source = Path.Combine(GetDatabaseRootPath(), "FUZZY." + ext);
                 if (File.Exists(source)) File.Copy(source, Path.Combine(target, "FUZZY1." + ext), true);
             }
+        }
+
+        internal static string DatabaseRoot(IWorkspaceConnection conn)
+        {
+            string root;
+            if (conn.Data == null || !conn.Data.TryGetValue("DatabaseRoot", out root) || string.IsNullOrEmpty(root))
+                root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA");
+            return root;
         }
 
         public static IDataServer GetDataServer(IWorkspaceContext context)

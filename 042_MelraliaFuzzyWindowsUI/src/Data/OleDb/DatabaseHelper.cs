@@ -15,7 +15,8 @@ namespace Melralia.Fuzzy.Data.OleDb
     /// <summary>
     /// 작업공간의 접속 정보로 쿼리를 실행한다. OleDbCommand와 "{0}", "?" 자리표시는 그대로 받고,
     /// DB 종류(DatabaseTypeEnum)에 맞는 ADO.NET 공급자(SQLite, MySQL/MariaDB, SQL Server)로 보낸다.
-    /// 접속 정보의 Data: "Provider"(Sqlite/MySQL/SQLServer, 업무 DB 종류일 때), "Database"(DB 이름 또는 SQLite 파일),
+    /// 접속 정보의 Data: "Provider"(Sqlite/MySQL/SQLServer, 업무 DB 종류일 때), "Database"(DB 이름 또는 SQLite 파일; 회사·년도의
+    /// 년도 DB 파일이 DatabaseRoot 아래 있으면 SQLite는 그 파일),
     /// "User", "Password", "ConnectionString"(있으면 그대로), "DatabaseRoot"(회사 DB 파일 폴더).
     /// </summary>
     public static class DatabaseHelper
@@ -114,7 +115,9 @@ namespace Melralia.Fuzzy.Data.OleDb
                 case Provider.Sqlite:
                     if (cs == null)
                     {
-                        string file = string.IsNullOrEmpty(database) ? "FUZZY.db" : database;
+                        // 회사와 년도를 가진 접속은 데이터 서버에 있는 그 해의 DB(DatabaseRoot\회사\년도\FUZZY3.db)를 연다.
+                        string year = string.IsNullOrEmpty(conn.회사) || string.IsNullOrEmpty(conn.년도) ? null : Path.Combine(CommonProcedure.DatabaseRoot(conn), conn.회사, conn.년도, "FUZZY3.db");
+                        string file = year != null && File.Exists(year) ? year : string.IsNullOrEmpty(database) ? "FUZZY.db" : database;
                         if (file != ":memory:" && !Path.IsPathRooted(file)) file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
                         cs = "Data Source=" + file;
                     }

@@ -9,7 +9,7 @@ namespace Melralia.Fuzzy.Data.OleDb
 {
     /// <summary>
     /// 이름으로 정한 DB(예: "FUZZYWHG")에 보내는 직접 명령. 접속 종류는 작업공간의 DBType을 따르고,
-    /// DB 이름은 접속 정보의 "Database"를 대신한다(SQLite면 DatabaseRoot 아래 "이름.db").
+    /// DB 이름은 접속 정보의 "Database"를 대신한다(SQLite면 DatabaseRoot 아래 "이름.db" 그 파일: 회사·년도의 DB가 아니다).
     /// connKeys의 "이름()" 함수는 클라이언트 값(SDB_CONN_NAME: 사용자, GETDATE: 지금, GETUSERIP: 이 컴퓨터)으로 바뀐다.
     /// </summary>
     public class DzDirectDatabaseCommand
@@ -22,10 +22,12 @@ namespace Melralia.Fuzzy.Data.OleDb
             IWorkspaceConnection conn = this.context.Connection;
             string root;
             if (conn.Data.TryGetValue("DatabaseRoot", out root) && !string.IsNullOrEmpty(root))
-                conn.Data["Database"] = Path.Combine(root, databaseName + ".db");
+                conn.Data["ConnectionString"] = "Data Source=" + Path.Combine(root, databaseName + ".db");
             else
+            {
                 conn.Data["Database"] = databaseName;
-            conn.Data.Remove("ConnectionString");
+                conn.Data.Remove("ConnectionString");
+            }
         }
 
         public IDataResult ExecuteSelectCommand(string commandText, object[] values)
