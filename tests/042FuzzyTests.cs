@@ -150,6 +150,17 @@ namespace Tests
         }
 
         [Fact]
+        public void StoredProcedureLogicBindsPositionalValuesOnMariaDb()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace("mysql");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "DROP PROCEDURE IF EXISTS USP_T042_COUNT");
+            DatabaseHelper.ExecuteNonQueryCommand(wc.Connection, "CREATE PROCEDURE USP_T042_COUNT(IN P_COMPANY VARCHAR(10), IN P_ACCT VARCHAR(10)) SELECT COUNT(*) AS N FROM FTA_ACCOUNT WHERE CD_COMPANY = P_COMPANY AND CD_ACCT >= P_ACCT");
+            IDataResult result = FuzzyFramework.Loader.StoredProcedureLoader.LoadDirectly(null, "SP.USP_T042_COUNT", wc).Execute("1000", "20000");
+            Assert.True(result.Result);
+            Assert.Equal(1L, Convert.ToInt64(result.ResultDataSet.Tables[0].Rows[0]["N"]));
+        }
+
+        [Fact]
         public void ACloneChangesItsOwnConnectionOnly()
         {
             WorkspaceContext wc = Fuzzy042.Workspace();

@@ -172,6 +172,12 @@ namespace Melralia.Fuzzy.Data.OleDb
         /// </summary>
         private static DbCommand Prepare(Session s, string text, CommandType type, IList<ParameterShadow> parameters, object[] values)
         {
+            // MySQL은 프로시저의 매개변수를 이름으로 찾는다: 이름 없는 값(OleDb처럼 차례로)은 CALL 문의 자리에 차례로 넣는다.
+            if (s.Provider == Provider.MySql && type == CommandType.StoredProcedure && parameters != null && parameters.Count > 0 && string.IsNullOrEmpty(parameters[0].Name))
+            {
+                text = "CALL " + text + "(" + string.Join(", ", new string('?', parameters.Count).ToCharArray()) + ")";
+                type = CommandType.Text;
+            }
             DbCommand cmd = s.Connection.CreateCommand();
             cmd.Transaction = s.Transaction;
             cmd.CommandType = type;
