@@ -191,7 +191,9 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             {
                 string drfPath = this.CoverDrfPath;
                 DataRow dr = (DataRow)e.Argument;
-                this.PreviewControl.SetScript(drfPath);
+                // The layout is loaded on the UI thread (the viewer lays it out and draws it there);
+                // SetStringData below only stores the values.
+                this.Invoke(new Action<string>(this.PreviewControl.SetScript), drfPath);
 
                 this.PreviewControl.SetStringData("NM_TITLE", dr["NM_TITLE"].ToString());
                 
@@ -215,9 +217,8 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                 // The template field is NM_CONTENTS. The row column is NM_CONTENT.
                 this.PreviewControl.SetStringData("NM_CONTENTS", dr["NM_CONTENT"].ToString());
 
-                // Only RunScript is marshalled to the UI thread. SetScript and SetStringData above
-                // run on the worker thread. Invoke blocks until the script has run, so the finally
-                // block hides the progress notice only afterwards.
+                // RunScript, like SetScript, runs on the UI thread. Invoke blocks until the script
+                // has run, so the finally block hides the progress notice only afterwards.
                 this.Invoke(new EventHandler(InvokeRunScript), this, new EventArgs());
             }
             finally

@@ -78,13 +78,13 @@ namespace Melralia.ReportViewer.Viewer
 		public Size ReportSize
 		{
 			get { return _reportSize; }
-			set { _reportSize = value; UpdateScrollBars(); Invalidate(); }
+			set { _reportSize = value; Relayout(); }
 		}
 
 		public Size ReportComponentsSize
 		{
 			get { return _reportComponentsSize.IsEmpty ? _reportSize : _reportComponentsSize; }
-			set { _reportComponentsSize = value; UpdateScrollBars(); Invalidate(); }
+			set { _reportComponentsSize = value; Relayout(); }
 		}
 
 		public float ComponentScale
@@ -103,7 +103,7 @@ namespace Melralia.ReportViewer.Viewer
 		public PointF ReportLocation
 		{
 			get { return _reportLocation; }
-			set { _reportLocation = value; UpdateScrollBars(); Invalidate(); }
+			set { _reportLocation = value; Relayout(); }
 		}
 
 		/// <summary>격자의 행 수 - 1입니다.</summary>
@@ -185,6 +185,21 @@ namespace Melralia.ReportViewer.Viewer
 		private SizeF CellSize
 		{
 			get { return new SizeF((ReportComponentsSize.Width + 20f) * _zoom, (ReportSize.Height + 20f) * _zoom); }
+		}
+
+		/// <summary>
+		/// 스크롤 막대를 맞추고 다시 그립니다. 뷰어의 작업 스레드(PreDraw)가 보고서 크기와 위치를 바꾸면
+		/// UI 스레드로 넘깁니다: 컨트롤과 그리기는 UI 스레드에서만 합니다.
+		/// </summary>
+		private void Relayout()
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new MethodInvoker(Relayout));
+				return;
+			}
+			UpdateScrollBars();
+			Invalidate();
 		}
 
 		private void UpdateScrollBars()
