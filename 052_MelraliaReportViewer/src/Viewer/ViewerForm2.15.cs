@@ -143,10 +143,13 @@ namespace Melralia.ReportViewer.Viewer
 			if (uxPage1 == null || PageNumber < 1 || PageNumber > uxPage1.CompenontsListPerPage.Count)
 				return false;
 			// PreDraw calls this from its worker: the box, like the total-page label, is set on the UI thread.
-			if (tsbPageBox != null && InvokeRequired)
-				BeginInvoke(new MethodInvoker(delegate { tsbPageBox.Text = PageNumber.ToString(); }));
-			else if (tsbPageBox != null)
-				tsbPageBox.Text = PageNumber.ToString();
+			if (tsbPageBox != null)
+			{
+				if (InvokeRequired)
+					BeginInvoke(new MethodInvoker(delegate { tsbPageBox.Text = PageNumber.ToString(); }));
+				else
+					tsbPageBox.Text = PageNumber.ToString();
+			}
 			if (!_isUseUI || testWorker.IsBusy)
 			{
 				PageComponenctClearAndTest(isClear);

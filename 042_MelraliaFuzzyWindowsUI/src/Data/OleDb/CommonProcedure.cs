@@ -48,6 +48,12 @@ namespace Melralia.Fuzzy.Data.OleDb
             return root;
         }
 
+        /// <summary>회사·업무 코드(년도, 기수) 폴더의 DB 파일: DatabaseRoot\회사\업무코드\FUZZY{dbType}.{확장자}.</summary>
+        internal static string DatabaseFile(IWorkspaceConnection conn, string 회사코드, string workCode, int dbType, string extension)
+        {
+            return Path.Combine(DatabaseRoot(conn), 회사코드, workCode, "FUZZY" + dbType + "." + extension);
+        }
+
         public static IDataServer GetDataServer(IWorkspaceContext context)
         {
             return new DataServer(context);
@@ -55,9 +61,7 @@ namespace Melralia.Fuzzy.Data.OleDb
 
         public static bool CheckDbExist(IWorkspaceContext context, string 회사코드, string workCode, int dbType)
         {
-            IDataServer server = GetDataServer(context);
-            string folder = Path.Combine(Path.Combine(server.GetDatabaseRootPath(), 회사코드), workCode);
-            return File.Exists(Path.Combine(folder, "FUZZY" + dbType + "." + DatabaseHelper.GetDatabaseFileExtension(context)));
+            return File.Exists(DatabaseFile(context.Connection, 회사코드, workCode, dbType, DatabaseHelper.GetDatabaseFileExtension(context)));
         }
     }
 }

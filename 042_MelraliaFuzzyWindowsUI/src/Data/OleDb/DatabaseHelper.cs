@@ -116,7 +116,7 @@ namespace Melralia.Fuzzy.Data.OleDb
                     if (cs == null)
                     {
                         // 회사와 년도를 가진 접속은 데이터 서버에 있는 그 해의 DB(DatabaseRoot\회사\년도\FUZZY3.db)를 연다.
-                        string year = string.IsNullOrEmpty(conn.회사) || string.IsNullOrEmpty(conn.년도) ? null : Path.Combine(CommonProcedure.DatabaseRoot(conn), conn.회사, conn.년도, "FUZZY3.db");
+                        string year = string.IsNullOrEmpty(conn.회사) || string.IsNullOrEmpty(conn.년도) ? null : CommonProcedure.DatabaseFile(conn, conn.회사, conn.년도, 3, "db");
                         string file = year != null && File.Exists(year) ? year : string.IsNullOrEmpty(database) ? "FUZZY.db" : database;
                         if (file != ":memory:" && !Path.IsPathRooted(file)) file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
                         cs = "Data Source=" + file;
