@@ -62,7 +62,7 @@ namespace Examples
         }
 
         /// <summary>The user's part in the save dialog: types the file name and presses Save.</summary>
-        internal static void AnswerSaveDialog(Timer timer, string path)
+        private static void AnswerSaveDialog(Timer timer, string path)
         {
             Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
             if (form == null) return;

@@ -243,7 +243,7 @@ namespace Examples
         public static void ExportHtml(ViewerForm2 viewer, string path)
         {
             Timer answer = new Timer { Interval = 200 };
-            answer.Tick += (s, e) => Example045.AnswerSaveDialog(answer, path);
+            answer.Tick += (s, e) => Example052.AnswerDialogs(path);
             answer.Start();
             try
             {

@@ -28,14 +28,7 @@ namespace Tests
         private ViewerForm2 Open(int rows)
         {
             string drf = Examples.Example048.SaveDrf(Examples.Example048.MakeTemplate(), Path.Combine(_dir, "r.drf"));
-            ViewerForm2 viewer = new ViewerForm2(false);
-            viewer.ProgressVisible = false;
-            viewer.UserAutoLaunch = false;
-            viewer.IsNeedShow = false;
-            viewer.SetScript(drf);
-            viewer.SetRecordset("Items", Examples.Example052.Items(rows));
-            viewer.PreDraw();
-            return viewer;
+            return Examples.Example048.View(drf, Examples.Example052.Items(rows));
         }
 
         [Fact]
@@ -105,10 +98,7 @@ namespace Tests
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
             answer.Tick += (s, e) => Examples.Example052.AnswerDialogs(cell);
             using (ViewerForm2 viewer = Open(45))
-            using (System.Windows.Forms.Panel host = new System.Windows.Forms.Panel())
             {
-                viewer.TopLevel = false;
-                host.Controls.Add(viewer);
                 answer.Start();
                 viewer.ExportHCell(ViewerForm2.XlsExportType.FRAG);
             }
