@@ -77,6 +77,7 @@ namespace CONTROL.ImageZoom.ImageControls
 					// The previous image is disposed before the new one is created, so the old
 					// pixels are not held while loading.
 					boardImage.Dispose();
+					boardImage = null;
 				}
 				boardImage = new BoardImage(imageFilePath);
 				// The resize handler is called directly so a new image is fitted to the current
