@@ -1243,8 +1243,8 @@ END
         /// Writes a copy of the rows about to be overwritten into BACKUP_SECURITY_TMP, creating
         /// that table on first use. Callers run it before encoding, so the stored XML holds the
         /// values as read. When the connection type is SQL Server, only the first backup per
-        /// company, year and period is inserted; later calls for the same key, even for another
-        /// table, are skipped because the table-name test is commented out. On any other connection
+        /// table, company, year and period is inserted; later calls for the same table and key
+        /// are skipped. On any other connection
         /// type every call inserts a new row.
         /// </summary>
         [Description("SDB에서 사용안함")]
@@ -1272,7 +1272,7 @@ END
                     )
                  END
 
-                IF NOT EXISTS (SELECT 1 FROM BACKUP_SECURITY_TMP WHERE /*TABLE_NAME = {0} AND*/ CD_COM  = {2} AND YM_INSA = {3} AND PRD_ACCOUNTS = {4}) 
+                IF NOT EXISTS (SELECT 1 FROM BACKUP_SECURITY_TMP WHERE TABLE_NAME = {0} AND CD_COM  = {2} AND YM_INSA = {3} AND PRD_ACCOUNTS = {4}) 
                 BEGIN
                     INSERT INTO BACKUP_SECURITY_TMP
                     ( CD_COM, YM_INSA, PRD_ACCOUNTS, TABLE_NAME, XML_DATA)
