@@ -367,6 +367,7 @@ WHERE CD_COM = {0} AND PRD = {1} AND FORM = {2} AND PAGE = {3} AND GRP = {4} AND
                         catch(Exception ea)
                         {
                             Melralia.Fuzzy.Data.OleDb.DatabaseHelper.Rollback(wccClone.Connection);
+                            throw;
                         }
                     }
                 }
@@ -491,6 +492,7 @@ WHERE KEY_DETAIL = {0};";
                         catch (Exception ea)
                         {
                             Melralia.Fuzzy.Data.OleDb.DatabaseHelper.Rollback(wccClone.Connection);
+                            throw;
                         }
                     }
                 }
@@ -577,81 +579,78 @@ WHERE KEY_DETAIL = {0};";
                             }
                         case "FTW_YMGIFTLIST":
                             {
-                                // The format has four placeholders but only three arguments.
-                                // String.Format then throws FormatException, the catch turns the
-                                // whole result into an empty string, and so one such row empties
-                                // the entire output.
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                // The format has one placeholder for each of the three arguments.
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_YMCARDDEDTLIST":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_EMP":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }                        
                         case "FTW_YMINCOMRPT":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }                        
                         case "TX_TAXDATA_H":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_BUEMP":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_BUEMPFAM":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_ETEMP":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_LMEMP":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTD_SAWON":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTA_ACTTAX1":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTA_REUSDETL":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTB_COM":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTWM_REMIDRETI":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                         case "FTW_SR4IRSRV":
                             {
-                                sb.Append(string.Format("{0},{1},{2},{3}\u0013", dr[0], dr[1], dr[2]));
+                                sb.Append(string.Format("{0},{1},{2}\u0013", dr[0], dr[1], dr[2]));
                                 break;
                             }
                     }
