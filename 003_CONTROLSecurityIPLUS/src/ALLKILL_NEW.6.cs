@@ -72,16 +72,15 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // An exception from sending the updates is caught here and never reaches
-                        // the message box below. Only errors raised while converting or building
-                        // the batch are shown to the user.
+                        // An exception from sending the updates is passed on to the message box
+                        // below, as are errors raised while converting or building the batch.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -138,14 +137,14 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // A failure while writing back is caught here and not reported.
+                        // A failure while writing back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -199,15 +198,14 @@ WHERE SQ_GB = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // An error from the write-back is caught here and does not reach the
-                        // message box.
+                        // An error from the write-back is passed on to the message box.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -263,7 +261,7 @@ WHERE SQ_GB = {0};";
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -316,14 +314,14 @@ WHERE KEY_RECEPT = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // A failed write-back is caught here without a message.
+                        // A failed write-back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -379,7 +377,7 @@ WHERE KEY_RECEPT = {0};";
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -432,14 +430,14 @@ WHERE KEY_DETAIL = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // An exception from the write-back is caught here and not shown.
+                        // An exception from the write-back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -495,7 +493,7 @@ WHERE KEY_DETAIL = {0};";
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -547,14 +545,14 @@ WHERE KEY_BUACCT = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // A failure in the write-back is caught here and not reported.
+                        // A failure in the write-back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -610,7 +608,7 @@ WHERE KEY_BUACCT = {0};";
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -660,14 +658,14 @@ WHERE KEY_DEAL = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // An error from the write-back is caught here without a message.
+                        // An error from the write-back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -723,7 +721,7 @@ WHERE KEY_DEAL = {0};";
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
@@ -778,14 +776,14 @@ WHERE DA_START = {0} AND DA_END = {1};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        // A failed write-back is caught here and not shown to the user.
+                        // A failed write-back is passed on to the message box below.
                         try
                         {
                             DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                         }
                         catch (Exception)
                         {
-                            // ignored
+                            throw;
                         }
                     }
                 }
