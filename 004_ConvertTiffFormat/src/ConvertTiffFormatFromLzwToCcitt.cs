@@ -139,6 +139,11 @@ namespace ConvertTiffFormat
                                                 if (raster != null)
                                                 {
                                                     errCode = GenerateDestinationTiffImage(destinationTiff, raster, pageNo);
+                                                    if (errCode != (int)AppErrorCode.END_WITH_SUCCESS)
+                                                    {
+                                                        // エラーの場合ループを抜ける
+                                                        break;
+                                                    }
                                                 }
                                                 else
                                                 {
