@@ -97,6 +97,8 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
         {
             if (this.flexCover.Cols[e.Col].Name == "BT_PREVIEW")
             {
+                if (this.PreviewFaxCoverBw != null && this.PreviewFaxCoverBw.IsBusy) return;
+
                 // The template path is rebuilt from the application folder on each click. It is
                 // checked before any viewer is created, so a missing file stops here.
                 CoverDrfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "print", "kor", "SFDC0001.drf");
