@@ -1352,10 +1352,9 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                 r["TEL2_SENDER"] = 발신자정보.GetCellValue("0:TEL2");
                 r["TEL3_SENDER"] = 발신자정보.GetCellValue("0:TEL3");
 
-                // RequestInputs must hold "SendType" here, since the dictionary indexer throws on
-                // a missing key. When SMS is sent, the callback number replaces the sender TEL
-                // columns.
-                if (RequestInputs["SendType"].ToString() != "1")
+                // A missing "SendType" is treated as not fax-only. When SMS is sent, the callback
+                // number replaces the sender TEL columns.
+                if (!RequestInputs.ContainsKey("SendType") || RequestInputs["SendType"].ToString() != "1")
                 {
                     if (!string.IsNullOrEmpty(txtReceiverTel1.Text))
                         r["TEL1_SENDER"] = txtReceiverTel1.Text;
@@ -1367,7 +1366,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                         r["TEL3_SENDER"] = txtReceiverTel3.Text;
                 }
                 
-                if (RequestInputs["SendType"].ToString() != "1")
+                if (!RequestInputs.ContainsKey("SendType") || RequestInputs["SendType"].ToString() != "1")
                 {
                         // The receiver's mobile and fax numbers are split into three parts each.
                         // The cover columns expect at least three.
@@ -1439,10 +1438,12 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             if (rdFaxCoverUse.Checked && CoverData != null)
             {
                 if (CreateFaxCoverBw == null)
+                {
                     CreateFaxCoverBw = new System.ComponentModel.BackgroundWorker();
 
-                CreateFaxCoverBw.DoWork += new System.ComponentModel.DoWorkEventHandler(CreateFaxCoverBw_DoWork);
-                CreateFaxCoverBw.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(CreateFaxCoverBw_RunWorkerCompleted);
+                    CreateFaxCoverBw.DoWork += new System.ComponentModel.DoWorkEventHandler(CreateFaxCoverBw_DoWork);
+                    CreateFaxCoverBw.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(CreateFaxCoverBw_RunWorkerCompleted);
+                }
                 CreateFaxCoverBw.RunWorkerAsync();
             }
             else
@@ -1582,8 +1583,8 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                     }
                     catch { }
                 }
-                // The result codes handled here are "1" for success, "-999" when the outer worker
-                // block threw, "30" which opens the payment dialog, and anything else, which shows
+                // The result codes handled here are "1" for success, "-999" when the worker threw
+                // before any send result, "30" which opens the payment dialog, and anything else, which shows
                 // OneShotAPI.LastError. In every case the dialog then closes with OK.
                 if (sendFaxResult == "1")
                 {
@@ -1593,7 +1594,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                 }
                 else if (sendFaxResult == "-999")
                 {
-                    SydaZaMessageBox.Show("팩스를 보내지 못하였습니다.\r\n\r\n예외 : " + e.Error.ToString(), "알림", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Warning);
+                    SydaZaMessageBox.Show("팩스를 보내지 못하였습니다.\r\n\r\n예외 : " + LastException.ToString(), "알림", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Warning);
                     SetButtonEnable(true);
                 }
                 else
@@ -1774,6 +1775,9 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                         // A failed document still gets its row; the finally block below stamps
                         // EndTime and adds it before the loop continues.
                         row["Exception"] = ex.ToString();
+                        LastException = ex;
+                        if (e.Result == null)
+                            e.Result = "-999";
                         continue;
                     }
                     finally
@@ -1783,13 +1787,14 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                LastException = ex;
                 e.Result = "-999";
             }
             finally
             {
-                // If no send set a result, e.g. FaxParams is empty or every document threw, the
+                // If no send set a result, e.g. FaxParams is empty, the
                 // worker reports "1" to the completion handler.
                 if (e.Result == null)
                     e.Result = "1";
