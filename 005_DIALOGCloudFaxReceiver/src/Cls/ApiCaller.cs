@@ -55,9 +55,8 @@ namespace DIALOG.CloudFaxReceiver.Cls
                 jObject.Add("timestamp", timestamp);
                 foreach (KeyValuePair<string, JToken> kvp in jObject)
                 {
-                    // Only '&' is escaped; '=' or other reserved characters in values go out as
-                    // they are.
-                    data += kvp.Key + "=" + kvp.Value.ToString().Replace("&", "%26") + "&";
+                    // Values are form-url-encoded so reserved and non-ASCII characters survive.
+                    data += kvp.Key + "=" + WebUtility.UrlEncode(kvp.Value.ToString()) + "&";
                 }
                 // Drops the trailing '&'. The string is never empty because timestamp was just
                 // added.
