@@ -209,7 +209,7 @@ namespace DIALOG.CloudFaxReceiver.Ctl
                     DataRow dr = dt.Select(string.Format(@"RECENT = 1 AND CD_COM = '{0}'", _cno))[0];
 
                     if (Validator.IsSafeValue(CommonMethods.GetString(dr["COMP"]))) OneGrid.SetData("0:COMP", CommonMethods.GetString(dr["COMP"]));
-                    else OneGrid.SetData("0:COMP", _Login_data.Rows[0]["nm_krcom"].ToString());
+                    else if (_Login_data != null) OneGrid.SetData("0:COMP", _Login_data.Rows[0]["nm_krcom"].ToString());
                     // CODE is written only on layouts that have that cell.
                     if (OneGrid.GetCell("0:CODE") != null) OneGrid.SetData("0:CODE", CommonMethods.GetString(dr["CODE"]));
                     OneGrid.SetData("0:NAME", CommonMethods.GetString(dr["NAME"]));
