@@ -198,6 +198,7 @@ namespace DIALOG.CloudFaxReceiver
             }
             else
             {
+                if (this.PreviewFaxCoverBw != null && this.PreviewFaxCoverBw.IsBusy) return;
                 this.PreviewControl = new ViewerForm2();
                 this.PreviewControl.SetInVisibleControl(ViewerForm2.ViewerControl.Print | ViewerForm2.ViewerControl.Pdf | ViewerForm2.ViewerControl.ExportDate | ViewerForm2.ViewerControl.ExportExcel | ViewerForm2.ViewerControl.Prepareds);
 
@@ -209,7 +210,7 @@ namespace DIALOG.CloudFaxReceiver
                 // fresh worker and no doubled handlers.
                 this.PreviewFaxCoverBw.DoWork += new DoWorkEventHandler(PreviewFaxCoverBw_DoWork);
                 this.PreviewFaxCoverBw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(PreviewFaxCoverBw_RunWorkerCompleted);
-                this.PreviewFaxCoverBw.RunWorkerAsync();
+                this.PreviewFaxCoverBw.RunWorkerAsync(new string[] { txtTitle.Text, txtDocuNumber.Text, txtSender.Text, txtContents.Text });
             }
         }
 
@@ -245,10 +246,11 @@ namespace DIALOG.CloudFaxReceiver
             this.Invoke(new EventHandler<MyProgressEventArgs>(this.InvokeShowMyProgress), new object[] { this, new MyProgressEventArgs("팩스 표지 미리보기 화면 준비 중입니다.") });
             try
             {
+                string[] texts = (string[])e.Argument;
                 this.PreviewControl.SetScript(this.CoverDrfPath);
-                this.PreviewControl.SetStringData("NM_TITLE", txtTitle.Text);
-                this.PreviewControl.SetStringData("NO_DOCUMENT", txtDocuNumber.Text);
-                this.PreviewControl.SetStringData("NM_SENDER", txtSender.Text);
+                this.PreviewControl.SetStringData("NM_TITLE", texts[0]);
+                this.PreviewControl.SetStringData("NO_DOCUMENT", texts[1]);
+                this.PreviewControl.SetStringData("NM_SENDER", texts[2]);
                 this.PreviewControl.SetStringData("MN_YEAR", DateTime.Now.Year.ToString());
                 this.PreviewControl.SetStringData("MN_MONTH", DateTime.Now.Month.ToString());
                 this.PreviewControl.SetStringData("MN_DAY", DateTime.Now.Day.ToString());
@@ -258,7 +260,7 @@ namespace DIALOG.CloudFaxReceiver
                 this.PreviewControl.SetStringData("FAX_RECEIVER", GetCorrectNumber(수신자팩스));
                 this.PreviewControl.SetStringData("TEL_SENDER", GetCorrectNumber(발신자연락처));
                 this.PreviewControl.SetStringData("FAX_SENDER", GetCorrectNumber(발신자팩스));
-                this.PreviewControl.SetStringData("NM_CONTENTS", txtContents.Text);
+                this.PreviewControl.SetStringData("NM_CONTENTS", texts[3]);
 
                 // RunScript is marshalled to the UI thread because the viewer form is a control
                 // created on that thread. The field values are set before this, so the script sees
