@@ -330,6 +330,7 @@ namespace DIALOG.CloudFaxReceiver
 
                 flex.SetData(e.Row, "STR_1", new_code);
                 flex.SetData(e.Row, "ORG_STR_1", new_code);
+                newCode = new_code;
 
                 // A new or first-assigned code is not sent yet. The row reaches the service only
                 // when a name is entered in STR_2.
@@ -406,7 +407,7 @@ namespace DIALOG.CloudFaxReceiver
 
             // The edited value is written into the row first, so Receiver_Update sends it together
             // with the row's other fields, keyed by CODE.
-            flex.Rows[flex.Row][flex.Col] = e.NewData.ToString();
+            flex.Rows[flex.Row][flex.Col] = strColName == "STR_1" ? newCode : e.NewData.ToString();
             _OneShotAPI.Receiver_Update(flex.Rows[flex.Row]["str_1"].ToString(),
                                             flex.Rows[flex.Row]["str_2"].ToString(),
                                             flex.Rows[flex.Row]["str_3"].ToString(),
