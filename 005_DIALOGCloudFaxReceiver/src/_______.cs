@@ -454,6 +454,7 @@ namespace DIALOG.CloudFaxReceiver
                     {
                         if (flex.GetDataRowState() == SpRowStateEnum.Inserted)
                         {
+                            flex.Rows[flex.Row][flex.Col] = ((object)e.NewData).ToString();
                             flex.AcceptChanges();
                             flex.AddDataRow();
                             string strNewDamCode = AddNewDam(((object)flex.Rows[flex.Row]["str_1"]).ToString(),
