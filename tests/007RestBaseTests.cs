@@ -62,6 +62,13 @@ namespace Tests
         }
 
         [Fact]
+        public void MultipartPostSendsTheLastFieldAsGiven()
+        {
+            ResponseResult r = ExtensionMethods_Common.PostCommon("T", "/smarta/hybrid/acctcd/", Cno, new Dictionary<string, object> { { "cd_acctit", "10400" } }, false, ExtensionMethods_Common.ContextTypeEnum.MultyPart);
+            Assert.Equal(Cno, ((DataTable)r.resultData).Rows[0]["cno"]);
+        }
+
+        [Fact]
         public void JsonToTableRules()
         {
             Assert.Null("[]".ParseJsonToDataTable());

@@ -257,9 +257,9 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 				}
 			}
 
-			// The leading CRLF ends the last part, and the trailing "--" marks the boundary as
+			// Each part already ends with a CRLF, and the trailing "--" marks the boundary as
 			// closing.
-			string footer = "\r\n--" + boundary + "--\r\n";
+			string footer = "--" + boundary + "--\r\n";
 			formDataStream.Write(encoding.GetBytes(footer), 0, encoding.GetBytes(footer).Length);
 
 			formDataStream.Position = 0;
@@ -770,11 +770,11 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 					{
 						if (isUrlEncode == false)
 						{
-							tempValues.Add(param.Value.ToString());
+							tempValues.Add(Convert.ToString(param.Value));
 						}
 						else
 						{
-							tempValues.Add(HttpUtility.UrlEncode(param.Value.ToString()));
+							tempValues.Add(HttpUtility.UrlEncode(Convert.ToString(param.Value)));
 						}
 					}
 				}
@@ -884,6 +884,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Base
 							// cell, with no column filter. For example, {"A":[{"b":1}]} gives cell
 							// A holding a table with column B.
 							newRow[el.Key.ToUpper()] = ParseJsonToDataTable(el.Value.ToString());
+						}
+						else if (el.Value == null && tt.Columns[el.Key.ToUpper()].DataType == typeof(Decimal))
+						{
+							newRow[el.Key.ToUpper()] = DBNull.Value;
 						}
 						else
 						{
