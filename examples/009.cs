@@ -74,8 +74,9 @@ namespace Examples
                 Master_Environ environ = new Master_Environ();
                 Show("PutEnviron_Acc cd_env 16", environ.PutEnviron_Acc(cno, P("cd_env", "16", "yn_use", "Y")));
                 Show("PutEnviron_Acc cd_env 33 (not sent)", environ.PutEnviron_Acc(cno, P("cd_env", "33", "yn_use", "Y")));
-                try { environ.PutEnviron_Insa(cno, P("cd_env", "41")); }
-                catch (QuamevelServerException e) { Console.WriteLine("== PutEnviron_Insa cd_env 41: " + e.Message); }
+                Show("PutEnviron_Insa cd_env 41", environ.PutEnviron_Insa(cno, P("cd_env", "41")));
+                try { environ.PutEnviron_Insa(cno, P("cd_env", "42")); }
+                catch (QuamevelServerException e) { Console.WriteLine("== PutEnviron_Insa cd_env 42: " + e.Message); }
 
                 Master_Entire entire = new Master_Entire();
                 Show("GetMappingKeys", entire.GetMappingKeys(cno, P()));

@@ -59,7 +59,8 @@ namespace Tests
             Master_Environ m = new Master_Environ();
             Assert.Equal("16", T(m.PutEnviron_Acc(Cno, P("cd_env", "16", "yn_use", "Y"))).Rows[0]["cd_env"]);
             Assert.Null(m.PutEnviron_Acc(Cno, P("cd_env", "33")).resultData);
-            Assert.Throws<QuamevelServerException>(() => m.PutEnviron_Insa(Cno, P("cd_env", "41")));
+            Assert.Equal("41", T(m.PutEnviron_Insa(Cno, P("cd_env", "41"))).Rows[0]["cd_env"]);
+            Assert.Throws<QuamevelServerException>(() => m.PutEnviron_Insa(Cno, P("cd_env", "42")));
         }
 
         [Fact]

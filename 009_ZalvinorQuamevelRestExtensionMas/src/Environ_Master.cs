@@ -78,9 +78,8 @@ namespace Zalvinor.Quamevel.Rest.Extension.Master
             }
             //수신시스템
             List<string> listCdMass = new List<string>() { "11", "13", "42", "105" };
-            // The two lists share no code, so after the first check passes this check always
-            // throws and no request is reached.
-            if (!listCdMass.Contains<object>(Params["cd_env"]))
+            // A receiver-system code is rejected as a sender code.
+            if (listCdMass.Contains<object>(Params["cd_env"]))
             {
                 throw new QuamevelServerException("PutEnviron_Insa 잘못된 파라메타(cd_env)");
             }
