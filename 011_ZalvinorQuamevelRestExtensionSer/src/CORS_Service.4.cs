@@ -632,10 +632,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
         public static DataTable GetSCSN0131_LOAD_FTA_TAXACT(this ICustomRestClientCORS restClient, string cd_code, int gisu, string  cno, Dictionary<string, object> Params)
         {
             string path = "/smarta/cors/scsn0131/";
-            // Only cd_code and the method code are set here, so the server receives no gisu key
-            // from this method.
+            // cd_code, gisu and the method code are set here.
             Params["method"] = "Q04";
             Params["cd_code"] = cd_code;
+            Params["gisu"] = gisu;
             
             string msg = System.Reflection.MethodBase.GetCurrentMethod().Name;
             DataTable dtResult = null;
