@@ -226,9 +226,14 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
 		{
 			string sub_url = "/smarta/cors/sctp0105/";//api url
 
-			// Only the method code is set. The values in cd_acctits, dt_from and dt_to are never
-			// written into Params, so the request carries whatever Params already holds.
+			// The method code, account codes and date range are written into Params before the
+			// request is sent.
 			Params["method"] = "Q02";//metehod
+
+			Params["dt_accfrom"] = dt_from;
+			Params["dt_accto"] = dt_to;
+
+			Params["cd_acctits"] = cd_acctits.Replace("'", "");
 
 			string method = MethodInfo.GetCurrentMethod().Name;
 
