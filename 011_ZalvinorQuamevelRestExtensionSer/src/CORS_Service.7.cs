@@ -82,9 +82,9 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                         // A fresh dictionary is used for each row, so the closing query carries
                         // only dt_to and method. The caller's Params is not sent here.
                         Dictionary<string, object> Params2 = new Dictionary<string, object>();
-                        // This relies on DM_END having been filled with 6 characters above. An
-                        // empty DM_END makes Substring throw.
-                        Params2.Add("dt_to", newRow["DM_END"].ToString().Substring(0, 6));
+                        // DM_END already holds 6 characters from above, or is empty when the
+                        // source value was shorter.
+                        Params2.Add("dt_to", newRow["DM_END"].ToString());
                         Params2.Add("method", "마감");
                         // This is one extra service call per result row. N periods cost N+1
                         // requests.
