@@ -126,10 +126,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                                 // give MN_LOG = 350.
                                 if (targetSub[k]["TY_LOG"].ToString() == "1" || targetSub[k]["TY_LOG"].ToString() == "2")
                                 {
-                                    // Convert.ToDecimal on the string throws on a DBNull or empty
-                                    // MN_LOG, since DBNull turns into "". The other statements use
-                                    // ConvertDecimal for this sum instead.
-                                    sumLog += Convert.ToDecimal(targetSub[k]["MN_LOG"].ToString());
+                                    // ConvertDecimal is used here as in the other statements, so
+                                    // a DBNull or empty MN_LOG is read as a number rather than
+                                    // parsed from its string form.
+                                    sumLog += ConvertDecimal(targetSub[k]["MN_LOG"]);
                                 }
                             }
                         }
