@@ -62,14 +62,15 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                         Parallel.For(0, dt.Rows.Count, i =>
                         {
                             DataRow row;
+                            string tmpCno;
                             // DataTable is not safe for concurrent access, so reads from dt and
                             // writes to dt1 are both serialized on the lock of dt1. The network
                             // call runs outside the lock so the requests can overlap.
                             lock (dt1)
                             {
                                 row = dt.Rows[i];
+                                tmpCno = row["company_no"].ToString();
                             }
-                            var tmpCno = row["company_no"].ToString();
                             // A return value of -1 means the company info call gave no data or no
                             // rows, and such companies are left out of the returned list. Any
                             // other value is written into company_type.
