@@ -46,6 +46,8 @@ namespace Tests
             Assert.Equal(3000000m, t.Rows[0]["MN_FTDEPSUM"]);
             t = screen.Get_성실용감가상각조정명세서_미상각분_정액법(Cno, P());
             Assert.Equal(new[] { "000101", "000102", "000104" }, t.Rows.Cast<DataRow>().Select(r => (string)r["CD_FIXAST"]));
+            ServerStandIn.Server.Save("cloud_smarta_cors_load_get__fixast_sub", JArray.Parse("[{'cno':'1001','KEY_FIXAST':'A4','TY_LOG':'1','MN_LOG':''},{'cno':'1001','KEY_FIXAST':'A4','TY_LOG':'2','MN_LOG':120000}]"));
+            Assert.Equal(120000m, screen.Get_성실용감가상각조정명세서_미상각분_정액법(Cno, P()).Rows[2]["MN_LOG"]);
         }
 
         [Fact]

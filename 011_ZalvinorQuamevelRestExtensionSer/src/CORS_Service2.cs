@@ -566,10 +566,9 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                             {
                                 if (dr_AssetSub[n]["TY_LOG"].ToString() == "1" || dr_AssetSub[n]["TY_LOG"].ToString() == "2")
                                 {
-                                    // Unlike the other sums, this one parses the value with
-                                    // Convert.ToDecimal on its text. A blank or non-numeric MN_LOG
-                                    // throws FormatException and ends the whole call.
-                                    dcmdepsum = dcmdepsum + System.Convert.ToDecimal(dr_AssetSub[n]["MN_LOG"].ToString());
+                                    // Like the other sums, this one reads the value with
+                                    // ConvertDecimal, so a blank MN_LOG is handled the same way.
+                                    dcmdepsum = dcmdepsum + ConvertDecimal(dr_AssetSub[n]["MN_LOG"]);
                                 }
                             }
                         }
