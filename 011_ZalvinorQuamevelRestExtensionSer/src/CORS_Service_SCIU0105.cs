@@ -72,11 +72,11 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
         {
 
             string resultUrl = "/smarta/cors/sciu0105/";
-            // Unlike its siblings, this method uses Add. It throws if method, cd_code or ty_gubns
-            // is already in Params.
-            Params.Add("method", "Q04");
-            Params.Add("cd_code", cd_code);
-            Params.Add("ty_gubns", ty_gubns);
+            // Like its siblings, this method uses the indexer. It overwrites method, cd_code or ty_gubns
+            // if already in Params.
+            Params["method"] = "Q04";
+            Params["cd_code"] = cd_code;
+            Params["ty_gubns"] = ty_gubns;
 
             string funcName = System.Reflection.MethodBase.GetCurrentMethod().Name;
             DataTable _DataTable = null;
