@@ -163,6 +163,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service.Controls
             }
             set
             {
+                Invalidate();
                 if (value == true)
                 {
                     status = 2;
