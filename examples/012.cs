@@ -7,8 +7,8 @@ namespace Examples
 {
     // 012 Zalvinor.WelraVia: Examples.exe 012 write <SMARTAPRINT|BILL365PRINT> <STATE|ERROR|PATH|INFO|DEBUG> <text>
     //                        Examples.exe 012 purge
-    // The log folder is C:\Zalvinor\Quamevel\Log\ (on Linux /Zalvinor/Quamevel/Log/). WelraVia never creates it,
-    // so this host does, as an installer would.
+    // The log folder is C:\Zalvinor\Quamevel\Log\ (on Linux /Zalvinor/Quamevel/Log/). WelraVia makes it when it
+    // writes; this host makes it first so that purge can list it.
     public static class Example012
     {
         static readonly string Folder = Path.DirectorySeparatorChar == '\\' ? @"C:\Zalvinor\Quamevel\Log\" : "/Zalvinor/Quamevel/Log/";

@@ -76,6 +76,7 @@ namespace Zalvinor
                 // take turns, and no two threads append to the same daily file at once.
                 lock (WriteLock)
                 {
+                    this.SetLogpath(this.GetApptype(apptype));
                     StreamWriter writer = File.AppendText(path);
                     string strLog = string.Format("[{0}][{1}][{2}]:{3}", GetLevel(loglevel), this.GetApptype(apptype), time.ToString("yyyy/MM/hh:mm:ss"), log);
                     writer.WriteLine(strLog);
