@@ -20,6 +20,18 @@ namespace Tests
         }
 
         [Fact]
+        public void LowBarIsDrawnToo()
+        {
+            using (ProgressBar bar = new ProgressBar { Width = 200, Height = 8, DropShadow = false, Value = 50 })
+            using (Bitmap bitmap = new Bitmap(200, 8))
+            {
+                bar.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 8));
+                Color filled = bitmap.GetPixel(50, 3);
+                Assert.True(filled.B > filled.R, filled.ToString());
+            }
+        }
+
+        [Fact]
         public void RangeStaysConsistentAndValueIsClamped()
         {
             using (ProgressBar bar = new ProgressBar())

@@ -314,7 +314,7 @@ namespace DSMUpdate.Component
     
                 // LinearGradientBrush throws for a zero-width rectangle, so very small fills are
                 // skipped.
-                if (rectProgressBar.Width > 0)
+                if (rectProgressBar.Width > 0 && rectProgressBar.Height > 0)
                 {
                     // Fill the Background
                     GraphicsPath pathProgressBar = new GraphicsPath();
@@ -353,13 +353,17 @@ namespace DSMUpdate.Component
 
                     GraphicsPath pathProgressBarHigh = new GraphicsPath();
                     pathProgressBarHigh.AddRectangle(rectProgressBarHigh);
-                    Brush _highBrush = new LinearGradientBrush(
-                        new Rectangle(rectProgressBarHigh.X, rectProgressBarHigh.Y, rectProgressBarHigh.Width, rectProgressBarHigh.Height),
-                        Color.FromArgb(60, 255, 255, 255),
-                        Color.FromArgb(30, 255, 255, 255),
-                        90.0f
-                        );
-                    g.FillPath(_highBrush, pathProgressBarHigh);
+                    if (rectProgressBarHigh.Height > 0)
+                    {
+                        Brush _highBrush = new LinearGradientBrush(
+                            new Rectangle(rectProgressBarHigh.X, rectProgressBarHigh.Y, rectProgressBarHigh.Width, rectProgressBarHigh.Height),
+                            Color.FromArgb(60, 255, 255, 255),
+                            Color.FromArgb(30, 255, 255, 255),
+                            90.0f
+                            );
+                        g.FillPath(_highBrush, pathProgressBarHigh);
+                        _highBrush.Dispose();
+                    }
 
                     //프레임
                     Pen _progressPen = new Pen(Color.FromArgb(100, 0, 0, 0));
@@ -368,7 +372,6 @@ namespace DSMUpdate.Component
                     pathProgressBar.Dispose();
                     _brushProgressBar.Dispose();
                     pathProgressBarHigh.Dispose();
-                    _highBrush.Dispose();
                     _progressPen.Dispose();
                 }
             }
