@@ -66,6 +66,12 @@ namespace Tests
             DataTable table = new ExcelManager("x.xls").ReadByClipboard();
             Assert.Equal(2, table.Rows.Count);
             Assert.Equal("ink", table.Rows[1]["NAME"]);
+
+            // A quoted thousands amount, a code column that turns to text and an empty date cell.
+            Clipboard.SetData(DataFormats.CommaSeparatedValue, new MemoryStream(Encoding.Default.GetBytes("CODE,AMOUNT,DAY\n1,\"1,500\",2026-01-05\nA2,\"2,000\",\n")));
+            table = new ExcelManager("x.xls").ReadByClipboard();
+            Assert.Equal(new object[] { "A2", 2000m, DBNull.Value }, table.Rows[1].ItemArray);
+            Assert.Equal(1500m, table.Rows[0]["AMOUNT"]);
         }
 
         [Fact]

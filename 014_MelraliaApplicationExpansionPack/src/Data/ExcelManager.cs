@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
@@ -70,6 +71,27 @@ namespace Melralia.Application.ExpansionPack.Data
                 CONNECTSTRING = CONNECTSTRING_8;
         }
 
+        private static string[] SplitCsvRecord(string record)
+        {
+            List<string> fields = new List<string>();
+            StringBuilder field = new StringBuilder();
+            bool inQuotes = false;
+            foreach (char c in record)
+            {
+                if (c == '"')
+                    inQuotes = !inQuotes;
+                else if (c == ',' && !inQuotes)
+                {
+                    fields.Add(field.ToString());
+                    field.Length = 0;
+                    continue;
+                }
+                field.Append(c);
+            }
+            fields.Add(field.ToString());
+            return fields.ToArray();
+        }
+
         private void ClearSpecialCharacter(ref string[] items)
         {
             for (int i = 0; i < items.Length; i++)
@@ -116,7 +138,7 @@ namespace Melralia.Application.ExpansionPack.Data
                     string record = records[i];
                     if ( record.ToString() == "\0" ) continue;
 
-                    string[] items = record.Split( new char[]{','}, StringSplitOptions.None );
+                    string[] items = SplitCsvRecord( record );
                     // 특수문자 제거
                     ClearSpecialCharacter( ref items );
 
@@ -143,12 +165,12 @@ namespace Melralia.Application.ExpansionPack.Data
                                 iRow[j] = items[j];
                                 // Type inference: the last non-empty value that parses as a
                                 // decimal, or failing that as a ko-KR date, sets the column type.
-                                // A value matching neither marks string only when no type is
-                                // recorded yet.
+                                // A value matching neither marks the column string, and it
+                                // then stays string.
                                 if (!string.IsNullOrEmpty(items[j]))
                                 {
                                     decimal dec = Convert.ToDecimal(items[j]);
-                                    endItemTypes[j] = typeof(decimal);
+                                    if (endItemTypes[j] != typeof(string)) endItemTypes[j] = typeof(decimal);
                                 }
 
                             }
@@ -160,12 +182,12 @@ namespace Melralia.Application.ExpansionPack.Data
                                     {
 
                                         DateTime dt2 = Convert.ToDateTime(items[j], provider);
-                                        endItemTypes[j] = typeof(DateTime);                                    
+                                        if (endItemTypes[j] != typeof(string)) endItemTypes[j] = typeof(DateTime);
                                     
                                     }
                                     catch
                                     {
-                                       if (endItemTypes[j] == null) endItemTypes[j] = typeof(string);
+                                       endItemTypes[j] = typeof(string);
                                     }
                                 }
 
@@ -199,7 +221,7 @@ namespace Melralia.Application.ExpansionPack.Data
                     for (int j = 0; j < dtNew.Columns.Count; j++)
                     {
                         if (dtNew.Columns[j].DataType == typeof(DateTime))
-                            iNewRow[j] = Convert.ToDateTime(iRow[j].ToString(), provider);
+                            iNewRow[j] = string.IsNullOrEmpty(iRow[j].ToString()) ? (object)DBNull.Value : Convert.ToDateTime(iRow[j].ToString(), provider);
 
                         else if (dtNew.Columns[j].DataType == typeof(decimal))
                             iNewRow[j] = string.IsNullOrEmpty(iRow[j].ToString()) ? 0 : Convert.ToDecimal(iRow[j].ToString());
