@@ -49,6 +49,9 @@ namespace Melralia.Application.ExpansionPack.Diagnostics
             if (this.날짜별로그파일생성여부)
             {
                 string sExt = Path.GetExtension(FileName);
+                // A name without an extension gets the date appended at the end.
+                if (string.IsNullOrEmpty(sExt))
+                    return string.Format("{0}_{1}", FileName, DateTime.Now.ToString("yyyyMMdd"));
                 // Inserts the date before the extension, so "app.log" becomes "app_yyyyMMdd.log".
                 // The date is taken on each write, so a run that passes midnight moves to a new
                 // file.
