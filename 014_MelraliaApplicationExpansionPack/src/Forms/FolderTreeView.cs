@@ -100,7 +100,7 @@ namespace Melralia.Application.ExpansionPack.Forms {
 			if (_excludeFolders != null) {
 				int wildcardLength = 0;
 				for (int i = 0; i < _excludeFolders.Length; i++) {
-					if (_excludeFolders[i][0] == '*') {
+					if (_excludeFolders[i].Length > 0 && _excludeFolders[i][0] == '*') {
 						wildcardLength = _excludeFolders[i].Length - 1;
 						if (parmPath.Length > wildcardLength && parmPath.Substring(parmPath.Length - wildcardLength, wildcardLength) == _excludeFolders[i].Substring(1, wildcardLength))
 							return false;
@@ -210,7 +210,10 @@ namespace Melralia.Application.ExpansionPack.Forms {
                     string preSelectedPath = this.SelectedPath;
                     Nodes.Clear();
                     LoadRootNodes();
-                    SelectedPath = preSelectedPath;
+                    try {
+                        SelectedPath = preSelectedPath;
+                    } catch (DirectoryNotFoundException) {
+                    }
                 }
             }
             return base.ProcessKeyEventArgs(ref m);
