@@ -42,13 +42,13 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Data
         public void DeleteDb()
         {
             // DB 경로 생성
-            string dbPath = Path.Combine(DzDBServerInfo.GetServerDbRootDir(this.IP, this.Port), this.CorpCode, this.Tag, this.DbFileName());
+            string dbPath = Path.Combine(DzDBServerInfo.GetServerDbRootDir(this.IP, this.Port), this.DbFileName());
             // FS 서버에 DB 파일 유무 체크
             bool isExist = DzDBServerInfo.ServerFileExist(this.IP, this.Port, dbPath);
             // Deleting only after an existence check means a missing file is silently ignored
-            // rather than raising an error. The path is built as root\CorpCode\Tag\file. For a
-            // company database, Tag is normally empty, so the path collapses to
-            // root\CorpCode\fuzzy1.ddf.
+            // rather than raising an error. The path is root\CorpCode\Tag\file for period-level
+            // databases, root\CorpCode\fuzzy1.ddf for a company database, and root\file for
+            // shared databases.
             if (isExist) DzDBServerInfo.ServerFileDelete(this.IP, this.Port, dbPath);
         }
 
@@ -57,10 +57,20 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Data
         /// </summary>
         private string DbFileName()
         {
-            // Only period and company types map to a file name. For any other type the name is
-            // empty and DeleteDb would target the Tag folder itself.
-            if (this.DatabaseType == DatabaseTypeExEnum.기수) return "fuzzy2.ddf";
-            else if (this.DatabaseType == DatabaseTypeExEnum.회사) return "fuzzy1.ddf";
+            // The name is relative to the server root and matches the paths checked by IsDbExists.
+            // For any other type the name is empty and DeleteDb would target the root itself.
+            if (this.DatabaseType == DatabaseTypeExEnum.기수) return Path.Combine(this.CorpCode, this.Tag, "fuzzy2.ddf");
+            else if (this.DatabaseType == DatabaseTypeExEnum.회사) return Path.Combine(this.CorpCode, "fuzzy1.ddf");
+            else if (this.DatabaseType == DatabaseTypeExEnum.물류) return Path.Combine(this.CorpCode, this.Tag, "fuzzy6.ddf");
+            else if (this.DatabaseType == DatabaseTypeExEnum.법인) return Path.Combine(this.CorpCode, this.Tag, "fuzzy4.ddf");
+            else if (this.DatabaseType == DatabaseTypeExEnum.년도) return Path.Combine(this.CorpCode, this.Tag, "fuzzy3.ddf");
+            else if (this.DatabaseType == DatabaseTypeExEnum.마스터) return "fuzzy.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.법인마스터) return "fuzzyb.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.금융CMS) return "fuzzycms.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.부가세마감) return "fuzzyv.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.원천세마감) return "fuzzyw.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.재무자료전송) return "fuzzyfs.ddf";
+            else if (this.DatabaseType == DatabaseTypeExEnum.알림) return "fuzzynotify.ddf";
             else return "";
         }
 
