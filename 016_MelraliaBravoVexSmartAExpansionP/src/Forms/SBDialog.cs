@@ -134,12 +134,13 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                     finally
                     {
                         // The finally block runs on every path out of the try, including after the
-                        // catch block has already assigned the field, and its result is what stays
-                        // in the field. Both loads use the same type name and differ only in the
+                        // catch block, and loads only when the catch block has not already filled
+                        // the field. Both loads use the same type name and differ only in the
                         // last argument. The cast throws InvalidCastException if LoadBusiness
                         // returns an object of another type; a null result passes through the cast
                         // and is stored.
-                        businessProcessLayerBase = (BusinessProcessLayerBase)(this.LoadBusiness(this, "SUPERBOOK." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", this.WorkspaceContext, strAssemblyName));
+                        if (businessProcessLayerBase == null)
+                            businessProcessLayerBase = (BusinessProcessLayerBase)(this.LoadBusiness(this, "SUPERBOOK." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", this.WorkspaceContext, strAssemblyName));
                     }
                 }
                 // Once the field is non-null it is returned on every later get without reloading,

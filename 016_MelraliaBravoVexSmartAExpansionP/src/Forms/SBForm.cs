@@ -87,11 +87,12 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                     }
                     finally
                     {
-                        businessProcessLayerBase =
-                            (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this,
-                                "SUPERBOOK." + WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer",
-                                WorkspaceContext,
-                                methodDLL).Item;
+                        if (businessProcessLayerBase == null)
+                            businessProcessLayerBase =
+                                (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this,
+                                    "SUPERBOOK." + WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer",
+                                    WorkspaceContext,
+                                    methodDLL).Item;
                     }
                 }
                 // This can still be null if the loader returns null, so callers should not assume

@@ -63,8 +63,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                     catch (Exception)
                     {
                         // This load uses "SUPERBOOK.<BusinessID>.dll" as the module path. The
-                        // finally block still runs afterwards and assigns the field again, so the
-                        // object that stays cached comes from the finally load.
+                        // finally block still runs afterwards and loads only when this load left
+                        // the field empty.
                         this.businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this, "SUPERBOOK." + base.WorkspaceContext.Business.BusinessID + "." + "Logics" + "." + "BusinessProcessLayer", base.WorkspaceContext, "SUPERBOOK." + base.WorkspaceContext.Business.BusinessID + "." + "dll").Item;
                     }
                     finally
@@ -72,7 +72,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                         // Runs on every path, including after the catch. The type name is built
                         // from the workspace's BusinessID, and the path is nameSpace as the try
                         // block left it.
-                        this.businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this, "SUPERBOOK." + base.WorkspaceContext.Business.BusinessID + "." + "Logics" + "." + "BusinessProcessLayer", base.WorkspaceContext, nameSpace).Item;
+                        if (this.businessProcessLayerBase == null)
+                            this.businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this, "SUPERBOOK." + base.WorkspaceContext.Business.BusinessID + "." + "Logics" + "." + "BusinessProcessLayer", base.WorkspaceContext, nameSpace).Item;
                     }
                 }
 

@@ -103,15 +103,16 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                         finally
                         {
                             // A finally block runs on every path, including after the catch above.
-                            // So this load always runs with whatever currentAssemblyName holds at
-                            // that point: the prefixed path, the plain module name, or an empty
-                            // string if the assembly lookup itself threw. An exception thrown here
-                            // goes to the caller.
-                            this.businessProcessLayerBase = (BusinessProcessLayerBase)Melralia.Fuzzy.Framework.FuzzyFramework.Loader.BusinessLoader.LoadDirectly(
-                                                this,
-                                                "SUPERBOOK." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer",
-                                                this.WorkspaceContext,
-                                                currentAssemblyName).Item;
+                            // Unless the catch already loaded the layer, this load runs with whatever
+                            // currentAssemblyName holds at that point: the prefixed path, the plain
+                            // module name, or an empty string if the assembly lookup itself threw.
+                            // An exception thrown here goes to the caller.
+                            if (this.businessProcessLayerBase == null)
+                                this.businessProcessLayerBase = (BusinessProcessLayerBase)Melralia.Fuzzy.Framework.FuzzyFramework.Loader.BusinessLoader.LoadDirectly(
+                                                    this,
+                                                    "SUPERBOOK." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer",
+                                                    this.WorkspaceContext,
+                                                    currentAssemblyName).Item;
                         }
                     }
                     return this.businessProcessLayerBase;

@@ -82,11 +82,12 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
 					finally
 					{
 						// A finally block runs on every path out of the try, whether or not an
-						// exception was thrown. This load therefore always runs and uses
-						// tempVersion as it stands at that moment: rewritten, unmodified, or
-						// empty. Its result is what the field holds afterwards. An exception
+						// exception was thrown. This load runs unless the catch block already
+						// loaded the layer, and uses tempVersion as it stands at that moment:
+						// rewritten, unmodified, or empty. An exception
 						// thrown here leaves the getter, and the next read tries again.
-						this.businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this, "FORM." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", this.WorkspaceContext, tempVersion).Item;
+						if (this.businessProcessLayerBase == null)
+							this.businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.LoadDirectly(this, "FORM." + this.WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", this.WorkspaceContext, tempVersion).Item;
 					}
 				}
 

@@ -153,13 +153,16 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Forms
                     finally
                     {
                         // The finally block runs on every path, after the try block or after the
-                        // catch block, so the layer loaded here is the one that is kept and
-                        // returned. The type name comes from the business ID, and the file is
+                        // catch block, and loads the layer only when the catch block has not
+                        // already loaded one. The type name comes from the business ID, and the file is
                         // whatever filenameform holds at this point. That is the module name,
                         // possibly with a year folder in front, or the empty string if the lookup
                         // threw before filenameform was assigned.
-                        businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.
-                            LoadDirectly(this, "FORM." + WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", WorkspaceContext, filenameform).Item;
+                        if (businessProcessLayerBase == null)
+                        {
+                            businessProcessLayerBase = (BusinessProcessLayerBase)FuzzyFramework.Loader.BusinessLoader.
+                                LoadDirectly(this, "FORM." + WorkspaceContext.Business.BusinessID + ".Logics.BusinessProcessLayer", WorkspaceContext, filenameform).Item;
+                        }
                     }
                 }
 
