@@ -42,6 +42,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Objects
 			if (dataResults == null) return null;
 
 			DataSet[] dataSets = new DataSet[dataResults.Length];
+			for (int i = 0; i < dataResults.Length; i++)
+				dataSets[i] = ReturnResult(dataResults[i]);
 
 			return dataSets;
 		}
