@@ -623,6 +623,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 			{
 				if (button.Value.MouseStatus != MouseStatus.None)
 				{
+					button.Value.CurrentImage = button.Value.NormalImage;
 					button.Value.MouseStatus = MouseStatus.None;
 					Invalidate(ButtonObjectArea(button.Key));
 				}

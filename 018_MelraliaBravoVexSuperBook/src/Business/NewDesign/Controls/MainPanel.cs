@@ -378,6 +378,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                 {
                     if (btn.Value.MouseStatus != MouseStatus.None)
                     {
+                        btn.Value.CurrentImage = btn.Value.NormalImage;
                         btn.Value.MouseStatus = MouseStatus.None;
                         this.Invalidate(ButtonObjectArea(btn.Key));
                     }

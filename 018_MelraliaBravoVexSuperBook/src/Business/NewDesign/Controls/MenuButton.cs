@@ -166,6 +166,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 			{
 				if (item.Value.MouseStatus != MouseStatus.None)
 				{
+					item.Value.CurrentImage = item.Value.NormalImage;
 					item.Value.MouseStatus = MouseStatus.None;
 					this.Invalidate(ButtonObjectArea(item.Key));
 				}

@@ -345,6 +345,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 
             if (this.MoreButton.MouseStatus != MouseStatus.None)
             {
+                this.MoreButton.CurrentImage = this.MoreButton.NormalImage;
                 this.MoreButton.MouseStatus = MouseStatus.None;
                 this.Invalidate(this.MoreButtonArea);
             }
