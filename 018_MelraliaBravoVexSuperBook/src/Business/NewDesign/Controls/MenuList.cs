@@ -239,8 +239,10 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
             }
 
             // After a removal, the last remaining tab is selected and its form is brought to front
-            // and focused. The other tabs' Selected flags are not cleared here.
+            // and focused. The other tabs' Selected flags are cleared first.
             this.ResizeMenu();
+
+            this.ClearSelected();
 
             ((Menu)this.Controls[this.Controls.Count - 1]).Selected = true;
             ((SuperBookFormBase2)((Menu)this.Controls[this.Controls.Count - 1]).Tag).BringToFront();
