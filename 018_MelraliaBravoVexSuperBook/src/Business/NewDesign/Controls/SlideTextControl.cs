@@ -132,6 +132,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 
         public void End()
         {
+            SlideTimer.Enabled = false;
             ControlTimer.Enabled = false;
         }
 
