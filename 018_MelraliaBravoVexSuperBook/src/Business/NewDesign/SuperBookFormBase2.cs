@@ -363,6 +363,11 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
             if (toolbar == ToolbarType.조회) { state = this.조회; }
             if (toolbar == ToolbarType.종료) { state = this.종료; }
 
+            if (state == null)
+            {
+                return;
+            }
+
             // Any property other than Visible is treated as Enable.
             if (peoperty == ToolbarProperty.Visible)
             {
