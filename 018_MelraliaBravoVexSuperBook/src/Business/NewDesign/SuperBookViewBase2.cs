@@ -216,7 +216,16 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
             }
             else
             {
-                item = function;
+                foreach (FunctionGroup group in this.functionGroups.Values)
+                {
+                    int index = group.Functions.IndexOf(item);
+                    if (index >= 0)
+                    {
+                        function.Group = group;
+                        group.Functions[index] = function;
+                        break;
+                    }
+                }
                 this.SetFuntionGatherMenuStrip();
             }
         }
@@ -265,7 +274,10 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
         public void AddFunctionGroup(FunctionGroup group)
         {
             if (this.functionGroups == null)
+            {
                 this.functionGroups = new Dictionary<string, FunctionGroup>();
+                this.SetFuntionGatherMenuStrip();
+            }
 
 
             // A group whose key is already present is ignored, not replaced. A missing Functions
@@ -702,6 +714,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
                     this.funtionGatherButton_Click(this.funtionGatherButton, new EventArgs());
                 }
 
+                if (this.functionGroups != null)
                 foreach (KeyValuePair<string, FunctionGroup> keyValue in this.functionGroups)
                 {
                     if (keyValue.Value.Enable && keyValue.Value.Visible)
