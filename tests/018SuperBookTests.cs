@@ -80,6 +80,15 @@ namespace Tests
                 Assert.Same(view, shell.ActiveView);
                 shell.RemoveMenuTab("SPBB0010");
                 Assert.False(shell.IsExistMenuTab("SPBB0010"));
+
+                // A left press and release on the close button asks the application to exit.
+                bool exit = false;
+                shell.OnApplicationExit += (s, e) => exit = true;
+                var close = (System.Drawing.Rectangle)typeof(SuperBookViewContainerBase2).GetMethod("ButtonObjectArea", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, new object[] { "종료" });
+                var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, close.X + 5, close.Y + 5, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(SuperBookViewContainerBase2).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shell, new object[] { click });
+                Assert.True(exit);
             }
         }
 

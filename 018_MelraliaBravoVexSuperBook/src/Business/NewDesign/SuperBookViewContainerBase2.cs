@@ -747,7 +747,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 
 						if (rect.Contains(e.X, e.Y))
 						{
-							if (button.Value.MouseStatus == MouseStatus.Move)
+							if (button.Value.MouseStatus == MouseStatus.Click)
 							{
 								switch (button.Key)
 								{
