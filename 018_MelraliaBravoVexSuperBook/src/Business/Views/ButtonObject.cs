@@ -453,16 +453,19 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
                 // The module is stored before the key lookups. If one of the five keys below is
                 // missing, a KeyNotFoundException is thrown, the new module stays stored, and no
                 // images change.
+                bool moduleChanged = moduleType != value;
                 moduleType = value;
 
-                // Each assignment inverts these five buttons' Visible flags whatever value is
-                // assigned. Their visibility therefore depends on how many times the property has
-                // been set, not on the module.
-                base["회사사용등록"].Visible = !base["회사사용등록"].Visible;
-                base["사용등록현황"].Visible = !base["사용등록현황"].Visible;
-                base["전표전송현황"].Visible = !base["전표전송현황"].Visible;
-                base["데이터체크"].Visible = !base["데이터체크"].Visible;
-                base["채권상담신청"].Visible = !base["채권상담신청"].Visible;
+                // These five buttons' Visible flags are inverted only when the module actually
+                // changes, so their visibility follows the selected module.
+                if (moduleChanged)
+                {
+                    base["회사사용등록"].Visible = !base["회사사용등록"].Visible;
+                    base["사용등록현황"].Visible = !base["사용등록현황"].Visible;
+                    base["전표전송현황"].Visible = !base["전표전송현황"].Visible;
+                    base["데이터체크"].Visible = !base["데이터체크"].Visible;
+                    base["채권상담신청"].Visible = !base["채권상담신청"].Visible;
+                }
 
                 // Only SPBB selects the first image set. Any other value uses the 매출채권관리 images
                 // and marks the buttons as SPCM.
