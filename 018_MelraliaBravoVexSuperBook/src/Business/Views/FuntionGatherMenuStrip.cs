@@ -254,6 +254,8 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 			if (DesignMode)
 				return;
 
+			for (int i = Controls.Count - 1; i >= 0; i--)
+				Controls[i].Dispose();
 			Controls.Clear();
 			// These offsets must match the y steps in OnPaint, which draws the group headers into
 			// the 20px gaps left here. The steps are a start of 10, then 20 per visible group
