@@ -25,17 +25,21 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
             // x = 5; with Width 200 it spans 5 to 194 and the right corner sits at 195.
             Image img = Drawing.CreateStretchImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_TOP_CENTER), this.ClientRectangle.Width - 10, 5);
             e.Graphics.DrawImage(img, 5, 0);
+            img.Dispose();
             e.Graphics.DrawImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_TOP_RIGHT), this.ClientRectangle.Width - 5, 0);
 
             e.Graphics.DrawImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_BOTTOM_LEFT), 0, this.ClientRectangle.Height - 5);
             img = Drawing.CreateStretchImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_BOTTOM_CENTER), this.ClientRectangle.Width - 10, 5);
             e.Graphics.DrawImage(img, 5, this.ClientRectangle.Height-5);
+            img.Dispose();
             e.Graphics.DrawImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_BOTTOM_RIGHT), this.ClientRectangle.Width - 5, this.ClientRectangle.Height - 5);
             
             img = Drawing.CreateStretchImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_MIDLLE_LEFT), new Rectangle( 0,0, 5, this.ClientRectangle.Height - 10 ));
             e.Graphics.DrawImage(img, 0, 5);
+            img.Dispose();
             img = Drawing.CreateStretchImage(ResourceLoader.GetImage(ImageStyle.ROUNDPANEL_MIDLLE_RIGHT), new Rectangle(0, 0, 5, this.ClientRectangle.Height - 10));
             e.Graphics.DrawImage(img, this.ClientRectangle.Width - 5, 5);
+            img.Dispose();
 
             // Fills only the area inside the 5-pixel frame, e.g. 190 x 90 at (5, 5) for a 200 x
             // 100 panel.
