@@ -152,6 +152,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 					Image centerImage = Melralia.BravoVex.Windows.Forms.Utility.Drawing.CreateStretchImage(ResourceLoader.GetImage(ImageStyle.FUNC_STRIP_CENTER), rect.Width - leftImage.Width * 2, 22);
 					e.Graphics.DrawImage(leftImage, 0, 0, 4, 22);
 					e.Graphics.DrawImage(centerImage, 4, 0, centerImage.Width, 22);
+					centerImage.Dispose();
 					e.Graphics.DrawImage(rightImage, rect.Width - 4, 0, 4, 22);
 				}
 

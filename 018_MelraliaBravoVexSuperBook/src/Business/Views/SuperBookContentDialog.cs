@@ -206,6 +206,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
             Image image = Drawing.CreateStretchImage(Properties.Resources.manual_header_superbook, this.ClientRectangle.Width - 4, Properties.Resources.manual_header_superbook.Height);
 
             e.Graphics.DrawImage(image, 2, 2, image.Width, image.Height);
+            image.Dispose();
 
             Brush brush = null;
 

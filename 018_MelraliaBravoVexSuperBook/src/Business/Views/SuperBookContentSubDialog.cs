@@ -239,6 +239,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
             Image imgBanner = Melralia.BravoVex.Windows.Forms.Utility.Drawing.CreateStretchImage(Melralia.BravoVex.SuperBook.Business.Properties.Resources.faq_pop_title_bg, this.ClientRectangle.Width - 4, Melralia.BravoVex.SuperBook.Business.Properties.Resources.faq_pop_title_bg.Height);
 
             e.Graphics.DrawImage(imgBanner, 2, 2, imgBanner.Width, imgBanner.Height);
+            imgBanner.Dispose();
 
             // 테두리 그리기
             Brush brushBorderColor = null;
