@@ -91,6 +91,11 @@ namespace Tests
                 tree.SetDataSource(depts);
                 Assert.Equal("회계", tree.Nodes[0].Nodes[0].Nodes[0].Text);
             }
+            using (TreeViewDept empty = new TreeViewDept())
+            {
+                empty.SetDataSource(depts.Clone()); // a company with no departments yet
+                Assert.Empty(empty.Nodes);
+            }
         }
     }
 }

@@ -57,6 +57,9 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Controls
 				
 			}
 
+			if( Nodes.Count == 0 )
+				return;
+
 			SelectedNode = Nodes[0];
 			SelectedNode.ExpandAll();
 		}
