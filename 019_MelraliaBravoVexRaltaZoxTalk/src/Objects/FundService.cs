@@ -83,15 +83,15 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
 			requestOfBody.Add("accountPass", fund.accountPass ?? "");
 			requestOfBody.Add("uId", fund.uId ?? "");
 			requestOfBody.Add("uPass", fund.uPass ?? "");
-			requestOfBody.Add("juminNb1", "900101");
-			requestOfBody.Add("juminNb2", "1234567");
-			requestOfBody.Add("regNb", "1234567890");
+			requestOfBody.Add("juminNb1", fund.juminNb1 ?? "");
+			requestOfBody.Add("juminNb2", fund.juminNb2 ?? "");
+			requestOfBody.Add("regNb", fund.regNb ?? "");
 
-			requestOfBody.Add("nickNm", "테스트 통장"); //필수
-			requestOfBody.Add("coCd", "1000");			//필수
-			requestOfBody.Add("coNm", "테스트 회사");	//필수
-			requestOfBody.Add("divCd", "1001");			//필수
-			requestOfBody.Add("divNm", "테스트 사업장");//필수
+			requestOfBody.Add("nickNm", fund.NickNm ?? ""); //필수
+			requestOfBody.Add("coCd", fund.coCd ?? "");			//필수
+			requestOfBody.Add("coNm", fund.coNm ?? "");	//필수
+			requestOfBody.Add("divCd", fund.divCd ?? "");			//필수
+			requestOfBody.Add("divNm", fund.divNm ?? "");//필수
 			requestOfBody.Add("moneyCd", fund.moneyCd);
 			requestOfBody.Add("package", 4);
 			requestOfBody.Add("accountType", fund.accountType);
@@ -261,7 +261,7 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
 			dt.Rows.Add(row);
 
 			row = dt.NewRow();
-			row["CD_CURR"] = "SEK";
+			row["CD_CURR"] = "SAR";
 			row["NM_CURR"] = "사우디";
 			dt.Rows.Add(row);
 
@@ -648,7 +648,7 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
 							row["TY_ACCT"] = "3";
 					}
 
-					row["YN_MINUS"] = item.Value.uId;
+					row["YN_MINUS"] = item.Value.limitedFg;
 					row["PW_ACCT"] = "1111";
 
 					// A non-empty user ID selects search type "1" (ID) and fills ID_USER.
