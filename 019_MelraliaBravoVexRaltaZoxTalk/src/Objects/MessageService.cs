@@ -67,8 +67,8 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
         /// <returns></returns>
         private bool InnerAttachFileSend(string uid, Dictionary<string, string> para)
         {
-            // Uploads one part of one file as multipart POST to the P006 URL. It returns true once
-            // a response is read.
+            // Uploads one part of one file as multipart POST to the P006 URL. It returns true when
+            // the server answers with code "0" and throws with the server's message otherwise.
             bool ret = false;
             if (ProtocolService.Protocols == null)
                 new ProtocolService().Refesh(CorpID, UserID);
@@ -190,6 +190,10 @@ namespace Melralia.BravoVex.RaltaZo.xTalk.Objects
                     strResult = objReader.ReadToEnd().Trim();
                 }
             }
+
+            Response res = Newtonsoft.Json.JsonConvert.DeserializeObject<Response>(strResult);
+            if (res.Code != "0")
+                throw new Exception(res.Message);
 
             return true;
         }
