@@ -1015,6 +1015,7 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
                 {
                     splash.Close();
                     SydaZaMessageBox.Show(x.ToString());
+                    return;
                 }
             }
 
@@ -1029,6 +1030,11 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
             );
             if (sendResult)
                 SydaZaMessageBox.Show("쪽지를 전송하였습니다.", "알림", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Information);
+            else
+            {
+                SydaZaMessageBox.Show("쪽지 전송 중 문제가 발생되었습니다.\r\n\r\n잠시후 재시도하여 주시기 바랍니다", SydaZaMessageBoxButtons.OK, SydaZaMessageBoxIcon.Warning);
+                return;
+            }
 
             this.DialogResult = DialogResult.OK;
             this.Close();
