@@ -165,8 +165,8 @@ namespace Melralia.Common.Windows.Forms
 				get { return _BtnIcon; }
 				set
 				{
-					if(value != null)
-						value.Dispose();
+					_BtnIcon = value;
+					Invalidate();
 				}
 			}
 
@@ -417,15 +417,16 @@ namespace Melralia.Common.Windows.Forms
 
 			// The control height always follows the centre image, and _DefaultHeight is updated to
 			// match so the designer's fixed-height layout keeps the same value as the skin.
-			_DefaultHeight = Height = centerImg.Height;
+			if(centerImg != null)
+				_DefaultHeight = Height = centerImg.Height;
 			rect.Height = ClientRectangle.Height;
 
 			Rectangle	leftRect = rect;
 			Rectangle	rightRect = rect;
 			Rectangle	centerRect = rect;
 
-			leftRect.Width	= leftImg.Width;
-			rightRect.Width	= rightImg.Width;
+			leftRect.Width	= leftImg != null ? leftImg.Width : 0;
+			rightRect.Width	= rightImg != null ? rightImg.Width : 0;
 
 			// The middle part takes whatever width the two end caps leave. For a 75 px wide button
 			// with 4 px caps, the centre is 67 px wide at X 4 and the right cap starts at X 71.
