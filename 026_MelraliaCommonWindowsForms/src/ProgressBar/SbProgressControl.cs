@@ -71,7 +71,8 @@ namespace Melralia.Common.Windows.Forms.ProgressBar
             Image progressBg_pattern = this.CreateImage( Properties.Resources.progress_bg_pattern, this.ClientRectangle.Width - ( progressBg_left.Width + progressBg_right.Width ), progressBg_left.Height );
 
             e.Graphics.DrawImage( progressBg_left, 0, 0, progressBg_left.Width, progressBg_left.Height );
-            e.Graphics.DrawImage( progressBg_pattern, progressBg_left.Width, 0, progressBg_pattern.Width, progressBg_pattern.Height );
+            if ( progressBg_pattern != null )
+                e.Graphics.DrawImage( progressBg_pattern, progressBg_left.Width, 0, progressBg_pattern.Width, progressBg_pattern.Height );
             e.Graphics.DrawImage( progressBg_right, this.ClientRectangle.Width - progressBg_left.Width, 0, progressBg_right.Width, progressBg_right.Height );
             
             // per is the number of pixels per percent: a width of 200 gives 2.0, so 37% gives 74
@@ -94,8 +95,10 @@ namespace Melralia.Common.Windows.Forms.ProgressBar
                     // the (1, 1) offset of the draw below.
                     progressBar = this.CreateImage( Properties.Resources.progress_bar_pattern, this.ClientRectangle.Width - 2, Properties.Resources.progress_bar_pattern.Height );
                 }
-                e.Graphics.DrawImage( progressBar, 1, 1, progressBar.Width, progressBar.Height + 1 );
-                progressBar.Dispose();
+                if ( progressBar != null )
+                    e.Graphics.DrawImage( progressBar, 1, 1, progressBar.Width, progressBar.Height + 1 );
+                if ( progressBar != null )
+                    progressBar.Dispose();
             }
             StringFormat strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Center;
@@ -109,7 +112,8 @@ namespace Melralia.Common.Windows.Forms.ProgressBar
             progressBg_left.Dispose();
             progressBg_right.Dispose();
             
-            progressBg_pattern.Dispose();
+            if ( progressBg_pattern != null )
+                progressBg_pattern.Dispose();
             base.OnPaint( e );
         }
         #endregion
