@@ -241,7 +241,7 @@ namespace Melralia.Common.Windows.Forms
                 {
                     // Falls back to the first open form when the arguments carry no ParentForm.
                     Form mForm = forms[0];
-                    if (_argument.ParentForm != null)
+                    if (_argument != null && _argument.ParentForm != null)
                     {
                         mForm = _argument.ParentForm;
                     }

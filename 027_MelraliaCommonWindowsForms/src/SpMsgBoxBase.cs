@@ -320,7 +320,7 @@ namespace Melralia.Common.Windows.Forms
                     // the position stays as it is.
                     Form parent = forms[0];
 
-                    if (this._argument.ParentForm != null)
+                    if (this._argument != null && this._argument.ParentForm != null)
                     {
                         parent = this._argument.ParentForm;
                     }
