@@ -463,10 +463,11 @@ namespace Melralia.Common.Windows.Forms
 					break;
 			}
 
-			// Every paint forces the control's height to the centre image's height and stores it
+			// Every paint with a centre image forces the control's height to that image's height and stores it
 			// in _DefaultHeight, so DefaultSize and design-time layout follow the skin rather than
 			// the initial 24.
-			_DefaultHeight = this.Height = imgCenter.Height;
+			if (imgCenter != null)
+				_DefaultHeight = this.Height = imgCenter.Height;
 
 			// rectangle
 			System.Drawing.Rectangle r = this.ClientRectangle;
@@ -477,8 +478,8 @@ namespace Melralia.Common.Windows.Forms
 			// The left cap keeps its own width at X 0, the right cap sits flush right, and the
 			// centre fills the gap. For width 75 with 5-pixel caps, the centre is X 5 width 65 and
 			// the right cap is X 70.
-			rr.Width = imgLeft.Width;
-			rr2.Width = imgRight.Width;
+			rr.Width = imgLeft != null ? imgLeft.Width : 0;
+			rr2.Width = imgRight != null ? imgRight.Width : 0;
 			rr3.Width = TextRect.Width - (rr.Width + rr2.Width);
 			rr3.X = rr.Width;
 			rr2.X = rr3.Width + rr.Width;
