@@ -58,7 +58,7 @@ namespace Melralia.Common.Windows.Forms
 			this.Name = "SbProgressBarForm";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "SplashBarForm";
 			this.TopMost = true;
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ProgressBarForm_MouseUp);

@@ -304,7 +304,7 @@ namespace Melralia.Common.Windows.Forms
 			this.Name = "SplashBarForm";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "SplashBarForm";
 			this.TopMost = true;
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SplashBarForm_FormClosed);
