@@ -147,27 +147,24 @@ namespace Melralia.Data.Adapter
         public override DataTable GetRelationDataTable()
         {
             DataTable dt = this.ExecuteQuery(@"SELECT 
-                                         KCU1.CONSTRAINT_NAME AS 'FK_CONSTRAINT_NAME'
-                                       , KCU1.TABLE_NAME AS 'FK_TABLE_NAME'
-                                       , KCU1.COLUMN_NAME AS 'FK_COLUMN_NAME'
-                                       , KCU1.ORDINAL_POSITION AS 'FK_ORDINAL_POSITION'
-                                       , KCU2.CONSTRAINT_NAME AS 'UQ_CONSTRAINT_NAME'
-                                       , KCU2.TABLE_NAME AS 'UQ_TABLE_NAME'
-                                       , KCU2.COLUMN_NAME AS 'UQ_COLUMN_NAME'
-                                       , KCU2.ORDINAL_POSITION AS 'UQ_ORDINAL_POSITION'
-                                    FROM INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS RC
-                                    JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE KCU1
-                                    ON KCU1.CONSTRAINT_CATALOG = RC.CONSTRAINT_CATALOG 
-                                       AND KCU1.CONSTRAINT_SCHEMA = RC.CONSTRAINT_SCHEMA
-                                       AND KCU1.CONSTRAINT_NAME = RC.CONSTRAINT_NAME
-                                    JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE KCU2
-                                    ON KCU2.CONSTRAINT_CATALOG = 
-                                    RC.UNIQUE_CONSTRAINT_CATALOG 
-                                       AND KCU2.CONSTRAINT_SCHEMA = 
-                                    RC.UNIQUE_CONSTRAINT_SCHEMA
-                                       AND KCU2.CONSTRAINT_NAME = 
-                                    RC.UNIQUE_CONSTRAINT_NAME
-                                       AND KCU2.ORDINAL_POSITION = KCU1.ORDINAL_POSITION");
+                                         TRIM(RC1.RDB$CONSTRAINT_NAME) AS FK_CONSTRAINT_NAME
+                                       , TRIM(RC1.RDB$RELATION_NAME) AS FK_TABLE_NAME
+                                       , TRIM(IS1.RDB$FIELD_NAME) AS FK_COLUMN_NAME
+                                       , IS1.RDB$FIELD_POSITION + 1 AS FK_ORDINAL_POSITION
+                                       , TRIM(RC2.RDB$CONSTRAINT_NAME) AS UQ_CONSTRAINT_NAME
+                                       , TRIM(RC2.RDB$RELATION_NAME) AS UQ_TABLE_NAME
+                                       , TRIM(IS2.RDB$FIELD_NAME) AS UQ_COLUMN_NAME
+                                       , IS2.RDB$FIELD_POSITION + 1 AS UQ_ORDINAL_POSITION
+                                    FROM RDB$REF_CONSTRAINTS RF
+                                    JOIN RDB$RELATION_CONSTRAINTS RC1
+                                    ON RC1.RDB$CONSTRAINT_NAME = RF.RDB$CONSTRAINT_NAME
+                                    JOIN RDB$RELATION_CONSTRAINTS RC2
+                                    ON RC2.RDB$CONSTRAINT_NAME = RF.RDB$CONST_NAME_UQ
+                                    JOIN RDB$INDEX_SEGMENTS IS1
+                                    ON IS1.RDB$INDEX_NAME = RC1.RDB$INDEX_NAME
+                                    JOIN RDB$INDEX_SEGMENTS IS2
+                                    ON IS2.RDB$INDEX_NAME = RC2.RDB$INDEX_NAME
+                                       AND IS2.RDB$FIELD_POSITION = IS1.RDB$FIELD_POSITION");
             // The table is named with the connection string, which contains the user and password
             // in clear text.
             dt.TableName = _fbConnection.ConnectionString;
