@@ -74,9 +74,16 @@ namespace Melralia.Data.Adapter
                 restrictions[0] = restrictionValues[0];
                 restrictions[2] = restrictionValues[1];
 
-                // IndexColumns lists the columns of every index on the table, not only the primary
-                // key, so any indexed column is marked "PK" below.
-                primaryTable = _sqlconnection.GetSchema(SqlClientMetaDataCollectionNames.IndexColumns, restrictions);
+                // Only the columns of the table's PRIMARY KEY constraint are read, so only those
+                // are marked "PK" below.
+                SqlCommand primaryCommand = new SqlCommand(@"SELECT KCU.COLUMN_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS TC
+                                    JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE KCU
+                                    ON KCU.CONSTRAINT_CATALOG = TC.CONSTRAINT_CATALOG AND KCU.CONSTRAINT_SCHEMA = TC.CONSTRAINT_SCHEMA AND KCU.CONSTRAINT_NAME = TC.CONSTRAINT_NAME
+                                    WHERE TC.CONSTRAINT_TYPE = 'PRIMARY KEY'
+                                    AND (@catalog = N'' OR TC.TABLE_CATALOG = @catalog) AND (@table = N'' OR TC.TABLE_NAME = @table)", _sqlconnection);
+                primaryCommand.Parameters.AddWithValue("@catalog", restrictions[0] ?? "");
+                primaryCommand.Parameters.AddWithValue("@table", restrictions[2] ?? "");
+                new SqlDataAdapter(primaryCommand).Fill(primaryTable);
                 // Foreign keys are found by constraint name prefix, so FKs not named "FK_..." are
                 // missed.
                 foreignTable = ExecuteQuery("SELECT TABLE_NAME, COLUMN_NAME FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE WHERE CONSTRAINT_NAME LIKE 'FK_%'");
