@@ -59,6 +59,10 @@ namespace Tests
             string message = "";
             Assert.False(adapter.DbConnection(ref message));
             Assert.NotEqual("", message);
+
+            DBAdapter mysql = Examples.Example028.Create("MYSQL", "127.0.0.1", "1", "report028", "report028", "report028");
+            mysql.InitDataBaseInfomation();
+            Assert.False(mysql.DbConnection(ref message)); // its own port, not MariaDB's 3306
         }
 
         [Fact]

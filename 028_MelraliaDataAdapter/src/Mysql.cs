@@ -40,11 +40,12 @@ namespace Melralia.Data.Adapter
             ConnectionString =
                 string.Format
                 (
-                    "Server={0};Database={1};User id={2};Password={3}",
+                    "Server={0};Port={4};Database={1};User id={2};Password={3}",
                     ConnectionInfo.IPAddress,       
                     ConnectionInfo.DBName,  
                     ConnectionInfo.UserID,
-                    ConnectionInfo.Password
+                    ConnectionInfo.Password,
+                    ConnectionInfo.Port
                 );
 
             _sqlconnection.ConnectionString = ConnectionString;
