@@ -56,9 +56,9 @@ namespace Melralia.Data.Adapter
             {
                 schemaTable = this._odbcConnection.GetSchema(OdbcMetaDataCollectionNames.Tables);
 
-                // OWNER and TYPE are the Tables collection column names the ODBC provider returns,
+                // TABLE_SCHEM and TABLE_TYPE are the Tables collection column names the ODBC provider returns,
                 // as this sort uses them.
-                schemaTable.DefaultView.Sort = "OWNER, TYPE, TABLE_NAME";
+                schemaTable.DefaultView.Sort = "TABLE_SCHEM, TABLE_TYPE, TABLE_NAME";
                 schemaTable = schemaTable.DefaultView.ToTable();
 
                 //TABLE_CAT -> TABLE_CATALOG 변경
