@@ -94,9 +94,8 @@ namespace Melralia.Digital.Diagnostics
 		/// <returns> <see cref="Melralia.Digital.Diagnostics.IniFile"/> 인스턴스 </returns>
 		public static IniFile New(string strFolderPath, string strFileName, bool bNewFile)
 		{
-			// Paths are keyed as they were combined. An equivalent path written differently gets a
-			// separate instance, while the private constructor normalises with GetFullPath.
-			string strFilePath = System.IO.Path.Combine(strFolderPath, strFileName);
+			// Paths are keyed by their full path, matching the path the private constructor stores.
+			string strFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(strFolderPath, strFileName));
 			IniFile instance;
 			if (!m_사용중인Intances.TryGetValue(strFilePath, out instance))
 			{
@@ -188,8 +187,7 @@ namespace Melralia.Digital.Diagnostics
 				{
 					try
 					{
-						// Removal uses the full path, which matches the registry key only when the
-						// combined path was already full.
+						// Removal uses the full path, which matches the registry key.
 						m_사용중인Intances.Remove(this.m_strFilePath);
 					}
 					finally
