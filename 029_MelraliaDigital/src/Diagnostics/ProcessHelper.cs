@@ -77,7 +77,7 @@ namespace Melralia.Digital.Diagnostics
 							bResult = true;
 						}
 
-						if (!bResult)
+						if (!bResult || !process.WaitForExit(nTimeout != -1 ? nTimeout : 10000))
 						{
 							// 그래도 종료되지 않은 경우(메시지 박스 등) 강제로 종료시킴
 							process.Kill();
