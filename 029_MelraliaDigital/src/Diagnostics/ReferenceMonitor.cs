@@ -23,6 +23,7 @@ namespace Melralia.Digital.Diagnostics
 		private static readonly Thread m_Thread;
 		private static ReferenceMonitorForm m_Form;
 		private static AutoResetEvent m_FormCreatedEvent;
+		private static readonly object m_SyncRoot = new object();
 
 		#endregion
 
@@ -84,13 +85,16 @@ namespace Melralia.Digital.Diagnostics
 			if (!m_bReferenceMonitor)
 				return;
 
-			if (m_FormCreatedEvent != null)
+			lock (m_SyncRoot)
 			{
-				// The first caller waits until the form has been shown, then closes the event.
-				// Concurrent first callers can race on this field.
-				m_FormCreatedEvent.WaitOne(-1, true);
-				m_FormCreatedEvent.Close();
-				m_FormCreatedEvent = null;
+				if (m_FormCreatedEvent != null)
+				{
+					// The first caller waits until the form has been shown, then closes the event.
+					// Concurrent first callers are serialized by the lock.
+					m_FormCreatedEvent.WaitOne(-1, true);
+					m_FormCreatedEvent.Close();
+					m_FormCreatedEvent = null;
+				}
 			}
 
 			// m_Form is only guaranteed to be assigned once the wait above has completed.
@@ -104,6 +108,8 @@ namespace Melralia.Digital.Diagnostics
 		{
 			try
 			{
+				if (m_Form == null)
+					return;
 				// The call is marshalled onto the form thread; the callback re-enters this method
 				// there.
 				if (m_Form.InvokeRequired)
@@ -135,6 +141,8 @@ namespace Melralia.Digital.Diagnostics
 		{
 			try
 			{
+				if (m_Form == null)
+					return;
 				if (m_Form.InvokeRequired)
 				{
 					CloseFormCallback callback = new CloseFormCallback(CloseForm);
