@@ -337,9 +337,9 @@ namespace Melralia.Digital.Diagnostics
         /// </summary>
         public void Dispose()
         {
-            // Disposing while disabled does nothing. This also covers the shared instance, whose
-            // stopwatch is null and must not be stopped.
-            if (!m_bEnabled)
+            // Disposing while disabled does nothing. The shared instance, whose stopwatch is
+            // null and must not be stopped, is skipped as well.
+            if (!m_bEnabled || m_Stopwatch == null)
             {
                 return;
             }
