@@ -12,8 +12,7 @@ namespace Melralia.Digital.Diagnostics
 		#region 필드
 
 		/// <summary>
-		/// Lookups read this dictionary without a lock; only the Create methods lock it, around the
-		/// second lookup and the Add.
+		/// Every lookup and every Add take a lock on this dictionary.
 		/// </summary>
 		private static readonly Dictionary<string, ITracer> m_Tracers = new Dictionary<string, ITracer>();
 		/// <summary>
@@ -297,9 +296,9 @@ namespace Melralia.Digital.Diagnostics
 		public static ITracer Create(string strName, bool bToOutputWindow, bool bToFile)
 		{
 			ITracer tracer = null;
-			// The first lookup runs without the lock. The second lookup inside the lock stops two
+			// The first lookup holds the lock only for the read. The second lookup inside the lock stops two
 			// callers from both adding the same name.
-			if (!m_Tracers.TryGetValue(strName, out tracer))
+			if (!_TryGetTracer(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -327,7 +326,7 @@ namespace Melralia.Digital.Diagnostics
 		public static ITracer Create(string strName, bool bToOutputWindow, bool bToFile, string strFilePath)
 		{
 			ITracer tracer = null;
-			if (!m_Tracers.TryGetValue(strName, out tracer))
+			if (!_TryGetTracer(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -354,7 +353,7 @@ namespace Melralia.Digital.Diagnostics
 		public static ITracer Create(string strName, bool bToOutputWindow, bool bToFile, string strFilePath, bool bPerDate)
 		{
 			ITracer tracer = null;
-			if (!m_Tracers.TryGetValue(strName, out tracer))
+			if (!_TryGetTracer(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -381,7 +380,10 @@ namespace Melralia.Digital.Diagnostics
 		{
 			// The indexer throws KeyNotFoundException for an unknown name; TryGet returns false
 			// instead.
-			return m_Tracers[strName];
+			lock (m_Tracers)
+			{
+				return m_Tracers[strName];
+			}
 		}
 
 		/// <summary>
@@ -392,7 +394,15 @@ namespace Melralia.Digital.Diagnostics
 		/// <returns>검색 여부입니다.</returns>
 		public static bool TryGet(string strName, out ITracer tracer)
 		{
-			return m_Tracers.TryGetValue(strName, out tracer);
+			return _TryGetTracer(strName, out tracer);
+		}
+
+		private static bool _TryGetTracer(string strName, out ITracer tracer)
+		{
+			lock (m_Tracers)
+			{
+				return m_Tracers.TryGetValue(strName, out tracer);
+			}
 		}
 
 		/// <summary>
@@ -402,7 +412,10 @@ namespace Melralia.Digital.Diagnostics
 		/// <returns>존재 여부</returns>
 		public static bool Exists(string strName)
 		{
-			return m_Tracers.ContainsKey(strName);
+			lock (m_Tracers)
+			{
+				return m_Tracers.ContainsKey(strName);
+			}
 		}
 
 		#endregion
@@ -418,7 +431,7 @@ namespace Melralia.Digital.Diagnostics
 		{
 			ITracer tracer = null;
 			// Writes to an unregistered name are dropped silently.
-			if (!m_Tracers.TryGetValue(strName, out tracer))
+			if (!_TryGetTracer(strName, out tracer))
 			{
 				return;
 			}
@@ -435,7 +448,7 @@ namespace Melralia.Digital.Diagnostics
 		public static void WriteLine(string strName, string strMessage)
 		{
 			ITracer tracer = null;
-			if (!m_Tracers.TryGetValue(strName, out tracer))
+			if (!_TryGetTracer(strName, out tracer))
 			{
 				return;
 			}
