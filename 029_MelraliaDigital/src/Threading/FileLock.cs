@@ -10,11 +10,11 @@ namespace Melralia.Digital.Threading {
         private readonly FileStream m_FileStream;
 
         public FileLock()
-            : this(false, null, out m_bDummyBool) {
+            : this(false, Guid.NewGuid().ToString("N"), out m_bDummyBool) {
         }
 
         public FileLock(bool initiallyOwned)
-            : this(initiallyOwned, null, out m_bDummyBool) {
+            : this(initiallyOwned, Guid.NewGuid().ToString("N"), out m_bDummyBool) {
         }
 
         public FileLock(bool initiallyOwned, string name)
