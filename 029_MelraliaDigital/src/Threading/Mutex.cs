@@ -179,7 +179,13 @@ namespace Melralia.Digital.Threading {
                 }
 
                 if (name.StartsWith(m_strGlobalKeyword)) {
-                    m_LocalMutex = new Mutex(name.Substring(m_strGlobalKeyword.Length), m_nTimeout, bLog);
+                    try {
+                        m_LocalMutex = new Mutex(name.Substring(m_strGlobalKeyword.Length), m_nTimeout, bLog);
+                    }
+                    catch {
+                        Dispose();
+                        throw;
+                    }
                 }
             }
             else {
