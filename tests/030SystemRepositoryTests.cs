@@ -102,6 +102,23 @@ namespace Tests
         }
 
         [Fact]
+        public void RestoreFromABackupUndoesLaterEditsAndStays()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "t030_" + Guid.NewGuid().ToString("N") + ".bak");
+            using (IRepository repository = new Repository(Key, OpenTypeEnum.ReadAndWrite))
+                repository.Set(m_strPath, "k", "1");
+            using (IRepository repository = new Repository(Key, OpenTypeEnum.ReadAndWrite))
+            {
+                repository.BackupToFile(strFile);
+                repository.Set(m_strPath, "k", "2");
+                repository.RestoreFromFile(strFile);
+                Assert.Equal("1", repository.Get(m_strPath, "k"));
+            }
+            using (IRepository repository = new Repository(Key, OpenTypeEnum.Read))
+                Assert.Equal("1", repository.Get(m_strPath, "k"));
+        }
+
+        [Fact]
         public void SecondGenerationStoreKeepsItsOwnFileAndOnlyVirtualMode()
         {
             const string Key2 = "64C5BC60-DB65-4977-A51E-49A5F1676603";

@@ -1259,8 +1259,8 @@ namespace Melralia.Digital.SystemRepository
         #endregion
         #region Restore
         /// <summary>
-        /// The file is overwritten before Refresh runs. Refresh reloads only if the file's write
-        /// time differs from the recorded one. Because the modified flag is set, Dispose writes
+        /// The file is overwritten before Refresh runs. The recorded write time is cleared first,
+        /// so Refresh always reloads the restored file. Because the modified flag is set, Dispose writes
         /// m_Document back to the file.
         /// </summary>
         public void RestoreFromFile(string strFilePath)
@@ -1274,6 +1274,7 @@ namespace Melralia.Digital.SystemRepository
 
                 File.Copy(strFilePath, m_strFilePath, true);
                 m_bModified = true;
+                this.m_LastWriteTime = null;
                 this.Refresh();
             }
             catch (Exception exception)
