@@ -57,6 +57,17 @@ namespace Tests
             Assert.Contains("INSERT INTO T (name, qty) VALUES ('it''s', 1);", batches[0]);
             Assert.Contains("VALUES (null, 2);", batches[0]);
             Assert.Contains("VALUES ('c', 3);", batches[1]);
+
+            // A second table's rows follow the first table's last batch once, and its dates are quoted.
+            DataTable days = set.Tables.Add("day");
+            days.Columns.Add("at", typeof(DateTime));
+            days.Rows.Add(new DateTime(2024, 3, 1));
+            stream = new MemoryStream();
+            set.WriteXml(stream, XmlWriteMode.WriteSchema);
+            stream.Position = 0;
+            batches = XmlUtil.GetXmlQuery(stream, "T", 2);
+            Assert.Equal(3, batches.Count);
+            Assert.Equal("INSERT INTO T (at) VALUES ('2024-03-01 00:00:00.000');" + Environment.NewLine, batches[2]);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Data;
+using System.Globalization;
 
 namespace Melralia.Framework.Windows.Shared.Common
 {
@@ -32,7 +33,9 @@ namespace Melralia.Framework.Windows.Shared.Common
                         sb.Remove(0, sb.Length);
                     }
                 }
-                sbReturn.Add(sb.ToString());
+                if (sb.Length > 0)
+                    sbReturn.Add(sb.ToString());
+                sb.Remove(0, sb.Length);
             }
 
             return sbReturn;
@@ -62,7 +65,9 @@ namespace Melralia.Framework.Windows.Shared.Common
                         sb.Remove(0, sb.Length);
                     }
                 }
-                sbReturn.Add(sb.ToString());
+                if (sb.Length > 0)
+                    sbReturn.Add(sb.ToString());
+                sb.Remove(0, sb.Length);
             }
 
             return sbReturn;
@@ -92,7 +97,9 @@ namespace Melralia.Framework.Windows.Shared.Common
                         sb.Remove(0, sb.Length);
                     }
                 }
-                sbReturn.Add(sb.ToString());
+                if (sb.Length > 0)
+                    sbReturn.Add(sb.ToString());
+                sb.Remove(0, sb.Length);
             }
 
             return sbReturn;
@@ -150,7 +157,10 @@ namespace Melralia.Framework.Windows.Shared.Common
                 }
                 else
                 {
-                    sbVal.Append(dr.ItemArray[i]);
+                    if (dr.ItemArray[i] is DateTime)
+                        sbVal.Append("'" + ((DateTime)dr.ItemArray[i]).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'");
+                    else
+                        sbVal.Append(Convert.ToString(dr.ItemArray[i], CultureInfo.InvariantCulture));
                 }
                 sbVal.Append(", ");
             }
