@@ -73,7 +73,8 @@ namespace Melralia.Framework.Windows.Shared.Formatter
 
             // arg로 들어온 문자열에 정렬이 적용되었을 때
             // 정렬을 이루기 위해 생긴 공백을 chTemp 문자로 채운다
-            formatText = formatText.Replace(' ', chTemp);
+            string argText = string.Format("{0}", arg);
+            formatText = flag > 0 ? argText.PadLeft(strIndex, chTemp) : argText.PadRight(strIndex, chTemp);
             return formatText;
         }
 
