@@ -126,6 +126,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             rect.Offset(offset);
             // Only pure black pixels of the bitmap are remapped to foreColor; all other colours
             // draw unchanged.
+            if (colorMap == null)
+            {
+                colorMap = new ColorMap[] { new ColorMap() };
+            }
             colorMap[0].NewColor = foreColor;
             colorMap[0].OldColor = Color.Black;
             ImageAttributes imageAttr = new ImageAttributes();
