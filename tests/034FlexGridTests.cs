@@ -166,6 +166,23 @@ namespace Tests
         }
 
         [Fact]
+        public void FooterSumRoundsEachRowAndLeavesOutDeletedRows()
+        {
+            WithGrid((form, grid) =>
+            {
+                DataTable t = (DataTable)grid.DataSource;
+                t.Rows[0]["AMT"] = 100.5m;
+                t.Rows[2]["AMT"] = 30.7m;
+                grid.Cols["AMT"].SetSumRfgMode(SpSumCalcOptionsEnum.Each, SpRfgEnum.Floor, 0);
+                grid.SpFooter.SetCompute(0, "AMT", SpCalcEnum.Sum, "DEPT = 'D1'");
+                Assert.Equal(130m, Convert.ToDecimal(grid.SpFooter.GetData(0, grid.Cols["AMT"].Index)));
+                t.Rows[1].Delete();
+                grid.SpFooter.SetCompute(0, "AMT", SpCalcEnum.Sum, "");
+                Assert.Equal(150m, Convert.ToDecimal(grid.SpFooter.GetData(0, grid.Cols["AMT"].Index)));
+            }, grid => grid.ShowFooter = true);
+        }
+
+        [Fact]
         public void SetHeaderColorPaintsTheColumnHeaders()
         {
             WithGrid((form, grid) =>

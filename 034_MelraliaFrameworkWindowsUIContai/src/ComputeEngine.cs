@@ -276,7 +276,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                         for (i = 0; i < dt.Rows.Count; i++)
                         {
                             DataRow dr = dt.Rows[i];
-                            if (dr.RowState != DataRowState.Detached)
+                            if (dr.RowState != DataRowState.Detached && dr.RowState != DataRowState.Deleted)
                             {
                                 obj = dr[colname];
                                 // Null, DBNull and blank values count as 0.
@@ -314,7 +314,11 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                     str = "0";
 
                                 if (GridUtil.IsNumber(str) && decimal.TryParse(str, NumberStyles.Any, null, out d))
+                                {
+                                    if (rfg)
+                                        d = MathFunctions.GetFloorCeilToDecimal(d, rfgScale, rfgMode);
                                     result += d;
+                                }
                             }
                         }
                     }
@@ -356,6 +360,11 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
                 // 칼럼명의 문제로 성능저하가 발생하므로, 계산하지 않도록 조건 추가
                 if (IsFirstColNameNumber(colname))
+                {
+                    return ComputeSum(colname, filter);
+                }
+
+                if (Footer.Grid.Columns[colname].sumOpt == SpSumCalcOptionsEnum.Each)
                 {
                     return ComputeSum(colname, filter);
                 }
