@@ -40,7 +40,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				// Without an editor handle, the message is left for normal dispatch.
 				if(this._grid.Editor.IsHandleCreated)
 				{
-					NativeMethods.SendMessage(this._grid.Editor.Handle ,m.Msg, m.WParam, m.WParam);
+					NativeMethods.SendMessage(this._grid.Editor.Handle ,m.Msg, m.WParam, m.LParam);
 					m.Result = IntPtr.Zero;
 					result = true;
 				}
