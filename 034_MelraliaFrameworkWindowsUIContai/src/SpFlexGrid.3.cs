@@ -90,8 +90,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 			// The inner grid is parented to this control and starts disabled.
 			m_gridControl.Parent = this;
 			m_gridControl.Enabled = false;
-			// Event wiring happens in the constructor. At this point the inner grid may not have a
-			// handle yet, in which case nothing is attached.
+			// Event wiring happens in the constructor. Handlers are attached whether or not the
+			// inner grid has a handle yet.
 			WireEvent();
 			InitializeContextMenu();
 			Enabled = true;
@@ -112,9 +112,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 
 		void WireEvent() {
 			if(m_gridControl != null) {
-				// Handlers are attached only once the inner grid has a window handle. If it has
-				// none yet, nothing is wired and the wrapper raises none of the forwarded events.
-				if(m_gridControl.IsHandleCreated) {
+				// Handlers are attached regardless of whether the inner grid has a window handle.
+				{
 					m_gridControl.EnterCell += new System.EventHandler(OnEnterCell);
 					m_gridControl.LeaveCell += new System.EventHandler(OnLeaveCell);
 					m_gridControl.StartEdit += new RowColEventHandler(OnStartEdit);
@@ -308,10 +307,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 			// The base class handles the wheel first. The grid's scroll position is then set
 			// directly, and the inner grid is repainted at the end.
 			base.OnMouseWheel(e);
-			// Wheel scrolling is applied only while this control itself holds focus. An open
-			// drop-down popup is closed first, so it is not left floating over rows that have
+			// Wheel scrolling is applied only while this control or the inner grid holds focus. An
+			// open drop-down popup is closed first, so it is not left floating over rows that have
 			// moved.
-			if(this.Focused) {
+			if(this.ContainsFocus) {
 				if(m_gridControl.host != null) {
 					if(m_gridControl.host.Showing) m_gridControl.host.HidePopup();
 				}
