@@ -341,12 +341,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             this.AdjustmentGridSize();
 
             // Once the user resizes a column, auto sizing is turned off for every column so later
-            // layout passes do not undo the resize. Every column's OriginWidth is set to the width
-            // of the resized column e.Col.
+            // layout passes do not undo the resize. Each column's OriginWidth is set to its own
+            // current width.
             for (int i = 0; i < this.Cols.Count; i++)
             {
                 this.Cols[i].AutoSize	= false;
-                this.Cols[i].OriginWidth= this.Cols[e.Col].Width;
+                this.Cols[i].OriginWidth= this.Cols[i].Width;
             }
 
             this.SaveColumnStyles();
