@@ -279,10 +279,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 						if (result)
 						{
-							System.Windows.Forms.MessageBox.Show(string.Format("virtualPath : {0} \nfileName : {1} \nPassWard : {2}", serverPath, fileNmae, password), "엑셀저장성공");
+							System.Windows.Forms.MessageBox.Show(string.Format("virtualPath : {0} \nfileName : {1}", serverPath, fileNmae), "엑셀저장성공");
 
 							// Here the saved file is moved, not copied, from H: into the chosen
 							// folder.
+							string targetFile = string.Format("{0}\\{1}", selectedPath, fileNmae);
+							if (serverPath.ToUpper() != selectedPath.TrimEnd('\\').ToUpper() && System.IO.File.Exists(targetFile))
+								System.IO.File.Delete(targetFile);
 							System.IO.File.Move(string.Format("{0}\\{1}", serverPath, fileNmae), string.Format("{0}\\{1}", selectedPath, fileNmae));
 
 							sp.Close();
@@ -297,7 +300,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 								return;
 							}
 
-							System.Windows.Forms.MessageBox.Show(string.Format("virtualPath : {0} \nfileName : {1}, \nPassWard : {2}", selectedPath, fileNmae, password), "엑셀저장성공");
+							System.Windows.Forms.MessageBox.Show(string.Format("virtualPath : {0} \nfileName : {1}", selectedPath, fileNmae), "엑셀저장성공");
 
 							ExcelMgr.SetPassword(selectedPath + "\\" + fileNmae, password);
 
@@ -691,7 +694,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 						// Folders are compared case-insensitively. When the user picks H: itself,
 						// the file is left where it is.
-						if (serverPath.ToUpper() != selectedPath.ToUpper())
+						if (serverPath.ToUpper() != selectedPath.TrimEnd('\\').ToUpper())
 						{
 							// File.Move throws if the destination already exists, so an older file
 							// with the same name is deleted first.
