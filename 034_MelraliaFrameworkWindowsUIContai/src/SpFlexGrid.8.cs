@@ -577,9 +577,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// <returns>컬럼의 너비</returns>
         internal int GetColWidth(int colIndex)
         {
-            // Because GetColHidden returns Visible, visible columns report 0 and hidden columns
-            // report their width.
-            if (GetColHidden(colIndex)) return 0;
+            // GetColHidden returns Visible, so it is negated: hidden columns report 0 and visible
+            // columns report their width.
+            if (!GetColHidden(colIndex)) return 0;
             else return this.m_gridControl.Cols[colIndex].Width;
         }
         #endregion
