@@ -147,7 +147,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 								{
 									tempCol = Math.Max(0, GetFirstEditCol());
 								}
-								if (Columns[tempCol].EditSkip)
+								if (!this.Cols[tempCol].Visible || Columns[tempCol].EditSkip)
 								{
 									InternalKeyMove(SpKeyDirectionEnum.Right, ref tempRow, ref tempCol, true, control);
 								}
@@ -311,7 +311,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					{
 						for (i2 = this.Cols.Fixed; i2 <= tempCol; i2++)
 						{
-							if (Columns[i2].AllowEditing)
+							if (this.Cols[i2].Visible && !Columns[i2].EditSkip && Columns[i2].AllowEditing)
 							{
 								tempCol = i2;
 								break;
@@ -1017,7 +1017,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		{
 			if (rowIndex < this.Rows.Fixed)
 				return false;
-			else if (rowIndex == GetLastRow())
+			else if (rowIndex == GetLastRow() - 1)
 				return true;
 			else
 				return false;
@@ -1121,8 +1121,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		internal virtual int GetLastRow()
 		{
-			// This returns Rows.Count, one past the last row index, so IsLastEditRow can only be
-			// true for that index.
+			// This returns Rows.Count, one past the last row index, so IsLastEditRow compares
+			// against the index just before it.
 			return this.Rows.Count;
 		}
 
