@@ -146,7 +146,20 @@ namespace Tests
                 }
                 Assert.Equal(130m, d1);
                 Assert.Equal(90m, d2);
+                DataTable untyped = Example034.MakeTable().Clone();
+                untyped.Columns["DEPT"].DataType = typeof(object);
+                foreach (DataRow r in Example034.MakeTable().Rows) untyped.ImportRow(r);
+                grid.SetDataSource(untyped);
+                Assert.Equal(130m, SubTotalOf(grid, "D1"));
+                Assert.Equal(90m, SubTotalOf(grid, "D2"));
             }, grid => { grid.AllowSubTotal = true; grid.SetTotal(new[] { "DEPT" }, new[] { "AMT" }); grid.ShowFooter = true; });
+        }
+
+        static decimal SubTotalOf(SpFlexGrid grid, string dept)
+        {
+            for (int r = grid.Rows.Fixed + 1; r < grid.Rows.Count; r++)
+                if (grid.Rows[r].IsNode && dept == Convert.ToString(grid.GetData(r - 1, "DEPT"))) return Convert.ToDecimal(grid.GetData(r, "AMT"));
+            return -1;
         }
 
         [Fact]

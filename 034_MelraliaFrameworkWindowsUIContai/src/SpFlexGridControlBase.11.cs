@@ -702,7 +702,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                         // skipped.
                         foreach (DataRow row in dt.Rows)
                         {
-                            objCal = row[columnName];
+                            if (row.RowState == DataRowState.Deleted || row[columnName] == DBNull.Value || string.Compare(row[columnName].ToString(), Convert.ToString(data), !dt.CaseSensitive, dt.Locale) > 0)
+                                continue;
+                            objCal = row[applyColumnName];
                             if (objCal == null || objCal == DBNull.Value)
                                 sCal = "0";
                             else
@@ -757,7 +759,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 // The ROW_TYPE = None filter restricts the sum to data rows, so total rows already
                 // in the table are not counted again.
                 string filterString = string.Format("{0} <= '{1}' AND ROW_TYPE = {2}", columnName, Convert.ToString(data).Replace("'", "''"), (int)SpRowTypeEnum.None);
-                rtn = (decimal)dt.Compute(selUnitString, filterString);
+                object objValue = dt.Compute(selUnitString, filterString);
+                if (objValue != null && objValue != DBNull.Value)
+                    rtn = Convert.ToDecimal(objValue);
             }
             return rtn;
         }
@@ -794,7 +798,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                         object objCal = null;
                         foreach (DataRow row in dt.Rows)
                         {
-                            objCal = row[columnName];
+                            if (row.RowState == DataRowState.Deleted || row[columnName] == DBNull.Value || string.Compare(row[columnName].ToString(), Convert.ToString(data), !dt.CaseSensitive, dt.Locale) != 0)
+                                continue;
+                            objCal = row[applyColumnName];
                             if (objCal == null || objCal == DBNull.Value)
                                 sCal = "0";
                             else
@@ -847,7 +853,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 {
                     string selUnitString = string.Format("Sum({0})", applyColumnName);
                     string filterString = string.Format("{0} = '{1}' AND ROW_TYPE = {2}", columnName, Convert.ToString(data).Replace("'", "''"), (int)SpRowTypeEnum.None);
-                    rtn = (decimal)dt.Compute(selUnitString, filterString);
+                    object objValue = dt.Compute(selUnitString, filterString);
+                    if (objValue != null && objValue != DBNull.Value)
+                        rtn = Convert.ToDecimal(objValue);
                 }
             }
             catch (Exception ee)
