@@ -43,6 +43,8 @@ namespace Tests
         {
             WithGrid((form, grid) =>
             {
+                grid.SetDataSource(grid.DataSource);
+                Assert.NotEqual(-1, RowOf(grid, "tax"));
                 int rent = RowOf(grid, "rent");
                 Example034.EditCell(grid, rent, "AMT", "150");
                 Assert.Equal(150m, grid.GetData(rent, "AMT"));

@@ -730,10 +730,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     GetColHeaderCaption();
                 }
                 if (this.DataSource != null) {
-                    // With isClear, rows of the currently bound table are cleared before the new
+                    // With isClear, rows of the currently bound table are cleared before a different
                     // one is bound; this raises the clearing events on the old table while its
                     // handlers are still attached.
-                    if (isClear) ((DataTable)this.DataSource).Rows.Clear();                    
+                    if (isClear && !object.ReferenceEquals(this.DataSource, table)) ((DataTable)this.DataSource).Rows.Clear();                    
                 }
                 if (this.Enabled == false) this.Enabled = true;
 
@@ -804,13 +804,17 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 base.BeginInit();
 
                 BindingStart();
-                ((DataTable)this.DataSource).Merge(table);
-                BindingEnd();
+                try {
+                    ((DataTable)this.DataSource).Merge(table);
+                }
+                finally {
+                    BindingEnd();
 
-                base.EndInit();
-                this.m_isRaiseRowColChangeEvent = true;
-                WireDataSourceEvent();
-                m_bPreserveGridChangeEvent = false;
+                    base.EndInit();
+                    this.m_isRaiseRowColChangeEvent = true;
+                    WireDataSourceEvent();
+                    m_bPreserveGridChangeEvent = false;
+                }
 
                 if(AllowAddRow){
                     m_isLastRowFocus = true;
