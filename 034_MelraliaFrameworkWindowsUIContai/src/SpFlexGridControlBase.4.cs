@@ -806,7 +806,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                             // This changes the grid's shared Highlight style, so
                                             // it affects every cell drawn with it afterwards, not
                                             // only this one.
-                                            this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? m_CustomRowSelectionBackColor : SpGridColors.RowSelectionBackColor;
+                                            this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? SpGridColors.RowSelectionBackColor : m_CustomRowSelectionBackColor;
                                         }
                                         else
                                         {
@@ -837,7 +837,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                             if (m_UseHighLightBorder == true)
                                             {
                                                 cs.BackColor = cr.StyleNew.BackColor != m_CustomColSelectionBackColor ? cr.StyleNew.BackColor : m_CustomColSelectionBackColor;
-                                                this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? m_CustomRowSelectionBackColor : SpGridColors.RowSelectionBackColor;
+                                                this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? SpGridColors.RowSelectionBackColor : m_CustomRowSelectionBackColor;
                                             }
                                             else
                                             {
@@ -866,7 +866,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                         if (m_UseHighLightBorder == true)
                                         {
                                             cs.BackColor = cr.StyleNew.BackColor != m_CustomColSelectionBackColor ? cr.StyleNew.BackColor : m_CustomColSelectionBackColor;
-                                            this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? m_CustomRowSelectionBackColor : SpGridColors.RowSelectionBackColor;
+                                            this.Styles.Highlight.BackColor = m_CustomRowSelectionBackColor == Color.Empty ? SpGridColors.RowSelectionBackColor : m_CustomRowSelectionBackColor;
                                         }
                                         else
                                         {
