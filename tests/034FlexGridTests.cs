@@ -99,6 +99,15 @@ namespace Tests
                 Assert.Equal("2024-01-05", inner.Editor.Text);
                 inner.FinishEditing();
                 Assert.Equal("20240105", grid.GetData(row, "MEMO"));
+                row = RowOf(grid, "fee");
+                inner.Select(row, col);
+                Assert.True(inner.StartEditing(row, col, '2'));
+                foreach (char c in "0250315\r")
+                {
+                    Message m = Message.Create(inner.Editor.Handle, c == '\r' ? 0x0100 : 0x0102, (IntPtr)c, (IntPtr)1);
+                    inner.Editor.WindowTarget.OnMessage(ref m);
+                }
+                Assert.Equal("20250315", grid.GetData(row, "MEMO"));
             });
         }
 

@@ -930,6 +930,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                             isFinish = base.FinishEditing(false);
                                         else
                                         {
+                                            if (maskType != SpMaskTypeEnum.MiddleDate)
+                                                isFinish = base.FinishEditing(false);
                                             if (maskType == SpMaskTypeEnum.MiddleDate)
                                             {
                                                 try
