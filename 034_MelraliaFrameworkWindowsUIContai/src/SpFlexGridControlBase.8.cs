@@ -397,7 +397,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 case 0x10f:// WM_IME_COMPOSITION:
                     if (this.Editor != null && this.Editor.IsHandleCreated)
                     {
-                        NativeMethods.SendMessage(this.Editor.Handle, m.Msg, m.WParam, m.WParam);
+                        NativeMethods.SendMessage(this.Editor.Handle, m.Msg, m.WParam, m.LParam);
                         m.Result = IntPtr.Zero;
                     }
                     else
