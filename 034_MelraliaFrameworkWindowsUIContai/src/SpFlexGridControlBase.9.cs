@@ -118,7 +118,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					for (row = Rows.Fixed; row < Rows.Count; row++)
 					{
 						val = GetData(row, colname);
-						if (string.Compare(val.ToString(), value.ToString(), true) == 0)
+						if (string.Compare((val==null)?string.Empty:val.ToString(), value.ToString(), true) == 0)
 						{
 							Result = true;
 							break;
@@ -132,7 +132,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						val = GetData(row, colname);
 						if (row != currRow)
 						{
-							if (string.Compare(val.ToString(), value.ToString(), true) == 0)
+							if (string.Compare((val==null)?string.Empty:val.ToString(), value.ToString(), true) == 0)
 							{
 								Result = true;
 								break;
@@ -313,7 +313,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 			//row의 Rows[row].IsNode속성의 값이 true이면 거래처우편번호 창을 오픈하지 않음.
 			//PDA데이터는 ShowPopUp에서 rows의 속성을 읽을 수 없다.
 			if (TotalPostion == SubtotalPositionEnum.None)
-				if (row == Rows.Fixed || Rows[row].IsNode) return;
+				if (Rows[row].IsNode) return;
 
 			if (row >= Rows.Fixed && col >= base.Cols.Fixed &&
 				 row < Rows.Count && col < base.Cols.Count)
