@@ -101,7 +101,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					if (IsHandleCreated)
 					{
 						if (this.m_gridControl.IsHandleCreated) { m_gridControl.Invalidate(); }
-						if (this.m_gridControl.IsHandleCreated) { m_footerControl.Invalidate(); }
+						if (this.m_footerControl != null && this.m_footerControl.IsHandleCreated) { m_footerControl.Invalidate(); }
 					}
 				}
 			}
