@@ -601,6 +601,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 }
 
                 NativeMethods.SelectObject(hDC, hOldFont);
+                NativeMethods.DeleteObject(hFont);
                 NativeMethods.SetTextColor(hDC, crText);
                 NativeMethods.SetBkMode(hDC, nBkMode);
             }
