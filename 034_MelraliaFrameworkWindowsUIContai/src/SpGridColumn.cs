@@ -625,10 +625,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         internal virtual string GetDecimalSeperator(System.Globalization.NumberFormatInfo info)
         {
-            // This returns the currency separator, while CreateAndInitNumberFormatInfo copies only
-            // NumberDecimalSeparator. On the locally built info, this value is the
-            // NumberFormatInfo default rather than the culture's value.
-            return info.CurrencyDecimalSeparator;
+            // This returns the number separator, which CreateAndInitNumberFormatInfo copies from
+            // the current culture.
+            return info.NumberDecimalSeparator;
         }
         public int DecimalDigits
         {
@@ -666,14 +665,14 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         }
         /// <summary>
         /// This sets the mask type field directly, bypassing the MaskType setter, so Format and
-        /// EditMask are not touched. It also does not update NumberFormatInfoObject, so
-        /// GetDecimalDigits can disagree with DecimalDigits afterwards.
+        /// EditMask are not touched. The decimal digits are set through DecimalDigits, so
+        /// NumberFormatInfoObject stays in step with them.
         /// </summary>
         public virtual void SetFormatMask(int numberDigits, int decimalDigits)
         {
             this.maskType = SpMaskTypeEnum.Currency;
             this.numberDigits = numberDigits;
-            this.decimalDigits = decimalDigits;
+            this.DecimalDigits = decimalDigits;
         }
         /// <summary>
         /// Format and EditMask are set to the same pattern for every type except MiddleDate, where
