@@ -101,11 +101,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         public int CompareTo(SortByNumberCompare other)
         {
             long n, m;
-            // Numeric order applies only when both values parse as long; otherwise both are
-            // compared as text. For example, "9" < "10" numerically, but "9" and "1a" compare as
-            // strings, so "1a" sorts first.
-            if (long.TryParse(this.m_data.ToString(), out n) &&
-                long.TryParse(other.m_data.ToString(), out m))
+            // Numeric order applies only when both values parse as long; a number sorts before
+            // text in ascending order, and two texts are compared as text. For example,
+            // "9" < "10" numerically, and "9" sorts before "1a".
+            bool thisIsNumber = long.TryParse(this.m_data.ToString(), out n);
+            bool otherIsNumber = long.TryParse(other.m_data.ToString(), out m);
+            if (thisIsNumber && otherIsNumber)
             {
                 if (n == m)
                 {
@@ -136,6 +137,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             }
             else
             {
+                if (thisIsNumber != otherIsNumber)
+                {
+                    if (m_SortType == C1.Win.C1FlexGrid.SortFlags.Ascending)
+                        return thisIsNumber ? -1 : 1;
+                    else
+                        return thisIsNumber ? 1 : -1;
+                }
                 if (m_SortType == C1.Win.C1FlexGrid.SortFlags.Ascending)
                     return this.m_data.ToString().CompareTo(other.m_data.ToString());
                 else
