@@ -21,6 +21,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     if (SpValueConvert.IsEmpty((string)value))
                         return null;
                 }
+                if (value == null || value is DBNull)
+                    return null;
                 value = ChangeType(value, underlyingType);
 
                 // A DBNull left after conversion is returned as null for nullable targets.
@@ -44,7 +46,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     if (SpValueConvert.IsEmpty((string)value))
                         return null;
                 }
-                value = ChangeType(value, underlyingType);
+                if (value == null || value is DBNull)
+                    return null;
+                value = ChangeType(value, underlyingType, provider);
                 if (value is DBNull)
                     return null;
                 else
