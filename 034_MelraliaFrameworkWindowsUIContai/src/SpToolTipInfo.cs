@@ -502,9 +502,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                 // TextBounds keeps the full width.
                                 if (size.Width + defaultMagrin.Horizontal + pad.Horizontal < Bounds.Width)
                                 {
-                                    // This X is measured from zero, not from Bounds.X, so it is
-                                    // relative to the item's own width.
-                                    Point pos = new Point(Bounds.Width - (size.Width + defaultMagrin.Right), clipRect.Y);
+                                    // This X is measured from the right edge of the bounds, so the
+                                    // image sits against the item's right margin.
+                                    Point pos = new Point(clipRect.Right - (size.Width + defaultMagrin.Right), clipRect.Y);
                                     result = new Rectangle(pos, size);
                                 }
                             }
