@@ -663,6 +663,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					if (width > maxWidth)
 						maxWidth = width;
 				}
+				g.Dispose();
 				//2007.05.29
 				if (maxWidth < MIN_WIDTH)
 					maxWidth = MIN_WIDTH;

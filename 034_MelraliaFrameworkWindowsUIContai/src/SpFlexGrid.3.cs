@@ -418,11 +418,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 						// fixed 22 pixels each, so rows of any other height will misplace it.
 						Point p = new Point(this.Cols[e.Col].Left + 5,
 										this.Rows[e.Row].Top - ((topRow - 2) * 22) + 5);
-						// The Graphics object created here is not disposed.
+						// The Graphics object created here is released once the text is measured.
 						Graphics g = this.CreateGraphics();
 						Font font = this.GetCellStyleDisplay(e.Row, e.Col).Font;
 						int w1 = this.GetCellRectDisplay(e.Row, e.Col).Width;
 						int w2 = (int)g.MeasureString(text, font).Width;
+						g.Dispose();
 						// A column set to always show tips gets one even when the text fits.
 						// Otherwise a tip appears only when the measured text is wider than the
 						// displayed cell.

@@ -227,9 +227,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 		protected virtual int GetMeasureString(string text)
 		{
 			int intResult	= 0;
-			Graphics graphics = this.CreateGraphics();
-			
-			intResult		= DrawUtility.MeasureString(graphics, text, this.Font).ToSize().Width;
+			using (Graphics graphics = this.CreateGraphics())
+			{
+				intResult		= DrawUtility.MeasureString(graphics, text, this.Font).ToSize().Width;
+			}
 
 			return intResult;
 		}
