@@ -25,6 +25,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             {
                 TotalDataStore data = this[i];
                 if (data.BasisColumnName == columnName &&
+                    data.Data != null && value != null &&
                     data.Data.ToString() == value.ToString())
                 {
                     result = data;
