@@ -106,9 +106,9 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             // including fractional edges.
             Rectangle rectBounds = Rectangle.Ceiling( pathTarget.GetBounds() );
             Matrix matrixVirtual = new Matrix();
-            // Only Y is shifted: a path at top 40 moves to top 0. X is left as it is, so this
-            // matches the zero-based canvas only when the path starts at X 0.
-            matrixVirtual.Translate( 0, -rectBounds.Top );
+            // Both X and Y are shifted: a path at top 40 moves to top 0, and its left edge moves
+            // to 0 as well, so it matches the zero-based canvas.
+            matrixVirtual.Translate( -rectBounds.Left, -rectBounds.Top );
             
             // The clone keeps the caller's path untouched by the transform below.
             m_pathCanvas = pathTarget.Clone() as GraphicsPath;
@@ -145,7 +145,10 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             
             if( m_gfxCanvas != null )
             {
-                m_gfxCanvas.Dispose();
+                if( m_gfxCanvas != m_gfxTarget )
+                {
+                    m_gfxCanvas.Dispose();
+                }
                 m_gfxCanvas = null;
             }
 
@@ -280,6 +283,10 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                     // mirrored as well.
                     Matrix matrix = new Matrix( fXMagnitude, 0, 0, 1, fTranslateX, 0 );
                     m_gfxTarget.MultiplyTransform(matrix);
+                }
+                else
+                {
+                    m_gfxTarget.ReleaseHdc( m_gfxHandle );
                 }
             }            
         }
