@@ -886,7 +886,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             {
                 if (this.Style.Format != null)
                 {
-                    formattedText = string.Format("{0:" + Style.Format + "}", formattedText);
+                    formattedText = string.Format("{0:" + Style.Format + "}", this.CellValue);
                 }
             }
             return formattedText;
@@ -1050,8 +1050,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             int pos = 0;
             string sLeadStr = string.Empty, sFollowStr = string.Empty, negativeSign = string.Empty;
             // Remove any sign and decimal place
-            pos = this.GetDecimalSeparatorPosition(formattedText);
             formattedText = formattedText.Trim();
+            pos = this.GetDecimalSeparatorPosition(formattedText);
             if (formattedText != string.Empty)
             {
                 // A leading '-' is replaced by the sign from NumberFormatInfo. A text made only of
