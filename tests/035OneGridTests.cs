@@ -34,6 +34,9 @@ namespace Tests
             form.Controls.Add(grid);
             ((OneGridControlBase)grid).CodeHelp += (s, e) => grid.SetData(e.CellID, "X-" + e.HelpID);
             var script = new Script(form);
+            // The window loses activation while a cell is being edited: later edits still open.
+            script.Do(() => { grid.Focus(); grid.Select("0:NAME"); }).Chars("Lee");
+            script.Do(() => typeof(Form).GetMethod("OnDeactivate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty }));
             script.Do(() => { grid.Focus(); grid.Select("0:AMT"); }).Chars("12345").Key(Keys.Enter);
             script.Do(() => grid.Select("0:DT")).Chars("20250315").Key(Keys.Enter);
             script.Do(() => grid.Select("0:CODE")).Key(Keys.F2);

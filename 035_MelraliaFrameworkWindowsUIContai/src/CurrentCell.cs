@@ -534,8 +534,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			isEditing = false;
 			if (Editor == null)
 				return true;
-			// A position the grid reports as valid forces cancel here; validation runs only in the
-			// other branch.
+			// IsValidRowCol is true for a position outside the editable rows and columns; that
+			// forces cancel here; validation runs only in the other branch.
 			if (Grid.IsValidRowCol(this.rowIndex, this.colIndex)) {
 				cancel = true;
 			}
@@ -567,6 +567,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			// Request that the edit control remains focused
 			if (Editor != null && Editor.ContainsFocus) {
 				AssignEvent(true);
+				isEditing = true;
 				return false;
 			}
 
@@ -621,6 +622,11 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			if (IsLocked) return;
 			if (isEditing) {
 				isEditing = false;
+				AssignEvent(false);
+				if (Editor != null)
+					Editor.Visible = false;
+				Editor = null;
+				m_embeddedEditor = null;
 			}
 			notifyChangingCalled = false;
 		}
