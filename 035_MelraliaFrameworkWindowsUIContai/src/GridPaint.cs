@@ -391,6 +391,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                     l = ds.nCols - 1;
                     n = 0;
                     int m = ds.nRows - 1;
+                    Region redraw = null;
                     switch (j)
                     {
                         // Without any scroll delta, pass 0 covers every slot, because l and m stay
@@ -419,9 +420,9 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                                 l = nScrollHScrollRow;
                             }
 
-                            // The clip saved in redraw is never restored here, so each later pass
-                            // narrows the clip left by the earlier ones.
-                            Region redraw = ds.graphics.Clip;
+                            // The clip saved in redraw is restored after the pass, so each pass
+                            // starts from the same clip.
+                            redraw = ds.graphics.Clip;
 
                             //draw VScroll part
                             ds.graphics.IntersectClip(ds.vscrollRect);
@@ -469,6 +470,11 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             // draw cell
                             InternalDrawCell(ds, nRow, nCol,false);
                         }
+                    }
+
+                    if (redraw != null)
+                    {
+                        ds.graphics.Clip = redraw;
                     }
                 }
             }
@@ -627,8 +633,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// <param name="spannedOnly">only draw spanned cells</param>
         private void InternalDrawCell(DrawStruct ds, int rowIndex, int colIndex, bool spannedOnly)
         {
-            //if rowIndex or colIndex less than 1 return empty
-            if (rowIndex < 1 || colIndex < 1) return;
+            //if the slot's grid row or column is less than 1 return empty
+            if (ds.anRows[rowIndex] < 1 || ds.anCols[colIndex] < 1) return;
 
             // boundary check
             if (ds.rectItem.Width <= 0 || ds.rectItem.Height <= 0)
