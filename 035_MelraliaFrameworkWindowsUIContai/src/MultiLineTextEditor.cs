@@ -43,6 +43,10 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		{
 			// KeyData includes modifier bits, so only the bare keys match here; Shift+Return or
 			// Ctrl+Up returns false.
+			if( e.KeyData == Keys.Return || e.KeyData == Keys.Up || e.KeyData == Keys.Down )
+			{
+				return false;
+			}
 			if( e.KeyData == Keys.Return ||	//멀티 라인 에디터는 엔터로 
 				e.KeyData == Keys.Up ||		// up,down을 치면 줄바꿈이 가능한데...
 				e.KeyData == Keys.Down ||	// 줄바꿈 할때는 종료되도록 하지 않는다.
