@@ -188,6 +188,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 				{
 					bound = buttons[i].Bounds;
 					Point offset = new Point(0, 0);
+					arrowColor = Color.Blue;
 
 					// The 3D border sits one pixel outside the button bounds.
 					rect.X = bound.X - 1;
@@ -290,7 +291,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			}
 
 			// While disabled the pushed state is still cleared, but no event is raised.
-			if (this.Enabled && index > -1)
+			if (this.Enabled && index > -1 && this.buttons[index].Enabled)
 			{
 				ArrowButtonClickEventArgs eventArg = new ArrowButtonClickEventArgs(this.arrowType[index]);
 				this.OnArrowButtonClick(eventArg);
