@@ -56,6 +56,7 @@ namespace Tests
             memo.Rows.Add("2024", "F1", "1", "G", "C", "9:NONE", "x", "no such cell");
             grid.SetMemoDataSource(memo, new MemoInitInfo());
             Assert.Equal("note text", grid.GetCell("0:AMT").MemoContent);
+            grid.GetMemoDataSource();
             DataTable back = grid.GetMemoDataSource();
             Assert.Single(back.Select("ID_CELL = '0:AMT'"));
         }

@@ -3031,7 +3031,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             try
             {
                 int currentPixelPos = GetCurrentVScrollPixelPos();
-                if (pixelPos < minimum)
+                if (pixelPos < currentPixelPos)
                 {
                     ScrollGrid.DoPixelScroll(DirectionType.Up, currentPixelPos - pixelPos);
                 }
@@ -5647,7 +5647,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                 return;
             }
 
-            if (!this.Enabled || !cell.Enabled)
+            if (!this.Enabled || cell == null || !cell.Enabled)
             {
                 return;
             }
@@ -6735,7 +6735,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                     if (this.CurrentCell.Editor != null && this.CurrentCell.Editor.IsHandleCreated && cell != null
                         && cell.CellType != CellTypeEnum.CurrencyEditBox && cell.CellType != CellTypeEnum.MaskEditBox)
                     {
-                        NativeMethods.SendMessage(this.CurrentCell.Editor.Handle, m.Msg, m.WParam, m.WParam);
+                        NativeMethods.SendMessage(this.CurrentCell.Editor.Handle, m.Msg, m.WParam, m.LParam);
                         // Handled; the base does not also process the message.
                         m.Result = IntPtr.Zero;
                         return;
@@ -6750,7 +6750,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
                     if (cell != null && cell.CellType != CellTypeEnum.CurrencyEditBox && cell.CellType != CellTypeEnum.MaskEditBox)
                     {
-                        NativeMethods.SendMessage(this.CurrentCell.Editor.Handle, m.Msg, m.WParam, m.WParam);
+                        NativeMethods.SendMessage(this.CurrentCell.Editor.Handle, m.Msg, m.WParam, m.LParam);
                         m.Result = IntPtr.Zero;
                         return;
                     }
@@ -7604,6 +7604,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             {
                 m_tblMemo.Columns.Add(MEMO_CONTENT, typeof(string));
             }
+            m_tblMemo.Rows.Clear();
             m_tblMemo.AcceptChanges();
 
             DataRow changeRow = null;
