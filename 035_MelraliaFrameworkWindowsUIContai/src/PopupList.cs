@@ -294,6 +294,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 					if (maxWidth > nWidth)
 						nWidth = maxWidth; 
 				}
+				g.Dispose();
 
 				if (m_isRestrictSize)
 					nWidth = Math.Min (Math.Max(nWidth, MIN_WIDTH),MAX_WIDTH);
