@@ -450,8 +450,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             bool bFlag = false; 
             int nLine = 0;
 
-            // Search order for the LINETYPE style step. PS_SOLID is 0 and can never match, so it
-            // is only the fallback.
+            // Search order for the LINETYPE style step. PS_SOLID is also the fallback for values
+            // not listed.
             PenStyle[] Masks = new PenStyle[] {   PenStyle.PS_SOLID,
                                         PenStyle.PS_DASH,
                                         PenStyle.PS_DOT,
@@ -548,11 +548,11 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                                 int val1 = int.Parse(cell);
                                 PenStyle ps = PenStyle.PS_SOLID;
 
-                                // The first listed style that shares a bit with the value wins: 2
-                                // gives PS_DOT, and 0 leaves PS_SOLID.
+                                // The listed style equal to the value wins: 2 gives PS_DOT, and
+                                // an unlisted value leaves PS_SOLID.
                                 for (int k = 0; k < Masks.Length; k++)
                                 {
-                                    if ((val1 & (int)Masks[k]) > 0)
+                                    if (val1 == (int)Masks[k])
                                     {
                                         ps = Masks[k];
                                         break;
