@@ -926,6 +926,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			if (Editor != null && this.Editor.ContainsFocus)
 			{
 				AssignEvent(true);
+				this.isEditing = true;
 
 				return false;
 			}
@@ -1038,6 +1039,15 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			if (this.isEditing)
 			{
 				this.isEditing = false;
+
+				if (this.Editor != null)
+				{
+					AssignEvent(false);
+					this.Editor.Capture = false;
+					this.Editor.Visible = false;
+					this.Editor = null;
+					this.m_embeddedEditor = null;
+				}
 			}
 
 			this.notifyChangingCalled = false;
