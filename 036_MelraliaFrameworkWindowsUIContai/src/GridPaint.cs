@@ -334,6 +334,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 				for (k = 0; k < nScrollFlags; k++) 
 				{
 					int m = k;
+					Region r = null;
 					nColStart = nCol = 0;
 					nLastCol = s.nCols - 1;
 					nRowStart = nRow = 0;
@@ -353,7 +354,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 							nRowStart = nVScrollFixRow + 1;
 							if (nHScrollFixCol != -1)
 								nLastCol = nHScrollFixCol;
-							Region r = s.graphics.Clip;
+							r = s.graphics.Clip;
 							// Clipping to the scroll area keeps cells shifted by the pixel delta
 							// from painting over the frozen rows above them.
 							s.graphics.IntersectClip(s.vscrollRect);
@@ -390,6 +391,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 							InternalDrawCell(s, nRow, nCol,false);
 						}
 					}
+					if (r != null)
+						s.graphics.Clip = r;
 				}
 			}
 			catch(Exception e)
@@ -620,8 +623,9 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         private void InternalDrawCell(DrawStruct ds, int rowIndex, int colIndex, bool spannedOnly)
         {
 
-            // Layout slot 0 is skipped here, the same way GetCellDisplayRect skips it.
-            if (rowIndex < 1 || colIndex < 1)
+            // A slot whose grid row or column is below 1 is skipped, the same way GetCellDisplayRect
+            // skips index 0; slot 0 is the first visible row or column.
+            if (ds.anRows[rowIndex] < 1 || ds.anCols[colIndex] < 1)
             {
                 return;
             }
