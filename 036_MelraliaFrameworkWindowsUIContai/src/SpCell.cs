@@ -803,7 +803,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             string text = this.CellValue.ToString();
             if (this.Style.Format != null && this.Style.Format != null)
             {
-                text = string.Format("{0:" + this.Style.Format + "}", text);
+                text = string.Format("{0:" + this.Style.Format + "}", this.CellValue);
             }
             return text;
         }
@@ -969,8 +969,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             string temp = string.Empty;
             string remainder = string.Empty;
             string negSign = string.Empty;
-            position = GetDecimalSeparatorPosition(formattedText);
             formattedText = formattedText.Trim();
+            position = GetDecimalSeparatorPosition(formattedText);
             // A sign is kept only when '-' is the first character after trimming. For example,
             // "-1,234.50" gives "-1234.50".
             if (formattedText != string.Empty && formattedText[0] == '-')
