@@ -63,6 +63,7 @@ namespace Tests
         public void MaskFormattingFillsDigitsAroundLiterals()
         {
             Assert.Equal("120-81-47521", SpMaskUtil.ApplyMaskFormatting("###-##-#####", "1208147521"));
+            Assert.Equal("2024년03월", SpMaskUtil.ApplyMaskFormatting("####년##월", "202403"));
         }
     }
 }

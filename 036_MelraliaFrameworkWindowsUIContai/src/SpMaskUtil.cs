@@ -6,7 +6,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 {
 	/// <summary>
 	/// Turns a mask format into an internal mask string in which each placeholder is shifted up by
-	/// maskOffset. A character below maskOffset is a literal, and anything else is a placeholder.
+	/// maskOffset. A shifted mask character is a placeholder, and anything else is a literal.
 	/// </summary>
 	public class SpMaskUtil
 	{
@@ -22,8 +22,8 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			
 			static SpMaskUtil()
 			{
-				// Example: '#' (0x23) is stored as 0x123. A literal at or above U+0100 in a format
-				// would therefore count as a placeholder.
+				// Example: '#' (0x23) is stored as 0x123. A literal equal to a shifted mask character
+				// in a format would therefore count as a placeholder.
 				maskOffset = 0x100;
 
 				if (maskList == null)
@@ -268,7 +268,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
 			internal bool IsLiteralCharacter(char charIn)
 			{
-				return (charIn < maskOffset);
+				return (charIn < maskOffset) || (GetMaskCharValue((char)(charIn - maskOffset)) < 0);
 			}
 
 			internal char ApplySpecialMasks(int currentPosition, char currentChar)
