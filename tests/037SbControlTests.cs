@@ -23,7 +23,14 @@ namespace Tests
             Script.Type(script, name, "xyz");
             script.Do(() => { calendar.calendar.Focus(); calendar.calendar.SelectDate(new DateTime(2023, 12, 28)); });
             script.Key(Keys.Down).Key(Keys.Enter);
+            // A calendar already shown takes a new date from SetDate and reports it on Enter.
+            var again = new SbCalendarBase { Left = 160 };
+            form.Controls.Add(again);
+            string reused = null;
+            again.DateSelected += (s, e) => reused = e.strSelectDate;
+            script.Do(() => { again.SetDate(2024, 2, 1); again.calendar.Focus(); }).Key(Keys.Enter);
             Assert.Equal(0, script.Run());
+            Assert.Equal("20240201", reused);
             Assert.Equal("xyz", name.Text);
             Assert.Equal("20240104", picked);
         }

@@ -81,8 +81,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
-			// The stored date reaches the calendar only here, at creation. Later SetDate calls
-			// change SelectDate alone.
+			// The stored date reaches the calendar here, at creation. Later SetDate calls
+			// also pass it on once the handle exists.
 			calendar.SelectDate(m_SelectDate);
 		}
 		#endregion
@@ -95,12 +95,16 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			{
 				DateTime selectDate = new DateTime(year, month, day);
 				m_SelectDate = selectDate;
+				if (IsHandleCreated)
+					calendar.SelectDate(m_SelectDate);
 			}
 		}
 
 		public void SetDate(DateTime date)
 		{
 			m_SelectDate = date;
+			if (IsHandleCreated)
+				calendar.SelectDate(m_SelectDate);
 		}
 
 		public void SetDate(string strDate)
@@ -108,7 +112,11 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			// Only eight-character "yyyyMMdd" is accepted. Other lengths are ignored, and
 			// non-digits throw.
 			if (strDate.Length == 8)
+			{
 				m_SelectDate = new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2)));
+				if (IsHandleCreated)
+					calendar.SelectDate(m_SelectDate);
+			}
 		} 
 		#endregion
 

@@ -136,9 +136,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             base.OnCreateControl();
 
-            // The stored date is pushed into the calendar only when the control is created. Calls
-            // to SetDate or the SelectDate setter after that change the field but do not move the
-            // calendar's selection.
+            // The stored date is pushed into the calendar when the control is created. Later SetDate
+            // calls also pass it on once the handle exists.
             this.calendar.SelectDate(m_SelectDate);
         }
 
@@ -150,12 +149,16 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             {
                 DateTime dt = new DateTime(year, month, day);
                 this.m_SelectDate = dt;
+                if (IsHandleCreated)
+                    this.calendar.SelectDate(m_SelectDate);
             }
         }
 
         public void SetDate(DateTime date)
         {
             this.m_SelectDate = date;
+            if (IsHandleCreated)
+                this.calendar.SelectDate(m_SelectDate);
         }
 
         public void SetDate(string strDate)
@@ -166,6 +169,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             if (strDate.Length == 8)
             {
                 m_SelectDate = new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2)));
+                if (IsHandleCreated)
+                    this.calendar.SelectDate(m_SelectDate);
             }
         }
 
