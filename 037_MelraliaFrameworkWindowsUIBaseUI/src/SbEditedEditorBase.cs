@@ -232,6 +232,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                     //RichTextBox, TextBox에서 Return key를 잡지 못하는 문제가 있음
                     m_bLostFocusByMouse = false;
                     OnEnd(true, true, DirectionEnum.Right);
+                    m_bLostFocusByMouse = this.Focused;
                     return true;
                 }
             }
@@ -1126,14 +1127,25 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                    && this.ReadOnly == false)
             {
                 string str = Clipboard.GetText();
+                string filtered = string.Empty;
+                foreach (char ch in str)
+                {
+                    if ((this.InputChars == string.Empty || this.InputChars.IndexOf(ch) >= 0)
+                        && (this.RejectChars == string.Empty || this.RejectChars.IndexOf(ch) < 0))
+                    {
+                        filtered += ch;
+                    }
+                }
+                str = filtered;
+                int room = this.MaxLength - this.Text.Length;
 
-                // A MaxLength of 0 means no limit here. Otherwise only the clipboard text is cut
-                // to MaxLength. For example, with MaxLength 5, "ABCDEFG" inserts "ABCDE" at
-                // SelectionStart.
-                if (str.Length > this.MaxLength
+                // A MaxLength of 0 means no limit here. Otherwise the clipboard text is cut to
+                // the room left under MaxLength. For example, with MaxLength 5 and an empty box,
+                // "ABCDEFG" inserts "ABCDE" at SelectionStart.
+                if (str.Length > room
                     && this.MaxLength > 0)
                 {
-                    this.Text = this.Text.Insert(this.SelectionStart, str.Substring(0, this.MaxLength));
+                    this.Text = this.Text.Insert(this.SelectionStart, str.Substring(0, Math.Max(room, 0)));
                 }
                 else
                 {

@@ -96,12 +96,19 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             // It inserts at the caret and does not replace the selection.
             if(System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) && this.Enabled && !ReadOnly)
             {
-                string text = Clipboard.GetText();
+                string text = string.Empty;
+                foreach(char ch in Clipboard.GetText())
+                {
+                    if((InputChars == string.Empty || InputChars.IndexOf(ch) >= 0)
+                        && (RejectChars == string.Empty || RejectChars.IndexOf(ch) < 0))
+                        text += ch;
+                }
+                int room = MaxLength - Text.Length;
 
-                // Only the pasted text is cut to MaxLength; 0 means no limit. With MaxLength 5 and
-                // "abcdefg" on the clipboard, "abcde" is inserted.
-                if(text.Length > MaxLength && MaxLength > 0)
-                    Text = Text.Insert(SelectionStart, text.Substring(0, MaxLength));
+                // The pasted text is cut to the room left under MaxLength; 0 means no limit. With
+                // MaxLength 5, an empty box and "abcdefg" on the clipboard, "abcde" is inserted.
+                if(text.Length > room && MaxLength > 0)
+                    Text = Text.Insert(SelectionStart, text.Substring(0, Math.Max(room, 0)));
                 else
                     Text = Text.Insert(SelectionStart, text);
 

@@ -187,6 +187,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                     // edit a second time.
                     m_bLostFocusByMouse = false;
                     OnEnd(true, true, DirectionEnum.Right);
+                    m_bLostFocusByMouse = Focused;
 
                     return true;
                 }
