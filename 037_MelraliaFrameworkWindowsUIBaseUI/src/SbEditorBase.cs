@@ -172,7 +172,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 		protected override void OnCreateControl() {
 			// The edit buffer is seeded before the handle's creation completes, so later edits
 			// start from the current text.
-			m_strCurrentEditText = Text;
+			m_strCurrentEditText = base.Text;
 			base.OnCreateControl ();
 		}
 
@@ -995,11 +995,12 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 					GDI32.SetBkMode(hdc, 1);
 					// ToHfont creates a new GDI font on every paint, freed by DeleteObject below.
 					IntPtr hfont = Font.ToHfont();
-					GDI32.SelectObject(hdc, hfont);
+					IntPtr hOldFont = GDI32.SelectObject(hdc, hfont);
                     SetTextColor(hdc, m_fontBrush);
 
 					DrawText( hdc, r, m_strViewText );
 					
+					GDI32.SelectObject(hdc, hOldFont);
 					GDI32.DeleteObject(hfont);
 					// The HDC must be released before FillPolygon, because the Graphics cannot be
 					// drawn on while its HDC is held.
