@@ -9,13 +9,13 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
     public class SbListBoxBase : ListBox, IControlBase
     {
         /// <summary>
-        /// The default size follows the current Size rather than a fixed value.
+        /// The default size is the fixed value of the base list box.
         /// </summary>
         protected override Size DefaultSize
         {
             get
             {
-                return this.Size;
+                return base.DefaultSize;
             }
         }
 
