@@ -216,6 +216,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			// 입력 OK
             if(m_bLostFocusByMouse == true)
                 OnEnd(true, false, DirectionEnum.Right, true);
+            m_bLostFocusByMouse = true;
 
             // InputEnd is raised before the base Leave event, with bUseKeyPress false.
             base.OnLeave(e);
