@@ -112,6 +112,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
         protected override void OnEnter(EventArgs e)
         {
+            m_bLostFocusByMouse = true;
             base.OnEnter(e);
         }
 
@@ -161,8 +162,11 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                             strZeroInput += "0";
                         }
                         Text += strZeroInput;
-                        m_bLostFocusByMouse = false;
-                        OnEnd(true, true, DirectionEnum.Right, false);
+                        if (!AutoSkip)
+                        {
+                            m_bLostFocusByMouse = false;
+                            OnEnd(true, true, DirectionEnum.Right, false);
+                        }
                     }
                 }
             }
@@ -306,10 +310,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                 Point caretPos = new Point(0, 0);
                 if (Win32.User32.GetCaretPos(ref caretPos))
                 {
-                    // Sends EM_CHARFROMPOS (215) with the caret point packed as x in the low word
-                    // and y in the high word; the character index is the low word of the result.
-                    int characterPos = Win32.User32.SendMessage((int)this.Handle, 215u, 0, caretPos.X + caretPos.Y * 65536);
-                    bufferLength = characterPos & 0xFFFF;
+                    // Reads the character index at the caret point.
+                    bufferLength = GetCharIndexFromPosition(caretPos);
                 }
             }
             catch

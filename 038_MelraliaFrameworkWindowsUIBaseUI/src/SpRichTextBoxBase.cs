@@ -201,6 +201,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         /// </summary>
         protected override void OnEnter(EventArgs e)
         {
+            m_bLostFocusByMouse = true;
             base.OnEnter(e);
         }
 
@@ -264,8 +265,11 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                         }
 
                         this.Text += strfixtxt;
-                        m_bLostFocusByMouse = false;
-                        OnEnd(true, true, DirectionEnum.None, false);
+                        if (!m_bAutoSkip)
+                        {
+                            m_bLostFocusByMouse = false;
+                            OnEnd(true, true, DirectionEnum.None, false);
+                        }
                     }
                 }
             }
