@@ -678,7 +678,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         protected override void OnCreateControl()
         {
             // The edit value is taken from the designer text when the handle is created.
-            m_strCurrentEditText = Text;
+            m_strCurrentEditText = base.Text;
             base.OnCreateControl();
         }
 
@@ -1434,12 +1434,13 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                     // ToHfont creates a new GDI font each paint; it is deleted below after
                     // drawing.
                     IntPtr hfont = this.Font.ToHfont();
-                    GDI32.SelectObject(hdc, hfont);
+                    IntPtr hOldFont = GDI32.SelectObject(hdc, hfont);
 
                     SetTextColor(hdc, m_fontBrush);
 
                     DrawText(hdc, clip, m_strViewText);
 
+                    GDI32.SelectObject(hdc, hOldFont);
                     GDI32.DeleteObject(hfont);
 
                     e.Graphics.ReleaseHdc(hdc);
