@@ -60,8 +60,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 		private SpValidateEnum m_validateEnum = SpValidateEnum.None;
 		/// <summary>
 		/// Starts true, so leaving the field before any keyboard end raises InputEnd from OnLeave.
-		/// Only ever set to false here, so after an Enter, Escape or auto skip, OnLeave stops
-		/// raising InputEnd for this instance.
+		/// Reset to true on entry; set to false after an Enter, Escape or auto skip, so OnLeave
+		/// does not raise InputEnd again until the field is entered anew.
 		/// </summary>
 		private bool m_bLostFocusByMouse = true;
         /// <summary> 자동 스킵 여부 </summary>
@@ -105,6 +105,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             // Prompt characters stay visible while the field is being edited.
             this.HidePromptOnLeave = false;
+            this.m_bLostFocusByMouse = true;
             base.OnEnter(e);
         }
         /// <summary>
