@@ -56,10 +56,13 @@ namespace Tests
         {
             var form = new Form();
             var amount = Field(form, 10, new Example038.NumberField { DownDecimalPlaces = 1 });
+            var tens = Field(form, 40, new Example038.NumberField { DownDecimalPlaces = 2, MinRange = 100, BasicUnit = 10 });
             var script = new Script(form);
             Script.Type(script, amount, "98765.4");
+            Script.Type(script, tens, "155");
             Assert.Equal(0, script.Run());
             Assert.Equal("98765.4", amount.Text);
+            Assert.Equal("15.5", tens.Text);
         }
 
         [Fact]

@@ -119,7 +119,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             if (DownDecimalPlaces == 0)
                 strCheckStr = strCheckStr.Substring(0, iPoint);
             else
-                strCheckStr = strCheckStr.Substring(0, sTemp.Length + DownDecimalPlaces);
+                strCheckStr = strCheckStr.Substring(0, Math.Min(strCheckStr.Length, sTemp.Length + DownDecimalPlaces));
 
             return strCheckStr;
         }
@@ -469,7 +469,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                         e.Handled = true;//입력된 값이 최대치를 초과한경우                        
 
                     //최소치 체크 
-                    if (dValue < Convert.ToDouble(MinRange - 0.999999) == true)
+                    if (MinRange < 0 && dValue < Convert.ToDouble(MinRange - 0.999999) == true)
                         e.Handled = true;//입력된 값이 최소치 보다 작은경우
                 }
                 catch
@@ -602,6 +602,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             {
                 OnEnd(true, false, DirectionEnum.Next, true);
             }
+            m_bLostFocusByMouse = true;
             base.OnLeave(e);
         }
 
