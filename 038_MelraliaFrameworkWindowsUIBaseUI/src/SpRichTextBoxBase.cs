@@ -439,9 +439,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                 Point pt = new Point(0, 0);
                 if (User32.GetCaretPos(ref pt))
                 {
-                    // Packs the caret point with Y in the high word and X in the low word. For
-                    // example, (5, 20) gives 20 * 65536 + 5 = 1310725.
-                    int lineindex = User32.SendMessage((int)Handle, EM_CHARFROMPOS, 0, (pt.Y * 65536) + pt.X);
+                    // The caret point, in client coordinates, is converted to a character index by
+                    // the control.
+                    int lineindex = GetCharIndexFromPosition(pt);
                     // Only the low 16 bits are kept as the character index, so an index above
                     // 65535 wraps.
                     int charindex = lineindex & 0xFFFF;
