@@ -399,6 +399,14 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             if (System.Windows.Forms.Clipboard.GetDataObject().GetDataPresent(System.Windows.Forms.DataFormats.Text) && Enabled && !ReadOnly)
             {
                 string clipboardText = System.Windows.Forms.Clipboard.GetText();
+                System.Text.StringBuilder sbFiltered = new System.Text.StringBuilder();
+                foreach (char ch in clipboardText)
+                {
+                    if (!string.IsNullOrEmpty(m_strRejectChars) && m_strRejectChars.IndexOf(ch) >= 0) continue;
+                    if (!string.IsNullOrEmpty(m_strInputChars) && m_strInputChars.IndexOf(ch) < 0) continue;
+                    sbFiltered.Append(ch);
+                }
+                clipboardText = sbFiltered.ToString();
                 // The clipboard text is cut to MaxLength only when MaxLength is nonzero, since 0
                 // means no limit.
                 if (clipboardText.Length > MaxLength && MaxLength>0 ) clipboardText = clipboardText.Substring(0, MaxLength);
