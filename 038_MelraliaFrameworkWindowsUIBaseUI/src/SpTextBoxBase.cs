@@ -137,6 +137,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
         protected override void OnEnter(EventArgs e)
         {
+            m_bLostFocusByMouse = true;
             base.OnEnter(e);
         }
 
