@@ -442,7 +442,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 				// Showing the quick search makes the linked control 4 pixels taller. A
 				// right-anchored linked control is also placed 4 pixels right of its saved
 				// position.
-				m_LinkControl.Height = m_LinkControl.Height + 4;
+				if( m_LinkControl != null )
+					m_LinkControl.Height = m_LinkControl.Height + 4;
 
 				this.m_IsShowQuickSearch = true;
 				this.SetShow();
