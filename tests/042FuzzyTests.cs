@@ -545,6 +545,24 @@ namespace Tests
             }
             finally { screen.Close(); }
         }
+
+        [Fact]
+        public void VatHeaderStartsAFiscalYearAcrossTwoYearsOnItsFirstDay()
+        {
+            WorkspaceContext wc = Fuzzy042.Workspace();
+            wc.Connection.Data["회계기간시작년월일"] = "20260701";
+            wc.Connection.Data["회계기간종료년월일"] = "20270630";
+            Screen042 screen = Load(wc);
+            try
+            {
+                var header = new Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaVat_Header { ParentBusinessItem = screen };
+                screen.Controls.Add(header);
+                header.CreateControl();
+                Assert.Equal("20260701", header.StartDate);
+                Assert.Equal("20270630", header.EndDate);
+            }
+            finally { screen.Close(); }
+        }
     
         [Fact]
         public void NumericEditorHandsAClearedValueToItsBinding()

@@ -600,9 +600,9 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (!string.IsNullOrEmpty(value))
                     {
-                        // Accepts only 1 to 5. The combo is built on demand if empty, but
-                        // SingoGuComboSetting adds at most one item. An index above 0 then fails
-                        // and is swallowed by the catch.
+                        // Accepts only 1 to 5. The combo is built on demand if empty, and
+                        // SingoGuComboSetting adds only the entries of the chosen setting. An index
+                        // beyond them fails and is swallowed by the catch.
                         if (Convert.ToInt32(value) >= 1 && Convert.ToInt32(value) <= 5)
                         {
                             if(comSingo_Gu.Items.Count == 0) SingoGuComboSetting();
@@ -649,8 +649,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         public string StartDate
         {
             // If the fiscal year crosses a calendar year and the start month is greater than the
-            // end month, this returns the last day of the start month. For example, with a start
-            // of 2023-07 and an end of 2024-06 it returns "20230731". Otherwise it returns the
+            // end month, this returns the first day of the start month. For example, with a start
+            // of 2023-07 and an end of 2024-06 it returns "20230701". Otherwise it returns the
             // first of the month, built from the start-year text.
             get
             {
@@ -659,7 +659,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 {
                     if (_StartMon > _EndMon)
                     {
-                        lastDay = System.DateTime.DaysInMonth(_StartYear, _StartMon);
+                        lastDay = 1;
                         return _StartYear.ToString() + _StartMon.ToString().PadLeft(2, '0') + lastDay.ToString().PadLeft(2, '0');
                     }
                 }
@@ -1356,15 +1356,15 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         }
         /// <summary>
         /// The date order is checked only when all four period parts are filled, 4+2+4+2 = 12
-        /// characters. The comparison uses the profile bounds, not the user's months. For example,
-        /// 202307 &gt; 202406 is false, so the check passes.
+        /// characters. The comparison uses the entered years and months. For example,
+        /// 202403 &gt; 202309 is true, so the check fails.
         /// </summary>
         private bool UsrDateCheck()
         {
             //자료시작일자 유무를 체크
             if (txtStartYear.Text.Length + comMonStart.Text.ToString().Length + txtEndYear.Text.Length + comMonEnd.Text.Length == 12)
             {
-                if (Convert.ToInt32(nStartYear.ToString() + nStartMon.ToString("00")) > Convert.ToInt32(nEndYear.ToString() + nEndMon.ToString("00")))
+                if (Convert.ToInt32(txtStartYear.Text + comMonStart.Text.PadLeft(2, '0')) > Convert.ToInt32(txtEndYear.Text + comMonEnd.Text.PadLeft(2, '0')))
                 {
                     comMonStart.Focus();
                     return false;
@@ -1378,8 +1378,8 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         {
             comSingo_Gu.DzItemClear();
             SydaZaComboBox.Setting set =null;
-            // Every enum name contains "정", so this test always passes and the combo always holds
-            // just the single "1" entry.
+            // Every enum name contains "정", so the "1" entry is always present. The other
+            // entries follow the letters of the chosen setting.
             if (_SinGoCombo.ToString().IndexOf("정") >= 0)
             {
                 set = new SydaZaComboBox.Setting();
@@ -1387,8 +1387,36 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 set.ItemValue = "정기";
                 comSingo_Gu.DzItemAdd(set);
             }
+            if (_SinGoCombo.ToString().IndexOf("조") >= 0)
+            {
+                set = new SydaZaComboBox.Setting();
+                set.ItemKey = "2";
+                set.ItemValue = "조기";
+                comSingo_Gu.DzItemAdd(set);
+            }
+            if (_SinGoCombo.ToString().IndexOf("수") >= 0)
+            {
+                set = new SydaZaComboBox.Setting();
+                set.ItemKey = "3";
+                set.ItemValue = "수정";
+                comSingo_Gu.DzItemAdd(set);
+            }
+            if (_SinGoCombo.ToString().IndexOf("경") >= 0)
+            {
+                set = new SydaZaComboBox.Setting();
+                set.ItemKey = "4";
+                set.ItemValue = "경정";
+                comSingo_Gu.DzItemAdd(set);
+            }
+            if (_SinGoCombo.ToString().IndexOf("폐") >= 0)
+            {
+                set = new SydaZaComboBox.Setting();
+                set.ItemKey = "5";
+                set.ItemValue = "폐업";
+                comSingo_Gu.DzItemAdd(set);
+            }
 
-            // Selects the only entry after a rebuild so that SingoGu never reads empty once the
+            // Selects the first entry after a rebuild so that SingoGu never reads empty once the
             // combo is set up.
             if (comSingo_Gu.Items.Count > 0)
             {
@@ -1905,7 +1933,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                         txtStartYear.Text = nStartYear.ToString();
                 }
                 // An empty month converts to 0, which EndDate later treats as unset.
-                _StartMon = Convert.ToInt32(e.NewValue);
+                _StartMon = e.NewValue.ToString() != "" ? Convert.ToInt32(e.NewValue) : 0;
             }
 
             if (cTrl.Name == "comMonEnd")
@@ -1917,7 +1945,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                     else
                         txtEndYear.Text = nStartYear.ToString();
                 }
-                _EndMon = Convert.ToInt32(e.NewValue);
+                _EndMon = e.NewValue.ToString() != "" ? Convert.ToInt32(e.NewValue) : 0;
             }
 
             if (GetSearchCtl() != null)
