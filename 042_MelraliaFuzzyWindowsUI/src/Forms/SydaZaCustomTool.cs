@@ -220,6 +220,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     // The height here subtracts 6 where the first creation subtracted 4, so after
                     // this line the bar is 2 pixels shorter than at creation.
                     this.scroll.Height = this.Height - 10 - 6 - 10 - 6;
+                    this.scroll.ScrollMinusLenth = (int)this._settingRectY - (int)this._maximumRectY;
                     this.scroll.InitScrollBar();
                 }
                 else
@@ -756,6 +757,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             // does not touch the scroll bar.
             if (!this._isPainted)
             {
+                Height = 23;
+                _categoryList.Clear();
                 this.Repaint();
             }
         }
