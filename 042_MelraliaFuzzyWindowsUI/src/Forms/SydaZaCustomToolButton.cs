@@ -172,6 +172,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             if (this._keysString != string.Empty)
                 return this._keysString;
 
+            if (hotKeys == null)
+                return string.Empty;
+
             string str = string.Empty;
             // Digit keys print as the bare digit instead of their enum name. Keys are joined with
             // " + ", so {ControlKey, D1} gives "Ctrl + 1".
