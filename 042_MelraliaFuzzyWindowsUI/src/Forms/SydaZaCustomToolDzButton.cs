@@ -82,6 +82,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			if ((int)InititalSourceCount < this.Width - 12)
 			{
 				Text = SourceText;
+				grp.Dispose();
 				return;
 			}
 			// Grows the prefix one character at a time until prefix plus ".." reaches the limit;
@@ -99,6 +100,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 				InititalSourceCount = (int)grp.MeasureString(defaultText+"..", this.Font).Width;
 			}
 
+			grp.Dispose();
 			Text = defaultText + "..";
 			if (_hotKey != string.Empty)
 				_toolTip.SetToolTip(this, SourceText + "(" + _hotKey.Replace(" ", "") + ")");
