@@ -282,6 +282,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     else
                     {
                         // Grid의 자식컨트롤도 찾아갈 수 있도록 수정
+                        if (child == null) return;
                         while (child != null && (child.GetType() != typeof(SpFlexGrid) && child.GetType() != typeof(SbFlexGrid)))
                         {
                             coords = parent.Parent.PointToScreen(coords);
@@ -3320,7 +3321,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         protected IDataResult ExecuteNonQueryCommand(DatabaseTypeEnum eType, OleDbCommand cmd, string[] refProcedure)
         {
             this.CreateDirectCommand();
-            return this._databaseHelper.ExecuteNonQueryCommand(eType, cmd);
+            return this._databaseHelper.ExecuteNonQueryCommand(eType, cmd, refProcedure);
         }
 
         /// <summary>
@@ -3349,7 +3350,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         protected IDataResult ExecuteNonQueryCommand(IWorkspaceContext context, DatabaseTypeEnum eType, OleDbCommand cmd, string[] refProcedure)
         {
             this.CreateDirectCommand();
-            return this._databaseHelper.ExecuteNonQueryCommand(context, eType, cmd);
+            return this._databaseHelper.ExecuteNonQueryCommand(context, eType, cmd, refProcedure);
         }
 
         /// <summary>
