@@ -743,7 +743,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 					using (FileStream fs = new FileStream(_buttonConfigFileName, FileMode.Create, FileAccess.Write))
 					using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
 					{
-                        sw.Write(strWriteOption);
+                        sw.Write(s.HasdzButton ? strWriteOption : string.Empty);
 						sw.Close();
 						fs.Close();
 					}
