@@ -415,10 +415,10 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			if (c != null) {
 				Point localPointOfC = new Point(pt.X - c.Left, pt.Y - c.Top);
 				// This walks down to the deepest child under the point. Each step recomputes the
-				// local point from the original pt using the new child's offset.
+				// local point from the previous local point using the new child's offset.
 				while (c.GetChildAtPoint(localPointOfC) != null) {	//CustomToolButtonPanel 파악
 					c = c.GetChildAtPoint(localPointOfC);
-					localPointOfC = new Point(pt.X - c.Left, pt.Y - c.Top);
+					localPointOfC = new Point(localPointOfC.X - c.Left, localPointOfC.Y - c.Top);
 				}
 				SydaZaCustomToolDzButton dzBt = c as SydaZaCustomToolDzButton;
 				if (dzBt != null) {		//기능모음 중 제목 표시줄의 버튼일 경우
