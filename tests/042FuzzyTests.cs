@@ -442,6 +442,9 @@ namespace Tests
         {
             // The switch is kept in the Config folder that the installation ships beside the program.
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config"));
+            // Company 11000 (whose code ends with this screen's 1000) has masking on for the same year and period.
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "FA0001_Description.config");
+            File.WriteAllText(file, "11000_2026_5:1");
             MaskScreen042 screen = (MaskScreen042)Load(Fuzzy042.Workspace(), "Tests.MaskScreen042");
             try
             {
@@ -456,6 +459,7 @@ namespace Tests
                     Assert.Equal(i == 0, screen.IsDecription);
                     Assert.Equal(i == 0, screen.Masked);
                 }
+                Assert.Contains("11000_2026_5:1", File.ReadAllText(file));
             }
             finally { screen.Close(); }
         }

@@ -2325,14 +2325,14 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             {
                 string findKey = null;
                 findKey = this.WorkspaceContext.Connection.회사 + "_" + this.WorkspaceContext.Connection.년도 + "_" + this.WorkspaceContext.Connection.기수 + ":";
-                string content = File.ReadAllText(filePath, Encoding.Default);
+                string content = "\n" + File.ReadAllText(filePath, Encoding.Default);
 
-                int contentCode = content.IndexOf(findKey);
+                int contentCode = content.IndexOf("\n" + findKey);
                 if (contentCode > -1)
                 {
                     // The key already includes the colon, so adding its length points at the flag
                     // character itself.
-                    contentCode = contentCode + findKey.Length; // findKey 문자열이 ":" 까지 포함하므로 해당 길이만큼 더해줌
+                    contentCode = contentCode + findKey.Length + 1; // findKey 문자열이 ":" 까지 포함하므로 해당 길이만큼 더해줌
                     if (content[contentCode] == '1')
                     {
                         result = true;

@@ -421,23 +421,23 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 // in place so the file keeps one line per key and does not gather both "…:1" and
                 // "…:0".
                 string tempEmbeddedKey = tempKey + (value == false ? "1" : "0");
-                string tempSetting = File.ReadAllText(filePath, Encoding.Default);
+                string tempSetting = "\n" + File.ReadAllText(filePath, Encoding.Default);
 
-                if (tempSetting.IndexOf(tempEmbeddedKey) > -1)
+                if (tempSetting.IndexOf("\n" + tempEmbeddedKey) > -1)
                 {
-                    tempSetting = tempSetting.Replace(tempEmbeddedKey, tempSettingKey);
+                    tempSetting = tempSetting.Replace("\n" + tempEmbeddedKey, "\n" + tempSettingKey);
                 }
                 else
                 {
                     // A line with the same value is left alone, so a repeated click with an
                     // unchanged value does not add a duplicate line.
-                    if (tempSetting.IndexOf(tempSettingKey) < 0)
+                    if (tempSetting.IndexOf("\n" + tempSettingKey) < 0)
                     {
                         tempSetting += (Environment.NewLine + tempSettingKey);
                     }
                 }
 
-                File.WriteAllText(filePath, tempSetting, Encoding.Default);
+                File.WriteAllText(filePath, tempSetting.Substring(1), Encoding.Default);
             }
             else
             {
@@ -458,16 +458,16 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             if (File.Exists(filePath))
             {
                 string tempKey = this.WorkspaceContext.Connection.회사 + "_" + this.WorkspaceContext.Connection.년도 + "_" + this.WorkspaceContext.Connection.기수 + ":";
-                string tempData = File.ReadAllText(filePath, Encoding.Default);
+                string tempData = "\n" + File.ReadAllText(filePath, Encoding.Default);
 
                 // The first match wins. A key for the same company and year with a longer period
                 // would also contain this key as a prefix only if the colon came later, so the
                 // trailing colon keeps keys like "A_2020_1:" and "A_2020_10:" apart.
-                int valueIndex = tempData.IndexOf(tempKey);
+                int valueIndex = tempData.IndexOf("\n" + tempKey);
 
                 if (valueIndex > -1)
                 {
-                    valueIndex += tempKey.Length;
+                    valueIndex += tempKey.Length + 1;
 
                     // The key always ends with a colon, so the character just after it is the
                     // saved flag: '1' turns masking on, and any other character turns it off.
