@@ -583,7 +583,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             MD5 md5 = null;
             try
             {
-                f = new FileStream( strFileFullPath, FileMode.Open );
+                f = new FileStream( strFileFullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite );
                 md5 = new MD5CryptoServiceProvider();
                 byte[] fileHash = md5.ComputeHash( f );
 
