@@ -572,9 +572,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms {
                             pbox_Close.Image = top_rbtn_close_disable;
                             top_cbtn_close.Image = top_cbtn_close_disable;
                         }
-                        // The close picture box is disabled whatever bEnable is; only its image
-                        // and the stored flag follow bEnable.
-                        pbox_Close.Enabled = false;
+                        // The close picture box's image, its enabled state and the stored flag
+                        // follow bEnable.
+                        pbox_Close.Enabled = bEnable;
                     }
                     _toolButton_Close_Enable = bEnable;
                     break;
