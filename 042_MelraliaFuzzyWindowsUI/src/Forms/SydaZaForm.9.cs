@@ -440,10 +440,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		protected IDataResult ExecuteNonQueryCommand(Melralia.Interface.Business.DB.DatabaseTypeEnum eType, OleDbCommand cmd, string[] refProcedure)
 		{
 			CreateDirectCommand();
-			// ExecuteNonQueryCommand-2 takes refProcedure but does not pass it on; the call
-			// matches overload 1, so a procedure list given here has no effect on what is
-			// executed.
-			return this._databaseHelper.ExecuteNonQueryCommand(eType, cmd);
+			// ExecuteNonQueryCommand-2 passes refProcedure on to the helper together with eType
+			// and cmd.
+			return this._databaseHelper.ExecuteNonQueryCommand(eType, cmd, refProcedure);
 		}
 
 		/// <summary>
@@ -467,10 +466,9 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 		protected IDataResult ExecuteNonQueryCommand(Melralia.Interface.Business.IWorkspaceContext context, Melralia.Interface.Business.DB.DatabaseTypeEnum eType, OleDbCommand cmd, string[] refProcedure)
 		{
 			CreateDirectCommand();
-			// ExecuteNonQueryCommand-4 takes refProcedure but does not pass it on; the call
-			// matches overload 3, so the procedure list is dropped and only context, eType and cmd
-			// reach the helper.
-			return this._databaseHelper.ExecuteNonQueryCommand(context, eType, cmd);
+			// ExecuteNonQueryCommand-4 passes refProcedure on to the helper together with context,
+			// eType and cmd.
+			return this._databaseHelper.ExecuteNonQueryCommand(context, eType, cmd, refProcedure);
 		}
 
 		/// <summary>
