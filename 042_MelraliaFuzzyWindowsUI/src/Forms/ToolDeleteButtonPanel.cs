@@ -80,16 +80,17 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             this.top_del.Image = top_del_click;
         }
         /// <summary>
-        /// The click event fires on mouse up wherever the pointer is released, not only inside the
-        /// button.
+        /// The click event fires on a left-button mouse up only when the pointer is released inside
+        /// the button.
         /// </summary>
         private void top_del_MouseUp(object sender, MouseEventArgs e)
         {
-            // Goes back to the hover image because the pointer is assumed to still be over the
-            // button.
-            this.top_del.Image = top_del_over;
+            // Goes back to the hover image if the pointer is still over the button, otherwise to
+            // the normal image.
+            bool inside = this.top_del.ClientRectangle.Contains(e.Location);
+            this.top_del.Image = inside ? top_del_over : top_del_normal;
 
-            if (this.AllDeleteClick != null)
+            if (e.Button == MouseButtons.Left && inside && this.AllDeleteClick != null)
             {
                 this.AllDeleteClick(this, new EventArgs());
             }
@@ -111,9 +112,10 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         }
         private void top_s_del_MouseUp(object sender, MouseEventArgs e)
         {
-            this.top_s_del.Image = top_s_del_over;
+            bool inside = this.top_s_del.ClientRectangle.Contains(e.Location);
+            this.top_s_del.Image = inside ? top_s_del_over : top_s_del_normal;
 
-            if (this.DeleteClick != null)
+            if (e.Button == MouseButtons.Left && inside && this.DeleteClick != null)
             {
                 this.DeleteClick(this, new EventArgs());
             }
