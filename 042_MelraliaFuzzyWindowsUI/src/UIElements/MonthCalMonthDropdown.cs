@@ -66,10 +66,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 // set in the constructor.
                 _hostLabel.Location = new Point(0, i * 16);
                 _hostLabel.Size = new Size(42, 16);
-                // Months run from _startMonth to _startMonth+11 with no wrap past 12. The Name
+                // Months run from _startMonth for 12 rows, wrapping from 12 back to 1. The Name
                 // holds the bare number that the click handler parses back.
-                _hostLabel.Text = (i + _startMonth).ToString() + " 월";
-                _hostLabel.Name = (i + _startMonth).ToString();
+                _hostLabel.Text = (((i + _startMonth - 1) % 12) + 1).ToString() + " 월";
+                _hostLabel.Name = (((i + _startMonth - 1) % 12) + 1).ToString();
                 _hostLabel.TextAlign = ContentAlignment.MiddleCenter;
                 _hostLabel.MouseEnter += new EventHandler(_hostLable_MouseEnter);
                 _hostLabel.MouseLeave += new EventHandler(_hostLable_MouseLeave);
