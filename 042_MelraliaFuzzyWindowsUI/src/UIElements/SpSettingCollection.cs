@@ -25,8 +25,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             if (itemType == typeof(SpSetting))
             {
                 SpSetting item = (SpSetting)base.CreateInstance(itemType);
-                // The counter starts at 0 for each editor instance and does not look at keys
-                // already in the collection.
+                // EditValue starts the counter at the highest key already in the collection.
                 item.ItemKey = indexCnt = indexCnt + 1;
                 item.ItemValue = indexCnt.ToString() + ". ";
                 return item;
@@ -36,8 +35,11 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         }
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            object result = base.EditValue(context, provider, value);
             SpSettingCollection items = value as SpSettingCollection;
+            indexCnt = 0;
+            foreach (SpSetting item in items)
+                indexCnt = Math.Max(indexCnt, item.ItemKey);
+            object result = base.EditValue(context, provider, value);
             Dictionary<int, string> values = new Dictionary<int, string>();
             // Dictionary.Add throws on a duplicate ItemKey, so two items sharing a key make
             // editing fail after the dialog closes.
