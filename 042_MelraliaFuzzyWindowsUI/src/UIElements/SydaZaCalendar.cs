@@ -496,7 +496,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         /// </summary>
         private void m_Form2_DateSelected(object sender, SydaZaCalendarEventArgs e)
         {
-            // EndDate 값이 설정하지 않은 채 DateSelected 이벤트를 호출하므로 설정해준다.
+            // StartDate EndDate 값이 설정하지 않은 채 DateSelected 이벤트를 호출하므로 각각 설정해준다.
+            StartDate = e.StartDate;
             EndDate = e.EndDate;
 
             if (m_DateSelected != null)
