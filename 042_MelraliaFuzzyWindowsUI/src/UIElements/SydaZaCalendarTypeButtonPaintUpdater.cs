@@ -127,9 +127,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 					imgs = new Image[]
 							{
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_nomal),
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_mouseover),
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_pushed),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_ensable),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_mouseover)
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a_ensable)
 							};
 					break;
 				}
@@ -138,9 +138,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 					imgs = new Image[]
 							{
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_nomal),
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_mouseover),
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_pushed),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_ensable),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_mouseover)
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_a0_ensable)
 							};
 					break;
 				}
@@ -149,9 +149,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 					imgs = new Image[]
 							{
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_nomal),
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_mouseover),
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_pushed),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_ensable),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_mouseover)
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_b_ensable)
 							};
 					break;
 				}
@@ -160,9 +160,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 					imgs = new Image[]
 							{
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_nomal),
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_mouseover),
 								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_pushed),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_ensable),
-								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_mouseover)
+								MelraliaGraphics.GetImage(ImageEnum.WzDateButton_Nomal_c_ensable)
 							};
 					break;
 				}
@@ -171,9 +171,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 					imgs = new Image[]
 						{
 							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_nomal),
+							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_mouseover),
 							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_pushed),
-							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_ensable),
-							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_mouseover)
+							MelraliaGraphics.GetImage(ImageEnum.CloseBtn_ensable)
 						};
 					break;
 				}
