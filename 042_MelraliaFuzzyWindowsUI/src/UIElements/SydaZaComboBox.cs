@@ -498,12 +498,12 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 			if (!this.InputMode)
 			{
-				// InputMode false blocks every typed character; typed combos accept digits only.
+				// InputMode false blocks every typed character; typed combos accept digits and Backspace only.
 				e.Handled = true;
 			}
 			else if (this.m_ComboType != ComboTypes.None)
 			{
-				if (!char.IsDigit(e.KeyChar))
+				if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
 				{
 					e.Handled = true;
 				}
