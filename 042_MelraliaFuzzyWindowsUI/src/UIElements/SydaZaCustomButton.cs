@@ -104,7 +104,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         protected override void OnMouseUp(MouseEventArgs e)
         {
             // A release inside the right-hand 17-pixel strip opens the menu when the strip is
-            // enabled; a release anywhere else raises this class's Click event instead.
+            // enabled; a left-button release elsewhere on the button raises this class's Click event instead.
             if (_isSprit && _stripArea.Contains(e.Location))
             {
                 if (_strip != null)
@@ -121,7 +121,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             {
                 // This Click hides the base Click, so subscribers of the base event are not raised
                 // by this path.
-                if (this.Click != null)
+                if (this.Click != null && e.Button == MouseButtons.Left && this.ClientRectangle.Contains(e.Location))
                 {
                     this.Click(this, e);
                 }
