@@ -1768,7 +1768,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		/// <param name="e"></param>
 		private void DrawBoard3D(PaintEventArgs e)
 		{
-			Rectangle rect = e.ClipRectangle;
+			Rectangle rect = this.ClientRectangle;
 			// dZBorderStyle also sets base.BorderStyle to Fixed3D, so this check agrees with the
 			// caller's.
 			if (this.BorderStyle == BorderStyle.Fixed3D)
