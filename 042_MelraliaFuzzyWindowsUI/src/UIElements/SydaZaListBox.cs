@@ -398,9 +398,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 				{
 					if(CheckUtil.HfxIsDigit(this._linkControl.Text)) //숫자인지 체크
 					{
-						// int.Parse can still throw for long digit strings that exceed int range.
-						int text = int.Parse(this._linkControl.Text);
-						SpSetting item = _items.FindItem(text);
+						// Digit strings that exceed int range match no key.
+						int text;
+						SpSetting item = int.TryParse(this._linkControl.Text, out text) ? _items.FindItem(text) : null;
 						if(item != null)
 							this.SelectedIndex = this._items.IndexOf(item);
 					}
