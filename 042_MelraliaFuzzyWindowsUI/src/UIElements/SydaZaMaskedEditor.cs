@@ -114,10 +114,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			// The help key calls the base double-click handler directly, so this class's
-			// OnDoubleClick override and CallCodeHelp are not run from here.
+			// The help key calls this class's OnDoubleClick override, so CallCodeHelp
+			// is run from here as well.
 			if(e.KeyCode == this.SCKey_HelpWindow)
-				base.OnDoubleClick (e);
+				this.OnDoubleClick (e);
 
 			base.OnKeyDown (e);
 		}
