@@ -162,7 +162,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                     }
 
                     //메뉴 상태에 따른 ForeColor
-                    if (this._State == State.Hover)
+                    if (this._State == State.Hover && this.Enabled)
                     {
                         if (this.ForeColor != Color.FromArgb(11, 56, 107))
                             this.ForeColor = Color.FromArgb(11, 56, 107);
