@@ -583,6 +583,9 @@ namespace Tests
                 editor.PreProcessMessage(ref delete);
                 Assert.Equal("", bound);
                 Assert.Equal("", editor.Text);
+                // The host finishes the edit on Enter.
+                editor.RaiseFinishEdit(new Melralia.Framework.Windows.Interfaces.DzEditEventArgs("", "300"));
+                Assert.Equal("300", bound);
             }
             finally { screen.Close(); }
         }

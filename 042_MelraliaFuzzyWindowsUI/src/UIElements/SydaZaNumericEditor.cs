@@ -305,7 +305,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         // 엔터키 포커스 이동하도록 외부에서 처리
         public void RaiseFinishEdit(DzEditEventArgs e) 
         {
-            if (base.OnDzFinishEdit(e))
+            if (this.OnDzFinishEdit(e))
             {
                 base.OnDzMoveFocus(new DzMoveFocusEventArgs());
             }

@@ -149,13 +149,13 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			this.ReadOnly = bReadOnly;
 		}
 		/// <summary>
-		/// Calls the base finish-edit directly, so the digit rule, code search and BindDataChange
-		/// in this class are bypassed.
+		/// Calls this class's finish-edit, so the digit rule, code search and BindDataChange
+		/// in this class run.
 		/// </summary>
 		public void RaiseFinishEdit(Melralia.Framework.Windows.Interfaces.DzEditEventArgs e)
 		{
 			//값이 변경되었으면 다음 컨트롤로 이동
-			if (base.OnDzFinishEdit(e))
+			if (this.OnDzFinishEdit(e))
 				base.OnDzMoveFocus( new Melralia.Framework.Windows.Interfaces.DzMoveFocusEventArgs());
 		}
 

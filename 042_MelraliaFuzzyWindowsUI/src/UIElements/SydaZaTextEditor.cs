@@ -257,9 +257,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 		public void RaiseFinishEdit(DzEditEventArgs e)
 		{
-			// Only the base edit handling runs here, so the digit check, CodeSearch and
-			// BindDataChange are skipped; focus moves on only if the base accepts the edit.
-			if (base.OnDzFinishEdit(e))
+			// This class's edit handling runs here, with the digit check, CodeSearch and
+			// BindDataChange; focus moves on only if it accepts the edit.
+			if (this.OnDzFinishEdit(e))
 			{
 				OnDzMoveFocus(new DzMoveFocusEventArgs());
 			}
