@@ -83,10 +83,10 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             right = tmp;
             left = tmp;
 
-            // image_l and image_r are dereferenced here, before the null check below.
-            left.Width = image_l.Width;
+            // A missing left or right image counts as zero width; it is not drawn below.
+            left.Width = image_l != null ? image_l.Width : 0;
 
-            right.Width = image_r.Width;
+            right.Width = image_r != null ? image_r.Width : 0;
 
             middle.Width = r.Width - (left.Width + right.Width);
             middle.X = left.Width;
@@ -134,9 +134,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             right = tmp;
             left = tmp;
 
-            left.Width = image_l.Width;
+            left.Width = image_l != null ? image_l.Width : 0;
 
-            right.Width = image_r.Width;
+            right.Width = image_r != null ? image_r.Width : 0;
 
             middle.Width = r.Width - (left.Width + right.Width);
             middle.X = left.Width;
@@ -185,9 +185,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             right = tmp;
             left = tmp;
 
-            left.Width = image_l.Width;
+            left.Width = image_l != null ? image_l.Width : 0;
 
-            right.Width = image_r.Width;
+            right.Width = image_r != null ? image_r.Width : 0;
 
             // The middle width is what remains between the caps; the iPlus style fills it with a
             // texture brush and does not tile.
