@@ -1290,6 +1290,12 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 gg = null;
             }
 
+            if (temp != null)
+            {
+                temp.Dispose();
+                temp = null;
+            }
+
             DrawFormat.Dispose();
             DrawFormat = null;
 
