@@ -171,8 +171,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
         private void InitImage()
         {
-            // Array order follows State minus one (0 enabled, 1 down, 2 normal, 3 over), yet
-            // drawing indexes with the raw State value, so Normal (1) picks the second image.
+            // Array order follows the State values (0 enabled, 1 down, 2 normal, 3 over), and
+            // drawing indexes with the raw State value, so Normal (2) picks the third image.
             this._treeImage_B_Left = new Bitmap[]{
                     (Bitmap)MelraliaGraphics.GetImage(ImageEnum.TreeBColLEN),
                     (Bitmap)MelraliaGraphics.GetImage(ImageEnum.TreeBColLDown),
@@ -380,9 +380,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
         private enum State
         {
-            Normal = 1,
-            MouseOver = 2,
-            MouseDown = 3,
+            Normal = 2,
+            MouseOver = 3,
+            MouseDown = 1,
             Disable = 4
         };
     }
