@@ -379,7 +379,7 @@ namespace Melralia.SOLNONEX.SmartA.Controls
                 }
             }
 
-            if (!string.IsNullOrEmpty(text))
+            if (aNode != null && !string.IsNullOrEmpty(text))
                 aNode.Text = text;
 
             return aNode;
