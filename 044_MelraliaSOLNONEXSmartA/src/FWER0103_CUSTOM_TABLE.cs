@@ -76,6 +76,11 @@ namespace Melralia.SOLNONEX.SmartA
             }
             else
             {
+                if (dTable.Rows.Count == 0)
+                {
+                    Add_Data(false, NM_KRCOM, NO_BIZ, COL_1, COL_2, COL_3, COL_4, COL_5);
+                    return;
+                }
                 dr = dTable.Rows[0];
                 dr["COL_1"] = String2Decimal(dr["COL_1"].ToString()) + String2Decimal(COL_1);
                 dr["COL_2"] = String2Decimal(dr["COL_2"].ToString()) + String2Decimal(COL_2);
