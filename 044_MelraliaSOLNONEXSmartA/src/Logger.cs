@@ -209,7 +209,7 @@ namespace Melralia.SOLNONEX.SmartA
             {
                 SafetyIO.CreateDirectory(Path.GetDirectoryName(path)); // Log 디렉토리 없을시 생성
             }
-            WriteLog(Path.Combine(path), message, true);
+            WriteLog(Path.Combine(path), exception != null ? string.Format(EXCEPTION_FORMAT, message, exception.ToString()) : message, true);
         }
 
         /**
