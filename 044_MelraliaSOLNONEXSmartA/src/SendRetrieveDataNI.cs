@@ -44,12 +44,12 @@ namespace Melralia.SOLNONEX.SmartA
             };
 
             DataTable dataTable = null;
+            CancellationTokenSource cancel = new CancellationTokenSource();
             
             try
             {
 
                 ServiceFactory.processHwnd = WindowHandle;
-                CancellationTokenSource cancel = new CancellationTokenSource();
                 Task.Factory.StartNew(() =>
                 {
                     try
@@ -169,6 +169,7 @@ namespace Melralia.SOLNONEX.SmartA
             }
             catch (System.Exception e)
             {
+                cancel.Cancel();
                 StateHandler.Send(e);
             }
         }
