@@ -275,6 +275,19 @@ namespace Tests
         }
 
         [Fact]
+        public void MergeFieldReplacementKeepsTheRecordsByteLayout()
+        {
+            System.Data.DataTable layout = new System.Data.DataTable();
+            foreach (string c in new[] { "CD_FORM", "FG_RPT", "NUM_NO", "ST", "ED", "DC_TYPE" }) layout.Columns.Add(c);
+            layout.Rows.Add("20", "B", "1", "6", "5", "X");
+            UNITY_MAKE_HELPER helper = new UNITY_MAKE_HELPER(layout);
+            // No layout row for the field: the record stays as it is.
+            Assert.Equal("B20001한빛상사", helper.MY_Auto_replace(4, "B20001한빛상사", "x"));
+            // A two-byte character that would cross the field's end gives way to a space.
+            Assert.Equal("B20001가나 FGH", helper.MY_Auto_replace(1, "B20001ABCDEFGH", "가나다"));
+        }
+
+        [Fact]
         public void ReceiveRegistersTwoMadeFilesPickedInTheEosFolderAndMergesThem()
         {
             var companies = new[]

@@ -77,7 +77,7 @@ namespace Melralia.SOLNONEX.SmartA
 					else if (nReal > ByteCnt)
 					{
 						strResult1 = strResult.Substring(0, strResult.Length - 1);
-						strResult1 += string.Empty.PadRight(1, ' ');
+						strResult1 += string.Empty.PadRight(ByteCnt - SmartAGlobal.ANSI.GetByteCount(strResult1), ' ');
 						break;
 					}
 				}
@@ -157,7 +157,7 @@ namespace Melralia.SOLNONEX.SmartA
 						else if (nReal > n_Length)
 						{
 							strResult = strResult.Substring(0, strResult.Length - 1);
-							strResult += string.Empty.PadRight(1, ' ');
+							strResult += string.Empty.PadRight(n_Length - SmartAGlobal.ANSI.GetByteCount(strResult), ' ');
 
 							break;
 						}

@@ -506,7 +506,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                     else if (iCurByte > ByteCnt)
                     {
                         TempString = RtnValue.Substring(0, RtnValue.Length - 1);
-                        TempString += string.Empty.PadRight(1, ' ').ToString();
+                        TempString += string.Empty.PadRight(ByteCnt - SmartAGlobal.ANSI.GetByteCount(TempString), ' ').ToString();
                         break;
                     }
                 }
@@ -586,7 +586,8 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                         }
                         else if (iCurByte > n_Length)
                         {
-                            TempString = TempString.Substring(0, TempString.Length - 1) + string.Empty.PadRight(1, ' ').ToString();
+                            TempString = TempString.Substring(0, TempString.Length - 1);
+                            TempString += string.Empty.PadRight(n_Length - SmartAGlobal.ANSI.GetByteCount(TempString), ' ').ToString();
                             break;
                         }
 
