@@ -41,16 +41,12 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// <returns></returns>
 		protected override bool KeyDownFinishEdit(KeyEventArgs e)
 		{
-			// KeyData includes modifier bits, so only the bare keys match here; Shift+Return or
-			// Ctrl+Up returns false.
-			if( e.KeyData == Keys.Return || e.KeyData == Keys.Up || e.KeyData == Keys.Down )
-			{
-				return false;
-			}
-			if( e.KeyData == Keys.Return ||	//멀티 라인 에디터는 엔터로 
-				e.KeyData == Keys.Up ||		// up,down을 치면 줄바꿈이 가능한데...
-				e.KeyData == Keys.Down ||	// 줄바꿈 할때는 종료되도록 하지 않는다.
-				e.KeyData == Keys.Escape ||
+			// KeyData includes modifier bits, so only the bare keys match here; Shift+Tab or
+			// Ctrl+Escape returns false.
+			//멀티 라인 에디터는 엔터로 
+			// up,down을 치면 줄바꿈이 가능한데...
+			// 줄바꿈 할때는 종료되도록 하지 않는다.
+			if( e.KeyData == Keys.Escape ||
 				e.KeyData == Keys.Tab)		// ESC, Tab 치면 창이 종료됨
 			{
 					return true;

@@ -57,8 +57,8 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Data
         /// </summary>
         private string DbFileName()
         {
-            // The name is relative to the server root and matches the paths checked by IsDbExists.
-            // For any other type the name is empty and DeleteDb would target the root itself.
+            // The name is relative to the server root; DeleteDb and IsDbExists both use it. For any
+            // other type the name is empty and DeleteDb would target the root itself.
             if (this.DatabaseType == DatabaseTypeExEnum.기수) return Path.Combine(this.CorpCode, this.Tag, "fuzzy2.ddf");
             else if (this.DatabaseType == DatabaseTypeExEnum.회사) return Path.Combine(this.CorpCode, "fuzzy1.ddf");
             else if (this.DatabaseType == DatabaseTypeExEnum.물류) return Path.Combine(this.CorpCode, this.Tag, "fuzzy6.ddf");
@@ -483,21 +483,9 @@ namespace Melralia.BravoVex.SmartA.ExpansionPack.Data
                 {
                     // DB 경로 생성
                     string corpDbPath = DzDBServerInfo.GetServerDbRootDir(this.IP, this.Port);
-                    // These paths must stay in step with the file names used in GetProvider,
-                    // GetMaster, GetSeason and GetYear. A type missing from this chain checks the
-                    // server root directory itself.
-                    if (this.DatabaseType == DatabaseTypeExEnum.마스터) corpDbPath = Path.Combine(corpDbPath, "fuzzy.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.회사) corpDbPath = Path.Combine(corpDbPath, this.CorpCode, "fuzzy1.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.기수) corpDbPath = Path.Combine(corpDbPath, this.CorpCode, this.Tag, "fuzzy2.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.물류) corpDbPath = Path.Combine(corpDbPath, this.CorpCode, this.Tag, "fuzzy6.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.법인) corpDbPath = Path.Combine(corpDbPath, this.CorpCode, this.Tag, "fuzzy4.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.년도) corpDbPath = Path.Combine(corpDbPath, this.CorpCode, this.Tag, "fuzzy3.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.법인마스터) corpDbPath = Path.Combine(corpDbPath, "fuzzyb.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.금융CMS) corpDbPath = Path.Combine(corpDbPath, "fuzzycms.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.부가세마감) corpDbPath = Path.Combine(corpDbPath, "fuzzyv.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.원천세마감) corpDbPath = Path.Combine(corpDbPath, "fuzzyw.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.재무자료전송) corpDbPath = Path.Combine(corpDbPath, "fuzzyfs.ddf");
-                    else if (this.DatabaseType == DatabaseTypeExEnum.알림) corpDbPath = Path.Combine(corpDbPath, "fuzzynotify.ddf");
+                    // The file name is the one DeleteDb uses. A type without one checks the server
+                    // root directory itself.
+                    corpDbPath = Path.Combine(corpDbPath, this.DbFileName());
                     // FS 서버에 DB 파일 유무 체크
                     bool isExist = DzDBServerInfo.ServerFileExist(this.IP, this.Port, corpDbPath);
                     if (isExist) return true;

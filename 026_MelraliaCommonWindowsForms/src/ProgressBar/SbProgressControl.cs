@@ -96,9 +96,10 @@ namespace Melralia.Common.Windows.Forms.ProgressBar
                     progressBar = this.CreateImage( Properties.Resources.progress_bar_pattern, this.ClientRectangle.Width - 2, Properties.Resources.progress_bar_pattern.Height );
                 }
                 if ( progressBar != null )
+                {
                     e.Graphics.DrawImage( progressBar, 1, 1, progressBar.Width, progressBar.Height + 1 );
-                if ( progressBar != null )
                     progressBar.Dispose();
+                }
             }
             StringFormat strFormat = new StringFormat();
             strFormat.Alignment = StringAlignment.Center;

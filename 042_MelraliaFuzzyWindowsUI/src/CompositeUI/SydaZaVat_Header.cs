@@ -1378,42 +1378,18 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
         {
             comSingo_Gu.DzItemClear();
             SydaZaComboBox.Setting set =null;
-            // Every enum name contains "정", so the "1" entry is always present. The other
-            // entries follow the letters of the chosen setting.
-            if (_SinGoCombo.ToString().IndexOf("정") >= 0)
+            // An entry is added when the setting's name holds the entry's first letter. Every
+            // enum name contains "정", so the "1" entry is always present.
+            string[] names = { "정기", "조기", "수정", "경정", "폐업" };
+            for (int i = 0; i < names.Length; i++)
             {
-                set = new SydaZaComboBox.Setting();
-                set.ItemKey = "1";
-                set.ItemValue = "정기";
-                comSingo_Gu.DzItemAdd(set);
-            }
-            if (_SinGoCombo.ToString().IndexOf("조") >= 0)
-            {
-                set = new SydaZaComboBox.Setting();
-                set.ItemKey = "2";
-                set.ItemValue = "조기";
-                comSingo_Gu.DzItemAdd(set);
-            }
-            if (_SinGoCombo.ToString().IndexOf("수") >= 0)
-            {
-                set = new SydaZaComboBox.Setting();
-                set.ItemKey = "3";
-                set.ItemValue = "수정";
-                comSingo_Gu.DzItemAdd(set);
-            }
-            if (_SinGoCombo.ToString().IndexOf("경") >= 0)
-            {
-                set = new SydaZaComboBox.Setting();
-                set.ItemKey = "4";
-                set.ItemValue = "경정";
-                comSingo_Gu.DzItemAdd(set);
-            }
-            if (_SinGoCombo.ToString().IndexOf("폐") >= 0)
-            {
-                set = new SydaZaComboBox.Setting();
-                set.ItemKey = "5";
-                set.ItemValue = "폐업";
-                comSingo_Gu.DzItemAdd(set);
+                if (_SinGoCombo.ToString().IndexOf(names[i][0]) >= 0)
+                {
+                    set = new SydaZaComboBox.Setting();
+                    set.ItemKey = (i + 1).ToString();
+                    set.ItemValue = names[i];
+                    comSingo_Gu.DzItemAdd(set);
+                }
             }
 
             // Selects the first entry after a rebuild so that SingoGu never reads empty once the
