@@ -646,7 +646,7 @@ namespace Melralia.SOLNONEX.SmartA
             string result = EosContext.API_Request("GET", "/swer0103/make/integration/", input);
             var dic_SWER0103_MAKE_INTEGRATION = JsonConvert.DeserializeObject<Dictionary<string, string>[]>(result);
 
-            Dictionary<string, string>[] dic_file_row = new Dictionary<string, string>[EosContext.EosCodeList.Count];
+            Dictionary<string, string>[] dic_file_row = new Dictionary<string, string>[dic_SWER0103_MAKE_INTEGRATION.Length];
             int num_row = 0;
 
             List<string> list_file_paths = new List<string>();
@@ -699,6 +699,7 @@ namespace Melralia.SOLNONEX.SmartA
                 }
             }
 
+            Array.Resize(ref dic_file_row, num_row);
             dt_check = EosContext.GetDataTableFromDic(dic_file_row, "", result);
 
             list[5] = 1;   // 개인정보 입력 체크
