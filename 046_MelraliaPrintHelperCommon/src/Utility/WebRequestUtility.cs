@@ -559,7 +559,7 @@ namespace Melralia.PrintHelper.Common.Utility
                 {
                     HASHCODE_defLIST_FILEPATH = string.Format(Root_Drive + ":\\Zalvinor\\QuamevelV\\QuamevelVPrint\\print\\kor\\hashcode\\DefaultDRFList.txt");
                     DEFDRF_FILEPATH = string.Format(Root_Drive + ":\\Zalvinor\\QuamevelV\\QuamevelVPrint\\print\\kor\\def\\{0}", drfName);
-                    REALDRF_FILEPATH = string.Format(Root_Drive + ":\\Zalvinor\\QuamevelV\\QuamevelVPrint\\print\\kor\\def\\{0}", drfName);
+                    REALDRF_FILEPATH = string.Format(Root_Drive + ":\\Zalvinor\\QuamevelV\\QuamevelVPrint\\print\\kor\\{0}", drfName);
                 }
                 else
                 {
@@ -790,8 +790,6 @@ namespace Melralia.PrintHelper.Common.Utility
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[인증 G.W] 기본서식 " + drfName + " 해쉬코드 등록 시작");
 
-                RenewalToHashcodeForDRF(drfName, HASHCODE_defLIST_FILEPATH, localHashKey);
-
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[인증 G.W] 기본서식 " + drfName + " 해쉬코드 등록 완료");
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[인증 G.W] DRF 다운로드 시작 : " + drfName);
 
@@ -855,6 +853,8 @@ namespace Melralia.PrintHelper.Common.Utility
                     FileInfo copyFile = new FileInfo(DEFDRF_FILEPATH);
                     copyFile.CopyTo(REALDRF_FILEPATH, true);
                 }
+
+                RenewalToHashcodeForDRF(drfName, HASHCODE_defLIST_FILEPATH, localHashKey);
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[인증 G.W] DRF 다운로드 종료 : " + drfName);
             }
@@ -1048,7 +1048,6 @@ namespace Melralia.PrintHelper.Common.Utility
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[비인증 G.W] 기본서식 " + drfName + " 해쉬코드 등록 시작");
 
-                RenewalToHashcodeForDRF(drfName, HASHCODE_defLIST_FILEPATH, localHashKey);
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[비인증 G.W] 기본서식 " + drfName + " 해쉬코드 등록 완료");
 
                 // Each token is requested for one path, so the form request needs its own token
@@ -1115,6 +1114,8 @@ namespace Melralia.PrintHelper.Common.Utility
                     FileInfo copyFile = new FileInfo(DEFDRF_FILEPATH);
                     copyFile.CopyTo(REALDRF_FILEPATH, true);
                 }
+
+                RenewalToHashcodeForDRF(drfName, HASHCODE_defLIST_FILEPATH, localHashKey);
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t[비인증 G.W] DRF 다운로드 종료 : " + drfName);
 
@@ -1840,8 +1841,6 @@ namespace Melralia.PrintHelper.Common.Utility
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t사용자서식 " + user_drf_name + " 파일버전 등록 시작");
 
-                RenewalToHashcodeForDRF(user_drf_name, HASHCODE_useLIST_FILEPATH, insert_dt);
-
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t사용자서식 " + user_drf_name + " 파일버전 등록 완료");
 
                 JObject jsonPostData = new JObject();
@@ -1940,6 +1939,9 @@ namespace Melralia.PrintHelper.Common.Utility
                         while ((Readed = stream.Read(buf, 0, buf.Length)) > 0 && ContentLength != Writer.Length)
                             Writer.Write(buf, 0, Readed);
                     }
+
+                    if (ContentLength > 0 && new FileInfo(USEDRF_FILEPATH).Length >= ContentLength)
+                        RenewalToHashcodeForDRF(user_drf_name, HASHCODE_useLIST_FILEPATH, insert_dt);
 
                     QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "\t사용자서식 다운로드 완료 - DRF Name : " + drfName + "    User DRF Name : " + user_drf_name);
                 }
@@ -2528,8 +2530,9 @@ namespace Melralia.PrintHelper.Common.Utility
 
                 // Here DefaultDefDir is the def\ source and drfPreViewPath is the kor\ target, the
                 // reverse of their roles in DownloadDefaultReport.
-                string DefaultDefDir = string.Format(Root_Drive + ":\\Zalvinor\\Quamevel\\QuamevelPrint\\print\\kor\\def\\{0}", drfName);
-                string drfPreViewPath = string.Format(Root_Drive + ":\\Zalvinor\\Quamevel\\QuamevelPrint\\print\\kor\\{0}", drfName);
+                string printRoot = GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL.Contains("https://api.wehagov.com/") ? ":\\Zalvinor\\QuamevelV\\QuamevelVPrint" : ":\\Zalvinor\\Quamevel\\QuamevelPrint";
+                string DefaultDefDir = string.Format(Root_Drive + printRoot + "\\print\\kor\\def\\{0}", drfName);
+                string drfPreViewPath = string.Format(Root_Drive + printRoot + "\\print\\kor\\{0}", drfName);
                 FileInfo copyFile = new FileInfo(DefaultDefDir);
                 copyFile.CopyTo(drfPreViewPath, true);
             }
