@@ -72,9 +72,9 @@ namespace Melralia.ReportDesigner.ClipboardHtml.Hwp
             {
                 if (!string.IsNullOrEmpty(sVal))
                 {
-                    // Splitting on ':' and ' ' expects the value straight after the colon:
-                    // "font-size:10pt" gives ["font-size", "10pt"].
-                    string[] sArry2 = sVal.Split(':', ' ');
+                    // Splitting on ':' and trimming each part allows spaces around the colon:
+                    // "font-size: 10pt" gives ["font-size", "10pt"].
+                    string[] sArry2 = Array.ConvertAll(sVal.Split(':'), s => s.Trim());
                     switch (sArry2[0].ToLower())
                     {
                         case Style.LINE_HEIGHT:
