@@ -153,9 +153,9 @@ namespace Melralia.ReportDesigner.ClipboardHtml.Hwp
                         }
                     }
 
-                    for (int i = 0; i < rowSpan; i++)
+                    for (int i = 0; i < rowSpan && cell.RowIndex + i < reserveTable.GetLength(0); i++)
                     {
-                        for (int j = 0; j < colSpan; j++)
+                        for (int j = 0; j < colSpan && cell.ColumnIndex + j < reserveTable.GetLength(1); j++)
                         {
                             Reserve r = reserveTable[cell.RowIndex + i, cell.ColumnIndex + j];
 
