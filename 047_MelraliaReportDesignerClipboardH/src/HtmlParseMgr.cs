@@ -696,7 +696,7 @@ namespace Melralia.ReportDesigner.ClipboardHtml.Hwp
                             break;
                         // The family is read only from this property, not from font-family.
                         case Style.MSO_FONT_FAMILY:
-                            fName = sArry2[1];
+                            fName = RemoveDQM(sVal.Substring(sVal.IndexOf(':') + 1)).Trim().Trim('\'').Trim();
                             break;
                         case Style.FONT_SIZE:
                             fSize = RemovePT(sArry2[1]);
