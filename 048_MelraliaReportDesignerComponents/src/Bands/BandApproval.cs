@@ -82,7 +82,7 @@ namespace Melralia.ReportDesigner.Components.Bands {
                 }
             }
             dzPrintInfo.Graphics.TranslateTransform(drawBand.Location.X, drawBand.Location.Y);
-            RunScriptOnBind(dzPrintInfo);
+            drawBand.RunScriptOnBind(dzPrintInfo);
             foreach (ControlObject control in drawBand.ControlList) {
                 control.DrawBinding(dzPrintInfo);
             }

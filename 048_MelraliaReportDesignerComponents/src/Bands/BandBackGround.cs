@@ -74,7 +74,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             // Controls draw relative to the band, so the origin is moved to the band and moved
             // back by the same amount after the loop.
             dzPrintInfo.Graphics.TranslateTransform(bandClone.Location.X, bandClone.Location.Y);
-            this.RunScriptOnBind(dzPrintInfo);
+            bandClone.RunScriptOnBind(dzPrintInfo);
             foreach (ControlObject control in bandClone.ControlList)
             {
                 control.DrawBinding(dzPrintInfo);

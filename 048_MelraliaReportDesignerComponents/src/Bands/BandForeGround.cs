@@ -68,12 +68,12 @@ namespace Melralia.ReportDesigner.Components.Bands
             dzPrintInfo.PrintStartPosition = 0f;
             // Controls are drawn from a clone, so the band's own location and controls are left
             // untouched by printing.
-            BandObject bandClone = (BandObject) this.Clone();
+            BandForeGround bandClone = (BandForeGround) this.Clone();
             bandClone.Location.Y = dzPrintInfo.PrintStartPosition;
             // Controls draw relative to the band, so the origin is moved to the band and moved
             // back by the same amount after the loop.
             dzPrintInfo.Graphics.TranslateTransform(bandClone.Location.X, bandClone.Location.Y);
-            this.RunScriptOnBind(dzPrintInfo);
+            bandClone.RunScriptOnBind(dzPrintInfo);
             foreach (ControlObject control in bandClone.ControlList)
             {
                 control.DrawBinding(dzPrintInfo);

@@ -539,7 +539,7 @@ namespace Melralia.ReportDesigner.Components.Bands {
                 }
             }
             dzPrintInfo.Graphics.TranslateTransform(drawBand.Location.X, drawBand.Location.Y);
-            RunScriptOnBind(dzPrintInfo);
+            drawBand.RunScriptOnBind(dzPrintInfo);
             if (dzPrintInfo.IsRealDraw || Common.IsVirtualization) {
                 foreach (ControlObject control in drawBand.ControlList) {
                     if (!dzPrintInfo.IsSpanPage) {

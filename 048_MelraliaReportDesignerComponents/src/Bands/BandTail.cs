@@ -116,7 +116,7 @@ namespace Melralia.ReportDesigner.Components.Bands
                 // Controls draw in band-relative coordinates. The translate must be undone
                 // afterwards, or later bands draw offset.
                 dzPrintInfo.Graphics.TranslateTransform(band.Location.X, band.Location.Y);
-                RunScriptOnBind(dzPrintInfo);
+                band.RunScriptOnBind(dzPrintInfo);
                 // Controls draw only on a real draw or in virtualization mode; otherwise the pass
                 // only measures and runs scripts.
                 if (dzPrintInfo.IsRealDraw || Environment.Common.IsVirtualization)
