@@ -108,8 +108,8 @@ namespace Melralia.ReportDesigner.Components.Bands
         {
             if (this._controlList.Count > 0)
             {
-                // Removes index 0, the first item in the list.
-                this._controlList.RemoveAt(0);
+                // Removes the last item in the list, the one Add appended most recently.
+                this._controlList.RemoveAt(this._controlList.Count - 1);
             }
         }
 
@@ -339,8 +339,8 @@ namespace Melralia.ReportDesigner.Components.Bands
 
         /// <summary>
         /// Removes the first group holding obj. When any groups are left after that, the loop below
-        /// also removes items at even positions, so groups other than obj's own are dropped as
-        /// well.
+        /// also removes any other group that still holds obj, leaving unrelated groups as they
+        /// were.
         /// </summary>
         public void UnPacking(ControlObject obj)
         {
@@ -356,9 +356,12 @@ namespace Melralia.ReportDesigner.Components.Bands
             }
             if ((index != -1) && (this._packingControlList.Count != 0))
             {
-                for (int i = 0; i < this._packingControlList.Count; i++)
+                for (int i = this._packingControlList.Count - 1; i >= 0; i--)
                 {
-                    this._packingControlList.RemoveAt(i);
+                    if (this._packingControlList[i].Contains(obj.Id))
+                    {
+                        this._packingControlList.RemoveAt(i);
+                    }
                 }
             }
         }
