@@ -22,11 +22,10 @@ namespace Melralia.ReportDesigner.Components.Commands
 
 		public override void Undo(Layers.Layers list)
 		{
-			// Commands are undone in list order, not in reverse, so a caller needing the opposite
-			// order must supply the list in that order.
-			foreach (Command com in _commandGroup)
+			// Commands are undone in reverse list order, the opposite of the order Redo uses.
+			for (int i = _commandGroup.Count - 1; i >= 0; i--)
 			{
-				com.Undo(list);
+				_commandGroup[i].Undo(list);
 			}
 		}
 
