@@ -245,13 +245,11 @@ namespace Melralia.ReportDesigner.Components.Commands
 			try
 			{
 				//GZip 압축 이용
-				using (GZipStream gzStream = new GZipStream(xmlStream, CompressionMode.Compress))
+				using (GZipStream gzStream = new GZipStream(xmlStream, CompressionMode.Compress, true))
 				{					
 					xmlSerializer = new XmlSerializer(typeof(List<Command>));
 					xmlSerializer.Serialize(gzStream, _historyList);
-
-					byte[] BBuf = new byte[xmlStream.Length];
-					gzStream.Write(BBuf, 0, BBuf.Length);
+					gzStream.Close();
 
 					//MemoryStream의 포인터를 위치를 처음으로 되돌림.			
 					if (xmlStream != null &&  xmlStream.Position > 0)
