@@ -778,9 +778,11 @@ namespace Melralia.ReportDesigner.Components
                         kvp.Value.Dispose();
                     }
                 }
-                // SetParent runs after the loop even when no .drv entry was found, in which case
-                // virturePrintItems is null.
-                SetParent(virturePrintItems.ReportTemplate);
+                // SetParent runs after the loop only when a .drv entry was found.
+                if (virturePrintItems != null)
+                {
+                    SetParent(virturePrintItems.ReportTemplate);
+                }
 				return virturePrintItems;
 			}
 			#endregion
@@ -1380,9 +1382,9 @@ namespace Melralia.ReportDesigner.Components
 					{
 					    string tmpPath = Path.GetDirectoryName(destPath);
 					    string fileName1 = Path.GetFileName(destPath);
-                        // This branch builds the folder from the file name itself, so the file
-                        // name appears twice in destFullPath.
-                        string langCode = Path.Combine(_strIsolationPath, fileName1.Replace(":", ""));
+                        // This branch builds the folder from the destination directory, with the
+                        // drive colon removed.
+                        string langCode = Path.Combine(_strIsolationPath, tmpPath.Replace(":", ""));
 					    destFullPath = Path.Combine(langCode, fileName1);
 					}
                     string strFilePath = Path.Combine(_strIsolationPath, srcPath.Replace(":", ""));
@@ -1645,8 +1647,8 @@ namespace Melralia.ReportDesigner.Components
 			public static RectangleF GetGlovalReverseRectangleF(RectangleF rectangleF)
 			{
 				RectangleF rect = rectangleF;
-				// The second point holds the size, so the inverse scale and scroll offset are
-				// applied to Width and Height as well as to X and Y.
+				// The second point holds the size, so the inverse scale is applied to Width and
+				// Height as well as to X and Y.
 				PointF[] pointArray = new PointF[2] { new PointF(rect.X, rect.Y), new PointF(rect.Width, rect.Height) };
 				using (System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix())
 				{
@@ -1670,8 +1672,6 @@ namespace Melralia.ReportDesigner.Components
 					// unscaled units.
 					pointArray[0].X += UxReport.hScrollBar1.Value;
 					pointArray[0].Y += UxReport.vScrollBar1.Value;
-					pointArray[1].X += UxReport.hScrollBar1.Value;
-					pointArray[1].Y += UxReport.vScrollBar1.Value;
 				}
 				return new RectangleF(pointArray[0].X, pointArray[0].Y, pointArray[1].X, pointArray[1].Y);
 			}
