@@ -578,6 +578,7 @@ namespace Melralia.ReportDesigner.Components
 						OnlavelPropertyChangeBefore();
 					}
 					this._startBindScript = value;
+					this._program = null;
 					if (this._initialing == false)
 					{
 						OnlavelPropertyChangeAfter();
@@ -881,14 +882,15 @@ namespace Melralia.ReportDesigner.Components
 					else if (baseX <= Parent.Rectangle.Right
 						&& this._rectangle.Left > Parent.Rectangle.Right)
 					{
-						if (this._rectangle.Y < 0)
-						{
-							this._rectangle.Y = 0;
-						}
-						else if (this._rectangle.Bottom > this.Parent.Rectangle.Height)
-						{
-							this._rectangle.Y = this.Parent.Rectangle.Height - this._rectangle.Height;
-						}
+						this._rectangle.X = Parent.Rectangle.Right;
+					}
+					if (this._rectangle.Y < 0)
+					{
+						this._rectangle.Y = 0;
+					}
+					else if (this._rectangle.Bottom > this.Parent.Rectangle.Height)
+					{
+						this._rectangle.Y = this.Parent.Rectangle.Height - this._rectangle.Height;
 					}				
 				}
 				else
@@ -1082,8 +1084,8 @@ namespace Melralia.ReportDesigner.Components
 				{
                     // The compiled start-bind script is cached on SourceObject, not on this
                     // instance, so clones that share a SourceObject compile once and reuse it. The
-                    // cache is never cleared when StartBindScript changes, so a stale program
-                    // keeps running until _program is reset. SourceObject must be non-null here or
+                    // cache is cleared when StartBindScript is set on the object holding it.
+                    // SourceObject must be non-null here or
                     // the lookup throws, and that throw is caught below and logged like a script
                     // error.
                     if (this.SourceObject._program == null)
