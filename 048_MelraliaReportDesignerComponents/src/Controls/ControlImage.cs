@@ -123,15 +123,22 @@ namespace Melralia.ReportDesigner.Components.Controls
 			}
             else if (ImagePath != string.Empty && this._isImagepathChange)
             {
-                // Opens the file read-only, and the using block closes the stream once the image
-                // has been read.
-                using (FileStream stream = new FileStream(ImagePath, FileMode.Open, FileAccess.Read))
-                {
-                    this.InnerImage = Image.FromStream(stream);
-                }
-				// Cleared only after a successful load. If opening or decoding throws, the flag
-				// stays set and the next paint tries again.
+				// Cleared before loading. If opening or decoding fails, the current image is kept
+				// and the path is not tried again until it changes.
 				this._isImagepathChange = false;
+				try
+				{
+					// Opens the file read-only, and the using block closes the stream once the image
+					// has been copied into a bitmap that does not depend on it.
+					using (FileStream stream = new FileStream(ImagePath, FileMode.Open, FileAccess.Read))
+					using (Image loaded = Image.FromStream(stream))
+					{
+						this.InnerImage = new Bitmap(loaded);
+					}
+				}
+				catch (Exception)
+				{
+				}
 			}
 			
 			e.Graphics.DrawImage(InnerImage, Rectangle);
