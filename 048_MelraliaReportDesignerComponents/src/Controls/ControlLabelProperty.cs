@@ -362,7 +362,7 @@ namespace Melralia.ReportDesigner.Components.Controls
                 }
                 else
                 {
-                    this._pdfGraphics.RotateTransform(this._rotatedAngle);
+                    this._pdfGraphics.RotateTransform(-this._rotatedAngle);
                 }
             }
             // The base drawing runs last, on top of the label's own content.
