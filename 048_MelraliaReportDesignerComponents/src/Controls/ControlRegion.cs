@@ -550,10 +550,10 @@ namespace Melralia.ReportDesigner.Components.Controls
                                     (bandObject as BandGroupHeader).GroupFiledName = "qwert";
                                 }
                             }
-                            // Label bindings in filler copies are replaced only on the first
-                            // filler pass, and later passes skip this block. Label notifications
+                            // Label bindings are replaced on every filler pass, since each pass
+                            // prints from a fresh clone. Label notifications
                             // are suppressed while this happens.
-                            if (!columnName)
+                            if (hit)
                             {
                                 foreach (ControlLabel label in region.GetChildComponent<ControlLabel>(true))
                                 {
