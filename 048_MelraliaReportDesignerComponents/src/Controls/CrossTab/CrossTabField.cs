@@ -74,8 +74,9 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
         {
             get
             {
-                // The last built filter is kept while FieldName or FieldValue is empty, so
-                // clearing the value does not clear the filter.
+                // The filter is rebuilt on each read and is empty while FieldName or FieldValue
+                // is empty.
+                _queryWhere = "";
                 if (!string.IsNullOrEmpty(FieldName) && !string.IsNullOrEmpty(FieldValue))
                 {
                     // Single quotes are doubled so a value like O'Brien becomes ' Name =
