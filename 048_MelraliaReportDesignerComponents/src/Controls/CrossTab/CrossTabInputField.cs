@@ -64,8 +64,8 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
             return result;
         }
         /// <summary>
-        /// The argument is compared against this, in the same direction as Compare(argument, this).
-        /// For the same fields, this can give the opposite sign to Compare(this, argument).
+        /// This is compared against the argument, in the same direction as Compare(this, argument).
+        /// For the same fields, this gives the same sign as Compare(this, argument).
         /// </summary>
         public int CompareTo(CrossTabInputField inputFieldX)
         {
@@ -91,7 +91,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                 result = 1;
             else
                 result = -1;
-            return result;
+            return -result;
         }
     }
 }
