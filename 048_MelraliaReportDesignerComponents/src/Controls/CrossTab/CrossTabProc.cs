@@ -376,7 +376,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
             {
                 foreach (DataRow row in result.DataOrigin.Rows)
                 {
-                    if (row[column] != null)
+                    if (row[column] != DBNull.Value)
                     {
                         // Text that does not parse gives 0, so bad values count as zero in sums.
                         Decimal.TryParse(row[column].ToString(), out cellValue);
@@ -398,14 +398,14 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
             int totalRowCnt = 0;
             int totalColCnt = 0;
             int rowCount = 0;
-            // Index of the last X header row; CrossTabSummary takes it as the column count that
-            // ends a flush.
+            // Index of the last X header row; past the Y header columns, CrossTabSummary takes it
+            // as the column that ends a flush.
             int rowIndex = result.DataTitleFunctionIncludeX.Rows.Count - 1;
             int columIndex = result.DataTitleFunctionIncludeY.Rows.Count - 1;
             DataRow newRow = null;
             DataView originRow = new DataView(result.DataOrigin);
             CrossTabField field = null;
-            CrossTabSummary crossSummaryCol = new CrossTabSummary(result.DataDestination, rowIndex, columIndex);
+            CrossTabSummary crossSummaryCol = new CrossTabSummary(result.DataDestination, rowIndex + result.DataTitleFunctionIncludeY.Columns.Count, columIndex);
             CrossTabSummary crossSummaryRow = new CrossTabSummary(result.DataDestination, rowIndex, columIndex);
             
             foreach (CrossTabFieldList fieldylist in this.TableYList)
@@ -490,7 +490,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                         catch (Exception)
                         { }
                         crossSummaryCol.AddDataColumn(field2[field2.Count - 1].FieldName, newRow[totalColCnt]);
-                        if (totalColCnt == rowIndex)
+                        if (totalColCnt - fieldylist.Count == rowIndex)
                         {
                             crossSummaryCol.InputListColFlush();
                         }
