@@ -88,12 +88,12 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
             foreach (DataRow row in this.ColTable[inputField.FieldName].Rows)
             {
                 // A level-0 (grand) total ends the group, so the buffered values are cleared;
-                // otherwise the unused values are marked as rolled up to level N-1.
+                // otherwise the values used here are marked as rolled up to level N-1.
                 if (inputField.SummaryLevel == 0)
                 {
                     deleteRowList.Add(row);
                 }
-                else if (int.Parse(row["Level"].ToString()) < 0)
+                else if (int.Parse(row["Level"].ToString()) < 0 || int.Parse(row["Level"].ToString()) == inputField.SummaryLevel)
                 {
                     row["Level"] = inputField.SummaryLevel - 1;
                 }
@@ -151,7 +151,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                 {
                     deleteRowList.Add(row);
                 }
-                else if (int.Parse(row["Level"].ToString()) < 0)
+                else if (int.Parse(row["Level"].ToString()) < 0 || int.Parse(row["Level"].ToString()) == inputField.SummaryLevel)
                 {
                     row["Level"] = inputField.SummaryLevel - 1;
                 }
@@ -169,11 +169,18 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
         /// <param name="inputField"></param>
         public void AddInputColFieldInfo(CrossTabInputField inputField)
         {
-            // When the subtotal lands on the last column, it is queued first and everything
-            // pending is flushed at once.
+            // When the subtotal lands on the last column, it is queued (a grand total last) and
+            // everything pending is flushed at once.
             if (inputField.InputCol == this.nTotalColCount)
             {
-                this.InputList.Insert(0, inputField);
+                if (inputField.SummaryLevel == 0)
+                {
+                    this.InputList.Add(inputField);
+                }
+                else
+                {
+                    this.InputList.Insert(0, inputField);
+                }
                 this.InputListColFlush();
             }
             // Previous테그가 붙어있을경우 input컬럼에서 SummaryLevel과 FieldName이 같을 경우
