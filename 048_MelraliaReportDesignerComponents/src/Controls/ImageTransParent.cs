@@ -58,13 +58,15 @@ namespace Melralia.ReportDesigner.Components.Controls
 
         public override bool Equals(object obj)
         {
-            return this == (ImageTransParent)obj;
+            return this == (obj as ImageTransParent);
         }
 
         public static bool operator ==(ImageTransParent obj, ImageTransParent otherObj)
         {
             // Color == also compares the colour name, so a named colour and an ARGB colour with
             // the same channels are unequal.
+            if (ReferenceEquals(obj, otherObj)) return true;
+            if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null)) return false;
             if (obj._isUseTransParent == otherObj._isUseTransParent && obj._transParentColor == otherObj._transParentColor)
             {
                 return true;
