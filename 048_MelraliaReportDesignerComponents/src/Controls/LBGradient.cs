@@ -196,7 +196,7 @@ namespace Melralia.ReportDesigner.Components.Controls
        
 		public override bool Equals( object obj )
 		{
-			return this == (LBGradient)obj;
+			return this == (obj as LBGradient);
 		}
 
 		public static bool operator == ( LBGradient obj, LBGradient otherObj )

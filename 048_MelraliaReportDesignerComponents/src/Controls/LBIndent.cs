@@ -61,11 +61,15 @@ namespace Melralia.ReportDesigner.Components.Controls
 
         public override bool Equals(object obj)
         {
-            return this == (LBIndent)obj;
+            return this == (obj as LBIndent);
         }
 
         public static bool operator ==(LBIndent obj, LBIndent otherObj)
         {
+            if (ReferenceEquals(obj, otherObj))
+                return true;
+            if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+                return false;
 
             if (obj._isIndent == otherObj._isIndent && obj._indentWidth == otherObj._indentWidth)
             {
