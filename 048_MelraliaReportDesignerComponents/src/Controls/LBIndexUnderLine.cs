@@ -100,13 +100,14 @@ namespace Melralia.ReportDesigner.Components.Controls
 
         public override bool Equals(object obj)
         {
-            return this == (LBIndexUnderLine)obj;
+            return this == (obj as LBIndexUnderLine);
         }
 
         public static bool operator ==(LBIndexUnderLine obj, LBIndexUnderLine otherObj)
         {
             // Equality covers all six fields, so a clone compares equal to its source and changing
             // any one value makes them differ.
+            if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null)) return ReferenceEquals(obj, otherObj);
             if (obj._isUse == otherObj._isUse && obj._betweenLineSpace == otherObj._betweenLineSpace && obj._verSpace == otherObj._verSpace && obj._edgeSpace == otherObj._edgeSpace && obj._firtstLineThickness == otherObj._firtstLineThickness && obj._secondLineThickness == otherObj._secondLineThickness)
             {
                 return true;
