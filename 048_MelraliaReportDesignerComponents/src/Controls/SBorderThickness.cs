@@ -109,7 +109,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return (this == (SBorderThickness)obj);
+			return (this == (obj as SBorderThickness));
 		}
 
 		/// <summary>
@@ -120,6 +120,8 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// <returns>true : 서로 값이 같은 경우, false : 다른 경우.</returns>
 		public static bool operator ==(SBorderThickness obj, SBorderThickness otherObj)
 		{
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return ReferenceEquals(obj, otherObj);
 			// Compares the floats exactly, so thicknesses that differ only by rounding count as
 			// different.
 			if (obj.left == otherObj.left &&
@@ -139,6 +141,8 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// <returns>true : 서로 값이 다른 경우, false : 같은 경우.</returns>
 		public static bool operator !=(SBorderThickness obj, SBorderThickness otherObj)
 		{
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return !ReferenceEquals(obj, otherObj);
 			// The exact negation of ==, so the two operators always give opposite answers.
 			if (obj.left != otherObj.left ||
 				obj.top != otherObj.top ||
