@@ -167,7 +167,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return (this == (SInternelMargin)obj);
+			return (this == (obj as SInternelMargin));
 		}
 
 		/// <summary>
@@ -180,6 +180,10 @@ namespace Melralia.ReportDesigner.Components.Controls
 		{
 			// Compares the stored floats exactly, so values that differ only by rounding count as
 			// different.
+			if (ReferenceEquals(obj, otherObj))
+				return true;
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return false;
 			if (obj.left == otherObj.left &&
 				obj.top == otherObj.top &&
 				obj.right == otherObj.right &&
@@ -198,6 +202,10 @@ namespace Melralia.ReportDesigner.Components.Controls
 		public static bool operator !=(SInternelMargin obj, SInternelMargin otherObj)
 		{
 			// The exact negation of ==, so the two operators always give opposite answers.
+			if (ReferenceEquals(obj, otherObj))
+				return false;
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return true;
 			if (obj.left != otherObj.left ||
 				obj.top != otherObj.top ||
 				obj.right != otherObj.right ||
