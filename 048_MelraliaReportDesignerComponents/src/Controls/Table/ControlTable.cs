@@ -1013,9 +1013,9 @@ namespace Melralia.ReportDesigner.Components.Controls.Table
                 ControlTable ctable = Common.GetComponentFromId(this, table) as ControlTable;
                 if (ctable == null)
                 {
-                    // The loop stops at the first related name that no longer resolves to a table,
-                    // and any tables listed after it are not updated.
-                    return;
+                    // A related name that no longer resolves to a table is skipped, and the
+                    // tables listed after it are still updated.
+                    continue;
                 }
 
                 // 다중 행이 선택되었을 경우 선택했던 선택만큼 처리하기 위해 foreach문으로 만들었으나 추후 다중선택만큼 하나씩 하나씩 처리됨. 
