@@ -9,6 +9,7 @@ namespace Melralia.ReportDesigner.Components.Dialog
 
         public ChartForm()
         {
+            InitializeComponent();
         }
         private void InitializeComponent()
         {
