@@ -118,9 +118,8 @@ namespace Melralia.ReportDesigner.Components.Dialog
                         }
                     }
 
-                    // When the names match in count and order, the stored table itself is bound
-                    // rather than a copy. Grid edits and auto-insert then change _dziTable.Data
-                    // directly.
+                    // When the names match in count and order, a copy of the stored table is bound.
+                    // Grid edits and auto-insert reach _dziTable.Data only through Save.
                     DataTable dziTable = _dziTable.Data;
 
                     //1. 테이블 항목 개수가 서로 다른 경우(추가됨)(데이터개수 < 필드개수)
@@ -165,6 +164,12 @@ namespace Melralia.ReportDesigner.Components.Dialog
 
                         removeColumnList.Clear();
                         removeColumnList = null;
+
+                        foreach (DataRow fieldRow in _fieldTable.Rows)
+                        {
+                            if (!_dataTable.Columns.Contains(fieldRow[0].ToString()))
+                                _dataTable.Columns.Add(fieldRow[0].ToString());
+                        }
                     }
                     //3. 테이블 항목 개수는 같은데 항목 세트가 다른경우
                     else if (fieldDiffer)
@@ -184,7 +189,7 @@ namespace Melralia.ReportDesigner.Components.Dialog
                         _dataTable = data.Copy();
                     }
                     else
-                        _dataTable = _dziTable.Data;
+                        _dataTable = _dziTable.Data.Copy();
                 }
                 else
                 {
