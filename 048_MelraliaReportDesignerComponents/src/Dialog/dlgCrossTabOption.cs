@@ -245,7 +245,12 @@ namespace Melralia.ReportDesigner.Components.Dialog
             // Setting the combo index raises its SelectedValueChanged, which records this field's
             // sort in the pending changes. It does not fire when the index is already equal.
             CrossTabField field = listView1_array.SelectedItems[0].Tag as CrossTabField;
-            switch (field.Sort)
+            ECrossTabSortType sort;
+            if (!_workMemory.TryGetValue(field, out sort))
+            {
+                sort = field.Sort;
+            }
+            switch (sort)
             {
                 case ECrossTabSortType.Asc:
                     comboBox1_rowArray.SelectedIndex = 0;
@@ -277,7 +282,12 @@ namespace Melralia.ReportDesigner.Components.Dialog
                 }
             }
             CrossTabField field = listView2_array.SelectedItems[0].Tag as CrossTabField;
-            switch (field.Sort)
+            ECrossTabSortType sort;
+            if (!_workMemory.TryGetValue(field, out sort))
+            {
+                sort = field.Sort;
+            }
+            switch (sort)
             {
                 case ECrossTabSortType.Asc:
                     comboBox2_colArray.SelectedIndex = 0;
