@@ -271,9 +271,15 @@ namespace Melralia.ReportDesigner.Components.Drawing
                     try
                     {
                         // Sets the table's primary key to the DRDSEQ column. If the column is
-                        // absent or its values are not unique, this throws, and PrintingData keeps
-                        // its previous rows while the cache key is still updated below.
+                        // absent or its values are not unique, the key is left unset and the
+                        // rows are still selected below.
                         table.PrimaryKey = new System.Data.DataColumn[] { table.Columns["DRDSEQ"] };
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    try
+                    {
                         PrintingData = table.Select(filter);
                     }
                     catch (Exception)
