@@ -117,10 +117,10 @@ namespace Melralia.ReportDesigner.Components.Environment
             string[] str_cash_pos = { "", "만", "억", "조" };
 
             // The digits are cut into groups of four from the right (만, 억, 조 units), and group i
-            // gets str_cash_pos[i] as its unit. More than four groups would run past that array. A
-            // sign or a decimal point in the text would reach Int32.Parse as a character, and that
-            // parse throws on it.
-            string str_num = dcMoneyNum.ToString();
+            // gets str_cash_pos[i] as its unit. More than four groups would run past that array. Any
+            // fraction is dropped first. A sign in the text would reach Int32.Parse as a character,
+            // and that parse throws on it.
+            string str_num = decimal.Truncate(dcMoneyNum).ToString();
             System.Collections.ArrayList arr_giis1 = new System.Collections.ArrayList();
 
             int int_ct = 0;
@@ -341,8 +341,8 @@ namespace Melralia.ReportDesigner.Components.Environment
                     if (scale >= decimalLength)
                         SetResultData = String.Format("{0}", intStr + "." + decimalStr);
 
-                    // 절사자리 이후가 0으로 시작하지 않는 경우 올림 처리
-                    else if (!decimalStr.Substring((int)scale).StartsWith("0"))
+                    // 절사자리 이후에 0이 아닌 숫자가 있는 경우 올림 처리
+                    else if (decimalStr.Substring((int)scale).TrimEnd('0').Length > 0)
                     {
                         // 예) 3.1233333333 을 소수점 두자리로 올림한다고 가정하면
                         // 소숫점 두자리까지 채운후 '9' 를 붙인다 => 3.129
@@ -1592,14 +1592,10 @@ namespace Melralia.ReportDesigner.Components.Environment
                 sTTime = sBaseYear + sBaseMonth + "02" + sToTime;
             }
 
-            // Month and day are written without zero padding and the year goes last, so
-            // DateTime.Parse reads this text under the current culture's date order; the hour and
-            // minute digits are taken as given, so "2400" is passed on as hour 24.
-            var sFromTimeStr = string.Format("{0}/{1}/{2} {3}:{4}:00", Int32.Parse(sFTime.Substring(4, 2)), Int32.Parse(sFTime.Substring(6, 2)), sFTime.Substring(0, 4), sFTime.Substring(8, 2), sFTime.Substring(10, 2));
-            var sToTimeStr = string.Format("{0}/{1}/{2} {3}:{4}:00", Int32.Parse(sTTime.Substring(4, 2)), Int32.Parse(sTTime.Substring(6, 2)), sTTime.Substring(0, 4), sTTime.Substring(8, 2), sTTime.Substring(10, 2));
-
-            var dtFromTime = DateTime.Parse(sFromTimeStr);
-            var dtToTime = DateTime.Parse(sToTimeStr);
+            // The times are built from the date parts with the hour and minute added, so "2400"
+            // becomes midnight of the next day.
+            var dtFromTime = new DateTime(Int32.Parse(sFTime.Substring(0, 4)), Int32.Parse(sFTime.Substring(4, 2)), Int32.Parse(sFTime.Substring(6, 2))).AddHours(Int32.Parse(sFTime.Substring(8, 2))).AddMinutes(Int32.Parse(sFTime.Substring(10, 2)));
+            var dtToTime = new DateTime(Int32.Parse(sTTime.Substring(0, 4)), Int32.Parse(sTTime.Substring(4, 2)), Int32.Parse(sTTime.Substring(6, 2))).AddHours(Int32.Parse(sTTime.Substring(8, 2))).AddMinutes(Int32.Parse(sTTime.Substring(10, 2)));
 
             var result = dtToTime.Subtract(dtFromTime);
 
@@ -1676,36 +1672,51 @@ namespace Melralia.ReportDesigner.Components.Environment
                 sResetTimeArr2[0] = sResetTimeArr2[1] = sResetTimeArr2[2] = sResetTimeArr2[3] = "00";
             }
 
-            // Each break is clipped to the work span on the hour digits only; the minutes are kept
-            // as they were. A break that lies fully outside the span is not dropped, so it can
-            // still be subtracted.
+            // Each break is clipped to the work span on hours and minutes. A break that lies fully
+            // outside the span becomes zero length, so it subtracts nothing.
             if (sWorkTime != "" && sResetTime1 != "")
             {
                 // 1. 휴식시작시간이 연장근로시작시간보다 빠를 경우 연장근로시작시간으로 변경
-                if (Int32.Parse(sResetTimeArr1[0]) < Int32.Parse(sWorkTimeArr[0]))
+                if (Int32.Parse(sResetTimeArr1[0] + sResetTimeArr1[1]) < Int32.Parse(sWorkTimeArr[0] + sWorkTimeArr[1]))
                 {
                     sResetTimeArr1[0] = sWorkTimeArr[0];
+                    sResetTimeArr1[1] = sWorkTimeArr[1];
                 }
 
                 // 2. 휴식 종료시간이 연장근로종료시간보다 늦을 경우 연장근로종료시간으로 변경
-                if (Int32.Parse(sResetTimeArr1[2]) > Int32.Parse(sWorkTimeArr[2]))
+                if (Int32.Parse(sResetTimeArr1[2] + sResetTimeArr1[3]) > Int32.Parse(sWorkTimeArr[2] + sWorkTimeArr[3]))
                 {
                     sResetTimeArr1[2] = sWorkTimeArr[2];
+                    sResetTimeArr1[3] = sWorkTimeArr[3];
+                }
+
+                if (Int32.Parse(sResetTimeArr1[2] + sResetTimeArr1[3]) < Int32.Parse(sResetTimeArr1[0] + sResetTimeArr1[1]))
+                {
+                    sResetTimeArr1[2] = sResetTimeArr1[0];
+                    sResetTimeArr1[3] = sResetTimeArr1[1];
                 }
             } 
 
             if (sWorkTime != "" && sResetTime2 != "")
             {
                 // 3. 휴식시작시간이 연장근로시작시간보다 빠를 경우 연장근로시작시간으로 변경
-                if (Int32.Parse(sResetTimeArr2[0]) < Int32.Parse(sWorkTimeArr[0]))
+                if (Int32.Parse(sResetTimeArr2[0] + sResetTimeArr2[1]) < Int32.Parse(sWorkTimeArr[0] + sWorkTimeArr[1]))
                 {
                     sResetTimeArr2[0] = sWorkTimeArr[0];
+                    sResetTimeArr2[1] = sWorkTimeArr[1];
                 }
 
                 // 4. 휴식 종료시간이 연장근로종료시간보다 늦을 경우 연장근로종료시간으로 변경
-                if (Int32.Parse(sResetTimeArr2[2]) > Int32.Parse(sWorkTimeArr[2]))
+                if (Int32.Parse(sResetTimeArr2[2] + sResetTimeArr2[3]) > Int32.Parse(sWorkTimeArr[2] + sWorkTimeArr[3]))
                 {
                     sResetTimeArr2[2] = sWorkTimeArr[2];
+                    sResetTimeArr2[3] = sWorkTimeArr[3];
+                }
+
+                if (Int32.Parse(sResetTimeArr2[2] + sResetTimeArr2[3]) < Int32.Parse(sResetTimeArr2[0] + sResetTimeArr2[1]))
+                {
+                    sResetTimeArr2[2] = sResetTimeArr2[0];
+                    sResetTimeArr2[3] = sResetTimeArr2[1];
                 }
             }
 
