@@ -810,9 +810,9 @@ namespace Melralia.ReportDesigner.Components.Environment
                 #region 페이지당 출력시작
                 for (int i = 0; i < listperpage.Count; i++)
                 {
-                    // Each group except the last opens a new sheet before it is written. The first
+                    // Each group after the first opens a new sheet before it is written. The first
                     // group is written to the sheet already created by setFileName.
-                    if (i < listperpage.Count - 1)
+                    if (i > 0)
                         this.CreateSheet();
                     if (listperpage[i].Count != 0)
                     {
@@ -904,7 +904,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                     {
                         if (item.Parent == null || !(item.Parent is ControlFixedTable) || !(item.Parent as ControlFixedTable).IsApprovalBox)
                         {
-                            if (item.Parent.GetType() != typeof(Report))
+                            if (item.Parent != null && item.Parent.GetType() != typeof(Report))
                             {
                                 ComponentsObject ob = item.Parent;
                                 while (!(ob is BandObject) && ob != null)
@@ -912,7 +912,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                     ob = ob.Parent;
                                 }
 
-                                if (item.Parent is Report || ((ob as BandObject).BandYOrder < BandYorDer || ((ob as BandObject).BandYOrder == BandYorDer && ob is BandDummy) && item is ControlLabel || (ob as BandObject).BandYOrder == BandYorDer && item is Controls.DynamicTable.DynamicTableTitleLabel))
+                                if (item.Parent is Report || ob != null && ((ob as BandObject).BandYOrder < BandYorDer || ((ob as BandObject).BandYOrder == BandYorDer && ob is BandDummy) && item is ControlLabel || (ob as BandObject).BandYOrder == BandYorDer && item is Controls.DynamicTable.DynamicTableTitleLabel))
                                 {
                                     components.Add(item.Clone());
                                 }
@@ -1536,7 +1536,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                     {
                         if (item.Parent == null || !(item.Parent is ControlFixedTable) || !(item.Parent as ControlFixedTable).IsApprovalBox)
                         {
-                            if (item.Parent.GetType() != typeof(Report))
+                            if (item.Parent != null && item.Parent.GetType() != typeof(Report))
                             {
                                 ComponentsObject ob = item.Parent;
                                 while (!(ob is BandObject) && ob != null)
@@ -1544,7 +1544,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                     ob = ob.Parent;
                                 }
 
-                                if (item.Parent is Report || ((ob as BandObject).BandYOrder < BandYorDer || ((ob as BandObject).BandYOrder == BandYorDer && ob is BandDummy) && item is ControlLabel || (ob as BandObject).BandYOrder == BandYorDer && item is Controls.DynamicTable.DynamicTableTitleLabel))
+                                if (item.Parent is Report || ob != null && ((ob as BandObject).BandYOrder < BandYorDer || ((ob as BandObject).BandYOrder == BandYorDer && ob is BandDummy) && item is ControlLabel || (ob as BandObject).BandYOrder == BandYorDer && item is Controls.DynamicTable.DynamicTableTitleLabel))
                                 {
                                     components.Add(item.Clone());
                                 }
