@@ -466,7 +466,7 @@ namespace Melralia.ReportDesigner.Components.Environment
             
             string tagHtml = string.Empty;
             tagHtml = "<table cellspacing=\"0\" style =\"position:absolute; left:{0}px;top:{1}px;width:{2}px;height:{3}px;\">";
-            tagHtml = string.Format(tagHtml, table.location.X, table.location.Y, table.Width, table.Height);
+            tagHtml = string.Format(tagHtml, table.location.X, table.location.Y + _PageStartPosition, table.Width, table.Height);
             
             string colTags = "<colgroup>";
 
@@ -512,11 +512,11 @@ namespace Melralia.ReportDesigner.Components.Environment
                             // cell content. Prefixing `style="` and appending the closing tag
                             // therefore forms a complete cell. {0} is the slot for the span
                             // attributes.
-                            aTdHtml = "<th {0} style=\"" + table.Rows[i].Cells[j].Tag + " </th>";
+                            aTdHtml = "<th {0} style=\"" + table.Rows[i].Cells[j].Tag.Replace("{", "{{").Replace("}", "}}") + " </th>";
                         }
                         else
                         {
-                            aTdHtml = "<td {0} style=\"" + table.Rows[i].Cells[j].Tag + " </td>";
+                            aTdHtml = "<td {0} style=\"" + table.Rows[i].Cells[j].Tag.Replace("{", "{{").Replace("}", "}}") + " </td>";
                         }
 
                         string colRowMerge = string.Empty;
@@ -531,8 +531,8 @@ namespace Melralia.ReportDesigner.Components.Environment
                             colRowMerge += string.Format(" rowspan=\"{0}\"", table.Rows[i].Cells[j].세로병합사이즈);
                         }
 
-                        // The whole cell markup goes through string.Format, so a literal brace in
-                        // the Tag takes part in formatting.
+                        // The whole cell markup goes through string.Format. Braces in the Tag
+                        // are doubled above, so they come out as literal braces.
                         aTdHtml = string.Format(aTdHtml, colRowMerge);
                     }
 
@@ -644,7 +644,7 @@ namespace Melralia.ReportDesigner.Components.Environment
             tdTag += string.Format("font-size:{0};", ((float)(label.Font.Size / 0.75)));
 
             // fontname 계산
-            tdTag += string.Format("font-family:'{0}';", label.HtmlTag.Htmlclass.FONT_NAME);
+            tdTag += string.Format("font-family:'{0}';", label.Font.FontFamily.Name);
 
 
 
@@ -873,7 +873,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                 font += "text-decoration:underline;";
             }
 
-            font += string.Format("font-family:{0};", controlLable.HtmlTag.Htmlclass.FONT_NAME);
+            font += string.Format("font-family:'{0}';", controlLable.Font.FontFamily.Name);
             font += string.Format("font-size:{0}px;", ((float)(controlLable.Font.Size / 0.75)));
 
 
