@@ -113,15 +113,15 @@ namespace Melralia.ReportDesigner.Components.Environment
         /// </summary>
         public void ImageExport()
         {
+            if (!Directory.Exists(_folderName))
+                Directory.CreateDirectory(_folderName);
+
             //Tiff 형식을 제외한 나머지 타입
             if (ImageFormat != ImageFormat.Tiff)
             {
                 // The page number is offset by the largest suffix found in SetFileName. For
                 // example, if report_3.png already exists, page 1 is saved as report_4.png.
                 SaveFileName = System.IO.Path.Combine(_folderName, _fileName + "_" + (_startFilenumber + _pageNumber) + _fileExtensionName);
-
-                if (!Directory.Exists(_folderName))
-                    Directory.CreateDirectory(_folderName);
 
                 using (FileStream fs = new FileStream(SaveFileName, FileMode.Create))
                     _image.Save(fs, ImageFormat);
@@ -159,6 +159,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                     //출력되는 페이지 수만큼의 이미지를 만들어 MasterImage에 추가합니다.
                     ep.Param[0] = new EncoderParameter(enc, (long)EncoderValue.FrameDimensionPage);
                     _masterImage.SaveAdd(_image, ep);
+                    _image.Dispose();
                 }
             }
         }
@@ -303,7 +304,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                 // largest number after "name_" as the numbering offset. Names that don't parse
                 // count as 0. _startFilenumber is never reset, so repeated calls on one instance
                 // only raise it.
-                string[] fileLists = Directory.GetFiles(_folderName);
+                string[] fileLists = Directory.Exists(_folderName) ? Directory.GetFiles(_folderName) : new string[0];
                 foreach (string fileName in fileLists)
                 {
                     if (Path.GetExtension(fileName).ToLowerInvariant().Contains(_fileExtensionName))

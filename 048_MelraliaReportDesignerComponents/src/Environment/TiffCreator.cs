@@ -601,6 +601,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 
 					_bitmap.SetResolution(204, 196);
 					SaveAddTiff(_bitmap);
+					_bitmap.Dispose();
 				}
 				catch (Exception e)
 				{
