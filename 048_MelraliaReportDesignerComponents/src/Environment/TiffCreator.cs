@@ -211,6 +211,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 
 				// Content pages come from _ms, so they must have been written in SteramMode and
 				// flushed with WriteToStream before this call.
+				_ms.Position = 0;
 				System.Drawing.Image image1 = System.Drawing.Image.FromStream(_ms);
 				int imageCount = image1.GetFrameCount(FrameDimension.Page);
 				coverImage.SelectActiveFrame(FrameDimension.Page, 0);
