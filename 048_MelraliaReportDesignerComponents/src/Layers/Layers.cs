@@ -169,7 +169,7 @@ namespace Melralia.ReportDesigner.Components.Layers
 			{	
                 //Layer 가 아무런 객체가 없을때 처리되지 않는것을 보완
                 //Layer 에 들어 있는 객체가 아니면 처리되지 않는다.
-                if (ActiveLayer.Bands != null)
+                if (ActiveLayer != null && ActiveLayer.Bands != null)
                 {
                     // Band and control selections in the old layer are cleared so no selection
                     // remains in a layer that cannot be edited.
@@ -187,7 +187,7 @@ namespace Melralia.ReportDesigner.Components.Layers
 				// The old flag must be cleared before the new one is set. ActiveLayerIndex returns
 				// the first active layer, so setting the new flag first could make ActiveLayer
 				// refer to the new layer.
-				ActiveLayer.IsActive = false;
+				if (ActiveLayer != null) ActiveLayer.IsActive = false;
 				((Layer)_layerList[p]).IsActive = true;
 				((Layer)_layerList[p]).IsVisible = true;
 			}
