@@ -119,7 +119,7 @@ namespace Melralia.ReportDesigner.Components
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return (this == (MydashStyle)obj);
+			return (this == (obj as MydashStyle));
 		}
 
 		/// <summary>
@@ -132,6 +132,10 @@ namespace Melralia.ReportDesigner.Components
 		{
 			// All four sides must match for the result to be true; a single differing side makes
 			// them unequal.
+			if (ReferenceEquals(obj, otherObj))
+				return true;
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return false;
 			if (obj._leftDashStyle == otherObj._leftDashStyle &&
 				obj._topDashStyle == otherObj._topDashStyle &&
 				obj._rightDashStyle == otherObj._rightDashStyle &&
@@ -151,6 +155,10 @@ namespace Melralia.ReportDesigner.Components
 		{
 			// The exact negation of ==, so the two operators always give opposite answers for the
 			// same pair.
+			if (ReferenceEquals(obj, otherObj))
+				return false;
+			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
+				return true;
 			if (obj._leftDashStyle != otherObj._leftDashStyle ||
 				obj._topDashStyle != otherObj._topDashStyle ||
 				obj._rightDashStyle != otherObj._rightDashStyle ||
