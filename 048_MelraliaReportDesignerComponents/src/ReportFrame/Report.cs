@@ -139,7 +139,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         /// <summary>
         /// Field for PaperSize
         /// </summary>
-        private DzSize _paperSize;
+        private DzSize _paperSize = new DzSize(798.0F, 1128.6F);
 
         /// <summary>
         /// Paper Direction
