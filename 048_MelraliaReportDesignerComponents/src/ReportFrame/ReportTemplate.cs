@@ -38,6 +38,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         #region Variable ...
 
         private bool _disposed = false;
+        private bool _sharesDataSet = false;
         private bool _isVirtureToLocalPrint = false;
 
         private List<ImageVirtual> _imageListVirtual = new List<ImageVirtual>();
@@ -489,6 +490,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             ReportTemplate template = new ReportTemplate();
             _initialing = true;
             template.DataSetList = DataSetList;
+            template._sharesDataSet = true;
+            _sharesDataSet = true;
             template.DataTree = DataTree;
             template.DrawGrid = DrawGrid;
             template.GridGap = GridGap;
@@ -608,7 +611,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 if (_dataSetList != null)
                 {
-                    _dataSetList.Clear();
+                    if (!_sharesDataSet)
+                    {
+                        _dataSetList.Clear();
+                    }
                     _dataSetList = null;
                 }
 
