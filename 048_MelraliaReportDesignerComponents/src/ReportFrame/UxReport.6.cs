@@ -187,6 +187,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 new ControlList();
                 _relateTable = (ob as ControlTable).GetNewRelatedTable(false);
             }
+            else
+                return;
             _isMakingRelateTable = true;
             // The rectangle is cloned so the shift below does not move the related table itself.
             // The offset turns it into page coordinates: Rectangle.X 10 with AbsoluteOffset.X 50
@@ -204,6 +206,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 new ControlList();
                 _relateTable = (ob as ControlTable).GetNewRelatedTable(true);
             }
+            else
+                return;
             _isMakingRelateTable = true;
             NetRectangle = _relateTable.Rectangle.Clone() as DzRectangle;
             NetRectangle.X += _relateTable.AbsoluteOffset.X;
