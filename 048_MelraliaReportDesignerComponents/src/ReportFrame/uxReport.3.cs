@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using System.Globalization;
 
 
 using Melralia.ReportDesigner.Components;
@@ -314,7 +315,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                                 // not before the first one and not while the cell is still empty.
                                 if ( paragraphCount > 0 && !String.IsNullOrEmpty ( cellText ) )
                                 {
-                                    cellText += "\r\n";
+                                    cellText = cellText.TrimEnd ( ' ' ) + "\r\n";
                                 }
                                 htmlCell.SetAttribute ( tag );
                                 paragraphCount++;
@@ -375,15 +376,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                             isCellText = false;
                             // Closing a cell stores the collected text and resets it so the next
                             // cell starts empty.
-                            htmlCell.Data = cellText;
+                            htmlCell.Data = cellText.TrimEnd ( ' ' );
                             cellText = "";
                         }
                     }
                     else if ( isCellText )
                     {
-                        // Carriage returns, line feeds and spaces are dropped per character, so
-                        // spaces between words are lost as well as layout whitespace.
+                        // A run of carriage returns, line feeds and spaces becomes one space between
+                        // words, as in HTML; none starts a cell or a line.
                         string charText = ch.ToString().Trim ( new char[] { '\r', '\n', ' ' } );
+                        if ( charText.Length == 0 && cellText.Length > 0 && !cellText.EndsWith ( " " ) && !cellText.EndsWith ( "\n" ) )
+                            charText = " ";
                         cellText += charText;
                     }
                 }
@@ -397,10 +400,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         {
                             if ( cell.RowSpan > 0 )
                             {
-                                // A cell spanning n rows adds the heights of the n-1 rows starting
-                                // at its own row index; a cell of height 10 in row 0 with RowSpan
-                                // 3 and row heights 10, 12, 14 ends at 10 + 10 + 12 = 32.
-                                for ( int rowIndex = cell.RowIndex; rowIndex < cell.RowIndex + cell.RowSpan - 1; rowIndex++ )
+                                // A cell spanning n rows adds the heights of the n-1 rows following
+                                // its own row; a cell of height 10 in row 0 with RowSpan
+                                // 3 and row heights 10, 12, 14 ends at 10 + 12 + 14 = 36.
+                                for ( int rowIndex = cell.RowIndex + 1; rowIndex < cell.RowIndex + cell.RowSpan; rowIndex++ )
                                 {
                                     cell.Height += table.EachRowHeight[rowIndex];
                                 }
@@ -554,8 +557,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                             int rowIndex = 0;
 
                             // Missing count and default-size attributes fall back to 0; present
-                            // values are parsed with the current culture, so a decimal point
-                            // mismatch throws and is reported by the catch.
+                            // sizes are parsed with the invariant culture, so a malformed value
+                            // throws and is reported by the catch.
                             int expandedRowCount = nodeList[0].Attributes["ss:ExpandedRowCount"] != null ?
                             int.Parse((nodeList[0].Attributes["ss:ExpandedRowCount"].Value)) : 0;
 
@@ -563,9 +566,9 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                             int.Parse((nodeList[0].Attributes["ss:ExpandedColumnCount"].Value)) : 0;
 
                             float columnWidth = nodeList[0].Attributes["ss:DefaultColumnWidth"] != null ?
-                                float.Parse((nodeList[0].Attributes["ss:DefaultColumnWidth"].Value)) : 0;
+                                float.Parse((nodeList[0].Attributes["ss:DefaultColumnWidth"].Value), CultureInfo.InvariantCulture) : 0;
                             float rowHeight = nodeList[0].Attributes["ss:DefaultRowHeight"] != null ?
-                            float.Parse((nodeList[0].Attributes["ss:DefaultRowHeight"].Value)) : 0;
+                            float.Parse((nodeList[0].Attributes["ss:DefaultRowHeight"].Value), CultureInfo.InvariantCulture) : 0;
 
                             xlsTable = new XlsTable(expandedColumnCount, expandedRowCount, columnWidth, rowHeight);
 
