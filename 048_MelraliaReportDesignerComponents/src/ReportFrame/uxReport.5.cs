@@ -351,8 +351,10 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 if (layoutObjects.Count == 0)
                     return;
 
+                layoutObjects.Sort((a, b) => mycomparer.Compare(a, b));
+
                 // The span runs from the left edge of the first item to the right edge of the
-                // last, in selection order. For example, items at X 0 width 20, X 50 width 10 and
+                // last, in X order. For example, items at X 0 width 20, X 50 width 10 and
                 // X 100 width 30 give tw = 130 and ww = 60, so gap = (130 - 60) / 2 = 35.
                 float tw = layoutObjects[layoutObjects.Count - 1].Rectangle.Right - layoutObjects[0].Rectangle.X;
                 float ww = 0;
@@ -420,6 +422,8 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 // history entry.
                 if (layoutObjects.Count == 0)
                     return;
+
+                layoutObjects.Sort((a, b) => mycomparer.Compare(a, b));
 
                 // Same rule as the horizontal case, using Y and Bottom. For example, tops 0, 50
                 // and 100 with heights 20, 10 and 30 give th = 130, hh = 60 and gap = 35, and the
