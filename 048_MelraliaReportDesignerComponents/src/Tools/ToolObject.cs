@@ -48,9 +48,9 @@ namespace Melralia.ReportDesigner.Components.Tools
                 if (al[3].ToString() != "0")
                 {
                     // The component under the start point supplies the size to stretch to; if
-                    // nothing is hit, ho is null and the cases below throw.
+                    // nothing is hit, the drawn rectangle is kept as is.
                     ComponentsObject ho = uxreport.Report.GetHitChildComponent(_startPoint);
-                    switch (al[3].ToString())
+                    switch (ho == null ? "0" : al[3].ToString())
                     {
                         // "1" spans the full width of the hit component from the left margin; "2"
                         // also fills its height from the top margin.
