@@ -122,8 +122,8 @@ namespace Melralia.ReportDesigner.DataSchema
         }
 
         /// <summary>
-        /// Maps the Left/Center/Right keywords to Top/Middle/Bottom; any other value, including
-        /// "Top" or "Bottom", yields Top.
+        /// Maps the Left/Center/Right keywords to Top/Middle/Bottom and "Bottom" to Bottom; any
+        /// other value, including "Top", yields Top.
         /// </summary>
         public DataAlignment.Vertical GetAlignmentV(string postion)
         {
@@ -140,6 +140,7 @@ namespace Melralia.ReportDesigner.DataSchema
                     break;
 
                 case "RIGHT":
+                case "BOTTOM":
                     alignV = DataAlignment.Vertical.Bottom;
                     break;
 
