@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Melralia.ReportDesigner.DataSchema;
@@ -37,7 +38,7 @@ namespace Examples
                         styles.SetStyle(styleNode);
             Func<string, string> attr = name => tableNode.Attributes[name] != null ? tableNode.Attributes[name].Value : "0";
             int columns = int.Parse(attr("ss:ExpandedColumnCount")), rows = int.Parse(attr("ss:ExpandedRowCount"));
-            var table = new XlsTable(columns, rows, float.Parse(attr("ss:DefaultColumnWidth")), float.Parse(attr("ss:DefaultRowHeight")));
+            var table = new XlsTable(columns, rows, float.Parse(attr("ss:DefaultColumnWidth"), CultureInfo.InvariantCulture), float.Parse(attr("ss:DefaultRowHeight"), CultureInfo.InvariantCulture));
             int columnIndex = 0, rowIndex = 0;
             foreach (XmlNode node in tableNode.ChildNodes)
             {

@@ -214,9 +214,7 @@ namespace Melralia.ReportDesigner.DataSchema
                     styleAttr = childNode.Attributes["ss:Size"];
                     if (styleAttr != null)
                     {
-                        // float.Parse uses the current culture, so a decimal point may fail under
-                        // locales with a comma separator.
-                        fontSize = float.Parse(styleAttr.Value);
+                        fontSize = float.Parse(styleAttr.Value, System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     styleAttr = childNode.Attributes["ss:Color"];

@@ -55,7 +55,7 @@ namespace Melralia.ReportDesigner.DataSchema
         public void SetColumnInfo(int columnIndex, XmlNode columnNode)
         {
             int span = 0;
-            float width = 0;
+            float width = _defaultColumnWidth;
 
             XmlAttribute colAttr = columnNode.Attributes["ss:Index"];
             if (colAttr != null)
@@ -72,7 +72,7 @@ namespace Melralia.ReportDesigner.DataSchema
             colAttr = columnNode.Attributes["ss:Width"];
             if (colAttr != null)
             {
-                width = float.Parse(colAttr.Value);
+                width = float.Parse(colAttr.Value, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // Covers columnIndex through columnIndex + span inclusive, e.g. Index 2 Span 3 sets
@@ -108,7 +108,7 @@ namespace Melralia.ReportDesigner.DataSchema
             styleAttr = rownNode.Attributes["ss:Height"];
             if (styleAttr != null)
             {
-                this.RowList[rowIndex - 1].Height = float.Parse(styleAttr.Value);
+                this.RowList[rowIndex - 1].Height = float.Parse(styleAttr.Value, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             foreach (XmlNode childNode in rownNode.ChildNodes)
