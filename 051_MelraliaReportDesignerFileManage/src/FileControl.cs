@@ -46,7 +46,7 @@ namespace Melralia.ReportDesigner.FileManager
         /// </summary>
         ExtractEventArgs extractEventArgs = new ExtractEventArgs();
         string _zProgramName = "ZIP_PASSWORD_PLACEHOLDER";
-        string _virtualTempDir = @"h:\downloads\temp";
+        string _virtualTempDir = Path.Combine(Path.GetTempPath(), @"downloads\temp");
         string _originalPath = string.Empty;
         string _virtualPath = string.Empty;
         #endregion
@@ -178,6 +178,7 @@ namespace Melralia.ReportDesigner.FileManager
             {
                 using (ZipFile zip = ZipFile.Read(srcFilePath))
                 {
+                    zip.Password = GetName(_zProgramName);
                     foreach (ZipEntry entry in zip.Entries)
                     {
                         if (!IsEntryInsideFolder(destFilePath, entry.FileName))
@@ -377,7 +378,13 @@ namespace Melralia.ReportDesigner.FileManager
                             // propagates.
                             if (ex.Message.Equals("The final hash has not been computed."))
                             {
-                                LoadFile(fileFullPath, ref entries, EncryptionAlgorithm.None);
+                                Dictionary<string, MemoryStream> reloaded = new Dictionary<string, MemoryStream>();
+                                LoadFile(fileFullPath, ref reloaded, EncryptionAlgorithm.None);
+                                foreach (KeyValuePair<string, MemoryStream> pair in reloaded)
+                                {
+                                    if (!entries.ContainsKey(pair.Key)) entries.Add(pair.Key, pair.Value);
+                                }
+                                return;
                             }
                             else
                             {
