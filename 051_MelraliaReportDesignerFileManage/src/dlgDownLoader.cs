@@ -86,6 +86,20 @@ namespace Melralia.ReportDesigner.FileManager
             {
                 string file = e.UserState.ToString();
 
+                if (e.Error != null || e.Cancelled)
+                {
+                    if (e.Error != null)
+                    {
+                        MessageBox.Show(e.Error.Message,
+                                        LocalizationResource.ERRORMSG_ERROR,
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Error);
+                    }
+
+                    CloseForm(System.Windows.Forms.DialogResult.Cancel);
+                    return;
+                }
+
                 DownLoadCompletdFiles.Add(Path.Combine(DownLoadDirectory, file));
 
 
@@ -109,6 +123,11 @@ namespace Melralia.ReportDesigner.FileManager
                         if (!Path.GetExtension(downLoadCompletdFile).Equals(".drf", StringComparison.CurrentCultureIgnoreCase))
                         {
                             StartUnzip(downLoadCompletdFile);
+
+                            if (DialogResult == System.Windows.Forms.DialogResult.Cancel)
+                            {
+                                return;
+                            }
                         }
                     }
 
