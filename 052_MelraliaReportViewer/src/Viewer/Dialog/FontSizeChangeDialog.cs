@@ -45,10 +45,10 @@ namespace Melralia.ReportViewer.Viewer.Dialog
                 {
                     this._fontSize = value;
 
-                    // Selects a preset item whose text starts with the value, searching from the
+                    // Selects the preset item whose text equals the value, searching from the
                     // first item. A size with no match, such as 13, is shown as typed text
                     // instead.
-                    int index = this.fontSizeChangeComboBox.FindString(value.ToString(), -1);
+                    int index = this.fontSizeChangeComboBox.FindStringExact(value.ToString(), -1);
                     if (index > -1)
                     {
                         this.fontSizeChangeComboBox.SelectedIndex = index;
@@ -154,7 +154,7 @@ namespace Melralia.ReportViewer.Viewer.Dialog
         /// </summary>
         private void SetComboBox()
         {
-            // The items are floats whose text is "6", "72" and so on, the form that FindString and
+            // The items are floats whose text is "6", "72" and so on, the form that FindStringExact and
             // int.TryParse rely on.
             float[] fontList = new float[] { 6, 7, 8, 9, 10, 11, 12, 14, 16, 18, 20, 22, 24, 26, 28, 36, 48, 72 };
             foreach (float fontsize in fontList)
