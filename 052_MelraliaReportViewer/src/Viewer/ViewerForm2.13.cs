@@ -172,17 +172,20 @@ namespace Melralia.ReportViewer.Viewer
 
                     // These calls apply the saved page options to the cloned template, in the
                     // order the saved job lists them.
-                    SetShowDateTime(vItems.PrintInfo.IsPrintDate);
-                    WriteLog("SetShowDateTime Setting");
+                    if (vItems.PrintInfo != null)
+                    {
+                        SetShowDateTime(vItems.PrintInfo.IsPrintDate);
+                        WriteLog("SetShowDateTime Setting");
 
-                    SetShowPageNumber(vItems.PrintInfo.IsPageNum);
-                    WriteLog("SetShowPageNumber Setting");
+                        SetShowPageNumber(vItems.PrintInfo.IsPageNum);
+                        WriteLog("SetShowPageNumber Setting");
 
-                    SetHeader(vItems.PrintInfo.IsHeadText, vItems.PrintInfo.HeadAlign, vItems.PrintInfo.HeadText);
-                    WriteLog("SetHeader Setting");
+                        SetHeader(vItems.PrintInfo.IsHeadText, vItems.PrintInfo.HeadAlign, vItems.PrintInfo.HeadText);
+                        WriteLog("SetHeader Setting");
 
-                    SetFooter(vItems.PrintInfo.IsTailText, vItems.PrintInfo.TailAlign, vItems.PrintInfo.TailText);
-                    WriteLog("SetFooter Setting");
+                        SetFooter(vItems.PrintInfo.IsTailText, vItems.PrintInfo.TailAlign, vItems.PrintInfo.TailText);
+                        WriteLog("SetFooter Setting");
+                    }
 
                     SetApprovalInfo(vItems.ApprovalInfo);
                     WriteLog("SetApprovalInfo Setting");
