@@ -281,6 +281,12 @@ namespace Melralia.ReportViewer.Viewer
 						_dzPrintState = PrintState.preview;
 						return;
 					}
+					else
+					{
+						// An update is still copying (ExecuteVirturePrint skips this request too), so
+						// the state goes back to preview and the next print request is accepted.
+						_dzPrintState = PrintState.preview;
+					}
 				}
 				else
 				{
