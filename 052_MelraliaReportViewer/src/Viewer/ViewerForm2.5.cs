@@ -75,9 +75,9 @@ namespace Melralia.ReportViewer.Viewer
 						this.BookMarkList[this._isBeforeSelectedIndex].GlobalInfo.PrintDataSet.ClearDataSet();
 						this.LoadDataSetXml(selectedIndex);
 						this.BookMarkList[this._isBeforeSelectedIndex].GlobalInfo.ClearJinEngine();
-						// index is 1-based and glovaldzprintList is 0-based, so page 6 starts at
-						// element 5.
-						int pageIndex = index - 1;
+						// The old bookmark's pages start at its StartPage, which is 0-based like
+						// glovaldzprintList.
+						int pageIndex = this.BookMarkList[this._isBeforeSelectedIndex].StartPage;
 						for (int j = 0; j < this.BookMarkList[this._isBeforeSelectedIndex].GlobalInfo.PageNumber; j++)
 						{
 							this.glovaldzprintList[pageIndex++].ClearJinEngine();
@@ -85,8 +85,8 @@ namespace Melralia.ReportViewer.Viewer
 						this._BookMark = this.BookMarkList[selectedIndex];
 						for (int k = 0; k < this._BookMark.GlobalInfo.PageNumber; k++)
 						{
-							this.glovaldzprintList[index - 1 + k].SetJintParams();
-							this.glovaldzprintList[index - 1 + k].SetDebugMode(true);
+							this.glovaldzprintList[this._BookMark.StartPage + k].SetJintParams();
+							this.glovaldzprintList[this._BookMark.StartPage + k].SetDebugMode(true);
 						}
 						this.BookMarkList[selectedIndex].GlobalInfo = this.glovaldzprintList[index - 1].Clone();
 						foreach (Report report in this.BookMarkList[selectedIndex].ReportTemplate.ReportList)
