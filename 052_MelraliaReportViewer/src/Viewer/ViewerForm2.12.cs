@@ -785,7 +785,7 @@ namespace Melralia.ReportViewer.Viewer
                         // Process.Start does not wait for the launcher to exit, which is why the
                         // file must outlive this method. The full path is passed as the only
                         // argument.
-                        Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "ViewerStarter.exe"), fileFullPath);
+                        Process.Start(Path.Combine(System.Windows.Forms.Application.StartupPath, "ViewerStarter.exe"), QuoteArgument(fileFullPath));
                         
 
                     }

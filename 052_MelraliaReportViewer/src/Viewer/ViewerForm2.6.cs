@@ -290,6 +290,12 @@ namespace Melralia.ReportViewer.Viewer
             return value == null ? null : value.Replace("\"", "\\\"");
         }
 
+        private static string QuoteArgument(string value)
+        {
+            // Non-empty paths are wrapped in double quotes so spaces do not split them.
+            return string.IsNullOrEmpty(value) ? value : "\"" + value + "\"";
+        }
+
         public void RunDRDesigner()
         {
             string exePath = "";
@@ -346,9 +352,9 @@ namespace Melralia.ReportViewer.Viewer
                 if (_hasKeylockInfo == true)
                 {
                     Process.Start(exePath, string.Format("{0} {1} {2} {3} /Key:T /CC:\"{4}\" /CNA:\"{5}\" /CNO:\"{6}\" /CA1:\"{7}\" /CA2:\"{8}\" /UNA:\"{9}\"",
-                                  _drfFilePath,
+                                  QuoteArgument(_drfFilePath),
                                   langString,
-                                  _drfUserSavePath + "\\drfUserPath",
+                                  QuoteArgument(_drfUserSavePath + "\\drfUserPath"),
                                   "/R:DEPENDENT",
                                   EscapeArgument(_customerCode),
                                   EscapeArgument(_companyName),
@@ -359,11 +365,11 @@ namespace Melralia.ReportViewer.Viewer
                 }
                 else if (!string.IsNullOrEmpty(this._drfUserSavePath))
                 {
-                    Process.Start(exePath, string.Format("{0} {1} {2} {3}", this._drfFilePath, langString, this._drfUserSavePath + "\\drfUserPath", "/R:DEPENDENT"));
+                    Process.Start(exePath, string.Format("{0} {1} {2} {3}", QuoteArgument(this._drfFilePath), langString, QuoteArgument(this._drfUserSavePath + "\\drfUserPath"), "/R:DEPENDENT"));
                 }
                 else
                 {
-                    Process.Start(exePath, string.Format("{0} {1}", this._drfFilePath, langString));
+                    Process.Start(exePath, string.Format("{0} {1}", QuoteArgument(this._drfFilePath), langString));
                 }
 
                 // The form closes only when an explicit designer directory was given, i.e. a
