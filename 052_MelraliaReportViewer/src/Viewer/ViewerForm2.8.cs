@@ -260,8 +260,11 @@ namespace Melralia.ReportViewer.Viewer
                     }
                     parent.InSequence(0f);
 
-                    bandApproval.ControlList.Add(ft);
-                    ft.Parent = bandApproval;
+                    if (info.BoxPosition != Melralia.ReportDesigner.Components.Environment.ApprovalBoxPositions.Center)
+                    {
+                        bandApproval.ControlList.Add(ft);
+                        ft.Parent = bandApproval;
+                    }
 
                     _reportTemplate.ReportList[0].Layers[1].Bands.InSequence();
                     ft.Selected = true;
@@ -339,7 +342,7 @@ namespace Melralia.ReportViewer.Viewer
                             {
                                 ComponentsObject newCon = ft.Clone();
                                 newCon.Parent = rep.Layers[2].Bands[0];
-                                rep.Layers[2].Bands[0].ControlList.Add(ft.Clone() as ControlObject);
+                                rep.Layers[2].Bands[0].ControlList.Add(newCon as ControlObject);
                             }
                         }
                     }
