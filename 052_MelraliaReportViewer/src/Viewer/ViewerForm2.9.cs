@@ -130,7 +130,7 @@ namespace Melralia.ReportViewer.Viewer
 							newRow[0] = label.IsPrintColumn;
 							// The trailing separator is trimmed, for example a\drd\b\drd\ becomes
 							// a\drd\b.
-							newRow[3] = relateds.TrimEnd('\\', 'd', 'r');
+							newRow[3] = relateds.EndsWith("\\drd\\") ? relateds.Substring(0, relateds.Length - "\\drd\\".Length) : relateds;
 							dtable.Rows.Add(newRow);
 						}
 					}
@@ -232,6 +232,7 @@ namespace Melralia.ReportViewer.Viewer
 		/// </summary>
 		public void ExportHCell(XlsExportType type, int fromPage, int toPage)
 		{
+			bool isXlsCreated = false;
 			try
 			{
 				HCellCreator hCellCreator = new HCellCreator();
@@ -244,6 +245,7 @@ namespace Melralia.ReportViewer.Viewer
 				if (hCellCreator.isUseHCell() && ForceOnStartPrint())
 				{
 					_dzPrintState = PrintState.preview;
+					isXlsCreated = true;
 					ExportXls(type, fromPage, toPage, true);
 					if (File.Exists(_excelCreator.SaveFileName))
 					{
@@ -276,7 +278,7 @@ namespace Melralia.ReportViewer.Viewer
 			{
 				// The intermediate spreadsheet is deleted whether or not the conversion succeeded,
 				// so only the converted file remains.
-				if (_excelCreator != null)
+				if (isXlsCreated && _excelCreator != null)
 				{
 					if (File.Exists(_excelCreator.SaveFileName))
 					{
