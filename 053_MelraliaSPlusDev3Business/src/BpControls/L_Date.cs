@@ -701,13 +701,13 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
                     }
 
                     //입력된 날짜 범위로 다시 체크..
-                    if (Util.IntParseEx(this.YMD_Input) < Util.IntParseEx(this.YMD_From))
+                    if (this.IsUnderControledDate && Util.IntParseEx(this.YMD_Input) < Util.IntParseEx(this.YMD_From))
                     {
                         Util.SetText(this._year, this.YMD_From.Substring(0, 4));
                         Util.SetText(this._month, this.YMD_From.Substring(4, 2));
                         Util.SetText(this._day, this.YMD_From.Substring(6, 2));
                     }
-                    else if (Util.IntParseEx(this.YMD_Input) > Util.IntParseEx(this.YMD_To))
+                    else if (this.IsUnderControledDate && Util.IntParseEx(this.YMD_Input) > Util.IntParseEx(this.YMD_To))
                     {
                         Util.SetText(this._year, this.YMD_To.Substring(0, 4));
                         Util.SetText(this._month, this.YMD_To.Substring(4, 2));
@@ -749,10 +749,13 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
                 int month = Util.IntParseEx(Month);
                 int day = Util.IntParseEx(Day);
 
-                if (month <= Util.IntParseEx(this.YMD_To.Substring(4, 2)))
-                    Util.SetText(Year, this.YMD_To.Substring(0, 4));
-                else
-                    Util.SetText(Year, this.YMD_From.Substring(0, 4));
+                if (this.IsUnderControledDate)
+                {
+                    if (month <= Util.IntParseEx(this.YMD_To.Substring(4, 2)))
+                        Util.SetText(Year, this.YMD_To.Substring(0, 4));
+                    else
+                        Util.SetText(Year, this.YMD_From.Substring(0, 4));
+                }
 
                 // Day 28 exists in every month, so only days from 29 up are reset, and they are
                 // set to the last day of the month in the year just chosen.
