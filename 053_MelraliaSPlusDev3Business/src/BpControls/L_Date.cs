@@ -757,9 +757,9 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
                         Util.SetText(Year, this.YMD_From.Substring(0, 4));
                 }
 
-                // Day 28 exists in every month, so only days from 29 up are reset, and they are
-                // set to the last day of the month in the year just chosen.
-                if (day > 28)
+                // Day 28 exists in every month, so only days from 29 up past the month's end are
+                // reset, and they are set to the last day of the month in the year just chosen.
+                if (day > 28 && day > CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), month))
                     Util.SetText(Day, CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), month).ToString().PadLeft(2, '0'));
             }
             catch (Exception ex)

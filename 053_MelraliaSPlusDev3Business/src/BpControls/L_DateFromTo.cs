@@ -915,9 +915,9 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
                 }
 
                 // Only days above 28 can be past the month's end, so the day is set to the last
-                // day of that month, for example 30 for April. Note that this is done whenever day
-                // > 28, even when the day is valid.
-                if (day > 28)
+                // day of that month, for example 30 for April. A day that fits the month is kept
+                // as entered.
+                if (day > 28 && day > CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), mon))
                     Util.SetText(Day, CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), mon).ToString().PadLeft(2, '0'));
             }
             catch (Exception ex)

@@ -546,9 +546,9 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                     }
                 }
 
-                // Any day above 28 is reset to the month's last day, even if it was already valid.
-                // Day 30 in March becomes 31, and day 31 in February 2024 becomes 29.
-                if (day > 28)
+                // A day past the month's end is reset to the month's last day; a valid day is
+                // kept. Day 30 in March stays 30, and day 31 in February 2024 becomes 29.
+                if (day > 28 && day > CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), month))
                     Util.SetText(Day, CheckUtil.HfxGetLastDay(Util.IntParseEx(Year), month).ToString().PadLeft(2, '0'));
             }
             catch (Exception ex)
