@@ -284,6 +284,11 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
 						// Count-1 leaves every radio unchecked.
 						radio.Checked = (item.SubDataRadio == loop);
 						radio.Location = new System.Drawing.Point(nextX, 0);
+						int index = loop;
+						radio.CheckedChanged += delegate(object s, System.EventArgs ev)
+						{
+							item.SubDataValue[index] = radio.Checked;
+						};
 						nextX += radio.Width;
 						composite.Controls.Add(radio);
 					}
@@ -295,6 +300,11 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
 						// as many entries.
 						check.Checked = item.SubDataValue[loop];
 						check.Location = new System.Drawing.Point(nextX, 0);
+						int index = loop;
+						check.CheckedChanged += delegate(object s, System.EventArgs ev)
+						{
+							item.SubDataValue[index] = check.Checked;
+						};
 						nextX += check.Width;
 						composite.Controls.Add(check);
 					}
