@@ -91,6 +91,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
         private OptionItem( string text, bool defCheck, SubType subType)
         {
             this._defCheck = defCheck;
+            this._checked = defCheck;
             this._text = text;
             this._subType = subType;
 
