@@ -357,11 +357,11 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
 						{
 							if (item.Subtype == OptionItem.SubType.Check)
 							{
-								item.Checked = formItem.Data2 == "3";
+								LoadSubData(formItem.Data2, item);
 							}
 							else if (item.Subtype == OptionItem.SubType.Radio)
 							{
-								item.Checked = formItem.Data2 == "3";
+								LoadSubData(formItem.Data2, item);
 							}
 						}
 					}
@@ -369,6 +369,18 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
 			}
 			catch (System.Exception)
 			{ }
+		}
+
+		/// <summary>
+		/// 저장된 서브키 값("1;0;1;" 형식)을 항목에 적용합니다.
+		/// </summary>
+		/// <param name="data"></param>
+		/// <param name="item"></param>
+		private void LoadSubData(string data, OptionItem item)
+		{
+			string[] subData = data.Split(';');
+			for (int i = 0; i < subData.Length && i < item.SubDataValue.Count; i++)
+				item.SubDataValue[i] = subData[i] == "1";
 		}
 
 		/// <summary>
