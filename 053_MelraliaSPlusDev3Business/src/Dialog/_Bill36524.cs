@@ -322,6 +322,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
                                         }
                                     }
                                     result = true;
+                                    resultLogin = true;
                                     strResultMsg = string.Format("{0}({1}-{2}-{3}) (으)로 로그인이 성공하였습니다."
                                                                                     , SetInfo.GetDzItem("Result").GetDzItem("Body").GetDzItem("NM_CUST").Value
                                                                                     , strMyRegID.Substring(0, 3)
