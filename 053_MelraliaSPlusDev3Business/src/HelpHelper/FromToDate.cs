@@ -78,8 +78,10 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
             {
                 // With no user period, the bounds are the widest possible: 00010101 parses to
                 // 10101, and the maximum date becomes 99991231.
-                _frYYYYMMDD = Util.IntParseEx(DateTime.MinValue.ToString("yyyyMMdd"));
-                _toYYYYMMDD = Util.IntParseEx(DateTime.MaxValue.ToString("yyyyMMdd"));
+                sFrYYYYMMDD = DateTime.MinValue.ToString("yyyyMMdd");
+                sToYYYYMMDD = DateTime.MaxValue.ToString("yyyyMMdd");
+                _frYYYYMMDD = Util.IntParseEx(sFrYYYYMMDD);
+                _toYYYYMMDD = Util.IntParseEx(sToYYYYMMDD);
             }
 
             this._sDate = sFrYYYYMMDD;
