@@ -523,7 +523,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                                 if (CheckUtil.IsInAccountYear(this._sDate, this._eDate, today))
                                 {
                                     //2010.01.05 년월이 회계기간 마지막 달인데 다음 회계년도로 입력되는 문제
-                                    this._fCtrl[DateTypeEnum.YEAR].Text = ((int.Parse(today.Substring(4, 2)) > int.Parse(this._sDate.Substring(4, 2))) ? this._sDate.Substring(0, 4) : this._eDate.Substring(0, 4));
+                                    this._fCtrl[DateTypeEnum.YEAR].Text = ((int.Parse(today.Substring(4, 2)) >= int.Parse(this._sDate.Substring(4, 2))) ? this._sDate.Substring(0, 4) : this._eDate.Substring(0, 4));
                                     e.KillControl.Text = today.Substring(4, 2);
                                 }
                                 else
