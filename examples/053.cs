@@ -140,15 +140,11 @@ namespace Examples
                         try
                         {
                             new Melralia.SPlus.Dev3.Business.Manual.LoadManual(wc).GetManual();
-                            Console.WriteLine("manual opened");
+                            Console.WriteLine("no manual for bank code " + args[2]);
                         }
                         catch (System.ComponentModel.Win32Exception ex)
                         {
                             Console.WriteLine("the manual goes to explorer.exe, the Windows shell (not here): " + ex.Message);
-                        }
-                        catch (System.Collections.Generic.KeyNotFoundException)
-                        {
-                            Console.WriteLine("no manual for bank code " + args[2]);
                         }
                         return 0;
                     }

@@ -33,9 +33,11 @@ namespace Melralia.SPlus.Dev3.Business.Manual
       public void GetManual()
       {
           IDataResult dr = Query.ExecuteSelectCommand(_context, DatabaseTypeEnum.ECS, Queries.은행코드가져오기(), null);
-          // Takes TY_GB from the first row only; an empty result throws here, and a code missing
-          // from the map throws KeyNotFoundException below.
+          // Takes TY_GB from the first row only; with no rows, or a code missing
+          // from the map, no manual is opened.
+          if (dr.ResultDataSet.Tables.Count == 0 || dr.ResultDataSet.Tables[0].Rows.Count == 0) return;
           string _strTY =  dr.ResultDataSet.Tables[0].Rows[0]["TY_GB"].ToString();
+          if (!_bankList.ContainsKey(_strTY)) return;
 
           // Platform "2" routes through the virtualized launcher; any other value, or no value,
           // uses the Windows shell.
