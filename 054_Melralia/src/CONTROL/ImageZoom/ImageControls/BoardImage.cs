@@ -34,7 +34,10 @@ namespace CONTROL.ImageZoom.ImageControls
             {
                 using (FileStream fs = new FileStream(imageFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    this.img = Image.FromStream(fs);
+                    using (Image loaded = Image.FromStream(fs))
+                    {
+                        this.img = new Bitmap(loaded);
+                    }
                     fs.Close();
                 }
                 FileInfo fi = new FileInfo( imageFilePath );
@@ -130,7 +133,10 @@ namespace CONTROL.ImageZoom.ImageControls
             {
                 using (FileStream fs = new FileStream( imageFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    this.img = Image.FromStream(fs);
+                    using (Image loaded = Image.FromStream(fs))
+                    {
+                        this.img = new Bitmap(loaded);
+                    }
                     fs.Close();
                 }
 
