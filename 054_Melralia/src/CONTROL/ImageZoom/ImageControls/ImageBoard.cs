@@ -161,8 +161,8 @@ namespace CONTROL.ImageZoom.ImageControls
                 // recentred under the pointer.
                 if(!isMoving)
                 {
-                shiftX = ((550 - width) / 2);
-                shiftY = ((432 - height) / 2);
+                shiftX = ((boardRect.Width - width) / 2);
+                shiftY = ((boardRect.Height - height) / 2);
                 }
                 
                     
@@ -214,6 +214,13 @@ namespace CONTROL.ImageZoom.ImageControls
 
             int width = (int)(boardImage.Width * boardImage.Ratio);
             int height = (int)(boardImage.Height * boardImage.Ratio);
+
+            // An odd number of quarter turns swaps the drawn width and height, as in OnPaint.
+            if (this.rotation % 2 != 0)
+            {
+                width = (int)(boardImage.Height * boardImage.Ratio);
+                height = (int)(boardImage.Width * boardImage.Ratio);
+            }
 
             if (isMoving)
             {
