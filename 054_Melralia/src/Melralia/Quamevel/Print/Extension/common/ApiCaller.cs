@@ -146,6 +146,11 @@ namespace Melralia.Quamevel.Print.Extension.common
                 }
                 catch (WebException e)
                 {
+                    if (e.Response == null)
+                    {
+                        returnValue = string.Format("ERROR : {0}", e.Message);
+                    }
+                    else
                     using (WebResponse response = e.Response)
                     {
                         using (Stream data = response.GetResponseStream())
@@ -337,6 +342,11 @@ namespace Melralia.Quamevel.Print.Extension.common
                 }
                 catch (WebException e)
                 {
+                    if (e.Response == null)
+                    {
+                        returnValue = string.Format("ERROR : {0}", e.Message);
+                    }
+                    else
                     using (WebResponse response = e.Response)
                     {
                         using (Stream data = response.GetResponseStream())
@@ -440,7 +450,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                             {
                                 int nRead = 0;
 
-                                while ((nRead = resStream.Read(getBytes, 0, getBytes.Length)) > 0 && lFileSize != fileStream.Length)
+                                while ((lFileSize <= 0 || fileStream.Length < lFileSize) && (nRead = resStream.Read(getBytes, 0, lFileSize > 0 ? (int)Math.Min(getBytes.Length, lFileSize - fileStream.Length) : getBytes.Length)) > 0)
                                 {
                                     fileStream.Write(getBytes, 0, nRead);
                                 }
