@@ -388,6 +388,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                 SplashWindow.SplashClose();
                 WriteLog(string.Format("message: {0}\n StackTrace : {1}", e.Message, e.StackTrace));
                 MessageBox.Show("팩스작업 진행중 오류가 발생하였습니다. \n" + e.Message);
+                return false;
             }
             finally
             {
