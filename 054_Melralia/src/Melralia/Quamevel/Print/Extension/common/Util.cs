@@ -35,7 +35,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                     Uri myUri = new Uri(url);
                     return myUri.Scheme + "://" + myUri.Host;
                 }
-                catch (SocketException)
+                catch (UriFormatException)
                 { }
                 return "";
             }
@@ -193,6 +193,10 @@ namespace Melralia.Quamevel.Print.Extension.common
             {
                 throw new System.Exception("PDF 병합을 실패하였습니다.");
             }
+            if (!File.Exists(Path.Combine(workingDir, targetFile)))
+            {
+                return false;
+            }
             if (!String.IsNullOrEmpty(outputFileName) && File.Exists(Path.Combine(workingDir, targetFile)))
             {
                 if (File.Exists(Path.Combine(sPath, outputFileName))) File.Delete(Path.Combine(sPath, outputFileName));
@@ -242,6 +246,10 @@ namespace Melralia.Quamevel.Print.Extension.common
             if (tCnt <= 0)
             {
                 throw new System.Exception("PDF 병합을 실패하였습니다.");
+            }
+            if (!File.Exists(Path.Combine(workingDir, targetFile)))
+            {
+                return false;
             }
 
             if (!String.IsNullOrEmpty(outputFileName) && File.Exists(Path.Combine(workingDir, targetFile)))
