@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -159,9 +160,9 @@ namespace Melralia.Quamevel.Print.Extension.function
                     {
                         MessageBox.Show("서비스키가 없습니다. 로그인 세션이 유효한지 확인해주세요");
                         ret = -1;
-                        // This returns immediately, so results already collected for earlier
-                        // recipients are not sent to the log endpoint.
-                        return ret;
+                        // This stops the loop, so results already collected for earlier
+                        // recipients are still sent to the log endpoint below.
+                        break;
                     }
 
                     param["service_code"] = serviceKeyResult["service_code"];
@@ -233,7 +234,7 @@ namespace Melralia.Quamevel.Print.Extension.function
                 StringBuilder postData = new StringBuilder();
                 foreach (KeyValuePair<string, JToken> item in printInfo)
                 {
-                    postData.AppendFormat("{0}={1}&", item.Key, item.Value.ToString());
+                    postData.AppendFormat("{0}={1}&", WebUtility.UrlEncode(item.Key), WebUtility.UrlEncode(item.Value.ToString()));
                 }
                 // This removes the trailing '&'. printInfo always has five entries, so the builder
                 // is never empty here.
