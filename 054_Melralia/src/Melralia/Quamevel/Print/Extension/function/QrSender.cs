@@ -261,7 +261,7 @@ namespace Melralia.Quamevel.Print.Extension.function
 
                         UpdateQr_Send(LastIndex_api2, "0", errMsg, (JObject)LastIndex_api1["params"], linkKey);
                         isSucess = false;
-                        break;
+                        continue;
                     }
 
                     #endregion
