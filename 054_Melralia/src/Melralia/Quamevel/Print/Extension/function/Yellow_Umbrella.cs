@@ -94,8 +94,8 @@ namespace Melralia.Quamevel.Print.Extension.function
                     JObject param2 = new JObject();
                     param2["cno"] = _cno;
                     param2["cno_ent"] = _cno_ent;
-                    // The work month is fixed and does not follow the current date.
-                    param2["ym_work"] = "202406";
+                    // The work month follows the current date.
+                    param2["ym_work"] = DateTime.Now.ToString("yyyyMM");
                     param2["upload_cno"] = _cno;
                     param2["ty_menu"] = _menu_type;
                     
@@ -226,8 +226,8 @@ namespace Melralia.Quamevel.Print.Extension.function
             Melralia.Quamevel.Print.Extension.common.S3 s3 = new common.S3(HOST, TOKENID, HASHVAL);
 
             s3.SetUploadInfo(CNO, file_path);
-            // A signature must be issued before upload; each failure only records text in a local
-            // object and leaves the key empty.
+            // A signature must be issued before upload; each failure records text in a local
+            // object and throws, so the job is reported as failed.
             if (s3.IssueSignature("", "taxagent"))
             {
                 if (s3.UploadFile("taxagent"))
@@ -240,11 +240,13 @@ namespace Melralia.Quamevel.Print.Extension.function
                 else
                 {
                     resultobject["error_text"] = "업로드실패";
+                    throw new InvalidOperationException(resultobject["error_text"].ToString());
                 }
             }
             else
             {
                 resultobject["error_text"] = "시그니처 발급실패";
+                throw new InvalidOperationException(resultobject["error_text"].ToString());
             }
 
             return s3_key;
@@ -456,11 +458,13 @@ namespace Melralia.Quamevel.Print.Extension.function
                 else
                 {
                     resultobject["error_text"] = "업로드실패";
+                    throw new InvalidOperationException(resultobject["error_text"].ToString());
                 }
             }
             else
             {
                 resultobject["error_text"] = "시그니처 발급실패";
+                throw new InvalidOperationException(resultobject["error_text"].ToString());
             }
 
             return s3_key;
