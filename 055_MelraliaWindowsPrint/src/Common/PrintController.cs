@@ -746,6 +746,7 @@ namespace Melralia.Windows.Print.Common
             {
                 // Excel export sets exactly one of ALLPAGE or CURRENTPAGE, chosen by
                 // XlsExportType. Every other status clears both.
+                m_PrintContext.PrintFlags &= ~(PrintFlags.NOT_USING_ALLPAGE | PrintFlags.NOT_USING_CURRENTPAGE);
                 m_PrintContext.PrintFlags |= this.XlsExportType == XlsExportType.ALLPAGEEXPORT ? PrintFlags.NOT_USING_ALLPAGE : PrintFlags.NOT_USING_CURRENTPAGE;
             }
             else
