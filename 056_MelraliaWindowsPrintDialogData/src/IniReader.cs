@@ -258,7 +258,7 @@ namespace Melralia.Windows.Print.Dialog.Data
 
         internal String[] GetSectionNames()
         {
-            IntPtr buff = Marshal.AllocCoTaskMem((int)MAX_BUFFER);
+            IntPtr buff = Marshal.AllocCoTaskMem((int)MAX_BUFFER * 2);
             // The result is a list of null-separated names ending in an extra null. len counts
             // everything except that final null.
             UInt32 len = Win32.API.GetPrivateProfileSectionNames(buff, MAX_BUFFER, this.INIFileName);
