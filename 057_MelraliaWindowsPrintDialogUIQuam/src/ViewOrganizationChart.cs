@@ -231,8 +231,11 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
             부서Infomation[] searchedList = null;
             // Clear removes columns as well as items, so the column is added again after the items
             // are filled.
-            lvDetail.Clear();
-            lvDetail.BeginUpdate();
+            lvDetail.Invoke((MethodInvoker)delegate
+            {
+                lvDetail.Clear();
+                lvDetail.BeginUpdate();
+            });
             if (_searchedItems.ContainsKey(cnoParameter))
             {
                 searchedList = _searchedItems[cnoParameter];
@@ -243,21 +246,29 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
                 _searchedItems.Add(cnoParameter, searchedList);
             }
 
-            foreach (부서Infomation item in searchedList)
+            lvDetail.Invoke((MethodInvoker)delegate
             {
-                ListViewItem lstView1 = new ListViewItem(item.user_name + "(" + item.portal_id + ")", 2);
-                lstView1.Name = item.user_no;
-                lstView1.Tag = item.company_no;
-                lvDetail.Items.Add(lstView1);
-            }
-            // A width of -2 sizes the column automatically in the Details view set in the
-            // constructor.
-            lvDetail.Columns.Add("user", -2, HorizontalAlignment.Left);
-            lvDetail.EndUpdate();
+                foreach (부서Infomation item in searchedList)
+                {
+                    ListViewItem lstView1 = new ListViewItem(item.user_name + "(" + item.portal_id + ")", 2);
+                    lstView1.Name = item.user_no;
+                    lstView1.Tag = item.company_no;
+                    lvDetail.Items.Add(lstView1);
+                }
+                // A width of -2 sizes the column automatically in the Details view set in the
+                // constructor.
+                lvDetail.Columns.Add("user", -2, HorizontalAlignment.Left);
+                lvDetail.EndUpdate();
+            });
         }
 
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                lvDetail.EndUpdate();
+                MessageBox.Show(this, e.Error.Message);
+            }
             // Starts only the most recently queued node. Earlier queued selections were
             // overwritten in tvOrganization_AfterSelect.
             if (_nextSearchNode != string.Empty)
@@ -489,14 +500,17 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
 
             if (_searchUser != string.Empty)
             {
-                for (int i = 0; i < lvDetail.Items.Count; i++)
+                lvDetail.Invoke((MethodInvoker)delegate
                 {
-                    if (lvDetail.Items[i].Name == _searchUser)
+                    for (int i = 0; i < lvDetail.Items.Count; i++)
                     {
-                        lvDetail.Items[i].Selected = true;
-                        break;
+                        if (lvDetail.Items[i].Name == _searchUser)
+                        {
+                            lvDetail.Items[i].Selected = true;
+                            break;
+                        }
                     }
-                }
+                });
             }
         }
 
