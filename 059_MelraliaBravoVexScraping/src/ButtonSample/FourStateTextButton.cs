@@ -221,6 +221,7 @@ namespace ButtonSample
 						// area. With a width of 100 the centre is drawn 76 wide, and the right
 						// piece starts at 98 - 12 = 86.
 						e.Graphics.DrawImage(img, disableLeftImage.Width, 0,  rc.Width - (disableLeftImage.Width  + disableRightImage.Width ), img.Height );
+						img.Dispose();
 					}
 					e.Graphics.DrawImage(this.disableRightImage, new Rectangle(rc.Width - this.disableRightImage.Width, 0, this.disableRightImage.Width, this.disableRightImage.Height));
 				}
@@ -231,6 +232,7 @@ namespace ButtonSample
 					if (img != null)
 					{
 						e.Graphics.DrawImage(img, currentLeftImage.Width,0, rc.Width - (currentLeftImage.Width  + currentRightImage.Width)  , img.Height );
+						img.Dispose();
 					}
 					e.Graphics.DrawImage(this.currentRightImage, new Rectangle(rc.Width - this.currentRightImage.Width, 0, this.currentRightImage.Width,this.currentRightImage.Height));
 				}
