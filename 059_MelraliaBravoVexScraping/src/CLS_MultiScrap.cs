@@ -693,7 +693,7 @@ namespace Melralia.BravoVex.Scraping
                 }
             }
 
-            if (windowProg != null)
+            if (windowProg != null && !windowProg.HasExited)
                 windowProg.Kill();
             stopWatch.Stop();
             Logger.Instance.WriteLine(path + strMainLogFileName, string.Format("==== 멀티 조회 소요 시간 : {0}초 ====", stopWatch.Elapsed.TotalSeconds.ToString()));
@@ -1082,8 +1082,8 @@ namespace Melralia.BravoVex.Scraping
                     if (_fullInputList[i][j].status == "P")
                     {
                         // _iStayTimeoutSeconds is 0 when the first or third constructor is used,
-                        // so any in-progress row older than 0 s qualifies on the first tick.
-                        if ((DateTime.Now - _fullInputList[i][j].dateTime).TotalSeconds > _iStayTimeoutSeconds)
+                        // and a value of 0 or less turns the stall timeout off.
+                        if (_iStayTimeoutSeconds > 0 && (DateTime.Now - _fullInputList[i][j].dateTime).TotalSeconds > _iStayTimeoutSeconds)
                         {
                             _loopFlag = true;
                             for (int k = 0; k < list_Thread.Count; k++)
@@ -1355,7 +1355,7 @@ namespace Melralia.BravoVex.Scraping
             _intFail = 0;
             // Activator.GetObject only builds a proxy; no connection is attempted until the first
             // ReplyMessage call.
-            remObject = (RemoteObject)Activator.GetObject(typeof(RemoteObject), "ipc://Server/RemotingServer");
+            remObject = _bStatusWindowOnOff ? (RemoteObject)Activator.GetObject(typeof(RemoteObject), "ipc://Server/RemotingServer") : null;
         }
 
         /// <summary>
