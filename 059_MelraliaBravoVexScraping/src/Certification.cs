@@ -348,7 +348,8 @@ namespace Melralia.BravoVex.Scraping
         {
             // The token library is loaded by file name, so it must be resolvable from the DLL
             // search path; only slots with a token present are listed.
-            Pkcs11 pkcs11 = new Pkcs11("eTPKCS11.dll", false);
+            using (Pkcs11 pkcs11 = new Pkcs11("eTPKCS11.dll", false))
+            {
             List<Slot> slots = pkcs11.GetSlotList(true);
 
             if (slots.Count == 0)
@@ -356,7 +357,8 @@ namespace Melralia.BravoVex.Scraping
 
             // Only the first slot is read, and a read-only session is opened without login, so
             // only public certificate objects are found.
-            Session login = slots[0].OpenSession(true);
+            using (Session login = slots[0].OpenSession(true))
+            {
 
             List<ObjectAttribute> searchAttributes = new List<ObjectAttribute>();
             searchAttributes.Add(new ObjectAttribute(CKA.CKA_CLASS, CKO.CKO_CERTIFICATE));
@@ -404,6 +406,8 @@ namespace Melralia.BravoVex.Scraping
                 {
                     Logger.Instance.WriteException(cryEx);
                 }
+            }
+            }
             }
         }
 
