@@ -181,6 +181,7 @@ namespace Melralia.BravoVex.Scraping.Interface
                             {
                                 msgLen = new byte[256];
                                 cnt = vSocket.Receive(msgLen, 0, msgLen.Length, SocketFlags.None);
+                                if (cnt == 0) throw new IOException("Connection closed before ServerHello was complete");
                                 num += cnt;
                                 vMs.Write(msgLen, 0, cnt);
                             }
