@@ -264,6 +264,7 @@ namespace Melralia.BravoVex.Scraping.Interface
                  && Environment.OSVersion.Version.Minor >= 1) ? 24 : 1
                      }
                 );
+                rsa.PersistKeyInCsp = false;
                 RSAParameters rsaKeyInfo = new RSAParameters();
                 string MODULUS = Parser.SubString(xml, "<Modulus>", "</Modulus>");
                 string PUBEXPONENT = Parser.SubString(xml, "<Exponent>", "</Exponent>");
@@ -581,9 +582,9 @@ namespace Melralia.BravoVex.Scraping.Interface
         {
             string signedTime;
 
-            DateTime nowtime = System.DateTime.Now;
-            // Substring(2) drops the century, giving a UTCTime string of the form yyMMddhhmmssZ.
-            signedTime = nowtime.ToString("yyyyMMddhhmmss").Substring(2) + "Z";
+            DateTime nowtime = System.DateTime.UtcNow;
+            // Substring(2) drops the century, giving a UTCTime string of the form yyMMddHHmmssZ.
+            signedTime = nowtime.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture).Substring(2) + "Z";
 
             byte[] octets = null;
 
