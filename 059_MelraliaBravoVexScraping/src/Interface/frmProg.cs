@@ -44,6 +44,14 @@ namespace Melralia.BravoVex.Scraping.Interface
         }
         public void SetControls11(string data)
         {
+            if (pBackGround.InvokeRequired)
+            {
+                pBackGround.Invoke(new MethodInvoker(delegate ()
+                {
+                    SetControls11(data);
+                }));
+                return;
+            }
             for (int i = 0; i < pBackGround.Controls.Count; i++)
             {
                 // Rows are matched by type name, so other children are skipped. The first row
@@ -55,8 +63,10 @@ namespace Melralia.BravoVex.Scraping.Interface
                     if (ucP.DIVISIONNAME == data)
                     {
                         int nCount = ucP.COMPLETECOUNT;
-                        // Raises that row's completed count by exactly one per call.
+                        // Raises that row's completed count by exactly one per call. On this
+                        // thread SetvalProg moves the bar alone, so the counter text is set too.
                         ucP.SetvalProg(nCount + 1);
+                        ucP.Setvaltext(nCount + 1);
                         break;
                     }
                 }
