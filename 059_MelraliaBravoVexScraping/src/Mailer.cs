@@ -94,6 +94,11 @@ namespace Melralia.BravoVex.Scraping
                 Logger.Instance.WriteLine("메일 전송 실패 : " + e.Error.ToString());
             }
             Logger.Instance.WriteLine("메일 전송 완료");
+            MailMessage sent = e.UserState as MailMessage;
+            if (sent != null)
+            {
+                sent.Dispose();
+            }
         }
 
         private string GetMessageBody(MailContent content)
@@ -125,9 +130,9 @@ namespace Melralia.BravoVex.Scraping
                 MailAddress to = new MailAddress("scrapmonitor@mailhost.example");
                 MailMessage message = new MailMessage(from, to);
                 // Recipients are separated by semicolons and added as CC; the To address is the
-                // sender's own mailbox. An empty entry, such as one left by a trailing ';', makes
-                // the add throw.
-                string[] addresses = toMailAddr.Split(new char[] { ';' });
+                // sender's own mailbox. An empty entry, such as one left by a trailing ';', has
+                // the split drop it.
+                string[] addresses = toMailAddr.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = addresses.GetLowerBound(0); i <= addresses.GetUpperBound(0); i++)
                 {
                     message.CC.Add(addresses[i]);
@@ -147,9 +152,9 @@ namespace Melralia.BravoVex.Scraping
                     contentDisposition.ReadDate = System.IO.File.GetLastAccessTime(attachFile);
                     message.Attachments.Add(attachment);
                 }
-                // The message is not disposed here, so the attachment stays open after the send
-                // completes.
-                this._smtpClient.SendAsync(message, null);
+                // The message is passed as the user state and disposed when the send completes,
+                // which releases the attachment.
+                this._smtpClient.SendAsync(message, message);
             }
         }
     }
