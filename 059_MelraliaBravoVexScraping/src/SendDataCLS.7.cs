@@ -36,11 +36,11 @@ namespace Melralia.BravoVex.Scraping
                     {
                         if (j == 0)
                         {
-                            strTemp1 = Param[i, j].ToString();
+                            strTemp1 = EscapeField(Param[i, j].ToString());
                         }
                         else
                         {
-                            strTemp1 = strTemp1 + "|" + Param[i, j]?.ToString();
+                            strTemp1 = strTemp1 + "|" + EscapeField(Param[i, j]?.ToString());
                         }
                     }
                     // The original row position goes along with the data, so a worker's result can
@@ -54,11 +54,11 @@ namespace Melralia.BravoVex.Scraping
                     {
                         if (j == 0)
                         {
-                            strTemp2 = Param[i, j].ToString();
+                            strTemp2 = EscapeField(Param[i, j].ToString());
                         }
                         else
                         {
-                            strTemp2 = strTemp2 + "|" + Param[i, j]?.ToString();
+                            strTemp2 = strTemp2 + "|" + EscapeField(Param[i, j]?.ToString());
                         }
                     }
                     strTemp2 = strTemp2 + "|" + i.ToString();
@@ -70,11 +70,11 @@ namespace Melralia.BravoVex.Scraping
                     {
                         if (j == 0)
                         {
-                            strTemp3 = Param[i, j].ToString();
+                            strTemp3 = EscapeField(Param[i, j].ToString());
                         }
                         else
                         {
-                            strTemp3 = strTemp3 + "|" + Param[i, j]?.ToString();
+                            strTemp3 = strTemp3 + "|" + EscapeField(Param[i, j]?.ToString());
                         }
                     }
                     strTemp3 = strTemp3 + "|" + i.ToString();
@@ -86,11 +86,11 @@ namespace Melralia.BravoVex.Scraping
                     {
                         if (j == 0)
                         {
-                            strTemp4 = Param[i, j].ToString();
+                            strTemp4 = EscapeField(Param[i, j].ToString());
                         }
                         else
                         {
-                            strTemp4 = strTemp4 + "|" + Param[i, j]?.ToString();
+                            strTemp4 = strTemp4 + "|" + EscapeField(Param[i, j]?.ToString());
                         }
                     }
                     strTemp4 = strTemp4 + "|" + i.ToString();
@@ -139,7 +139,7 @@ namespace Melralia.BravoVex.Scraping
 
                 foreach (string item in list_MUX_ETC)
                 {
-                    strTemp = item.Split('|');
+                    strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
                         varBinary[i1, j] = strTemp[j];
@@ -169,7 +169,7 @@ namespace Melralia.BravoVex.Scraping
 
                 foreach (string item in list_MUX_INI6)
                 {
-                    strTemp = item.Split('|');
+                    strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
                         varBinary[i1, j] = strTemp[j];
@@ -196,7 +196,7 @@ namespace Melralia.BravoVex.Scraping
 
                 foreach (string item in list_MUX_INI7)
                 {
-                    strTemp = item.Split('|');
+                    strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
                         varBinary[i1, j] = strTemp[j];
@@ -223,7 +223,7 @@ namespace Melralia.BravoVex.Scraping
 
                 foreach (string item in list_MUX_XEC)
                 {
-                    strTemp = item.Split('|');
+                    strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
                         varBinary[i1, j] = strTemp[j];
@@ -325,6 +325,35 @@ namespace Melralia.BravoVex.Scraping
         private static System.Collections.Generic.List<string> list_MUX_ETC = new System.Collections.Generic.List<string>();
 
         private static DataTable[] tempTable = null;
+
+        private static string EscapeField(string value)
+        {
+            return value?.Replace("\\", "\\\\").Replace("|", "\\|");
+        }
+
+        private static string[] SplitFields(string item)
+        {
+            var fields = new System.Collections.Generic.List<string>();
+            var sb = new System.Text.StringBuilder();
+            for (int k = 0; k < item.Length; k++)
+            {
+                if (item[k] == '\\' && k + 1 < item.Length)
+                {
+                    sb.Append(item[++k]);
+                }
+                else if (item[k] == '|')
+                {
+                    fields.Add(sb.ToString());
+                    sb.Clear();
+                }
+                else
+                {
+                    sb.Append(item[k]);
+                }
+            }
+            fields.Add(sb.ToString());
+            return fields.ToArray();
+        }
 
         /// <summary>
         /// This holds one lookup request by name. It has the same number of fields as a full row
