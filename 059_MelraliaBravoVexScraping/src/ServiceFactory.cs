@@ -439,6 +439,14 @@ namespace Melralia.BravoVex.Scraping
 
                     retTable = JsonStringToDataTable(replaceme);
 
+                    if (retTable == null || retTable.Columns.Count == 0)
+                    {
+                        retTable = new DataTable("ERROR");
+                        retTable.Columns.Add("ParseException");
+                        retTable.Rows.Add(new object[] { resultData });
+                        return retTable;
+                    }
+
                     if (retTable.Columns[0].ColumnName == "DataNotFoundException")
                     {
                         retTable.TableName = "SUCCESS";
@@ -660,6 +668,14 @@ namespace Melralia.BravoVex.Scraping
                     DataTable retTable = new DataTable();
                     
                     retTable = JsonStringToDataTable(replaceme);
+
+                    if (retTable == null || retTable.Columns.Count == 0)
+                    {
+                        retTable = new DataTable("ERROR");
+                        retTable.Columns.Add("ParseException");
+                        retTable.Rows.Add(new object[] { resultData });
+                        return retTable;
+                    }
 
                     if (retTable.Columns[0].ColumnName == "DataNotFoundException")
                     {
