@@ -92,8 +92,8 @@ namespace Melralia.BravoVex.Scraping
             while (!this._shouldStop)
             {
                 // "000000" means run on every tick. Any other value is compared with hour, minute
-                // and second joined without zero padding; for example 9:05:07 becomes "957".
-                if ((this._setTime == "000000") || (this._setTime == (System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString()) + System.DateTime.Now.Second.ToString()))
+                // and second as six zero-padded digits; for example 9:05:07 becomes "090507".
+                if ((this._setTime == "000000") || (this._setTime == System.DateTime.Now.ToString("HHmmss")))
                 {
                     this.SendData_RET();
                 }
