@@ -423,7 +423,7 @@ namespace Melralia.DBMS.Provider
 
         protected override DbParameter CreateDbParameter()
         {
-            return CreateParameter();
+            throw new DzDBException(1, "[SDB] 지원하지 않는 기능입니다.");
         }
 
         /// <summary>
