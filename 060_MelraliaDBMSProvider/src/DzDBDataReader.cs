@@ -198,12 +198,12 @@ namespace Melralia.DBMS.Provider
 
                     if (_resList.Length > 1)
                     {
-                        _hasRows = true;
-
                         // _rowCnt is the index of the last row, not the number of rows: ten lines
                         // give 9. Read() stops when _curRow reaches it, so the last line is never
                         // returned as data.
                         _rowCnt = _resList.Length - 1;
+
+                        _hasRows = RowCount > 0;
                     }
                 }
             }
@@ -299,8 +299,8 @@ namespace Melralia.DBMS.Provider
         /// </summary>
         public override bool IsClosed
         {
-            // This always reports closed, even while rows are still being read.
-            get { return true; }
+            // This reports closed once the result list is gone, as after Close().
+            get { return _resList == null; }
         }
 
         /// <summary>
@@ -480,9 +480,9 @@ namespace Melralia.DBMS.Provider
             try
             {
                 // Only a sign, a decimal point and an exponent are accepted; thousands separators
-                // and surrounding whitespace make the parse fail. The current culture still
-                // decides which character is the decimal point.
-                return Decimal.Parse(_curDataList[ordinal], NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent);
+                // and surrounding whitespace make the parse fail. The invariant culture decides
+                // which character is the decimal point.
+                return Decimal.Parse(_curDataList[ordinal], NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -499,7 +499,7 @@ namespace Melralia.DBMS.Provider
         {
             try
             {
-                return Convert.ToDouble(_curDataList[ordinal]);
+                return Convert.ToDouble(_curDataList[ordinal], CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -516,7 +516,7 @@ namespace Melralia.DBMS.Provider
         {
             try
             {
-                return Convert.ToSingle(_curDataList[ordinal]);
+                return Convert.ToSingle(_curDataList[ordinal], CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -941,13 +941,13 @@ namespace Melralia.DBMS.Provider
             switch (dtnType.Name)
             {
                 case DzINT:
-                    return GetInt64(ordinal);
+                    return IsDBNull(ordinal) ? (object)DBNull.Value : GetInt64(ordinal);
                 case DzTEXT:
                     return GetString(ordinal);
                 case DzBLOB:
                     return GetImgBytes(ordinal);
                 case DzREAL:
-                    return GetDecimal(ordinal);
+                    return IsDBNull(ordinal) ? (object)DBNull.Value : GetDecimal(ordinal);
                 default:
                     return GetString(ordinal);
             }
