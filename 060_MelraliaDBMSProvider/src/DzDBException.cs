@@ -35,7 +35,7 @@ namespace Melralia.DBMS.Provider
 
         /// <summary>
         /// Every construction appends the working directory, assembly location and process name to
-        /// a file on the C: drive. An I/O failure there propagates out of the constructor.
+        /// a file on the C: drive. An I/O or access failure there is ignored.
         /// </summary>
         public DzDBLockException( int code, string message )
         {
@@ -46,7 +46,16 @@ namespace Melralia.DBMS.Provider
             log = log + System.Environment.CurrentDirectory + "\r\n";
             log = log + Assembly.GetExecutingAssembly().Location + "\r\n";
             log = log + Process.GetCurrentProcess().ProcessName + "\r\n\r\n";
-            File.AppendAllText( @"c:\sdb_log.txt", log );
+            try
+            {
+                File.AppendAllText( @"c:\sdb_log.txt", log );
+            }
+            catch( IOException )
+            {
+            }
+            catch( UnauthorizedAccessException )
+            {
+            }
         }
     }
 
