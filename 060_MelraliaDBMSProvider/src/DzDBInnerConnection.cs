@@ -177,9 +177,10 @@ namespace Melralia.DBMS.Provider
 		/// </summary>
 		unsafe internal bool Connect(string remoteIP, int remotePort, int connTimeOut)
 		{
-			// An empty string gives a zero-length array, and taking &bRemoteIP[0] then throws
-			// IndexOutOfRangeException. The same applies to every string pinned in this class.
-			byte[] bRemoteIP = Encoding.UTF8.GetBytes(remoteIP);
+			// The IP is encoded with a terminating null, so its array is never empty. For the other
+			// strings pinned in this class, an empty string gives a zero-length array, and taking
+			// &[0] then throws IndexOutOfRangeException.
+			byte[] bRemoteIP = Encoding.UTF8.GetBytes(remoteIP + "\0");
 			fixed (byte* bIP = &(bRemoteIP[0]))
 			{
 				// The library returns -1 on failure. Any other value counts as connected.
@@ -197,7 +198,7 @@ namespace Melralia.DBMS.Provider
 		/// </summary>
 		unsafe internal bool Connect(string remoteIP, int remotePort)
 		{
-			byte[] bRemoteIP = Encoding.UTF8.GetBytes(remoteIP);
+			byte[] bRemoteIP = Encoding.UTF8.GetBytes(remoteIP + "\0");
 			fixed (byte* bIP = &(bRemoteIP[0]))
 			{
 				if (lib.Begin(((sbyte*)bIP), remotePort) == -1)
@@ -218,7 +219,7 @@ namespace Melralia.DBMS.Provider
 			if ((_ip == String.Empty) || (_port == 0))
 				return false;
 
-			byte[] bRemoteIP = Encoding.UTF8.GetBytes(_ip);
+			byte[] bRemoteIP = Encoding.UTF8.GetBytes(_ip + "\0");
 			fixed (byte* bIP = &(bRemoteIP[0]))
 			{
 				if (lib.Begin(((sbyte*)bIP), _port) == -1)
