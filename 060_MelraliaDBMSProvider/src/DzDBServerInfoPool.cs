@@ -66,7 +66,10 @@ namespace Melralia.DBMS.Provider
             // If Connect did not succeed, the connection is not inserted. The caller still
             // receives the unconnected object.
             if( inner.InnerConnected )
+            {
+                this._serverPools.Remove( key );
                 this._serverPools.Insert( 0, key, inner );
+            }
         }
 
         /// <summary>
@@ -83,7 +86,7 @@ namespace Melralia.DBMS.Provider
                 // fires if the count is still 50 afterwards.
                 if( _fixedCount == this._serverPools.Count )
                 {
-                    for( int i = _removeCount-1; i > (_fixedCount - _removeCount)-1; i-- )
+                    for( int i = _fixedCount-1; i > (_fixedCount - _removeCount)-1; i-- )
                     {
                         inner = this._serverPools[i] as DzDBInnerConnection;
                         if( inner != null )
