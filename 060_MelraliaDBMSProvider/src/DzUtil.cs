@@ -17,9 +17,8 @@ namespace Melralia.DBMS.Provider
 
             while (loop < text.Length)
             {
-                // When the first character is '-', every character is accepted, so "-x" returns
-                // true.
-                if (text[0] == '-')
+                // A leading '-' is accepted; every other character must be a digit.
+                if (loop == 0 && text[loop] == '-')
                 { }
                 else if (text[loop] < 48 || text[loop] > 57)
                 {
