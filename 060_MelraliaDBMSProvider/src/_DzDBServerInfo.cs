@@ -104,11 +104,12 @@ namespace Melralia.DBMS.Provider
                     }
 
                     // The tree lines above are already appended before the error check. A retry
-                    // after code 100 appends onto the same builder.
+                    // after code 100 first discards them from the builder.
                     if (errCode != 0 || errStr != string.Empty)
                     {
                         if (errCode == 100)
                         {
+                            result.Length = 0;
                             ClearServerInfo(ip, port);
                             System.Threading.Thread.Sleep(200);
                             continue;
@@ -552,6 +553,8 @@ namespace Melralia.DBMS.Provider
                     {
                         if (errCode == 100)
                         {
+                            dt.Rows.Clear();
+                            dt.Columns.Clear();
                             ClearServerInfo(ip, port);
                             System.Threading.Thread.Sleep(200);
                             continue;
