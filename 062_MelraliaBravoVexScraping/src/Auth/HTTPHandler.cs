@@ -446,7 +446,7 @@ namespace Melralia.BravoVex.Scraping.Auth
                     iStatus = (int)httpWebResponse.StatusCode;
                 }
 
-                if (iStatus != 200)
+                if (iStatus != 200 && (bRedirection || iStatus < 300 || iStatus >= 400))
                 {
                     Logger.Instance.WriteLine(HTTP_EXCEPTION_MSG1 + " 결과: " + iStatus.ToString());
                     throw new INetException(HTTP_EXCEPTION_MSG1 + " 결과: " + iStatus.ToString());
