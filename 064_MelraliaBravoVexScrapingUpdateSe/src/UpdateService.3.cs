@@ -24,7 +24,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
         private AppDomain _AppDomain = null;
 
         /// <summary>
-        /// Stays true once set; it is never reset in this class.
+        /// Set when the domain is unloaded and cleared each time LoadUpdate creates a new domain.
         /// </summary>
         private bool _IsUnload = false;                 //업데이트 클래스 사용해제 여부
         private object[] _InputData = null;         //다운로드 요청 입력값
@@ -95,7 +95,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             _InputData = new string[4];
             _InputData[0] = inputData[0];
             _InputData[1] = inputData[1];
-            _InputData[2] = inputData[2];
+            _InputData[2] = inputData.Length > 2 ? inputData[2] : null;
             _InputData[3] = _BaseDirectory;
 
 
@@ -167,7 +167,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                 _InputData = new string[4];
                 _InputData[0] = inputData[0];
                 _InputData[1] = inputData[1];
-                _InputData[2] = inputData[2];
+                _InputData[2] = inputData.Length > 2 ? inputData[2] : null;
                 _InputData[3] = _BaseDirectory;
 
 
@@ -236,8 +236,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             {
                 result = iUpdater.InitializeUpdate();
 
-                // Unloading happens only when no earlier call on this object has already set
-                // _IsUnload.
+                // Unloading happens when the domain created by LoadUpdate above is still loaded.
                 if (!_IsUnload)
                 {
                     LogWrite("인스턴스 해제");
@@ -389,7 +388,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                             bool result = iUpdater.CheckUpdate(updateList, inputData);
 
                             LogWrite("업데이트 결과 :: " + (result ? "성공" : "실패"));
-                            OnUpdateCompleted(true, "");
+                            OnUpdateCompleted(result, result ? "" : "업데이트 결과 :: 실패");
                         }
                     }
                 }
@@ -747,6 +746,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             // 도메인을 별도로 생성한다.
             //─────────────────────────
             _AppDomain = AppDomain.CreateDomain("Domain");
+            _IsUnload = false;
 
 
             //─────────────────────────

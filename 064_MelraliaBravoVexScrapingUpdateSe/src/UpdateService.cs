@@ -82,8 +82,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
 
             result = iUpdater.GetUpdateFileList(_InputData);
 
-            // Unload runs once per call; _IsUnload stays true afterwards, so a later call on the
-            // same object skips this step.
+            // Unload runs once per call; LoadUpdate clears _IsUnload for each new domain.
             if (!_IsUnload)
             {
                 LogWrite("인스턴스 해제");
@@ -280,9 +279,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             bool result = iUpdater.CheckUpdate(updateList, inputData);
 
             LogWrite("업데이트 결과 :: " + (result ? "성공" : "실패"));
-            // Completion is reported as success even when CheckUpdate returns false; the result
-            // only reaches the log.
-            OnUpdateCompleted(true, "");
+            OnUpdateCompleted(result, result ? "" : "업데이트 결과 :: 실패");
         }
 
         /// <summary>
