@@ -77,7 +77,7 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             _InputData = new string[4];
             _InputData[0] = inputData[0];
             _InputData[1] = inputData[1];
-            _InputData[2] = inputData[2];
+            _InputData[2] = inputData.Length > 2 ? inputData[2] : null;
             _InputData[3] = _BaseDirectory;
 
             result = iUpdater.GetUpdateFileList(_InputData);
