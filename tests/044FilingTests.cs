@@ -329,5 +329,49 @@ namespace Tests
             Assert.Equal(text, Decrypt(File.ReadAllText(Path.Combine(EosFolder, "C9876543.210")), Key()));
             Assert.Contains(Rows("044_integration_made"), m => ((string)m["str_close"]).Contains("§B20001두리물산"));
         }
+
+        [Fact]
+        public void ReceiveMergesTwoRegisteredFilesOfOneSelectedCompany()
+        {
+            // Both files are registered under the start parameter's company (CCODE 1), the only one selected.
+            Send(Args("SEND", 3, "SWER0103", new { str_companyList = new[] {
+                new { cno = "1001", ccode = "1", key_closes = "K1", report_data = "", nm_krcom = "한빛상사" },
+                new { cno = "1001", ccode = "2", key_closes = "K2", report_data = "", nm_krcom = "두리물산" } } }));
+            ServerStandIn.Server.Save("044_integration_files", new JArray());
+            ServerStandIn.Server.Save("044_integration_info", JArray.Parse(@"[
+                {fg_data:'3',cd_form:'20',fg_oldnew:'1'},
+                {fg_data:'1',cd_form:'20',cumlen11:'6',len11:'10',cumlen12:'16',len12:'10',cumlen1:'26',len1:'5',cumlen2:'31',len2:'5',cumlen3:'36',len3:'10',cumlen4:'46',len4:'10',cumlen5:'56',len5:'10',
+                 cumlen15:'0',len15:'0',cumlen16:'0',len16:'0',cumlen17:'0',len17:'0',cumlen18:'0',len18:'0',cumlen19:'0',len19:'0',cumlen20:'0',len20:'0'},
+                {fg_data:'2',CD_FORM:'20',FG_RPT:'B',NUM_NO:'4',ST:'3',ED:'3',DC_TYPE:'9'},
+                {fg_data:'0',cno:'1001',cd_taxoffcom:'101',ty_intro:'2',no_master:'',NM_USERID:'',no_biz:'9876543210',nm_trade:'TAX OFFICE',nm_chargedept:'ACC',nm_charger:'KIM',tel_charger:'021234'}]"));
+            string[] args = Args("RECEIVE", 0, "SWER0103", new { ty_gubun = "1", ty_tonghab = "1", ty_date = "3", dt_supply = "20260310", no_rporter_biz = "9876543210", nm_rporter_common_id = "1", EosCodeList = new[] { 1 } });
+            using (Dialogs dialogs = new Dialogs { Folder = folder })
+            using (FormReceive form = new FormReceive(Arguments.Parse(args)))
+            {
+                form.Show();
+                foreach (string file in new[] { "C1234567.890", "C1078154.321" })
+                {
+                    dialogs.File = file;
+                    form.Controls.OfType<Button>().Single(b => b.Text == "파일 선택").PerformClick();
+                }
+                form.Controls.OfType<Button>().Single(b => b.Text == "통합 파일 제작").PerformClick();
+                Assert.Contains("파일제작이 완료", dialogs.Messages.Last());
+            }
+            string text = Cp949.GetString(File.ReadAllBytes(Path.Combine(folder, "C9876543.210")));
+            Assert.Contains("\r\nB20001한빛상사", text);
+            Assert.Contains("\r\nB20001두리물산", text);
+
+            // A registered file of a company that is not selected (code 2) is passed over.
+            JArray held = ServerStandIn.Server.Load("044_integration_files");
+            held[1]["code"] = "2";
+            ServerStandIn.Server.Save("044_integration_files", held);
+            using (Dialogs dialogs = new Dialogs { Folder = folder })
+            using (FormReceive form = new FormReceive(Arguments.Parse(args)))
+            {
+                form.Show();
+                form.Controls.OfType<Button>().Single(b => b.Text == "통합 파일 제작").PerformClick();
+                Assert.Contains("파일제작이 완료", dialogs.Messages.Last());
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Examples;
+using Melralia.PrintHelper.Common.Data;
 using Melralia.PrintHelper.Common.Utility;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -37,6 +38,41 @@ namespace Tests
             Assert.Equal(new[] { "B.drf : b1" }, File.ReadAllLines(list));
             File.Delete(list);
             File.Delete(drf);
+        }
+
+        [Fact]
+        public void UserFormVersionIsNotRecordedWhenTheReplyBringsNoFile()
+        {
+            // The print API answers with its message only, without the Content-Length line and the file.
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            string old = GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL;
+            string kor = Path.Combine("C:", "Zalvinor", "Quamevel", "QuamevelPrint", "print", "kor");
+            Directory.CreateDirectory(Path.Combine(kor, "hashcode"));
+            Directory.CreateDirectory(Path.Combine(kor, "user"));
+            string list = Path.Combine(kor, "hashcode", "UserDRFList.txt");
+            File.Delete(list);
+            using (var http = new System.Net.HttpListener())
+            {
+                http.Prefixes.Add(url);
+                http.Start();
+                http.BeginGetContext(r =>
+                {
+                    System.Net.HttpListenerContext c = http.EndGetContext(r);
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes("{\"serverMsg\":\"no file\"}\r\n");
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                    c.Response.Close();
+                }, null);
+                try
+                {
+                    GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL = url;
+                    WebRequestUtility.downloadUserReport("SACL0122.drf", "u046.drf", "loc", "20250101", "tk", "hk");
+                }
+                finally { GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL = old; }
+            }
+            Assert.DoesNotContain("u046.drf : 20250101", File.ReadAllLines(list));
         }
     }
 }

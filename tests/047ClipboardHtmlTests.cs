@@ -26,6 +26,24 @@ namespace Tests
         }
 
         [Fact]
+        public void StyleBlockWrittenWithSpacesIsRead()
+        {
+            string html = Sample.Replace("p.1{text-align:center;font-family:\"Batang\";font-size:12pt;line-height:130%;}",
+                "p.1 { font-size: 12pt; text-align: center; line-height: 130%; }");
+            HtmlCell title = Assert.Single(Examples.Example047.Parse(html)).RowList[0].CellList[0];
+            Assert.Equal(HtmlStyle.DataAlignment.Horizontal.Center, title.Style.Alignment.AlignH);
+        }
+
+        [Fact]
+        public void RowSpanPastTheLastRowIsLaidOut()
+        {
+            HtmlTable table = Assert.Single(Examples.Example047.Parse(
+                "<table><tr><td rowspan=\"2\" style=\"width:50pt;height:20pt;\"><p><span>A</span></p></td><td style=\"width:60pt;height:20pt;\"><p><span>B</span></p></td></tr></table>"));
+            Assert.Equal(110f, table.Width);
+            Assert.Equal(50f, table.RowList[0].CellList[1].X);
+        }
+
+        [Fact]
         public void HtmlOutsideTablesGivesNoTables()
         {
             Assert.Empty(Examples.Example047.Parse("<p>no <b>table</b> here</p>"));

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Melralia.ReportDesigner.Components;
+using Melralia.ReportDesigner.Components.Bands;
 using Melralia.ReportDesigner.Components.Controls;
 using Melralia.ReportDesigner.Components.Controls.CrossTab;
 using Melralia.ReportDesigner.Components.Controls.FixedTable;
@@ -49,6 +50,39 @@ namespace Tests
                 Assert.Equal(Color.MistyRose.ToArgb(), bmp.GetPixel(700, 70).ToArgb());
                 Assert.Equal(Color.PaleTurquoise.ToArgb(), bmp.GetPixel(700, 110).ToArgb());
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void DesignerUndoesMoreThanAHundredMoves()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            {
+                uxReport ux = (uxReport)form.Controls[0];
+                ux.AfterLoad();
+                ControlLabel amount = template.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>().Single(l => l.Name == "FieldAmount");
+                amount.Selected = true;
+                template.SelectedObjectList.Add(amount);
+                try
+                {
+                    // The 101st move puts the first hundred in a history file, which the 101st undo reads back.
+                    for (int i = 0; i < 101; i++)
+                    {
+                        ux.MoveControl(-1, 0, false);
+                    }
+                    for (int i = 0; i < 101; i++)
+                    {
+                        ux.Undo();
+                    }
+                }
+                finally
+                {
+                    ux.UndoManager.DeleteHistoryFolder();
+                }
+
+                amount = template.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>().Single(l => l.Name == "FieldAmount");
+                Assert.Equal(400f, amount.Rectangle.X);
             }
         }
 
@@ -112,6 +146,35 @@ namespace Tests
         }
 
         [Fact]
+        public void ForegroundBandsBindScriptSetsTheTextOfEachPage()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            Melralia.ReportDesigner.Components.Bands.BandForeGround foreground = (Melralia.ReportDesigner.Components.Bands.BandForeGround)template.ReportList[0].Layers[2].Bands[0];
+            ControlLabel stamp = new ControlLabel(new DzRectangle(600, 0, 120, 24));
+            stamp.Id = Guid.NewGuid().ToString();
+            stamp.Text = "stamp";
+            foreground.ControlList.Add(stamp);
+            foreground.StartBindScript = "This.ControlList.ToArray()[0].Text = 'P' + DataSource.PageNumber;";
+            Common.SetParent(template);
+            string drf = Examples.Example048.SaveDrf(template, Path.Combine(_dir, "t.drf"));
+            string path = Path.Combine(_dir, "t.html");
+            using (Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Examples.Example048.View(drf, Examples.Example048.MakeData(45)[0].Tables["Items"]))
+            {
+                try
+                {
+                    Examples.Example048.ExportHtml(viewer, path);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // written, but no program here opens .html files
+                }
+            }
+
+            var stamps = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(path), ">\\s*(P\\d+|stamp)\\s*<").Cast<System.Text.RegularExpressions.Match>();
+            Assert.Equal(new[] { "P1", "P2" }, stamps.Select(m => m.Groups[1].Value));
+        }
+
+        [Fact]
         public void CrossTabSumsTheValuesPerRowAndColumn()
         {
             ControlCrossTabTable crossTab = Examples.Example048.MakeCrossTab(Examples.Example048.SalesTable());
@@ -120,6 +183,59 @@ namespace Tests
             Assert.Equal(new object[] { "서울", 21m, 41m, 62m }, pivot.Select("Region = '서울'")[0].ItemArray);
             Assert.Equal(new object[] { "부산", 61m, 81m, 142m }, pivot.Select("Region = '부산'")[0].ItemArray);
             Assert.Equal(204m, pivot.Rows[pivot.Rows.Count - 1][3]);
+        }
+
+        [Fact]
+        public void CrossTabAverageLeavesEmptyCellsOut()
+        {
+            DataTable sales = Examples.Example048.SalesTable();
+            sales.Rows.Add("서울", "Q1", DBNull.Value);
+            ControlCrossTabTable crossTab = new ControlCrossTabTable(new DzRectangle(0, 0, 400, 120),
+                new List<CrossTabField> { new CrossTabField("Region", ECrossTabFunctions.None) }, new List<CrossTabField> { new CrossTabField("Quarter", ECrossTabFunctions.None) },
+                new List<CrossTabField> { new CrossTabField("Amount", ECrossTabFunctions.Avg) }, new CrossTabOption());
+
+            crossTab.MakePivotTable(sales);
+
+            Assert.Equal(new object[] { "서울", 10.5m, 20.5m }, crossTab.cr.DataDestination.Select("Region = '서울'")[0].ItemArray);
+        }
+
+        [Fact]
+        public void CrossTabSubtotalsCountEachGroupOnce()
+        {
+            DataTable sales = new DataTable();
+            foreach (string column in new[] { "A", "B", "C", "D" })
+            {
+                sales.Columns.Add(column, typeof(string));
+            }
+            sales.Columns.Add("Amount", typeof(decimal));
+            decimal n = 1;
+            foreach (string a in new[] { "a1", "a2" })
+                foreach (string b in new[] { "b1", "b2" })
+                    foreach (string c in new[] { "c1", "c2" })
+                    {
+                        sales.Rows.Add(a, b, c, "d", n);
+                        n *= 2;
+                    }
+            Func<string[], ECrossTabFunctions[], string[], ECrossTabFunctions[], DataTable> pivot = (rows, rowFunctions, cols, colFunctions) =>
+            {
+                ControlCrossTabTable crossTab = new ControlCrossTabTable(new DzRectangle(0, 0, 800, 400),
+                    rows.Select((f, i) => new CrossTabField(f, rowFunctions[i])).ToList(), cols.Select((f, i) => new CrossTabField(f, colFunctions[i])).ToList(),
+                    new List<CrossTabField> { new CrossTabField("Amount", ECrossTabFunctions.Sum) }, new CrossTabOption());
+                crossTab.MakePivotTable(sales);
+                return crossTab.cr.DataDestination;
+            };
+            ECrossTabFunctions sum = ECrossTabFunctions.Sum, none = ECrossTabFunctions.None;
+
+            // Three levels across: c1, c2, b-subtotal, ..., a-subtotal, ..., grand total.
+            Assert.Equal(new object[] { "d", 1m, 2m, 3m, 4m, 8m, 12m, 15m, 16m, 32m, 48m, 64m, 128m, 192m, 240m, 255m },
+                pivot(new[] { "D" }, new[] { none }, new[] { "A", "B", "C" }, new[] { sum, sum, sum }).Rows[0].ItemArray);
+            // Three levels down: the a2 subtotal and the grand total.
+            DataTable down = pivot(new[] { "A", "B", "C" }, new[] { sum, sum, sum }, new[] { "D" }, new[] { none });
+            Assert.Equal(240m, down.Rows[13][3]);
+            Assert.Equal(255m, down.Rows[14][3]);
+            // Subtotals placed before their group, with the grand total last and two row headers.
+            Assert.Equal(new object[] { "c1", "d", 5m, 1m, 4m, 80m, 16m, 64m, 85m },
+                pivot(new[] { "C", "D" }, new[] { none, none }, new[] { "A", "B" }, new[] { sum, ECrossTabFunctions.PreviousSum }).Rows[0].ItemArray);
         }
 
         [Theory]
@@ -154,6 +270,86 @@ namespace Tests
             Assert.True(title.Font.Bold);
             TableLabel indexed = table.Labels.Single(l => l.Text == "150");
             Assert.Equal(280f, indexed.Rectangle.X);
+        }
+
+        [Fact]
+        public void PdfRowsAfterARotatedLabelStayUpright()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            template.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>().Single(l => l.Name == "Title").StartBindScript = "This.RotatedAngle = 10;";
+            string drf = Examples.Example048.SaveDrf(template, Path.Combine(_dir, "r.drf"));
+            string pdf = Path.Combine(_dir, "r.pdf");
+            using (Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Examples.Example048.View(drf, Examples.Example048.MakeData(45)[0].Tables["Items"]))
+            {
+                viewer.ExportPDF(pdf, 1, viewer.GetTotalPage());
+            }
+
+            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            string text;
+            using (var p = System.Diagnostics.Process.Start(info))
+            {
+                text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
+            // Every code is one upright word, all in one column: the title's rotation is undone after it.
+            var codes = System.Text.RegularExpressions.Regex.Matches(text, "xMin=\"([0-9]+\\.[0-9])[^>]*>(C0\\d\\d)<").Cast<System.Text.RegularExpressions.Match>().ToList();
+            Assert.Equal(Enumerable.Range(1, 45).Select(i => "C" + i.ToString("000")), codes.Select(m => m.Groups[2].Value));
+            Assert.Single(codes.Select(m => m.Groups[1].Value).Distinct());
+        }
+
+        /// <summary>
+        /// The report scripts' helpers: an amount with cents in words, a round-up past a zero digit,
+        /// a span ending at 24:00, and a break outside the work span.
+        /// </summary>
+        [Fact]
+        public void ScriptHelpersTakeCentsHour24AndBreaksOutsideTheWorkSpan()
+        {
+            CheckUtil util = new CheckUtil();
+            Assert.Equal("구십일만", util.ConvertMoneyNumToHangle(910000.50m));
+            Assert.Equal(3.13m, util.HfxFloorCeilToDecimal(3.1203m, 2, CheckUtilEnum.Rfg.rfgRoundUp));
+            Assert.Equal("2:00", util.GetTimeSpan("2200", "2400", ":"));
+            Assert.Equal("3.5", util.GetWorkTime("18002130", "12001300", ""));
+        }
+
+        /// <summary>
+        /// Excel export with a sheet a group, over two pages: group B runs on from page 1 to page 2.
+        /// </summary>
+        [Fact]
+        public void ExcelSheetPerGroupPutsEachGroupOnItsOwnSheet()
+        {
+            BandData band = Examples.Example048.MakeTemplate().GetChildComponent<BandData>(true).Cast<BandData>().Single();
+            string path = Path.Combine(_dir, "groups.xls");
+            ExcelCreator excel = new ExcelCreator("groups");
+            excel.IsSheetChangeFromGroup = true;
+            excel.setFileName(false, false, path);
+
+            excel.ExcelExport(GroupRows(band, "A", "A", "B"));
+            excel.ExcelExport(GroupRows(band, "B", "C"));
+            excel.WriteXLS(false);
+
+            using (FileStream fs = File.OpenRead(path))
+            {
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
+                List<string> sheets = Enumerable.Range(0, book.NumberOfSheets)
+                    .Select(i => string.Join("|", book.GetSheetAt(i).Cast<NPOI.SS.UserModel.IRow>().SelectMany(r => r.Cells).Select(c => c.ToString()).Where(c => c != ""))).ToList();
+                Assert.Equal(new[] { "A|A", "B|B", "C" }, sheets);
+            }
+        }
+
+        private static List<ComponentsObject> GroupRows(BandData band, params string[] groups)
+        {
+            return groups.Select((g, i) => (ComponentsObject)new ControlLabel(new DzRectangle(0, i * 24, 200, 24)) { Parent = band, Text = g, CurrentMajorGroup = g }).ToList();
+        }
+
+        [Fact]
+        public void DisposingAClonedTemplateLeavesTheOriginalsData()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            template.DataSetList = Examples.Example048.MakeData(3);
+
+            template.Clone().Dispose();
+
+            Assert.Equal(3, template.DataSetList[0].Tables["Items"].Rows.Count);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Ionic.Zip;
 using Melralia.ReportDesigner.FileManager;
@@ -76,11 +77,64 @@ namespace Tests
         }
 
         [Fact]
+        public void EncryptedContainerIsUnzipped()
+        {
+            string dir = NewFolder();
+            var control = new FileControl();
+            string saved = control.SaveFile(Path.Combine(dir, "r.drf"), Examples.Example051.Entries(), FileMode.Create, "r");
+            control.FileUnzip(Path.Combine(dir, saved), Path.Combine(dir, "out"));
+            Assert.Equal("<Rows><Row Region=\"North\" Q1=\"120\"/></Rows>", File.ReadAllText(Path.Combine(dir, "out", "Data", "sales.xml")));
+        }
+
+        [Fact]
         public void DownloadDialogFetchesAndUnzipsFromTheServer()
         {
             string dir = NewFolder();
             Assert.Equal(0, Examples.Example051.Download(dir));
             Assert.True(File.Exists(Path.Combine(dir, "client", "Data", "sales.xml")));
+        }
+
+        [Fact]
+        public void DownloadDialogEndsWithCancelWhenADownloadOrItsUnzipFails()
+        {
+            string dir = NewFolder();
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (var server = new ServerStandIn.Server(port, Path.Combine(dir, "server")))
+            {
+                server.Start();
+                string store = Path.Combine(ServerStandIn.Server.DataFolder, "downloads");
+                Directory.CreateDirectory(store);
+                // a damaged archive: its stored entry's bytes changed after writing
+                using (var zip = new ZipFile { CompressionLevel = Ionic.Zlib.CompressionLevel.None })
+                {
+                    zip.AddEntry("a.txt", "damaged entry text");
+                    zip.Save(Path.Combine(store, "damaged.zip"));
+                }
+                byte[] bytes = File.ReadAllBytes(Path.Combine(store, "damaged.zip"));
+                bytes[Encoding.ASCII.GetString(bytes).IndexOf("damaged entry")] ^= 0x20;
+                File.WriteAllBytes(Path.Combine(store, "damaged.zip"), bytes);
+
+                foreach (string name in new[] { "missing.zip", "damaged.zip" })
+                {
+                    using (var dialog = new dlgDownLoader { DownLoadDirectory = Path.Combine(dir, name + ".d") })
+                    using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        // answers the dialog's error boxes (captioned with the resource text ERRORMSG_ERROR)
+                        closer.Tick += (s, e) =>
+                        {
+                            foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                                .Where(f => f.Modal && f != dialog && f.Text == "ERRORMSG_ERROR").ToList())
+                                box.DialogResult = System.Windows.Forms.DialogResult.OK;
+                        };
+                        closer.Start();
+                        dialog.DownLoadFiles.Add(server.BaseUrl + "update/drdesigner/" + name);
+                        Assert.Equal(System.Windows.Forms.DialogResult.Cancel, dialog.ShowDialog());
+                    }
+                }
+            }
         }
     }
 }

@@ -45,6 +45,19 @@ namespace Tests
         }
 
         [Fact]
+        public void FontSizeDialogGivesTheSizeItWasSet()
+        {
+            using (var dialog = new Melralia.ReportViewer.Viewer.Dialog.FontSizeChangeDialog())
+            {
+                dialog.Show();
+                dialog.FontSize = 2;
+                ((System.Windows.Forms.Button)dialog.Controls.Find("button_ok", true)[0]).PerformClick();
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(2, dialog.FontSize);
+            }
+        }
+
+        [Fact]
         public void PdfExportWritesEveryPageWithItsText()
         {
             string pdf = Path.Combine(_dir, "r.pdf");
@@ -105,6 +118,20 @@ namespace Tests
             answer.Dispose();
             Cells(cell, out string cells);
             Assert.Contains("C045", cells);
+        }
+
+        /// <summary>An HCell export that the host declines leaves the user's earlier Excel export in place.</summary>
+        [Fact]
+        public void DeclinedHCellExportKeepsTheEarlierExcelExport()
+        {
+            string xlsx = Path.Combine(_dir, "r.xlsx");
+            using (ViewerForm2 viewer = Open(45))
+            {
+                viewer.ExportXls(ViewerForm2.XlsExportType.FRAG, 1, viewer.GetTotalPage(), false, xlsx);
+                viewer.StartPrintDRF += (s, e) => e.Cancel = e.PrintState == ViewerForm2.PrintState.cell;
+                viewer.ExportHCell(ViewerForm2.XlsExportType.FRAG);
+            }
+            Assert.True(File.Exists(xlsx));
         }
 
         [Fact]

@@ -36,6 +36,39 @@ namespace Tests
             Assert.False(BusinessUtils.CheckAcctDate("20260401", "20260301", "20260101", "20261231"));
         }
 
+        /// <summary>Finishing the edit of a field, as the composite hears it from its editor.</summary>
+        private static void FinishEdit(Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaCompositeControl composite, Control field)
+        {
+            typeof(Melralia.Fuzzy.Windows.UI.CompositeUI.SydaZaCompositeControl)
+                .GetMethod("OnDzFinishEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(composite, new object[] { field, new Melralia.Framework.Windows.Interfaces.DzEditEventArgs() });
+        }
+
+        [Fact]
+        public void FinishingADateEditKeepsAValidDay()
+        {
+            L_DateFromTo range = new L_DateFromTo { YMD_From = "20260101", YMD_To = "20261231" };
+            range.YMD_InputFrom = "20260130";
+            FinishEdit(range, range.ControlFrMon);
+            Assert.Equal("20260130", range.YMD_InputFrom);
+
+            L_Date date = new L_Date { YMD_From = "20260101", YMD_To = "20261231" };
+            date.YMD_Input = "20260130";
+            FinishEdit(date, date.ControlMon);
+            Assert.Equal("20260130", date.YMD_Input);
+
+            // With the date control off and no bounds, the date stays as entered.
+            using (Form form = new Form())
+            {
+                L_Date free = new L_Date { IsUnderControledDate = false };
+                form.Controls.Add(free);
+                free.YMD_Input = "20260315";
+                FinishEdit(free, free.ControlDay);
+                FinishEdit(free, free.ControlMon);
+                Assert.Equal("20260315", free.YMD_Input);
+            }
+        }
+
         [Fact]
         public void PlainDateBoxesAreBoundIntoARange()
         {
@@ -82,6 +115,43 @@ namespace Tests
             read.Add("B");
             Assert.False(read.GetCheck("A"));
             Assert.True(read.GetCheck("B"));
+        }
+
+        /// <summary>An option's sub-choice picked in the dialog is saved with the option and read back.</summary>
+        [Fact]
+        public void SubChoicesConfirmedInTheDialogAreReadBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "opt053-" + System.Guid.NewGuid().ToString("N") + ".config");
+            Options options = new Options(Options.TitleText.Aggregation, SydaZaFormConfiguration.Read(file));
+            options.Add("C", OptionItem.CreateSubRadio("C", true, new[] { "x", "y" }, 0));
+            Timer ok = new Timer { Interval = 500 };
+            ok.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form is OptionDialog)
+                    {
+                        ok.Stop();
+                        Find<Melralia.Fuzzy.Windows.UI.UIElements.SydaZaRadioButton>(form, "y").Checked = true;
+                        form.DialogResult = DialogResult.OK;
+                    }
+            };
+            ok.Start();
+            Assert.Equal(DialogResult.OK, options.ShowOptionDialog());
+
+            Options read = new Options(Options.TitleText.Aggregation, SydaZaFormConfiguration.Read(file));
+            read.Add("C", OptionItem.CreateSubRadio("C", false, new[] { "x", "y" }, 0));
+            Assert.True(read.GetCheck("C"));
+            Assert.Equal(1, read.GetSubRadio("C"));
+        }
+
+        private static T Find<T>(Control parent, string text) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                T found = c is T t && t.Text == text ? t : Find<T>(c, text);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         [Fact]

@@ -79,6 +79,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ReaderGivesNullNumbersAsDbNullAndDotDecimalsUnderACommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (DzDBConnection conn = Sdb.Open(Sdb.NewDb()))
+            {
+                Sdb.Exec(conn, "CREATE TABLE T (ID INTEGER, AMT REAL)");
+                Sdb.Exec(conn, "INSERT INTO T VALUES (1, 2.5), (NULL, NULL)");
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    using (DzDBDataReader reader = new DzDBCommand("SELECT ID, AMT FROM T ORDER BY ID DESC", conn).ExecuteReader())
+                    {
+                        Assert.False(reader.IsClosed);
+                        Assert.True(reader.HasRows);
+                        Assert.True(reader.Read());
+                        Assert.Equal(2.5m, reader.GetValue(1));
+                        Assert.True(reader.Read());
+                        Assert.Equal(DBNull.Value, reader.GetValue(0));
+                        Assert.Equal(DBNull.Value, reader[1]);
+                    }
+                }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                using (DzDBDataReader reader = new DzDBCommand("SELECT ID FROM T WHERE ID = 9", conn).ExecuteReader())
+                    Assert.False(reader.HasRows);
+            }
+        }
+
+        [Fact]
         public void RollbackDropsAndCommitKeepsRows()
         {
             using (DzDBConnection conn = Sdb.Open(Sdb.NewDb()))

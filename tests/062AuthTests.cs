@@ -27,6 +27,28 @@ namespace Tests
         }
 
         [Fact]
+        public void RedirectIsReadAsItIsWhenRedirectionIsOff()
+        {
+            string url = "http://127.0.0.1:" + Example059.FreePort() + "/";
+            using (System.Net.HttpListener listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add(url);
+                listener.Start();
+                System.Threading.Tasks.Task answer = listener.GetContextAsync().ContinueWith(t =>
+                {
+                    t.Result.Response.StatusCode = 302;
+                    t.Result.Response.RedirectLocation = url + "next";
+                    t.Result.Response.Close();
+                });
+                HTTPHandler http = new HTTPHandler { Redirection = false };
+                http.Send(url + "login");
+                Assert.Equal(302, http.Status);
+                Assert.Equal(url + "next", http.GetResponseHeader("Location"));
+                answer.Wait();
+            }
+        }
+
+        [Fact]
         public void EncryptedNodeValueReadsBack()
         {
             string path = Path.Combine(ServerStandIn.Server.DataFolder, "Auth.xml");
