@@ -74,14 +74,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
 
                         // An exception from sending the updates is passed on to the message box
                         // below, as are errors raised while converting or building the batch.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -138,14 +131,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
                         }
 
                         // A failure while writing back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -199,14 +185,7 @@ WHERE SQ_GB = {0};";
                         }
 
                         // An error from the write-back is passed on to the message box.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -255,14 +234,7 @@ WHERE SQ_GB = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -315,14 +287,7 @@ WHERE KEY_RECEPT = {0};";
                         }
 
                         // A failed write-back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -371,14 +336,7 @@ WHERE KEY_RECEPT = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -431,14 +389,7 @@ WHERE KEY_DETAIL = {0};";
                         }
 
                         // An exception from the write-back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -487,14 +438,7 @@ WHERE KEY_DETAIL = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -546,14 +490,7 @@ WHERE KEY_BUACCT = {0};";
                         }
 
                         // A failure in the write-back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -602,14 +539,7 @@ WHERE KEY_BUACCT = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -659,14 +589,7 @@ WHERE KEY_DEAL = {0};";
                         }
 
                         // An error from the write-back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -715,14 +638,7 @@ WHERE KEY_DEAL = {0};";
                             updCol.Add(subCmdTxt, dataRow.ItemArray, DzQueryCollection.DzCommandType.Text);
                         }
 
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)
@@ -777,14 +693,7 @@ WHERE DA_START = {0} AND DA_END = {1};";
                         }
 
                         // A failed write-back is passed on to the message box below.
-                        try
-                        {
-                            DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
-                        }
-                        catch (Exception)
-                        {
-                            throw;
-                        }
+                        DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, updCol);
                     }
                 }
                 catch (Exception ex)

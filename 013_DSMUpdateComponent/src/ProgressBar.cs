@@ -312,7 +312,7 @@ namespace DSMUpdate.Component
                 rectProgressBar.Width = (int)((rectProgressBar.Width - (rectProgressBar.X * 2) - 1) * percent);
                 rectProgressBar.Height = (rectProgressBar.Height - (rectProgressBar.Y * 2) - 1);
     
-                // LinearGradientBrush throws for a zero-width rectangle, so very small fills are
+                // LinearGradientBrush throws for a zero-width or zero-height rectangle, so such fills are
                 // skipped.
                 if (rectProgressBar.Width > 0 && rectProgressBar.Height > 0)
                 {

@@ -1274,8 +1274,7 @@ namespace Melralia.Digital.SystemRepository
 
                 File.Copy(strFilePath, m_strFilePath, true);
                 m_bModified = true;
-                this.m_LastWriteTime = null;
-                this.Refresh();
+                this.무효();
             }
             catch (Exception exception)
             {

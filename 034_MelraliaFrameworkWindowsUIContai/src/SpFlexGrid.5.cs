@@ -286,7 +286,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 							string targetFile = string.Format("{0}\\{1}", selectedPath, fileNmae);
 							if (serverPath.ToUpper() != selectedPath.TrimEnd('\\').ToUpper() && System.IO.File.Exists(targetFile))
 								System.IO.File.Delete(targetFile);
-							System.IO.File.Move(string.Format("{0}\\{1}", serverPath, fileNmae), string.Format("{0}\\{1}", selectedPath, fileNmae));
+							System.IO.File.Move(string.Format("{0}\\{1}", serverPath, fileNmae), targetFile);
 
 							sp.Close();
 

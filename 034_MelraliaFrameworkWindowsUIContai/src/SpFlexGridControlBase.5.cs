@@ -932,7 +932,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                                         {
                                             if (maskType != SpMaskTypeEnum.MiddleDate)
                                                 isFinish = base.FinishEditing(false);
-                                            if (maskType == SpMaskTypeEnum.MiddleDate)
+                                            else
                                             {
                                                 try
                                                 {

@@ -23,13 +23,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 }
                 if (value == null || value is DBNull)
                     return null;
-                value = ChangeType(value, underlyingType);
-
-                // A DBNull left after conversion is returned as null for nullable targets.
-                if (value is DBNull)
-                    return null;
-                else
-                    return value;
+                return ChangeType(value, underlyingType);
             }
             else
                 return Convert.ChangeType(value, type);
@@ -48,11 +42,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                 }
                 if (value == null || value is DBNull)
                     return null;
-                value = ChangeType(value, underlyingType, provider);
-                if (value is DBNull)
-                    return null;
-                else
-                    return value;
+                return ChangeType(value, underlyingType, provider);
             }
             else
                 return Convert.ChangeType(value, type, provider);

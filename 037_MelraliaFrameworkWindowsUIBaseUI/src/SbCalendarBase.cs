@@ -94,9 +94,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			if (year != 0 && month != 0 && day != 0)
 			{
 				DateTime selectDate = new DateTime(year, month, day);
-				m_SelectDate = selectDate;
-				if (IsHandleCreated)
-					calendar.SelectDate(m_SelectDate);
+				SetDate(selectDate);
 			}
 		}
 
@@ -113,9 +111,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			// non-digits throw.
 			if (strDate.Length == 8)
 			{
-				m_SelectDate = new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2)));
-				if (IsHandleCreated)
-					calendar.SelectDate(m_SelectDate);
+				SetDate(new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2))));
 			}
 		} 
 		#endregion

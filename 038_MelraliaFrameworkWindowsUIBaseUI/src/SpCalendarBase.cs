@@ -148,9 +148,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             if (year != 0 && month != 0 && day != 0)
             {
                 DateTime dt = new DateTime(year, month, day);
-                this.m_SelectDate = dt;
-                if (IsHandleCreated)
-                    this.calendar.SelectDate(m_SelectDate);
+                SetDate(dt);
             }
         }
 
@@ -168,9 +166,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             // and non-digit or out-of-range parts throw from int.Parse or DateTime.
             if (strDate.Length == 8)
             {
-                m_SelectDate = new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2)));
-                if (IsHandleCreated)
-                    this.calendar.SelectDate(m_SelectDate);
+                SetDate(new DateTime(int.Parse(strDate.Substring(0, 4)), int.Parse(strDate.Substring(4, 2)), int.Parse(strDate.Substring(6, 2))));
             }
         }
 

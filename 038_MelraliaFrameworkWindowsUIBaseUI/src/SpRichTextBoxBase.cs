@@ -59,7 +59,6 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         public event KeyPressEditHandler KeyPressEdit;
         #endregion
         #region ▣ 내부 전용 변수 선언부
-        private const uint EM_CHARFROMPOS = 0x00D7;
         private string m_strInputChars = string.Empty;
         private string m_strRejectChars = string.Empty;
         #endregion

@@ -153,19 +153,7 @@ namespace Melralia.ReportDesigner.Components
 		/// <returns>true : 서로 값이 다른 경우, false : 같은 경우.</returns>
 		public static bool operator !=(MydashStyle obj, MydashStyle otherObj)
 		{
-			// The exact negation of ==, so the two operators always give opposite answers for the
-			// same pair.
-			if (ReferenceEquals(obj, otherObj))
-				return false;
-			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
-				return true;
-			if (obj._leftDashStyle != otherObj._leftDashStyle ||
-				obj._topDashStyle != otherObj._topDashStyle ||
-				obj._rightDashStyle != otherObj._rightDashStyle ||
-				obj._bottomDashStyle != otherObj._bottomDashStyle)
-				return true;
-			else
-				return false;
+			return !(obj == otherObj);
 		}
 
 		#endregion

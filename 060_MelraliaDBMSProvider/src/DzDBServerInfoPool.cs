@@ -54,12 +54,7 @@ namespace Melralia.DBMS.Provider
         /// </summary>
         private void Add( string key, DzDBInnerConnection inner )
         {
-            // A connected entry is removed here so that the Insert below can put the same key back
-            // at index 0.
-            if( inner.InnerConnected )
-                // 객체가 IsConnect 인경우 기존 존재하는 동일한 객체 삭제.
-                this._serverPools.Remove( key );
-            else
+            if( !inner.InnerConnected )
                 // IP와 Port로 InnerConnection 접속.
                 inner.Connect();
 
@@ -67,6 +62,7 @@ namespace Melralia.DBMS.Provider
             // receives the unconnected object.
             if( inner.InnerConnected )
             {
+                // 객체가 IsConnect 인경우 기존 존재하는 동일한 객체 삭제.
                 this._serverPools.Remove( key );
                 this._serverPools.Insert( 0, key, inner );
             }

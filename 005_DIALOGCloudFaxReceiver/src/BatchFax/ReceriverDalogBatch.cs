@@ -1352,9 +1352,9 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                 r["TEL2_SENDER"] = 발신자정보.GetCellValue("0:TEL2");
                 r["TEL3_SENDER"] = 발신자정보.GetCellValue("0:TEL3");
 
-                // A missing "SendType" is treated as not fax-only. When SMS is sent, the callback
-                // number replaces the sender TEL columns.
-                if (!RequestInputs.ContainsKey("SendType") || RequestInputs["SendType"].ToString() != "1")
+                // Unless the dialog is fax-only (ViewMode, set from "SendType" on load), the
+                // callback number replaces the sender TEL columns.
+                if (ViewMode != ViewMode.OnlyFax)
                 {
                     if (!string.IsNullOrEmpty(txtReceiverTel1.Text))
                         r["TEL1_SENDER"] = txtReceiverTel1.Text;
@@ -1366,7 +1366,7 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
                         r["TEL3_SENDER"] = txtReceiverTel3.Text;
                 }
                 
-                if (!RequestInputs.ContainsKey("SendType") || RequestInputs["SendType"].ToString() != "1")
+                if (ViewMode != ViewMode.OnlyFax)
                 {
                         // The receiver's mobile and fax numbers are split into three parts each.
                         // The cover columns expect at least three.

@@ -298,7 +298,7 @@ namespace Melralia.Digital.Diagnostics
 			ITracer tracer = null;
 			// The first lookup holds the lock only for the read. The second lookup inside the lock stops two
 			// callers from both adding the same name.
-			if (!_TryGetTracer(strName, out tracer))
+			if (!TryGet(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -326,7 +326,7 @@ namespace Melralia.Digital.Diagnostics
 		public static ITracer Create(string strName, bool bToOutputWindow, bool bToFile, string strFilePath)
 		{
 			ITracer tracer = null;
-			if (!_TryGetTracer(strName, out tracer))
+			if (!TryGet(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -353,7 +353,7 @@ namespace Melralia.Digital.Diagnostics
 		public static ITracer Create(string strName, bool bToOutputWindow, bool bToFile, string strFilePath, bool bPerDate)
 		{
 			ITracer tracer = null;
-			if (!_TryGetTracer(strName, out tracer))
+			if (!TryGet(strName, out tracer))
 			{
 				lock (m_Tracers)
 				{
@@ -394,11 +394,6 @@ namespace Melralia.Digital.Diagnostics
 		/// <returns>검색 여부입니다.</returns>
 		public static bool TryGet(string strName, out ITracer tracer)
 		{
-			return _TryGetTracer(strName, out tracer);
-		}
-
-		private static bool _TryGetTracer(string strName, out ITracer tracer)
-		{
 			lock (m_Tracers)
 			{
 				return m_Tracers.TryGetValue(strName, out tracer);
@@ -431,7 +426,7 @@ namespace Melralia.Digital.Diagnostics
 		{
 			ITracer tracer = null;
 			// Writes to an unregistered name are dropped silently.
-			if (!_TryGetTracer(strName, out tracer))
+			if (!TryGet(strName, out tracer))
 			{
 				return;
 			}
@@ -448,7 +443,7 @@ namespace Melralia.Digital.Diagnostics
 		public static void WriteLine(string strName, string strMessage)
 		{
 			ITracer tracer = null;
-			if (!_TryGetTracer(strName, out tracer))
+			if (!TryGet(strName, out tracer))
 			{
 				return;
 			}

@@ -18,8 +18,8 @@ namespace Melralia.Framework.Windows.Shared.Formatter
         }
 
         /// <summary>
-        /// Example: format "010" with arg 42 gives "{0,10}", which yields "        42" and then
-        /// "0000000042". With "-*5" and "ab" the result is "ab***".
+        /// Example: format "010" with arg 42 gives "0000000042". With "-*5" and "ab" the result is
+        /// "ab***".
         /// </summary>
         public string Format(string format, object arg, IFormatProvider formatProvider)
         {
@@ -63,18 +63,10 @@ namespace Melralia.Framework.Windows.Shared.Formatter
                 return arg.ToString();
             }
 
-            string formatText = string.Empty;
-
-            // Format 문자열을 임의로 생성한다
-            formatText = string.Format("{{0,{0}}}", strIndex * flag);
-
-            // arg로 들어온 문자열에 정렬을 처리한다
-            formatText = string.Format(formatText, arg);
-
             // arg로 들어온 문자열에 정렬이 적용되었을 때
             // 정렬을 이루기 위해 생긴 공백을 chTemp 문자로 채운다
             string argText = string.Format("{0}", arg);
-            formatText = flag > 0 ? argText.PadLeft(strIndex, chTemp) : argText.PadRight(strIndex, chTemp);
+            string formatText = flag > 0 ? argText.PadLeft(strIndex, chTemp) : argText.PadRight(strIndex, chTemp);
             return formatText;
         }
 

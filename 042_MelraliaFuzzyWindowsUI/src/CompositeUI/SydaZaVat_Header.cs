@@ -654,13 +654,11 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
             // first of the month, built from the start-year text.
             get
             {
-                int lastDay = 0;
                 if (_StartYear != _EndYear)
                 {
                     if (_StartMon > _EndMon)
                     {
-                        lastDay = 1;
-                        return _StartYear.ToString() + _StartMon.ToString().PadLeft(2, '0') + lastDay.ToString().PadLeft(2, '0');
+                        return _StartYear.ToString() + _StartMon.ToString().PadLeft(2, '0') + "01";
                     }
                 }
                 // Uses the text box year, not _StartYear. The two can differ after comMonStart

@@ -208,9 +208,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                         this.scroll.Height = this.Height - 10 - 6 - 10 - 4;
 
                         this.scroll.InitScrollBar();
-                        // Scroll range is how far the content runs past the paint cutoff, e.g. 450
-                        // - 380 = 70 pixels.
-                        this.scroll.ScrollMinusLenth = (int)this._settingRectY - (int)this._maximumRectY;
                         this.scroll.ScrollMove+=new SydaZaCustomToolScroll.eventDelegate(scroll_ScrollMove);
                         this.Controls.Add(this.scroll);
                         this._initScrollBar = true;
@@ -220,6 +217,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     // The height here subtracts 6 where the first creation subtracted 4, so after
                     // this line the bar is 2 pixels shorter than at creation.
                     this.scroll.Height = this.Height - 10 - 6 - 10 - 6;
+                    // Scroll range is how far the content runs past the paint cutoff, e.g. 450
+                    // - 380 = 70 pixels.
                     this.scroll.ScrollMinusLenth = (int)this._settingRectY - (int)this._maximumRectY;
                     this.scroll.InitScrollBar();
                 }

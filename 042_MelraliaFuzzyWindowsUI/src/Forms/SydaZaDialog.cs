@@ -258,11 +258,12 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     pt = coords;
                     Control child = GetChildAtPoint(coords);
                     Control parent = child;
+                    // A click that lands on the form itself (no child) opens no menu here.
+                    if (child == null) return;
                     // Without grid popups the walk goes down to the deepest child under the
-                    // cursor. A click that lands on the form itself (no child) opens no menu here.
+                    // cursor.
                     if (m_bPopupMenuOnGrid == false)
                     {
-                        if (child == null) return;
                         while (child != null)
                         {
                             // Each step moves the point from the parent's parent's client space
@@ -282,7 +283,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     else
                     {
                         // Grid의 자식컨트롤도 찾아갈 수 있도록 수정
-                        if (child == null) return;
                         while (child != null && (child.GetType() != typeof(SpFlexGrid) && child.GetType() != typeof(SbFlexGrid)))
                         {
                             coords = parent.Parent.PointToScreen(coords);

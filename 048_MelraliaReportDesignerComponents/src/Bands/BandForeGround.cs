@@ -68,7 +68,7 @@ namespace Melralia.ReportDesigner.Components.Bands
             dzPrintInfo.PrintStartPosition = 0f;
             // Controls are drawn from a clone, so the band's own location and controls are left
             // untouched by printing.
-            BandForeGround bandClone = (BandForeGround) this.Clone();
+            BandObject bandClone = (BandObject) this.Clone();
             bandClone.Location.Y = dzPrintInfo.PrintStartPosition;
             // Controls draw relative to the band, so the origin is moved to the band and moved
             // back by the same amount after the loop.

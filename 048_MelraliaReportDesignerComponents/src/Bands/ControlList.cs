@@ -338,32 +338,11 @@ namespace Melralia.ReportDesigner.Components.Bands
         }
 
         /// <summary>
-        /// Removes the first group holding obj. When any groups are left after that, the loop below
-        /// also removes any other group that still holds obj, leaving unrelated groups as they
-        /// were.
+        /// Removes every group that holds obj, leaving unrelated groups as they were.
         /// </summary>
         public void UnPacking(ControlObject obj)
         {
-            int index = -1;
-            foreach (List<string> ids in this._packingControlList)
-            {
-                if (ids.Contains(obj.Id))
-                {
-                    index = this._packingControlList.IndexOf(ids);
-                    this._packingControlList.RemoveAt(index);
-                    break;
-                }
-            }
-            if ((index != -1) && (this._packingControlList.Count != 0))
-            {
-                for (int i = this._packingControlList.Count - 1; i >= 0; i--)
-                {
-                    if (this._packingControlList[i].Contains(obj.Id))
-                    {
-                        this._packingControlList.RemoveAt(i);
-                    }
-                }
-            }
+            this._packingControlList.RemoveAll(ids => ids.Contains(obj.Id));
         }
 
         public void UnselectAll()

@@ -36,7 +36,7 @@ namespace Melralia.ReportDesigner.Components.Commands
                 {
                     // When a table label is selected with _isSaveTable set, its whole parent table
                     // and that table's related tables are stored in place of the label.
-                    if (!listToFill.Exists(x => x.Id == selectedObject.Parent.Id) || (listToFill.Count == 0))
+                    if (!listToFill.Exists(x => x.Id == selectedObject.Parent.Id))
                     {
                         ControlTable table = selectedObject.Parent.Clone() as ControlTable;
                         listToFill.Add(table);

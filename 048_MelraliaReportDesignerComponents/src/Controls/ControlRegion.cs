@@ -553,16 +553,13 @@ namespace Melralia.ReportDesigner.Components.Controls
                             // Label bindings are replaced on every filler pass, since each pass
                             // prints from a fresh clone. Label notifications
                             // are suppressed while this happens.
-                            if (hit)
+                            foreach (ControlLabel label in region.GetChildComponent<ControlLabel>(true))
                             {
-                                foreach (ControlLabel label in region.GetChildComponent<ControlLabel>(true))
-                                {
-                                    label._initialing = true;
-                                    label.DataTableName = "qwert";
-                                    label._initialing = false;
-                                }
-                                columnName = true;
+                                label._initialing = true;
+                                label.DataTableName = "qwert";
+                                label._initialing = false;
                             }
+                            columnName = true;
 
                         }
                         foreach (Layer layer in region.Layers)

@@ -141,16 +141,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// <returns>true : 서로 값이 다른 경우, false : 같은 경우.</returns>
 		public static bool operator !=(SBorderThickness obj, SBorderThickness otherObj)
 		{
-			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
-				return !ReferenceEquals(obj, otherObj);
-			// The exact negation of ==, so the two operators always give opposite answers.
-			if (obj.left != otherObj.left ||
-				obj.top != otherObj.top ||
-				obj.right != otherObj.right ||
-				obj.bottom != otherObj.bottom)
-				return true;
-			else
-				return false;
+			return !(obj == otherObj);
 		}
 
 		#endregion

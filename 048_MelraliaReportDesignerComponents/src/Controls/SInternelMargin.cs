@@ -201,18 +201,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 		/// <returns>true : 서로 값이 다른 경우, false : 같은 경우.</returns>
 		public static bool operator !=(SInternelMargin obj, SInternelMargin otherObj)
 		{
-			// The exact negation of ==, so the two operators always give opposite answers.
-			if (ReferenceEquals(obj, otherObj))
-				return false;
-			if (ReferenceEquals(obj, null) || ReferenceEquals(otherObj, null))
-				return true;
-			if (obj.left != otherObj.left ||
-				obj.top != otherObj.top ||
-				obj.right != otherObj.right ||
-				obj.bottom != otherObj.bottom)
-				return true;
-			else
-				return false;
+			return !(obj == otherObj);
 		}
 
 		#endregion

@@ -511,12 +511,12 @@ namespace Melralia.ReportDesigner.Components.Environment
                             // The Tag starts with style declarations and ends with `">` plus the
                             // cell content. Prefixing `style="` and appending the closing tag
                             // therefore forms a complete cell. {0} is the slot for the span
-                            // attributes.
-                            aTdHtml = "<th {0} style=\"" + table.Rows[i].Cells[j].Tag.Replace("{", "{{").Replace("}", "}}") + " </th>";
+                            // attributes, {1} for the Tag.
+                            aTdHtml = "<th {0} style=\"{1} </th>";
                         }
                         else
                         {
-                            aTdHtml = "<td {0} style=\"" + table.Rows[i].Cells[j].Tag.Replace("{", "{{").Replace("}", "}}") + " </td>";
+                            aTdHtml = "<td {0} style=\"{1} </td>";
                         }
 
                         string colRowMerge = string.Empty;
@@ -531,9 +531,8 @@ namespace Melralia.ReportDesigner.Components.Environment
                             colRowMerge += string.Format(" rowspan=\"{0}\"", table.Rows[i].Cells[j].세로병합사이즈);
                         }
 
-                        // The whole cell markup goes through string.Format. Braces in the Tag
-                        // are doubled above, so they come out as literal braces.
-                        aTdHtml = string.Format(aTdHtml, colRowMerge);
+                        // The Tag is a format argument, so its braces come out as they are.
+                        aTdHtml = string.Format(aTdHtml, colRowMerge, table.Rows[i].Cells[j].Tag);
                     }
 
                     // 반각칸 추가하기

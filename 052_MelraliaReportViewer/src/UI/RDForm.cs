@@ -126,7 +126,7 @@ namespace Melralia.ReportViewer.UI
 				{
 					// WM_NCHITTEST packs the screen x in the low word and y in the high word of
 					// LParam.
-					var pos = new Point(unchecked((short)(m.LParam.ToInt32() & 0xffff)), m.LParam.ToInt32() >> 16);
+					var pos = new Point(Melralia.Framework.Win32.Win32Macro.LOWORD(m.LParam), Melralia.Framework.Win32.Win32Macro.HIWORD(m.LParam));
 					pos = this.PointToClient(pos);
 					// Corners are tested before edges so a corner gets the diagonal code. Example:
 					// in a 781x543 client, (770, 540) lies within 16 of the right and bottom,

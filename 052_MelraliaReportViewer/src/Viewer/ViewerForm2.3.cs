@@ -277,16 +277,10 @@ namespace Melralia.ReportViewer.Viewer
 
 							System.Windows.Forms.Application.DoEvents();
 						}
-
-						_dzPrintState = PrintState.preview;
-						return;
 					}
-					else
-					{
-						// An update is still copying (ExecuteVirturePrint skips this request too), so
-						// the state goes back to preview and the next print request is accepted.
-						_dzPrintState = PrintState.preview;
-					}
+					// Also while an update is still copying (ExecuteVirturePrint skips this request
+					// too), the state goes back to preview so the next print request is accepted.
+					_dzPrintState = PrintState.preview;
 				}
 				else
 				{

@@ -355,14 +355,7 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
 
 						if (item.Subtype != OptionItem.SubType.None && item.HasSubKeys)
 						{
-							if (item.Subtype == OptionItem.SubType.Check)
-							{
-								LoadSubData(formItem.Data2, item);
-							}
-							else if (item.Subtype == OptionItem.SubType.Radio)
-							{
-								LoadSubData(formItem.Data2, item);
-							}
+							LoadSubData(formItem.Data2, item);
 						}
 					}
 				}

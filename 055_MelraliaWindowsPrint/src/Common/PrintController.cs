@@ -742,17 +742,13 @@ namespace Melralia.Windows.Print.Common
                     break;
             }
 
+            // Every status clears ALLPAGE and CURRENTPAGE; Excel export then sets exactly one of
+            // them, chosen by XlsExportType.
+            m_PrintContext.PrintFlags &= ~PrintFlags.NOT_USING_ALLPAGE;
+            m_PrintContext.PrintFlags &= ~PrintFlags.NOT_USING_CURRENTPAGE;
             if (printStatus == PrintStatus.EXCEL)
             {
-                // Excel export sets exactly one of ALLPAGE or CURRENTPAGE, chosen by
-                // XlsExportType. Every other status clears both.
-                m_PrintContext.PrintFlags &= ~(PrintFlags.NOT_USING_ALLPAGE | PrintFlags.NOT_USING_CURRENTPAGE);
                 m_PrintContext.PrintFlags |= this.XlsExportType == XlsExportType.ALLPAGEEXPORT ? PrintFlags.NOT_USING_ALLPAGE : PrintFlags.NOT_USING_CURRENTPAGE;
-            }
-            else
-            {
-                m_PrintContext.PrintFlags &= ~PrintFlags.NOT_USING_ALLPAGE;
-                m_PrintContext.PrintFlags &= ~PrintFlags.NOT_USING_CURRENTPAGE;
             }
         }
 

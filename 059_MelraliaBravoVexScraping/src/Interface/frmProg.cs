@@ -63,10 +63,8 @@ namespace Melralia.BravoVex.Scraping.Interface
                     if (ucP.DIVISIONNAME == data)
                     {
                         int nCount = ucP.COMPLETECOUNT;
-                        // Raises that row's completed count by exactly one per call. On this
-                        // thread SetvalProg moves the bar alone, so the counter text is set too.
+                        // Raises that row's completed count by exactly one per call.
                         ucP.SetvalProg(nCount + 1);
-                        ucP.Setvaltext(nCount + 1);
                         break;
                     }
                 }

@@ -130,13 +130,12 @@ namespace Melralia.BravoVex.Scraping.Interface
                     // Queued without waiting; the bar and counter label are updated later,
                     // possibly after later calls. A val above Maximum throws on the UI thread.
                     this.progressBar.BeginInvoke((System.Delegate)new ctr_InvokeInt(this.SetProgValue), new object[] { val });
-                    // The counter text is only refreshed on this cross-thread path; a UI-thread
-                    // call moves the bar alone.
                     this.lbl_Cur_Max.BeginInvoke((System.Delegate)new ctr_InvokeInt(this.SetTextValue), new object[] { val });
                 }
                 else
                 {
                     this.progressBar.Value = val;
+                    this.SetTextValue(val);
                 }
             }
         }

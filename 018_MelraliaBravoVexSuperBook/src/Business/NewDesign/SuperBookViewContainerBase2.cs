@@ -601,7 +601,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 					}
 					else
 					{
-						button.Value.CurrentImage = button.Value.NormalImage;
 						button.Value.MouseStatus = MouseStatus.None;
 
 						Invalidate(ButtonObjectArea(button.Key));
@@ -623,7 +622,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 			{
 				if (button.Value.MouseStatus != MouseStatus.None)
 				{
-					button.Value.CurrentImage = button.Value.NormalImage;
 					button.Value.MouseStatus = MouseStatus.None;
 					Invalidate(ButtonObjectArea(button.Key));
 				}
@@ -689,7 +687,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
 						{
 							if (button.Value.MouseStatus != MouseStatus.None)
 							{
-								button.Value.CurrentImage = button.Value.NormalImage;
 								button.Value.MouseStatus = MouseStatus.None;
 
 								Invalidate(ButtonObjectArea(button.Key));

@@ -64,34 +64,11 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
             return result;
         }
         /// <summary>
-        /// This is compared against the argument, in the same direction as Compare(this, argument).
-        /// For the same fields, this gives the same sign as Compare(this, argument).
+        /// This is compared against the argument, as Compare(this, argument) does.
         /// </summary>
         public int CompareTo(CrossTabInputField inputFieldX)
         {
-            int result = -1;
-            if (inputFieldX.SummaryLevel == this.SummaryLevel)
-            {
-                if (inputFieldX.InputRow == this.InputRow)
-                {
-                    if (inputFieldX.InputCol < this.InputCol)
-                        result = -1;
-                    else if (inputFieldX.InputCol == this.InputCol)
-                        result = 0;
-                    else
-                        result = 1;
-                }
-                else if (inputFieldX.InputRow < this.InputRow)
-                    result = -1;
-                else
-                    result = 1;
-
-            }
-            else if (inputFieldX.SummaryLevel < this.SummaryLevel)
-                result = 1;
-            else
-                result = -1;
-            return -result;
+            return Compare(this, inputFieldX);
         }
     }
 }

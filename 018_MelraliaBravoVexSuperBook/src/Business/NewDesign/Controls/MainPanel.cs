@@ -286,7 +286,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                     // Disabled tiles keep whatever image they have.
                     if (!btn.Value.Disabled)
                     {
-                        btn.Value.CurrentImage = btn.Value.NormalImage;
                         btn.Value.MouseStatus = MouseStatus.None;
                         this.Invalidate(ButtonObjectArea(btn.Key));
                     }
@@ -320,7 +319,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                         }
                         else if (btn.Value.MouseStatus != MouseStatus.None)
                         {
-                            btn.Value.CurrentImage = btn.Value.NormalImage;
                             btn.Value.MouseStatus = MouseStatus.None;
                             this.Invalidate(ButtonObjectArea(btn.Key));
                         }
@@ -378,7 +376,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                 {
                     if (btn.Value.MouseStatus != MouseStatus.None)
                     {
-                        btn.Value.CurrentImage = btn.Value.NormalImage;
                         btn.Value.MouseStatus = MouseStatus.None;
                         this.Invalidate(ButtonObjectArea(btn.Key));
                     }

@@ -80,7 +80,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 						}
 					}
 
-					item.Value.CurrentImage = item.Value.NormalImage;
 					item.Value.MouseStatus = MouseStatus.None;
 					this.Invalidate(ButtonObjectArea(item.Key));
 				}
@@ -123,7 +122,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 						{
 							if (item.Value.MouseStatus != MouseStatus.None)
 							{
-								item.Value.CurrentImage = item.Value.NormalImage;
 								item.Value.MouseStatus = MouseStatus.None;
 								this.Invalidate(ButtonObjectArea(item.Key));
 							}
@@ -166,7 +164,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 			{
 				if (item.Value.MouseStatus != MouseStatus.None)
 				{
-					item.Value.CurrentImage = item.Value.NormalImage;
 					item.Value.MouseStatus = MouseStatus.None;
 					this.Invalidate(ButtonObjectArea(item.Key));
 				}

@@ -282,7 +282,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                 }
                 else
                 {
-                    this.MoreButton.CurrentImage = this.MoreButton.NormalImage;
                     this.MoreButton.MouseStatus = MouseStatus.None;
                     this.Invalidate(this.MoreButtonArea);
                 }
@@ -331,7 +330,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
                 {
                     if (this.MoreButton.MouseStatus != MouseStatus.None)
                     {
-                        this.MoreButton.CurrentImage = this.MoreButton.NormalImage;
                         this.MoreButton.MouseStatus = MouseStatus.None;
                         this.Invalidate(this.MoreButtonArea);
                     }
@@ -347,7 +345,6 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign.Controls
 
             if (this.MoreButton.MouseStatus != MouseStatus.None)
             {
-                this.MoreButton.CurrentImage = this.MoreButton.NormalImage;
                 this.MoreButton.MouseStatus = MouseStatus.None;
                 this.Invalidate(this.MoreButtonArea);
             }

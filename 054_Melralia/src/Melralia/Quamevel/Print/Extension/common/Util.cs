@@ -197,7 +197,7 @@ namespace Melralia.Quamevel.Print.Extension.common
             {
                 return false;
             }
-            if (!String.IsNullOrEmpty(outputFileName) && File.Exists(Path.Combine(workingDir, targetFile)))
+            if (!String.IsNullOrEmpty(outputFileName))
             {
                 if (File.Exists(Path.Combine(sPath, outputFileName))) File.Delete(Path.Combine(sPath, outputFileName));
                 File.Move(Path.Combine(workingDir, targetFile), Path.Combine(sPath, outputFileName));
@@ -252,7 +252,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                 return false;
             }
 
-            if (!String.IsNullOrEmpty(outputFileName) && File.Exists(Path.Combine(workingDir, targetFile)))
+            if (!String.IsNullOrEmpty(outputFileName))
             {
                 if (File.Exists(outputFileName)) File.Delete(outputFileName);
                 File.Move(Path.Combine(workingDir, targetFile), outputFileName);

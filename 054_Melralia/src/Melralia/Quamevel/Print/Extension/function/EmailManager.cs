@@ -63,7 +63,6 @@ namespace Melralia.Quamevel.Print.Extension.function
 
             var fileList = new JArray();
             bool brk = false;
-            int ret = 0;
             string resultData = string.Empty;
 
             var resultList = new JArray();
@@ -159,7 +158,6 @@ namespace Melralia.Quamevel.Print.Extension.function
                     if (serviceKeyResult["security_key"] == null)
                     {
                         MessageBox.Show("서비스키가 없습니다. 로그인 세션이 유효한지 확인해주세요");
-                        ret = -1;
                         // This stops the loop, so results already collected for earlier
                         // recipients are still sent to the log endpoint below.
                         break;
