@@ -44,10 +44,7 @@ namespace Tests
         public void UserFormVersionIsNotRecordedWhenTheReplyBringsNoFile()
         {
             // The print API answers with its message only, without the Content-Length line and the file.
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/";
-            listener.Stop();
+            string url = "http://127.0.0.1:" + Example001.FreePort() + "/";
             string old = GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL;
             string kor = Path.Combine("C:", "Zalvinor", "Quamevel", "QuamevelPrint", "print", "kor");
             Directory.CreateDirectory(Path.Combine(kor, "hashcode"));

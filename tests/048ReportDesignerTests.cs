@@ -122,14 +122,7 @@ namespace Tests
             using (Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Examples.Example048.View(drf, Examples.Example048.MakeData(45)[0].Tables["Items"]))
             {
                 Assert.Equal(2, viewer.GetTotalPage());
-                try
-                {
-                    Examples.Example048.ExportHtml(viewer, path);
-                }
-                catch (System.ComponentModel.Win32Exception)
-                {
-                    // written, but no program here opens .html files
-                }
+                ExportHtml(viewer, path);
             }
 
             // Each label as the HTML export places it: its style and its text.
@@ -143,6 +136,18 @@ namespace Tests
             Assert.Contains("left:438px;top:98px;width:200;height:24;", cells.First(c => c.Text == "1000").Style);
             Assert.Contains("color:Red;font-weight:bold", cells.Single(c => c.Text == "45000").Style);    // set by the label's bind script
             Assert.DoesNotContain("color:Red", cells.Single(c => c.Text == "40000").Style);
+        }
+
+        private static void ExportHtml(Melralia.ReportViewer.Viewer.ViewerForm2 viewer, string path)
+        {
+            try
+            {
+                Examples.Example048.ExportHtml(viewer, path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // written, but no program here opens .html files
+            }
         }
 
         [Fact]
@@ -160,14 +165,7 @@ namespace Tests
             string path = Path.Combine(_dir, "t.html");
             using (Melralia.ReportViewer.Viewer.ViewerForm2 viewer = Examples.Example048.View(drf, Examples.Example048.MakeData(45)[0].Tables["Items"]))
             {
-                try
-                {
-                    Examples.Example048.ExportHtml(viewer, path);
-                }
-                catch (System.ComponentModel.Win32Exception)
-                {
-                    // written, but no program here opens .html files
-                }
+                ExportHtml(viewer, path);
             }
 
             var stamps = System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(path), ">\\s*(P\\d+|stamp)\\s*<").Cast<System.Text.RegularExpressions.Match>();
@@ -284,13 +282,7 @@ namespace Tests
                 viewer.ExportPDF(pdf, 1, viewer.GetTotalPage());
             }
 
-            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
-            string text;
-            using (var p = System.Diagnostics.Process.Start(info))
-            {
-                text = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-            }
+            string text = ViewerTests.PdfText(pdf, "-bbox ");
             // Every code is one upright word, all in one column: the title's rotation is undone after it.
             var codes = System.Text.RegularExpressions.Regex.Matches(text, "xMin=\"([0-9]+\\.[0-9])[^>]*>(C0\\d\\d)<").Cast<System.Text.RegularExpressions.Match>().ToList();
             Assert.Equal(Enumerable.Range(1, 45).Select(i => "C" + i.ToString("000")), codes.Select(m => m.Groups[2].Value));

@@ -98,11 +98,7 @@ namespace Tests
         public void DownloadDialogEndsWithCancelWhenADownloadOrItsUnzipFails()
         {
             string dir = NewFolder();
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            using (var server = new ServerStandIn.Server(port, Path.Combine(dir, "server")))
+            using (var server = new ServerStandIn.Server(Examples.Example001.FreePort(), Path.Combine(dir, "server")))
             {
                 server.Start();
                 string store = Path.Combine(ServerStandIn.Server.DataFolder, "downloads");

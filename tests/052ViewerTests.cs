@@ -212,15 +212,15 @@ namespace Tests
             for (int i = 0; i < 120 && !text.Contains("C045"); i++)
             {
                 System.Threading.Thread.Sleep(500);
-                text = string.Concat(outDirs.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Where(f => File.GetLastWriteTime(f) >= start).Select(PdfText));
+                text = string.Concat(outDirs.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*.pdf")).Where(f => File.GetLastWriteTime(f) >= start).Select(f => PdfText(f)));
             }
             Assert.Contains("C001", text);
             Assert.Contains("C045", text);
         }
 
-        private static string PdfText(string pdf)
+        internal static string PdfText(string pdf, string options = "")
         {
-            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            var info = new System.Diagnostics.ProcessStartInfo("pdftotext", options + "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
             using (var p = System.Diagnostics.Process.Start(info))
             {
                 string text = p.StandardOutput.ReadToEnd();
