@@ -16,11 +16,11 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             this.InitializeComponent();
         }
 
-        private DataTable m;
+        private DataTable dataSource;
         public System.Data.DataTable DataSource
         {
-            get { return this.m; }
-            set { this.m = value; }
+            get { return this.dataSource; }
+            set { this.dataSource = value; }
         }
 
         protected override void OnInitGrid()
@@ -72,25 +72,25 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
             base.OnInitGrid();
         }
 
-        private string n;
+        private string coverDrfPath;
         public string CoverDrfPath
         {
-            get { return this.n; }
-            set { this.n = value; }
+            get { return this.coverDrfPath; }
+            set { this.coverDrfPath = value; }
         }
 
-        private ViewerForm2 o;
+        private ViewerForm2 previewControl;
         private ViewerForm2 PreviewControl
         {
-            get { return this.o; }
-            set { this.o = value; }
+            get { return this.previewControl; }
+            set { this.previewControl = value; }
         }
 
-        private System.ComponentModel.BackgroundWorker p;
+        private System.ComponentModel.BackgroundWorker previewFaxCoverBw;
         private System.ComponentModel.BackgroundWorker PreviewFaxCoverBw
         {
-            get { return this.p; }
-            set { this.p = value; }
+            get { return this.previewFaxCoverBw; }
+            set { this.previewFaxCoverBw = value; }
         }
 
         private void flexCover_CellButtonClick(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
