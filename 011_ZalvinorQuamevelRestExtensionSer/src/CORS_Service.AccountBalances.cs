@@ -461,11 +461,11 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
         }
 
         /// <summary>
-        /// This is an inclusive range test: b &lt;= a &lt;= c. For example, BL(5, 5, 9) is true.
+        /// This is an inclusive range test: low &lt;= value &lt;= high. For example, IsBetween(5, 5, 9) is true.
         /// </summary>
-        private static bool BL(int a, int b, int c)
+        private static bool IsBetween(int value, int low, int high)
         {
-            return a >= b && a <= c;
+            return value >= low && value <= high;
         }
 
         /// <summary>

@@ -67,8 +67,8 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 // Three filters must all pass: a non-empty transfer date marks the asset as sold,
                 // YN_SCASE other than 1 keeps special-case assets out (they go to the special-case
                 // statement), and the account code must convert to an integer within 20200–25099
-                // as BL checks it.
-                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && BL(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 25099))
+                // as IsBetween checks it.
+                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && IsBetween(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 25099))
                 {
                     // Unlike the per-method statements below, this one accepts both TY_DEPRECAL
                     // values 0 and 1, so an asset can appear here and also in one of the
@@ -216,7 +216,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             {
                 // The upper bound 23099 keeps this statement to the tangible account range. The
                 // 23100–25099 range is handled by the intangible statement.
-                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && BL(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 0)
+                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && IsBetween(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 0)
                 {
                     DataRow row = dt.NewRow();
 
@@ -354,7 +354,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             {
                 // This filter matches the declining-balance tangible statement except that it
                 // requires TY_DEPRECAL 1, so the two tables never share a row.
-                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && BL(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 1)
+                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && IsBetween(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow row = dt.NewRow();
 
@@ -487,7 +487,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             {
                 // This account range starts where the tangible range ends (23099), so an asset
                 // falls into either the tangible or the intangible statements, not both.
-                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && BL(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 23100, 25099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 1)
+                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length > 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) != 1 && IsBetween(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 23100, 25099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow row = dt.NewRow();
 
@@ -619,7 +619,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 // Both DA_TRAN and DA_DISUSE must be empty, so assets that have been sold or
                 // disposed of are left out. This is the reverse of the sold-asset statements,
                 // which require YN_SCASE != 1.
-                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length == 0) && (fa_as.Rows[i]["DA_DISUSE"].ToString().Length == 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) == 1 && BL(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 0)
+                if ((fa_as.Rows[i]["DA_TRAN"].ToString().Length == 0) && (fa_as.Rows[i]["DA_DISUSE"].ToString().Length == 0) && ConvertInt(fa_as.Rows[i]["YN_SCASE"]) == 1 && IsBetween(ConvertInt(fa_as.Rows[i]["CD_ACCTIT"]), 20200, 23099) && ConvertInt(fa_as.Rows[i]["TY_DEPRECAL"]) == 0)
                 {
                     DataRow row = dt.NewRow();
 

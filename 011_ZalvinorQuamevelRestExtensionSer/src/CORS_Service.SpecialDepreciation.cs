@@ -66,11 +66,11 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             for (int i = 0; i < dt_assetAll.Rows.Count; i++)
             {
                 // Only assets with no transfer date and no disposal date, the special-case flag
-                // YN_SCASE equal to 1, an account code from 20200 to 23099 by BL, and TY_DEPRECAL
+                // YN_SCASE equal to 1, an account code from 20200 to 23099 by IsBetween, and TY_DEPRECAL
                 // equal to 1 are kept. The two transferred-asset methods below differ here only in
                 // requiring a transfer date and in the TY_DEPRECAL value.
                 if (dt_assetAll.Rows[i]["DA_TRAN"].ToString().Length == 0 && dt_assetAll.Rows[i]["DA_DISUSE"].ToString().Length == 0 &&
-                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && BL(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
+                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && IsBetween(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
                     && ConvertInt(dt_assetAll.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow _row = _rtn.NewRow();
@@ -214,7 +214,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 // Transferred assets are matched by a non-empty DA_TRAN with TY_DEPRECAL equal to
                 // 0. Unlike the not-yet-depreciated method, DA_DISUSE is not checked.
                 if (dt_assetAll.Rows[i]["DA_TRAN"].ToString().Length > 0 &&
-                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && BL(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
+                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && IsBetween(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
                     && ConvertInt(dt_assetAll.Rows[i]["TY_DEPRECAL"]) == 0)
                 {
                     DataRow _row = _rtn.NewRow();
@@ -349,7 +349,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 // This has the same transferred-asset filter as the declining-balance method
                 // above, except that TY_DEPRECAL must be 1.
                 if (dt_assetAll.Rows[i]["DA_TRAN"].ToString().Length > 0 &&
-                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && BL(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
+                    ConvertInt(dt_assetAll.Rows[i]["YN_SCASE"]) == 1 && IsBetween(ConvertInt(dt_assetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099)
                     && ConvertInt(dt_assetAll.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow _row = _rtn.NewRow();

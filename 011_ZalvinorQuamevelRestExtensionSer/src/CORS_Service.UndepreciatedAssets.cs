@@ -138,13 +138,13 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             for (int i = 0; i < dt_AssetAll.Rows.Count; i++)
             {
                 // Rows are kept only if all of these hold: no DA_TRAN, no DA_DISUSE, YN_SCASE not
-                // equal to 1, CD_ACCTIT inside the BL range 20200–23099, and TY_DEPRECAL equal to
+                // equal to 1, CD_ACCTIT inside the IsBetween range 20200–23099, and TY_DEPRECAL equal to
                 // 0. The straight-line schedule uses the same test but with TY_DEPRECAL equal to
                 // 1.
                 if (dt_AssetAll.Rows[i]["DA_TRAN"].ToString().Length == 0 &&
                     dt_AssetAll.Rows[i]["DA_DISUSE"].ToString().Length == 0 &&
                     ConvertInt(dt_AssetAll.Rows[i]["YN_SCASE"]) != 1 &&
-                    BL(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099) &&
+                    IsBetween(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099) &&
                     ConvertInt(dt_AssetAll.Rows[i]["TY_DEPRECAL"]) == 0)
                 {
                     DataRow r = result.NewRow();
@@ -280,7 +280,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 if (dt_AssetAll.Rows[i]["DA_TRAN"].ToString().Length == 0 &&
                     dt_AssetAll.Rows[i]["DA_DISUSE"].ToString().Length == 0 &&
                     ConvertInt(dt_AssetAll.Rows[i]["YN_SCASE"]) != 1 &&
-                    BL(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099) &&
+                    IsBetween(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 23099) &&
                     ConvertInt(dt_AssetAll.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow r = result.NewRow();
@@ -410,7 +410,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 if (dt_AssetAll.Rows[i]["DA_TRAN"].ToString().Length == 0 &&
                     dt_AssetAll.Rows[i]["DA_DISUSE"].ToString().Length == 0 &&
                     ConvertInt(dt_AssetAll.Rows[i]["YN_SCASE"]) != 1 &&
-                    BL(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 23100, 25099) &&
+                    IsBetween(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 23100, 25099) &&
                     ConvertInt(dt_AssetAll.Rows[i]["TY_DEPRECAL"]) == 1)
                 {
                     DataRow r = result.NewRow();
@@ -522,7 +522,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 if (dt_AssetAll.Rows[i]["DA_TRAN"].ToString().Length == 0 &&
                     dt_AssetAll.Rows[i]["DA_DISUSE"].ToString().Length == 0 &&
                     ConvertInt(dt_AssetAll.Rows[i]["YN_SCASE"]) != 1 &&
-                    BL(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 25099))
+                    IsBetween(ConvertInt(dt_AssetAll.Rows[i]["CD_ACCTIT"]), 20200, 25099))
                 {
                     // Both depreciation methods, 0 and 1, are accepted. Any other TY_DEPRECAL
                     // value drops the asset from the result.
