@@ -401,12 +401,12 @@ namespace DIALOG.CloudFaxReceiver
                 }
                 else if (!Validator.IsSafeValue(e.OldData) && Validator.IsSafeValue(e.NewData))
                 {
-                    strNewCode = ((object)e.NewData).ToString().PadLeft(3, '0');
+                    strNewCode = e.NewData.ToString().PadLeft(3, '0');
                     boExitsed = true;
                 }
                 else
                 {
-                    strNewCode = ((object)e.NewData).ToString().PadLeft(3, '0');
+                    strNewCode = e.NewData.ToString().PadLeft(3, '0');
                 }
 
                 // Duplicates are checked against ORG_STR_1, the committed codes, so the row's own
@@ -454,11 +454,11 @@ namespace DIALOG.CloudFaxReceiver
                     {
                         if (flex.GetDataRowState() == SpRowStateEnum.Inserted)
                         {
-                            flex.Rows[flex.Row][flex.Col] = ((object)e.NewData).ToString();
+                            flex.Rows[flex.Row][flex.Col] = e.NewData.ToString();
                             flex.AcceptChanges();
                             flex.AddDataRow();
-                            string strNewDamCode = AddNewDam(((object)flex.Rows[flex.Row]["str_1"]).ToString(),
-                                                             ((object)flex.Rows[flex.Row]["str_2"]).ToString());
+                            string strNewDamCode = AddNewDam(flex.Rows[flex.Row]["str_1"].ToString(),
+                                                             flex.Rows[flex.Row]["str_2"].ToString());
                             flex.SetData(e.Row, "CODE", strNewDamCode);
                             flex.SetData(e.Row, "ORG_STR_1", dr["STR_1"].ToString());
                             return;
@@ -478,7 +478,7 @@ namespace DIALOG.CloudFaxReceiver
                     // Phone parts are digits only, at most four each. The minimum lengths are 2, 3
                     // and 4 for the three parts, so "02", "123" and "4567" pass and "2" is
                     // refused.
-                    if (((object)e.NewData).ToString().Length < 2)
+                    if (e.NewData.ToString().Length < 2)
                     {
                         e.Cancel = true;
                         return;
@@ -494,7 +494,7 @@ namespace DIALOG.CloudFaxReceiver
                 }
                 else
                 {
-                    if (((object)e.NewData).ToString().Length < 3)
+                    if (e.NewData.ToString().Length < 3)
                     {
                         e.Cancel = true;
                         return;
@@ -510,7 +510,7 @@ namespace DIALOG.CloudFaxReceiver
                 }
                 else
                 {
-                    if (((object)e.NewData).ToString().Length < 4)
+                    if (e.NewData.ToString().Length < 4)
                     {
                         e.Cancel = true;
                         return;
@@ -520,16 +520,16 @@ namespace DIALOG.CloudFaxReceiver
 
             // The edited value is written into the row before Sender_Update reads it back, so the
             // call carries the new value rather than the old one.
-            flex.Rows[flex.Row][flex.Col] = ((object)e.NewData).ToString();
+            flex.Rows[flex.Row][flex.Col] = e.NewData.ToString();
 
             // The last argument is the service key from CODE, not the three-digit code shown in
             // STR_1.
-            _OneShotAPI.Sender_Update(  ((object)flex.Rows[flex.Row]["str_1"]).ToString(),
-                                        ((object)flex.Rows[flex.Row]["str_2"]).ToString(), 
-                                        ((object)flex.Rows[flex.Row]["str_3"]).ToString(), 
-                                        ((object)flex.Rows[flex.Row]["str_4"]).ToString(), 
-                                        ((object)flex.Rows[flex.Row]["str_5"]).ToString(), 
-                                        ((object)flex.Rows[flex.Row]["code"]).ToString());
+            _OneShotAPI.Sender_Update(  flex.Rows[flex.Row]["str_1"].ToString(),
+                                        flex.Rows[flex.Row]["str_2"].ToString(), 
+                                        flex.Rows[flex.Row]["str_3"].ToString(), 
+                                        flex.Rows[flex.Row]["str_4"].ToString(), 
+                                        flex.Rows[flex.Row]["str_5"].ToString(), 
+                                        flex.Rows[flex.Row]["code"].ToString());
         }
         #endregion
 
@@ -733,7 +733,7 @@ namespace DIALOG.CloudFaxReceiver
                             Melralia.Fuzzy.Windows.UI.Forms.SydaZaMessageBoxButtons.YesNo,
                             Melralia.Fuzzy.Windows.UI.Forms.SydaZaMessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        _OneShotAPI.Sender_Delete(((object)flex.Rows[flex.Row]["code"]).ToString());
+                        _OneShotAPI.Sender_Delete(flex.Rows[flex.Row]["code"].ToString());
                         flex.RemoveRow(flex.Row);
                     }
                 }
