@@ -32,7 +32,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             if (result.resultData != null)
             {
                 // The parsed table is written back onto the result object and also returned.
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -52,7 +52,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -70,7 +70,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -88,7 +88,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -107,7 +107,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -125,7 +125,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -149,7 +149,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -173,7 +173,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -193,7 +193,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -216,7 +216,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
@@ -238,7 +238,7 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             var result = ExtensionMethods_Common.GetCommon(method, url, cno, Params, true, false, false, false, true);
             if (result.resultData != null)
             {
-                dt = ((object)result.resultData).ToString().ParseJsonToDataTable(null);
+                dt = result.resultData.ToString().ParseJsonToDataTable(null);
                 result.resultData = dt;
             }
 
