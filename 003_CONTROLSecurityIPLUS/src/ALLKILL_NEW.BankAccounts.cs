@@ -44,7 +44,7 @@ namespace CONTROL.SecurityIPLUS
             string sql = string.Empty;
             // The work is done on a clone, so changing DBType here does not alter the caller's
             // context.
-            IWorkspaceContext copy = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.SQLSERVER;
             sql = "\r\n    SELECT CD_COM, NO_BNKACCT\r\n    FROM FTB_COM WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
             string str2 = "\r\n    SELECT CD_COM, CD_BANKRDF, NO_BNKACCT\r\n    FROM FTB_COMTAX WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
@@ -167,7 +167,7 @@ namespace CONTROL.SecurityIPLUS
         {
             string executeWhere = "%" + CryptProvider.Header + "%";
             string sql = string.Empty;
-            IWorkspaceContext context = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = DatabaseTypeEnum.SQLSERVER;
             DzDirectDatabaseCommand commandforsql = new DzDirectDatabaseCommand(context, "FUZZYW");
             sql = "\r\n    SELECT YM_INSA, KEY_CLOSE, NO_DEPOSIT\r\n    FROM FTWM_ERRPTCLOSE1 WHERE NO_DEPOSIT NOT LIKE {0} AND LENGTH(NO_DEPOSIT) > 0;    ";
@@ -252,7 +252,7 @@ namespace CONTROL.SecurityIPLUS
         {
             string executeWhere = "%" + CryptProvider.Header + "%";
             string sql = string.Empty;
-            IWorkspaceContext context = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = DatabaseTypeEnum.SQLSERVER;
             DzDirectDatabaseCommand commandforsql = new DzDirectDatabaseCommand(context, "FUZZYW");
             sql = "\r\n    SELECT YM_INSA, KEY_CLOSE, NO_DEPOSIT\r\n    FROM FTWM_ERRPTCLOSE1 WHERE NO_DEPOSIT LIKE {0} AND LENGTH(NO_DEPOSIT) > 0;    ";
@@ -331,7 +331,7 @@ namespace CONTROL.SecurityIPLUS
         {
             string executeWhere = "%" + CryptProvider.Header + "%";
             string sql = string.Empty;
-            IWorkspaceContext copy = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.DZCLOUD;
             // FTA_BANKACCT has no separate key column in this query. The account is selected
             // twice: OLD_ACNUM stays as it is and is used as the match key, while NO_ACNUM is the
@@ -445,7 +445,7 @@ namespace CONTROL.SecurityIPLUS
         {
             string executeWhere = "%" + CryptProvider.Header + "%";
             string sql = string.Empty;
-            IWorkspaceContext copy = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.DZCLOUD;
             sql = "\r\n    SELECT NO_ACNUM AS OLD_ACNUM, NO_ACNUM\r\n    FROM FTA_BANKACCT WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
             string str2 = "\r\n    SELECT KEY_AUTOBG, NO_ACNUM\r\n    FROM FTA_BANKAUTO WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
@@ -547,7 +547,7 @@ namespace CONTROL.SecurityIPLUS
         {
             string executeWhere = "%" + CryptProvider.Header + "%";
             string sql = string.Empty;
-            IWorkspaceContext copy = (IWorkspaceContext) wcc.Clone();
+            IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.DZCLOUD;
             sql = "\r\n    SELECT NO_IPLUSBILL, NO_IN_ACCT\r\n    FROM FTA_TB_BILL WHERE NO_IN_ACCT NOT LIKE {0} AND LENGTH(NO_IN_ACCT) > 0;    ";
             // Bank rows have no single key. CD_BANK together with the old account value
