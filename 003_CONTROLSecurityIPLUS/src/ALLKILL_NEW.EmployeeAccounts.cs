@@ -15,18 +15,18 @@ namespace CONTROL.SecurityIPLUS
         {
             // LIKE pattern that matches any value containing the cipher header; the SELECT uses
             // NOT LIKE so values already encrypted are skipped and are never encrypted twice.
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             // Works on a clone so that forcing the database type to Oracle does not change the
             // caller's context.
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
             // LENGTH(...) > 0 excludes empty values; in Oracle an empty string is NULL, and NULL
             // also fails the LIKE test, so such rows are never selected.
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, CD_EMP, NO_BNKACCT
     FROM FTW_EMP WHERE NO_BNKACCT NOT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             // Any other shape of result, including a null result or a result with several tables,
             // is ignored without any message.
@@ -77,14 +77,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_EMP_복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, CD_EMP, NO_BNKACCT
     FROM FTW_EMP WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -124,14 +124,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_EROILBAKRPT(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, KEY_OILBAKRPT, NO_ERBANKACCT
     FROM FTW_EROILBAKRPT WHERE NO_ERBANKACCT NOT LIKE {0} AND LENGTH(NO_ERBANKACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -170,14 +170,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_EROILBAKRPT_복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, KEY_OILBAKRPT, NO_ERBANKACCT
     FROM FTW_EROILBAKRPT WHERE NO_ERBANKACCT LIKE {0} AND LENGTH(NO_ERBANKACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -215,14 +215,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_TARTNACCT(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_REPORT, NO_ACCT
     FROM FTW_TARTNACCT WHERE NO_ACCT NOT LIKE {0} AND LENGTH(NO_ACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -262,14 +262,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_TARTNACCT_복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_REPORT, NO_ACCT
     FROM FTW_TARTNACCT WHERE NO_ACCT LIKE {0} AND LENGTH(NO_ACCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -307,14 +307,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_YMPENSION(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, CD_EMP, FG_INSERTMD, FG_INCOME, SQ_RETIRE, NO_BNKCCT
     FROM FTW_YMPENSION WHERE NO_BNKCCT NOT LIKE {0} AND LENGTH(NO_BNKCCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {
@@ -353,14 +353,14 @@ namespace CONTROL.SecurityIPLUS
         /// </summary>
         public static void FTW_YMPENSION_복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string str = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext context = wcc.Clone();
             context.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE;
-            string str2 = @"
+            string selectSql = @"
     SELECT YM_INSA, CD_EMP, FG_INSERTMD, FG_INCOME, SQ_RETIRE, NO_BNKCCT
     FROM FTW_YMPENSION WHERE NO_BNKCCT LIKE {0} AND LENGTH(NO_BNKCCT) > 0;    ";
             DzQueryCollection query = new DzQueryCollection();
-            query.Add(str2, new object[] { str }, DzQueryCollection.DzCommandType.SqlText);
+            query.Add(selectSql, new object[] { headerPattern }, DzQueryCollection.DzCommandType.SqlText);
             Melralia.Interface.Data.IDataResult result = DatabaseHelper.ExecuteQueryCollection(context, Melralia.Interface.Business.DB.DatabaseTypeEnum.ORACLE, query);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 1)))
             {

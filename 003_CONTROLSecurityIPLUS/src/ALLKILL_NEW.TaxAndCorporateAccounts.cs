@@ -23,7 +23,7 @@ namespace CONTROL.SecurityIPLUS
             // A value counts as encrypted when the header text appears anywhere in it. The pattern
             // wraps the header in % on both sides, so a header at any position matches, not only a
             // leading one.
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             // The Oracle type is set on the clone, not on wcc. The query helper is also told
             // Oracle explicitly on every call below.
@@ -38,7 +38,7 @@ namespace CONTROL.SecurityIPLUS
     FROM FTA_TAXSTDACRQ WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             // One query is queued, so exactly one result table is expected. Any other shape of
             // result, including null, makes the routine do nothing and show no message.
@@ -92,7 +92,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
         {
             // The same header pattern as the encrypting routine, here used with LIKE. The two
             // routines therefore split the non-empty rows between them.
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // Column order must match the placeholders of the UPDATE: keys at {0}..{3} and
@@ -103,7 +103,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
     FROM FTA_TAXSTDACRQ WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             // Anything other than a single result table leaves the table untouched, with no
@@ -147,7 +147,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
         /// </summary>
         public static void FTA_GBSEND(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // SQ_GB is read first so that it lands at {0} in ItemArray and NO_BNKACCT at {1}. The
@@ -158,7 +158,7 @@ WHERE DM_RPTSTART = {0} AND DM_RPTEND = {1} AND NO_COUNT = {2} AND TY_RPT = {3};
     FROM FTA_GBSEND WHERE NO_BNKACCT NOT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -200,7 +200,7 @@ WHERE SQ_GB = {0};";
         /// </summary>
         public static void FTA_GBSEND_복호화(IWorkspaceContext wcc)
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // Column order gives SQ_GB as {0} and NO_BNKACCT as {1} in the UPDATE.
@@ -210,7 +210,7 @@ WHERE SQ_GB = {0};";
     FROM FTA_GBSEND WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -250,7 +250,7 @@ WHERE SQ_GB = {0};";
         /// </summary>
         public static void FTA_CORPCARD(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // KEY_RECEPT must stay first and NO_CARD second, because the UPDATE uses {0} as the
@@ -261,7 +261,7 @@ WHERE SQ_GB = {0};";
     FROM FTA_CORPCARD WHERE NO_CARD NOT LIKE {0} AND LENGTH(NO_CARD) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -302,7 +302,7 @@ WHERE KEY_RECEPT = {0};";
         /// </summary>
         public static void FTA_CORPCARD_복호화(IWorkspaceContext wcc)
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // The selected order KEY_RECEPT, NO_CARD maps to {0} and {1} in the UPDATE.
@@ -312,7 +312,7 @@ WHERE KEY_RECEPT = {0};";
     FROM FTA_CORPCARD WHERE NO_CARD LIKE {0} AND LENGTH(NO_CARD) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -352,7 +352,7 @@ WHERE KEY_RECEPT = {0};";
         /// </summary>
         public static void FTA_CDSLIPDT(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // KEY_DETAIL at {0} and NO_CARDMEM at {1}. Changing this column order breaks the
@@ -363,7 +363,7 @@ WHERE KEY_RECEPT = {0};";
     FROM FTA_CDSLIPDT WHERE NO_CARDMEM NOT LIKE {0} AND LENGTH(NO_CARDMEM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -404,7 +404,7 @@ WHERE KEY_DETAIL = {0};";
         /// </summary>
         public static void FTA_CDSLIPDT_복호화(IWorkspaceContext wcc)
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // The selected order feeds the UPDATE: KEY_DETAIL as {0} and NO_CARDMEM as {1}.
@@ -414,7 +414,7 @@ WHERE KEY_DETAIL = {0};";
     FROM FTA_CDSLIPDT WHERE NO_CARDMEM LIKE {0} AND LENGTH(NO_CARDMEM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -454,7 +454,7 @@ WHERE KEY_DETAIL = {0};";
         /// </summary>
         public static void FTA_BUACCT(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // KEY_BUACCT maps to {0} and NO_ACNUM to {1} through ItemArray.
@@ -464,7 +464,7 @@ WHERE KEY_DETAIL = {0};";
     FROM FTA_BUACCT WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -505,7 +505,7 @@ WHERE KEY_BUACCT = {0};";
         /// </summary>
         public static void FTA_BUACCT_복호화(IWorkspaceContext wcc)
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // The selected order gives KEY_BUACCT as {0} and NO_ACNUM as {1} in the UPDATE.
@@ -515,7 +515,7 @@ WHERE KEY_BUACCT = {0};";
     FROM FTA_BUACCT WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -554,7 +554,7 @@ WHERE KEY_BUACCT = {0};";
         /// </summary>
         public static void FTA_BIZACCT(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // KEY_DEAL maps to {0} and NO_BNKACCT to {1}. The UPDATE depends on this order.
@@ -564,7 +564,7 @@ WHERE KEY_BUACCT = {0};";
     FROM FTA_BIZACCT WHERE NO_BNKACCT NOT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -604,7 +604,7 @@ WHERE KEY_DEAL = {0};";
         /// </summary>
         public static void FTA_BIZACCT_복호화(IWorkspaceContext wcc)
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // The selected order feeds the UPDATE: KEY_DEAL as {0} and NO_BNKACCT as {1}.
@@ -614,7 +614,7 @@ WHERE KEY_DEAL = {0};";
     FROM FTA_BIZACCT WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
@@ -654,7 +654,7 @@ WHERE KEY_DEAL = {0};";
         /// </summary>
         public static void FTA_AGVATAPL(IWorkspaceContext wcc) // 암호화
         {
-            string str = "%" + CryptProvider.Header + "%";
+            string headerPattern = "%" + CryptProvider.Header + "%";
             IWorkspaceContext clone = wcc.Clone();
             clone.Connection.DBType = DatabaseTypeEnum.Oracle;
             // The row is identified by DA_START and DA_END together. They are read first so that
@@ -665,7 +665,7 @@ WHERE KEY_DEAL = {0};";
     FROM FTA_AGVATAPL WHERE NM_ACNUM NOT LIKE {0} AND LENGTH(NM_ACNUM) > 0;    ";
 
             DzQueryCollection qryCol = new DzQueryCollection();
-            qryCol.Add(commandText, new object[] { str }, DzQueryCollection.DzCommandType.Text);
+            qryCol.Add(commandText, new object[] { headerPattern }, DzQueryCollection.DzCommandType.Text);
 
             IDataResult dr = DatabaseHelper.ExecuteQueryCollection(clone, DatabaseTypeEnum.Oracle, qryCol);
             if (dr != null && dr.ResultDataSet != null && dr.ResultDataSet.Tables != null && dr.ResultDataSet.Tables.Count == 1)
