@@ -47,12 +47,12 @@ namespace CONTROL.SecurityIPLUS
             IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.SQLSERVER;
             sql = "\r\n    SELECT CD_COM, NO_BNKACCT\r\n    FROM FTB_COM WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
-            string str2 = "\r\n    SELECT CD_COM, CD_BANKRDF, NO_BNKACCT\r\n    FROM FTB_COMTAX WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
-            string str3 = "\r\n    SELECT KEY_TAXOFFICE, NO_BNKACCT\r\n    FROM FTS_TAXOFFICE WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
+            string comTaxSql = "\r\n    SELECT CD_COM, CD_BANKRDF, NO_BNKACCT\r\n    FROM FTB_COMTAX WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
+            string taxOfficeSql = "\r\n    SELECT KEY_TAXOFFICE, NO_BNKACCT\r\n    FROM FTS_TAXOFFICE WHERE NO_BNKACCT LIKE {0} AND LENGTH(NO_BNKACCT) > 0;    ";
             DzQueryCollection queries = new DzQueryCollection();
             queries.Add(sql, new object[] { executeWhere });
-            queries.Add(str2, new object[] { executeWhere });
-            queries.Add(str3, new object[] { executeWhere });
+            queries.Add(comTaxSql, new object[] { executeWhere });
+            queries.Add(taxOfficeSql, new object[] { executeWhere });
             // The three SELECTs run as one collection, and their result tables come back in the
             // order they were added: Tables[0] is FTB_COM, Tables[1] is FTB_COMTAX and Tables[2]
             // is FTS_TAXOFFICE.
@@ -337,12 +337,12 @@ namespace CONTROL.SecurityIPLUS
             // twice: OLD_ACNUM stays as it is and is used as the match key, while NO_ACNUM is the
             // copy that gets encoded.
             sql = "\r\n    SELECT NO_ACNUM AS OLD_ACNUM, NO_ACNUM\r\n    FROM FTA_BANKACCT WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
-            string str2 = "\r\n    SELECT KEY_AUTOBG, NO_ACNUM\r\n    FROM FTA_BANKAUTO WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
-            string str3 = "\r\n    SELECT KEY_BANK, NO_ACNUM\r\n    FROM FTA_BANKTRAN WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
+            string bankAutoSql = "\r\n    SELECT KEY_AUTOBG, NO_ACNUM\r\n    FROM FTA_BANKAUTO WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
+            string bankTranSql = "\r\n    SELECT KEY_BANK, NO_ACNUM\r\n    FROM FTA_BANKTRAN WHERE NO_ACNUM NOT LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
             DzQueryCollection queries = new DzQueryCollection();
             queries.Add(sql, new object[] { executeWhere });
-            queries.Add(str2, new object[] { executeWhere });
-            queries.Add(str3, new object[] { executeWhere });
+            queries.Add(bankAutoSql, new object[] { executeWhere });
+            queries.Add(bankTranSql, new object[] { executeWhere });
             IDataResult result = DatabaseHelper.ExecuteQueryCollection(copy, DatabaseTypeEnum.DZCLOUD, queries);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 3)))
             {
@@ -448,12 +448,12 @@ namespace CONTROL.SecurityIPLUS
             IWorkspaceContext copy = wcc.Clone();
             copy.Connection.DBType = DatabaseTypeEnum.DZCLOUD;
             sql = "\r\n    SELECT NO_ACNUM AS OLD_ACNUM, NO_ACNUM\r\n    FROM FTA_BANKACCT WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
-            string str2 = "\r\n    SELECT KEY_AUTOBG, NO_ACNUM\r\n    FROM FTA_BANKAUTO WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
-            string str3 = "\r\n    SELECT KEY_BANK, NO_ACNUM\r\n    FROM FTA_BANKTRAN WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
+            string bankAutoSql = "\r\n    SELECT KEY_AUTOBG, NO_ACNUM\r\n    FROM FTA_BANKAUTO WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
+            string bankTranSql = "\r\n    SELECT KEY_BANK, NO_ACNUM\r\n    FROM FTA_BANKTRAN WHERE NO_ACNUM LIKE {0} AND LENGTH(NO_ACNUM) > 0;    ";
             DzQueryCollection queries = new DzQueryCollection();
             queries.Add(sql, new object[] { executeWhere });
-            queries.Add(str2, new object[] { executeWhere });
-            queries.Add(str3, new object[] { executeWhere });
+            queries.Add(bankAutoSql, new object[] { executeWhere });
+            queries.Add(bankTranSql, new object[] { executeWhere });
             IDataResult result = DatabaseHelper.ExecuteQueryCollection(copy, DatabaseTypeEnum.DZCLOUD, queries);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 3)))
             {
@@ -553,10 +553,10 @@ namespace CONTROL.SecurityIPLUS
             // Bank rows have no single key. CD_BANK together with the old account value
             // (OLD_BANKACCT) identifies the row, and the copy selected as NO_BANKACCT is the one
             // that is encoded.
-            string str2 = "\r\n    SELECT CD_BANK, NO_BANKACCT AS OLD_BANKACCT, NO_BANKACCT\r\n    FROM FTA_TB_BILLBANK WHERE NO_BANKACCT NOT LIKE {0} AND LENGTH(NO_BANKACCT) > 0;    ";
+            string billBankSql = "\r\n    SELECT CD_BANK, NO_BANKACCT AS OLD_BANKACCT, NO_BANKACCT\r\n    FROM FTA_TB_BILLBANK WHERE NO_BANKACCT NOT LIKE {0} AND LENGTH(NO_BANKACCT) > 0;    ";
             DzQueryCollection queries = new DzQueryCollection();
             queries.Add(sql, new object[] { executeWhere });
-            queries.Add(str2, new object[] { executeWhere });
+            queries.Add(billBankSql, new object[] { executeWhere });
             IDataResult result = DatabaseHelper.ExecuteQueryCollection(copy, DatabaseTypeEnum.DZCLOUD, queries);
             if (((result != null) && (result.ResultDataSet != null)) && ((result.ResultDataSet.Tables != null) && (result.ResultDataSet.Tables.Count == 2)))
             {
