@@ -41,7 +41,7 @@ namespace CONTROL.SecurityIPLUS
         {
             // The LIKE pattern wraps the cipher header in wildcards, so NOT LIKE skips values that
             // already contain the header. That keeps a rerun from encrypting the same value twice.
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             // The work runs on a clone so that changing DBType does not alter the caller's
             // connection settings.
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
@@ -53,7 +53,7 @@ namespace CONTROL.SecurityIPLUS
             // The select and the update both run on the clone's connection. BeginTransaction,
             // Commit and Rollback must also name the clone's connection.
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wccClone.Connection
-                                                                                                                          , mrQuery, PWD);
+                                                                                                                          , mrQuery, headerPattern);
             // Exactly one result table is expected. Any other shape, including a null result,
             // skips the whole step without a message.
             if (dtResult != null
@@ -116,7 +116,7 @@ WHERE SQ_ACTTAX2 = {0}; ";
         /// </summary>
         public static void 전표_적요(Melralia.Interface.Business.IWorkspaceContext wcc, string FromYMD, string ToYMD)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
             wccClone.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.MSSQL;
 
@@ -124,7 +124,7 @@ WHERE SQ_ACTTAX2 = {0}; ";
     SELECT SQ_ACTTAX2, NM_REMARK 
     FROM FTA_ACTTAX2 WHERE LENGTH(NM_REMARK) > 0 AND NM_REMARK NOT LIKE {0} AND DA_DATE BETWEEN {1} and {2} ;    ";
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wccClone.Connection
-                                                                                                                          , mrQuery, PWD, FromYMD, ToYMD);
+                                                                                                                          , mrQuery, headerPattern, FromYMD, ToYMD);
             if (dtResult != null
                 && dtResult.ResultDataSet != null
                 && dtResult.ResultDataSet.Tables != null
@@ -202,7 +202,7 @@ WHERE SQ_ACTTAX2 = {0}; ";
         /// </summary>
         private static void FTA_ACTTAX1_임시복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
             wccClone.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.MSSQL;
 
@@ -212,7 +212,7 @@ WHERE SQ_ACTTAX2 = {0}; ";
 
 
             DzFn.OleDb.DzQueryCollection dzCollection = new DzQueryCollection();
-            dzCollection.Add(mrQuery, new string[] { PWD }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
+            dzCollection.Add(mrQuery, new string[] { headerPattern }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteQueryCollection(wccClone
                                                                                                                     , Melralia.Interface.Business.DB.DatabaseTypeEnum.MSSQL
                                                                                                                     , dzCollection);
@@ -257,7 +257,7 @@ WHERE SQ_ACTTAX1 = {0};";
 
         public static void FTB_COM_CEOSOC(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
             // This routine switches to SQLite instead of MSSQL. The LENGTH syntax in the query has
             // to work on that engine.
@@ -265,7 +265,7 @@ WHERE SQ_ACTTAX1 = {0};";
 
             string mrQuery = FWDM0101_MR_FTB_COM();
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wccClone.Connection
-                                                                                                                          , mrQuery, PWD);
+                                                                                                                          , mrQuery, headerPattern);
             if (dtResult != null
                 && dtResult.ResultDataSet != null
                 && dtResult.ResultDataSet.Tables != null
@@ -322,7 +322,7 @@ WHERE CD_COM = {0};";
         /// </summary>
         public static void 법인_접대비(Melralia.Interface.Business.IWorkspaceContext wcc, string 회계시작일)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
             wccClone.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.DZSERVER;
 
@@ -332,7 +332,7 @@ WHERE CD_COM = {0};";
                 WHERE LENGTH(STR_8) >= 13 AND STR_8 NOT LIKE {0} AND FORM = 'FRSN0104' AND MN_1 = {1}; ";
 
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wccClone.Connection
-                                                                                                                            , mrQuery, PWD
+                                                                                                                            , mrQuery, headerPattern
                                                                                                                             , 회계시작일);
             if (dtResult != null
                 && dtResult.ResultDataSet != null
@@ -386,10 +386,10 @@ WHERE CD_COM = {0} AND PRD = {1} AND FORM = {2} AND PAGE = {3} AND GRP = {4} AND
         /// </summary>
         public static bool 주민번호암호화_사업소득자_확인용(Melralia.Interface.Business.IWorkspaceContext wcc, Boolean bMSG)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             DzQueryCollection dzCollection = new DzQueryCollection();
-            dzCollection.Add(FWYM0101_MR_사업_TABLE1(), new string[] { PWD }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
-            dzCollection.Add(FWYM0101_MR_사업_TABLE2(), new string[] { PWD }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
+            dzCollection.Add(FWYM0101_MR_사업_TABLE1(), new string[] { headerPattern }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
+            dzCollection.Add(FWYM0101_MR_사업_TABLE2(), new string[] { headerPattern }, DzFn.OleDb.DzQueryCollection.DzCommandType.Select);
 
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteQueryCollection(wcc
                                                                                                 , Melralia.Interface.Business.DB.DatabaseTypeEnum.SMARTDB
@@ -443,7 +443,7 @@ WHERE CD_COM = {0} AND PRD = {1} AND FORM = {2} AND PAGE = {3} AND GRP = {4} AND
 
         public static void 재활용(Melralia.Interface.Business.IWorkspaceContext wcc, string DM_FNDEND)
         {
-            string PWD = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
+            string headerPattern = "%" + Melralia.Security.Cryptography.iPlus.V3.CryptProvider.Header + "%";
             Melralia.Interface.Business.IWorkspaceContext wccClone = wcc.Clone();
             wccClone.Connection.DBType = Melralia.Interface.Business.DB.DatabaseTypeEnum.MSSQL;
 
@@ -456,7 +456,7 @@ WHERE CD_COM = {0} AND PRD = {1} AND FORM = {2} AND PAGE = {3} AND GRP = {4} AND
                         WHERE LENGTH(NO_REG) >= 13 AND NO_REG NOT LIKE {0} AND DM_FNDEND = {1}; ";
 
             Melralia.Interface.Data.IDataResult dtResult = Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteSelectCommand(wccClone.Connection
-                                                                                                                            , mrQuery, PWD
+                                                                                                                            , mrQuery, headerPattern
                                                                                                                             , DM_FNDEND);
             if (dtResult != null
                 && dtResult.ResultDataSet != null
