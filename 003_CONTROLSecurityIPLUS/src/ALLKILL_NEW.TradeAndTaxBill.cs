@@ -8,9 +8,9 @@ using Melralia.Interface.Data;
 namespace CONTROL.SecurityIPLUS
 {
     /// <summary>
-    /// The three conversions ALLKILL hands on to and no other piece holds, written after their
-    /// siblings (ACTTAX1_BISOCIAL, FTB_TRADE_카드계좌): select the plain rows, encrypt them in
-    /// memory and write each row back, with its key, in one transaction per table.
+    /// The conversions ALLKILL.FTB_TRADE, FTA_TAXBILLEXL and FTW_SMRIGHT hand on to: select the
+    /// plain rows, encrypt them in memory and write each row back, with its key, in one
+    /// transaction per table.
     /// </summary>
     public partial class ALLKILL_NEW
     {
