@@ -205,7 +205,7 @@ namespace Melralia.Application.ExpansionPack.Forms {
 
         protected override bool ProcessKeyEventArgs(ref Message m) {
             if (m.Msg == 0x101) {
-                if ((int)m.WParam == 0x74)        // KeyUp-> F5
+                if ((int)m.WParam == (int)Keys.F5)        // KeyUp-> F5
                 {
                     string preSelectedPath = this.SelectedPath;
                     Nodes.Clear();
