@@ -28,7 +28,7 @@ namespace Presentation.Interface
 			get
 			{
 
-				int ipConnectHwnd = User32.FindWindow((string)null, "Neo-iPlus Messenger");
+				int ipConnectHwnd = User32.FindWindow(null, "Neo-iPlus Messenger");
 				//"메신저가 실행된 경우
 				if (ipConnectHwnd > 0)
 				{
@@ -37,7 +37,7 @@ namespace Presentation.Interface
 				}
 				else
 				{
-					ipConnectHwnd = User32.FindWindow((string)null, "Neo-iPlus Messenger (Online)");
+					ipConnectHwnd = User32.FindWindow(null, "Neo-iPlus Messenger (Online)");
 					if (ipConnectHwnd > 0)
 					{
 						return true;
@@ -56,7 +56,7 @@ namespace Presentation.Interface
 			get
 			{
 
-				int ipConnectHwnd = User32.FindWindow((string)null, "Neo-iPlus Messenger");
+				int ipConnectHwnd = User32.FindWindow(null, "Neo-iPlus Messenger");
 				//"메신저가 실행된 경우
 				if (ipConnectHwnd > 0)
 				{
@@ -65,7 +65,7 @@ namespace Presentation.Interface
 				}
 				else
 				{
-					ipConnectHwnd = User32.FindWindow((string)null, "Neo-iPlus Messenger (Online)");
+					ipConnectHwnd = User32.FindWindow(null, "Neo-iPlus Messenger (Online)");
 					if (ipConnectHwnd > 0)
 					{
 						return true;
@@ -89,7 +89,7 @@ namespace Presentation.Interface
 			int ipConnectHwnd = 0;
 
 			#region ==== PROCESS - CHECK EXECUTED MESSENGER ====
-			ipConnectHwnd = User32.FindWindow((string)null, "Neo-iPlus Messenger (Online)");
+			ipConnectHwnd = User32.FindWindow(null, "Neo-iPlus Messenger (Online)");
 			// Only the "(Online)" title counts as signed in; a running but signed-out messenger
 			// also lands here.
 			if (ipConnectHwnd < 1)
