@@ -593,13 +593,13 @@ namespace Melralia.BravoVex.Scraping.Interface
 
             #region SignedData
 
-            int tag = (int)0x02;
+            int tag = 0x02;
             octets = new byte[] { 0x01 };
             ASN1 Version = new ASN1((byte)tag, octets);
 
             ASN1 messageDigestOid = ASN1Convert.FromOid("2.16.840.1.101.3.4.2.1");
 
-            tag = (int)0x05;
+            tag = 0x05;
             octets = new byte[0];
             ASN1 _Null = new ASN1((byte)tag, octets);
 
@@ -614,7 +614,7 @@ namespace Melralia.BravoVex.Scraping.Interface
 
             ASN1 _noteconstruct2 = new ASN1(0x04);
 
-            tag = (int)0xa0;
+            tag = 0xa0;
             ASN1 _noteconstruct21 = new ASN1((byte)tag);
 
             _noteconstruct21.Add(_noteconstruct2);
@@ -623,13 +623,13 @@ namespace Melralia.BravoVex.Scraping.Interface
             _encapContentInfo.Add(dataMessageDigestOid);
             _encapContentInfo.Add(_noteconstruct21);
 
-            tag = (int)0xa0;
+            tag = 0xa0;
             ASN1 _noteconstruct12 = new ASN1((byte)tag, certPub.RawData);
 
             ASN1 SignerInfo = new ASN1(0x30);
 
             // SignerInfo
-            tag = (int)0x02;
+            tag = 0x02;
             octets = new byte[] { 0x01 };
             ASN1 _noteconstruct11 = new ASN1((byte)tag, octets);
 
@@ -707,7 +707,7 @@ namespace Melralia.BravoVex.Scraping.Interface
 
             ASN1 _digestAlgorithm = ASN1Convert.FromOid("2.16.840.1.101.3.4.2.1");
 
-            tag = (int)0x05;
+            tag = 0x05;
             octets = new byte[0];
             ASN1 _Nulll = new ASN1((byte)tag, octets);
 
@@ -752,7 +752,7 @@ namespace Melralia.BravoVex.Scraping.Interface
             _noteconstruct7.Add(MessageDigest);
             _noteconstruct7.Add(_noteconstructD);
 
-            tag = (int)0xa0;
+            tag = 0xa0;
             ASN1 _noteconstruct5 = new ASN1((byte)tag);
 
             _noteconstruct5.Add(_noteconstructA);
@@ -763,7 +763,7 @@ namespace Melralia.BravoVex.Scraping.Interface
 
             ASN1 _encrytAlgorithm = ASN1Convert.FromOid("1.2.840.113549.1.1.1");
 
-            tag = (int)0x05;
+            tag = 0x05;
             octets = new byte[0];
             ASN1 _Null5 = new ASN1((byte)tag, octets);
 

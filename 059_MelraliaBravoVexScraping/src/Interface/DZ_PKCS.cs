@@ -811,7 +811,7 @@ namespace Melralia.BravoVex.Scraping.Interface
                     nonceHash = _hashPkcs7.ComputeHash(signedData[1][0][2][1][0].Value);
                     signedData[1][0][4][0][3][2][1][0].Value = nonceHash;
                     var signedAttrsList = (signedData[1][0][4][0][3]).GetBytes();
-                    signedAttrsList[0] = (byte)(0x31);
+                    signedAttrsList[0] = 0x31;
                     var hashResult = _hashPkcs7.ComputeHash(signedAttrsList);
                     nonceHash = signFormatter.CreateSignature(hashResult);
                     signedData[1][0][4][0][5].Value = nonceHash;
