@@ -177,7 +177,7 @@ namespace HCell
         /// DispId -4 is the COM enumerator slot; the custom marshaler wraps the returned enumerator
         /// so foreach over the collection works from .NET.
         /// </summary>
-        [DispId(((int)(-4)))]
+        [DispId(-4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
