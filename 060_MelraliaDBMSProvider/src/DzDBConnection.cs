@@ -1128,8 +1128,7 @@ namespace Melralia.DBMS.Provider
 			// close.
 			if (_inner == null)
 			{
-				bool bRet = GetConnection(_isPool);
-				if (!bRet)
+				if (!GetConnection(_isPool))
 					return;
 			}
             if (_inner.DbClose(_dbPath, ref errCode, ref errMsg))

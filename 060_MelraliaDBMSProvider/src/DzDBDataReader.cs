@@ -962,8 +962,7 @@ namespace Melralia.DBMS.Provider
         {
             string hex = _curDataList[ordinal];
             // The column text must be Base64; any other text throws FormatException.
-            byte[] buf = Convert.FromBase64String(hex);
-            return buf;
+            return Convert.FromBase64String(hex);
         }
     }
 }
