@@ -67,12 +67,12 @@ namespace Melralia.DBMS.Provider
 		/// Server codes start at 1000. Code 1003 maps to _msgList[3]. Code 1000 maps to the empty
 		/// first entry.
 		/// </summary>
-		private const int _num1 = 1000;
+		private const int _serverCodeBase = 1000;
 		/// <summary>
 		/// Client codes start at 100. Code 100 maps to _clientMsgList[0], whose {0} and {1} take
 		/// the IP and port.
 		/// </summary>
-		private const int _num2 = 100;
+		private const int _clientCodeBase = 100;
 
         // Server Error message
         private static string[] _msgList = new string[] {
@@ -164,16 +164,16 @@ namespace Melralia.DBMS.Provider
 		public DzDBException( int code )
 		{
 			_errCode = code;
-			if( !( code - _num1 > _msgList.Length - 1 ) )
-				_errMsg = string.Format( "[SDB] {0}", _msgList[code - _num1] );
+			if( !( code - _serverCodeBase > _msgList.Length - 1 ) )
+				_errMsg = string.Format( "[SDB] {0}", _msgList[code - _serverCodeBase] );
 			else
 				_errMsg = string.Format( "[SDB] 정의되지 않은 에러유형입니다.[에러코드({0})]", _errCode );
 		}
 		internal DzDBException( DzDBErrMsgType errType, params object[] param )
 		{
 			_errCode = (int)errType;
-			if( !( _errCode - _num2 > _clientMsgList.Length - 1 ) )
-				_errMsg = string.Format( "[SDB] {0}", string.Format( _clientMsgList[(int)errType - _num2], param ) );
+			if( !( _errCode - _clientCodeBase > _clientMsgList.Length - 1 ) )
+				_errMsg = string.Format( "[SDB] {0}", string.Format( _clientMsgList[(int)errType - _clientCodeBase], param ) );
 			else
 				_errMsg = string.Format( "[SDB] 정의되지 않은 에러유형입니다.[에러코드({0})]", _errCode );
 		}
@@ -183,8 +183,8 @@ namespace Melralia.DBMS.Provider
 		internal DzDBException( DzDBErrMsgType errType )
 		{
 			_errCode = (int)errType;
-			if( !( _errCode - _num2 > _clientMsgList.Length - 1 ) )
-				_errMsg = string.Format( "[SDB] {0}", _clientMsgList[(int)errType - _num2] );
+			if( !( _errCode - _clientCodeBase > _clientMsgList.Length - 1 ) )
+				_errMsg = string.Format( "[SDB] {0}", _clientMsgList[(int)errType - _clientCodeBase] );
 			else
 				_errMsg = string.Format( "[SDB] 정의되지 않은 에러유형입니다.[에러코드({0})]", _errCode );
 		}
