@@ -555,9 +555,9 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                             LogWrite(string.Format("파일복사 재시도 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                             OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                                         }
-                                        catch (System.Exception p1)
+                                        catch (System.Exception retryEx)
                                         {
-                                            LogWrite("파일복사 재시도 실패 :: " + p1.ToString());
+                                            LogWrite("파일복사 재시도 실패 :: " + retryEx.ToString());
                                         }
 
                                         continue;
@@ -696,9 +696,9 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                         cnt += 1;
                                         LogWrite(string.Format("루트복사 재시도 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                     }
-                                    catch (System.Exception p1)
+                                    catch (System.Exception retryEx)
                                     {
-                                        LogWrite("루트복사 재시도 실패 :: " + p1.ToString());
+                                        LogWrite("루트복사 재시도 실패 :: " + retryEx.ToString());
                                     }
 
                                     continue;
@@ -760,9 +760,9 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                 // IUpdater; the instance lives in the other domain and is reached through a proxy.
                 iUpdater = _AppDomain.CreateInstanceFromAndUnwrap(path, typeName) as IUpdater;
             }
-            catch (System.Exception p1)
+            catch (System.Exception ex)
             {
-                LogWrite("업데이트 인스턴스 로드 오류 :: " + p1.ToString());
+                LogWrite("업데이트 인스턴스 로드 오류 :: " + ex.ToString());
             }
 
             return iUpdater;

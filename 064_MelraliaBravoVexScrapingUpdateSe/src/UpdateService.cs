@@ -310,9 +310,9 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             {
                 iUpdater = (IUpdater)Method.Invoke(instance, args);
             }
-            catch (System.Exception p1)
+            catch (System.Exception ex)
             {
-                LogWrite("업데이트 인스턴스 로드 오류 :: " + p1.ToString());
+                LogWrite("업데이트 인스턴스 로드 오류 :: " + ex.ToString());
             }
             return iUpdater;
         }
@@ -417,9 +417,9 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                                         LogWrite(string.Format("파일복사 ({0}/{1}) :: {2}", cnt.ToString("00#"), totalCount.ToString("00#"), destFilePath));
                                         OnCopyFileProgressChanged(file.Name, destFilePath, cnt, totalCount);
                                     }
-                                    catch (System.Exception p1)
+                                    catch (System.Exception retryEx)
                                     {
-                                        LogWrite("DSMUpdate.CopyFile_2 :: " + p1.ToString());
+                                        LogWrite("DSMUpdate.CopyFile_2 :: " + retryEx.ToString());
                                         return false;
                                     }
                                 }
