@@ -8,21 +8,21 @@ namespace HCell {
 public sealed partial class IHNexcelObjectEvents_SinkHelper : IHNexcelObjectEvents
 {
 	// Methods
-	public void LButtonDown(uint a, int b, int c)
+	public void LButtonDown(uint flags, int ptx, int pty)
 	{
 		// Each helper carries only one of the two delegates, so the other stays null; it is also
 		// null if the component fires between Advise and the assignment that follows it.
 		if (this.m_LButtonDownDelegate != null)
 		{
-			this.m_LButtonDownDelegate(a, b, c);
+			this.m_LButtonDownDelegate(flags, ptx, pty);
 		}
 	}
 	
-	public void KeyDown(uint a, uint b, uint c)
+	public void KeyDown(uint nchar, uint repcnt, uint flags)
 	{
 		if (this.m_KeyDownDelegate != null)
 		{
-			this.m_KeyDownDelegate(a, b, c);
+			this.m_KeyDownDelegate(nchar, repcnt, flags);
 		}
 	}
 	

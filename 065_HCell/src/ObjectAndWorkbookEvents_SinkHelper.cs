@@ -11,23 +11,23 @@ namespace HCell
         /// Each method is an interface method that COM calls when the event fires. With no delegate
         /// set, the call returns and the event is dropped without error.
         /// </summary>
-        public void LButtonDown(uint a, int b, int c)
+        public void LButtonDown(uint flags, int ptx, int pty)
         {
             // A null check is needed because the constructor leaves every delegate null. Without
             // it, an event the caller never subscribed to would throw NullReferenceException back
             // into the COM caller.
             if (m_LButtonDownDelegate != null)
             {
-                m_LButtonDownDelegate(a, b, c);
+                m_LButtonDownDelegate(flags, ptx, pty);
                 return;
             }
         }
         
-        public void KeyDown(uint a, uint b, uint c)
+        public void KeyDown(uint nchar, uint repcnt, uint flags)
         {
             if (m_KeyDownDelegate != null)
             {
-                m_KeyDownDelegate(a, b, c);
+                m_KeyDownDelegate(nchar, repcnt, flags);
                 return;
             }
         }
@@ -81,11 +81,11 @@ namespace HCell
         /// The flag is passed by ref so the handler's change to it reaches the COM caller. If no
         /// handler is set, the flag goes back unchanged.
         /// </summary>
-        public void BeforeClose(ref bool a)
+        public void BeforeClose(ref bool cancel)
         {
             if (m_BeforeCloseDelegate != null)
             {
-                m_BeforeCloseDelegate(ref a);
+                m_BeforeCloseDelegate(ref cancel);
                 return;
             }
         }
@@ -94,65 +94,65 @@ namespace HCell
         /// Only the second argument is by ref. Changes a handler makes to the first are not seen by
         /// the caller.
         /// </summary>
-        public void BeforeSave(bool a, ref bool b)
+        public void BeforeSave(bool saveAsUI, ref bool cancel)
         {
             if (m_BeforeSaveDelegate != null)
             {
-                m_BeforeSaveDelegate(a, ref b);
+                m_BeforeSaveDelegate(saveAsUI, ref cancel);
                 return;
             }
         }
         
-        public void BeforePrint(ref bool a)
+        public void BeforePrint(ref bool cancel)
         {
             if (m_BeforePrintDelegate != null)
             {
-                m_BeforePrintDelegate(ref a);
+                m_BeforePrintDelegate(ref cancel);
                 return;
             }
         }
         
-        public void NewSheet(object a)
+        public void NewSheet(object sh)
         {
             if (m_NewSheetDelegate != null)
             {
-                m_NewSheetDelegate(a);
+                m_NewSheetDelegate(sh);
                 return;
             }
         }
         
-        public void WindowResize(Window a)
+        public void WindowResize(Window wn)
         {
             if (m_WindowResizeDelegate != null)
             {
-                m_WindowResizeDelegate(a);
+                m_WindowResizeDelegate(wn);
                 return;
             }
         }
         
-        public void WindowActivate(Window a)
+        public void WindowActivate(Window wn)
         {
             if (m_WindowActivateDelegate != null)
             {
-                m_WindowActivateDelegate(a);
+                m_WindowActivateDelegate(wn);
                 return;
             }
         }
         
-        public void WindowDeactivate(Window a)
+        public void WindowDeactivate(Window wn)
         {
             if (m_WindowDeactivateDelegate != null)
             {
-                m_WindowDeactivateDelegate(a);
+                m_WindowDeactivateDelegate(wn);
                 return;
             }
         }
         
-        public void SheetSelectionChange(object a, Range b)
+        public void SheetSelectionChange(object sh, Range target)
         {
             if (m_SheetSelectionChangeDelegate != null)
             {
-                m_SheetSelectionChangeDelegate(a, b);
+                m_SheetSelectionChangeDelegate(sh, target);
                 return;
             }
         }
@@ -161,56 +161,56 @@ namespace HCell
         /// The flag is by ref, so a handler can set it and the caller sees the new value once this
         /// method returns.
         /// </summary>
-        public void SheetBeforeDoubleClick(object a, Range b, ref bool c)
+        public void SheetBeforeDoubleClick(object sh, Range target, ref bool cancel)
         {
             if (m_SheetBeforeDoubleClickDelegate != null)
             {
-                m_SheetBeforeDoubleClickDelegate(a, b, ref c);
+                m_SheetBeforeDoubleClickDelegate(sh, target, ref cancel);
                 return;
             }
         }
         
-        public void SheetBeforeRightClick(object a, Range b, ref bool c)
+        public void SheetBeforeRightClick(object sh, Range target, ref bool cancel)
         {
             if (m_SheetBeforeRightClickDelegate != null)
             {
-                m_SheetBeforeRightClickDelegate(a, b, ref c);
+                m_SheetBeforeRightClickDelegate(sh, target, ref cancel);
                 return;
             }
         }
         
-        public void SheetActivate(object a)
+        public void SheetActivate(object sh)
         {
             if (m_SheetActivateDelegate != null)
             {
-                m_SheetActivateDelegate(a);
+                m_SheetActivateDelegate(sh);
                 return;
             }
         }
         
-        public void SheetDeactivate(object a)
+        public void SheetDeactivate(object sh)
         {
             if (m_SheetDeactivateDelegate != null)
             {
-                m_SheetDeactivateDelegate(a);
+                m_SheetDeactivateDelegate(sh);
                 return;
             }
         }
         
-        public void SheetCalculate(object a)
+        public void SheetCalculate(object sh)
         {
             if (m_SheetCalculateDelegate != null)
             {
-                m_SheetCalculateDelegate(a);
+                m_SheetCalculateDelegate(sh);
                 return;
             }
         }
         
-        public void SheetChange(object a, Range b)
+        public void SheetChange(object sh, Range target)
         {
             if (m_SheetChangeDelegate != null)
             {
-                m_SheetChangeDelegate(a, b);
+                m_SheetChangeDelegate(sh, target);
                 return;
             }
         }
@@ -219,11 +219,11 @@ namespace HCell
         /// The string is passed by ref, so a handler can swap it for another value and the caller
         /// receives whatever the handler leaves in it.
         /// </summary>
-        public void OnSyncFromXML(ref string a)
+        public void OnSyncFromXML(ref string rhs)
         {
             if (m_OnSyncFromXMLDelegate != null)
             {
-                m_OnSyncFromXMLDelegate(ref a);
+                m_OnSyncFromXMLDelegate(ref rhs);
                 return;
             }
         }
