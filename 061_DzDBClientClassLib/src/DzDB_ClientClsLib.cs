@@ -164,10 +164,10 @@ namespace DzDB_ClientClassLib
         #endregion
 
         #region 해제
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Native resources are released only when t is true.
-            if (t)
+            // Native resources are released only when disposing is true.
+            if (disposing)
             {
                 Release();
             }
