@@ -770,8 +770,7 @@ namespace Melralia.BravoVex.Scraping
                         {
                             dic.Add("1111", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                         }
-                        struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                        dic["1111"].Add(temp2);
+                        dic["1111"].Add(new struct_InputList(item, "S", DateTime.Now));
                         break;
                     case "005":
                     case "081":
@@ -781,8 +780,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add("2222", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic["2222"].Add(temp5);
+                            dic["2222"].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         else if (item[2] == "081" && item[1] == "1" || item[2] == "005" && item[1] == "1")
                         {
@@ -790,8 +788,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add("3333", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic["3333"].Add(temp5);
+                            dic["3333"].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         else if (item[2] == "005" && item[1] == "5")
                         {
@@ -799,8 +796,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add(item[2] + "_" + item[1], new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic[item[2] + "_" + item[1]].Add(temp5);
+                            dic[item[2] + "_" + item[1]].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         break;
                     case "05":
@@ -811,8 +807,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add("4444", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic["4444"].Add(temp5);
+                            dic["4444"].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         else if (item[1] == "2")
                         {
@@ -820,8 +815,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add("5555", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic["5555"].Add(temp5);
+                            dic["5555"].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         else if (item[1] == "3")
                         {
@@ -829,8 +823,7 @@ namespace Melralia.BravoVex.Scraping
                             {
                                 dic.Add("6666", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                             }
-                            struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                            dic["6666"].Add(temp5);
+                            dic["6666"].Add(new struct_InputList(item, "S", DateTime.Now));
                         }
                         break;
                     default:
@@ -838,8 +831,7 @@ namespace Melralia.BravoVex.Scraping
                         {
                             dic.Add(item[2] + "_" + item[1], new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                         }
-                        struct_InputList temp4 = new struct_InputList(item, "S", DateTime.Now);
-                        dic[item[2] + "_" + item[1]].Add(temp4);
+                        dic[item[2] + "_" + item[1]].Add(new struct_InputList(item, "S", DateTime.Now));
                         break;
                 }
             }
@@ -893,8 +885,7 @@ namespace Melralia.BravoVex.Scraping
                         {
                             dic.Add("1111", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                         }
-                        struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                        dic["1111"].Add(temp2);
+                        dic["1111"].Add(new struct_InputList(item, "S", DateTime.Now));
                     }
                     else
                     {
@@ -919,16 +910,14 @@ namespace Melralia.BravoVex.Scraping
                                         {
                                             dic.Add("C_2", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                         }
-                                        struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                                        dic["C_2"].Add(temp2);
+                                        dic["C_2"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         break;
                                     case "3":
                                         if (!dic.ContainsKey("C_3"))
                                         {
                                             dic.Add("C_3", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                         }
-                                        struct_InputList temp3 = new struct_InputList(item, "S", DateTime.Now);
-                                        dic["C_3"].Add(temp3);
+                                        dic["C_3"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         break;
                                 }
                                 break;
@@ -948,8 +937,7 @@ namespace Melralia.BravoVex.Scraping
                                         {
                                             dic.Add("B_4", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                         }
-                                        struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                                        dic["B_4"].Add(temp2);
+                                        dic["B_4"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         break;
                                     case "5":
                                         // A "B"/"5" request with code "081" goes into the B_4
@@ -960,8 +948,7 @@ namespace Melralia.BravoVex.Scraping
                                             {
                                                 dic.Add("B_4", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                             }
-                                            struct_InputList temp7 = new struct_InputList(item, "S", DateTime.Now);
-                                            dic["B_4"].Add(temp7);
+                                            dic["B_4"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         }
                                         else
                                         {
@@ -969,8 +956,7 @@ namespace Melralia.BravoVex.Scraping
                                             {
                                                 dic.Add("B_5", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                             }
-                                            struct_InputList temp3 = new struct_InputList(item, "S", DateTime.Now);
-                                            dic["B_5"].Add(temp3);
+                                            dic["B_5"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         }
                                         break;
                                 }
@@ -992,16 +978,14 @@ namespace Melralia.BravoVex.Scraping
                                         {
                                             dic.Add("N_73", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                         }
-                                        struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                                        dic["N_73"].Add(temp2);
+                                        dic["N_73"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         break;
                                     default:                        // ETC
                                         if (!dic.ContainsKey("N_ETC"))
                                         {
                                             dic.Add("N_ETC", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                         }
-                                        struct_InputList temp3 = new struct_InputList(item, "S", DateTime.Now);
-                                        dic["N_ETC"].Add(temp3);
+                                        dic["N_ETC"].Add(new struct_InputList(item, "S", DateTime.Now));
                                         break;
                                 }
                                 break;
@@ -1021,8 +1005,7 @@ namespace Melralia.BravoVex.Scraping
                                     {
                                         dic.Add("E_ETC", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                     }
-                                    struct_InputList temp2 = new struct_InputList(item, "S", DateTime.Now);
-                                    dic["E_ETC"].Add(temp2);
+                                    dic["E_ETC"].Add(new struct_InputList(item, "S", DateTime.Now));
                                 }
                                 break;
                             case "T":
@@ -1030,24 +1013,21 @@ namespace Melralia.BravoVex.Scraping
                                 {
                                     dic.Add("E_T", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                 }
-                                struct_InputList temp6 = new struct_InputList(item, "S", DateTime.Now);
-                                dic["E_T"].Add(temp6);
+                                dic["E_T"].Add(new struct_InputList(item, "S", DateTime.Now));
                                 break;
                             case "G":
                                 if (!dic.ContainsKey("G"))
                                 {
                                     dic.Add("G", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                 }
-                                struct_InputList temp5 = new struct_InputList(item, "S", DateTime.Now);
-                                dic["G"].Add(temp5);
+                                dic["G"].Add(new struct_InputList(item, "S", DateTime.Now));
                                 break;
                             case "S":
                                 if (!dic.ContainsKey("S"))
                                 {
                                     dic.Add("S", new System.Collections.Generic.List<CLS_MultiScrap.struct_InputList>());
                                 }
-                                struct_InputList temp4 = new struct_InputList(item, "S", DateTime.Now);
-                                dic["S"].Add(temp4);
+                                dic["S"].Add(new struct_InputList(item, "S", DateTime.Now));
                                 break;
                         }
                     }
