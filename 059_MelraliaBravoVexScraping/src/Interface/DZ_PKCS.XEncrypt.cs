@@ -439,17 +439,17 @@ namespace Melralia.BravoVex.Scraping.Interface
                         Buffer.BlockCopy(S2, 0, signedData, 236, 20);
                     }
                     signedData = byteReverse(signedData);
-                    BigInteger num1 = BigInteger.ModPow(new BigInteger(signedData), new BigInteger(exponent.Value), new BigInteger(moduler.Value));
+                    BigInteger encryptedKey = BigInteger.ModPow(new BigInteger(signedData), new BigInteger(exponent.Value), new BigInteger(moduler.Value));
                     byte[] temp;
                     if (ServerCert.SignatureAlgorithm.FriendlyName.ToUpper().Contains("SHA1"))
                     {
                         temp = new byte[128];
-                        Buffer.BlockCopy(num1.ToByteArray(), 0, temp, 0, 128);
+                        Buffer.BlockCopy(encryptedKey.ToByteArray(), 0, temp, 0, 128);
                     }
                     else
                     {
                         temp = new byte[256];
-                        Buffer.BlockCopy(num1.ToByteArray(), 0, temp, 0, 256);
+                        Buffer.BlockCopy(encryptedKey.ToByteArray(), 0, temp, 0, 256);
                     }
                     clientKeyExchange = new byte[temp.Length + 4];
                     Buffer.BlockCopy(new byte[1] { 0x10 }, 0, clientKeyExchange, 0, 1);
@@ -546,8 +546,8 @@ namespace Melralia.BravoVex.Scraping.Interface
                     Buffer.BlockCopy(S1, 0, signedData, 88, 20);
                     Buffer.BlockCopy(S2, 0, signedData, 108, 20);
                     signedData = byteReverse(signedData);
-                    BigInteger num1 = BigInteger.ModPow(new BigInteger(signedData), new BigInteger(exponent.Value), new BigInteger(moduler.Value));
-                    byte[] tempA1 = num1.ToByteArray();
+                    BigInteger encryptedKey = BigInteger.ModPow(new BigInteger(signedData), new BigInteger(exponent.Value), new BigInteger(moduler.Value));
+                    byte[] tempA1 = encryptedKey.ToByteArray();
                     clientKeyExchange = new byte[tempA1.Length + 4];
                     Buffer.BlockCopy(new byte[1] { 0x10 }, 0, clientKeyExchange, 0, 1);
                     Buffer.BlockCopy(byteLength(tempA1.Length, 3), 0, clientKeyExchange, 1, 3);
