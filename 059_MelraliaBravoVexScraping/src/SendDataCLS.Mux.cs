@@ -125,7 +125,7 @@ namespace Melralia.BravoVex.Scraping
             object[,] varBinary;
 
             string[] strTemp;
-            int i1;
+            int row;
 
             
 
@@ -135,16 +135,16 @@ namespace Melralia.BravoVex.Scraping
                 // above.
                 varBinary = new string[list_MUX_ETC.Count, 20];
                 strTemp = null;
-                i1 = 0;
+                row = 0;
 
                 foreach (string item in list_MUX_ETC)
                 {
                     strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
-                        varBinary[i1, j] = strTemp[j];
+                        varBinary[row, j] = strTemp[j];
                     }
-                    i1++;
+                    row++;
                 }
 
                 this.thread_MUX_ETC = new SendDataMUX_Thread(varBinary, "ETC", this.frmProg);
@@ -165,16 +165,16 @@ namespace Melralia.BravoVex.Scraping
             {
                 varBinary = new string[list_MUX_INI6.Count, 20];
                 strTemp = null;
-                i1 = 0;
+                row = 0;
 
                 foreach (string item in list_MUX_INI6)
                 {
                     strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
-                        varBinary[i1, j] = strTemp[j];
+                        varBinary[row, j] = strTemp[j];
                     }
-                    i1++;
+                    row++;
                 }
 
                 this.thread_MUX_INI6 = new SendDataMUX_Thread(varBinary, "INI60", this.frmProg);
@@ -192,16 +192,16 @@ namespace Melralia.BravoVex.Scraping
             {
                 varBinary = new string[list_MUX_INI7.Count, 20];
                 strTemp = null;
-                i1 = 0;
+                row = 0;
 
                 foreach (string item in list_MUX_INI7)
                 {
                     strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
-                        varBinary[i1, j] = strTemp[j];
+                        varBinary[row, j] = strTemp[j];
                     }
-                    i1++;
+                    row++;
                 }
 
                 this.thread_MUX_INI7 = new SendDataMUX_Thread(varBinary, "INI70", this.frmProg);
@@ -219,16 +219,16 @@ namespace Melralia.BravoVex.Scraping
             {
                 varBinary = new string[list_MUX_XEC.Count, 20];
                 strTemp = null;
-                i1 = 0;
+                row = 0;
 
                 foreach (string item in list_MUX_XEC)
                 {
                     strTemp = SplitFields(item);
                     for (int j = 0; j < 20; j++)
                     {
-                        varBinary[i1, j] = strTemp[j];
+                        varBinary[row, j] = strTemp[j];
                     }
-                    i1++;
+                    row++;
                 }
 
                 this.thread_MUX_XEC = new SendDataMUX_Thread(varBinary, "XEC", this.frmProg);
