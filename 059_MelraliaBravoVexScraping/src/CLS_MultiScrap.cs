@@ -1827,7 +1827,7 @@ namespace Melralia.BravoVex.Scraping
                                 for (int z = 0; z < _fullInputList[j].Count; z++)   // 현재 쓰레드 리스트 행 수 만큼 루프
                                 {
                                     // 전체 리스트의 i행과 스레드 내부 리스트 i행과 행비교
-                                    if (listCompare(_fullInputList[j][z].arrayInput, (string[])dataList[i].arrayInput) && _fullInputList[j][z].status == "P")
+                                    if (listCompare(_fullInputList[j][z].arrayInput, dataList[i].arrayInput) && _fullInputList[j][z].status == "P")
                                     {
                                         // The row's start time is kept so that finished rows do
                                         // not refresh the watchdog timer.
