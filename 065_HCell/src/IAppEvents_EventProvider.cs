@@ -32,7 +32,7 @@ namespace HCell {
 			// A failing lookup surfaces as an exception before either field below is assigned.
 			// m_ConnectionPoint therefore stays null, and the next add calls Init again.
 			m_ConnectionPointContainer.FindConnectionPoint( ref refGuid, out tempConnectionPoint );			   			
-   			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tempConnectionPoint;
+   			m_ConnectionPoint = tempConnectionPoint;
    			
 			// A fresh list is made on every Init. The remove methods set the list to null when the
 			// last sink is released, and this restores it for the next add.

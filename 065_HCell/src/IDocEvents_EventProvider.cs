@@ -20,7 +20,7 @@ namespace HCell
             // for this interface. The exception reaches the caller of add_* after the lock is
             // released.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = (IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>

@@ -33,7 +33,7 @@ namespace HCell
 			// A failed lookup throws, so m_ConnectionPoint stays null and the list is not created;
 			// the next add calls Init again.
 			m_ConnectionPointContainer.FindConnectionPoint( ref tmp2, out tmp);
-			m_ConnectionPoint = (IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			// A fresh list, so helpers from a released connection point are never carried over.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
