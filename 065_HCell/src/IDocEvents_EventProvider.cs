@@ -12,15 +12,15 @@ namespace HCell
         /// </summary>
         private void Init()
         {
-            IConnectionPoint tmp;
+            IConnectionPoint connectionPoint;
             // Identifies the outgoing event interface whose connection point is requested. The
             // byte order follows the Guid(byte[]) constructor.
-            System.Guid g = new System.Guid(new byte[] {  47, 136, 1, 222, 35, 129, 134, 67, 189, 63, 158, 2, 201, 187, 107, 254 });
+            System.Guid guid = new System.Guid(new byte[] {  47, 136, 1, 222, 35, 129, 134, 67, 189, 63, 158, 2, 201, 187, 107, 254 });
             // FindConnectionPoint throws a COMException if the container has no connection point
             // for this interface. The exception reaches the caller of add_* after the lock is
             // released.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         /// <summary>

@@ -26,14 +26,14 @@ namespace HCell
 		/// </summary>
 		private void Init()
 		{
-			IConnectionPoint tmp = null;
+			IConnectionPoint connectionPoint = null;
 			// Interface ID of the outgoing event interface the connection point is looked up by;
 			// it must match the interface the sink helper implements.
-			Guid tmp2 = new Guid(new byte[]{0x4F, 0x58, 3, 190, 0x38, 0x3A, 0x6D, 0x4E, 0xB7, 0x7E, 0xDB, 0x95, 190, 0x93, 190, 0x9A});
+			Guid guid = new Guid(new byte[]{0x4F, 0x58, 3, 190, 0x38, 0x3A, 0x6D, 0x4E, 0xB7, 0x7E, 0xDB, 0x95, 190, 0x93, 190, 0x9A});
 			// A failed lookup throws, so m_ConnectionPoint stays null and the list is not created;
 			// the next add calls Init again.
-			m_ConnectionPointContainer.FindConnectionPoint( ref tmp2, out tmp);
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint( ref guid, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
 			// A fresh list, so helpers from a released connection point are never carried over.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
