@@ -971,8 +971,7 @@ namespace Melralia.ReportDesigner.Components
 
 			// Width and height may come out negative if a handle is dragged past the opposite
 			// edge. The caller has to normalize them, because SetRectangle rejects negative sizes.
-			DzRectangle retValue = new DzRectangle(left, top, right - left, bottom - top);
-			return retValue;
+			return new DzRectangle(left, top, right - left, bottom - top);
 		}
 
 		public virtual bool IntersectsWith(RectangleF rectangle)

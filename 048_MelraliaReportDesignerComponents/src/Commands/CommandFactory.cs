@@ -30,8 +30,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 
 		public CommandAdd CommandAddExcute(Layers.Layers layers)
 		{
-			CommandAdd ca = new CommandAdd(layers);
-		  return ca;
+			return new CommandAdd(layers);
 		}
 
 		public CommandDelete CommandDeleteExcute(Layers.Layers layers)
@@ -98,8 +97,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 
 		public CommandGroupChange CommandGroupeExcute(System.Collections.Generic.List<Command> commandList)
 		{
-			CommandGroupChange cgc = new CommandGroupChange(commandList);
-			return cgc;
+			return new CommandGroupChange(commandList);
 		}
 	}
 }

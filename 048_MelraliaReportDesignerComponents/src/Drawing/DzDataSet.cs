@@ -120,7 +120,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
 		#region Enumerator
 		public System.Collections.Generic.IEnumerator<DataSet> GetEnumerator()
 		{
-            return ( System.Collections.Generic.IEnumerator<DataSet> ) this._dataSetList.GetEnumerator();
+            return this._dataSetList.GetEnumerator();
 		}
 		#endregion Enumerator
 
@@ -128,8 +128,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
 
 		public object Clone()
 		{
-			List<DataSet> list = new List<DataSet>();
-			return list;
+			return new List<DataSet>();
 		}
 
 		#endregion

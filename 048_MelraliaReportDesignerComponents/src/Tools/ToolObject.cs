@@ -175,14 +175,12 @@ namespace Melralia.ReportDesigner.Components.Tools
 
         private ComponentsObject CreateNewComponent(params object[] createArguments)
         {
-            ComponentsObject cmp = Activator.CreateInstance(Environment.Common.ActiveType, createArguments) as ComponentsObject;
-            return cmp;
+            return Activator.CreateInstance(Environment.Common.ActiveType, createArguments) as ComponentsObject;
         }
 
         private ComponentsObject CreateNewComponent(ArrayList createArguments)
         {
-            ComponentsObject cmp = CreateNewComponent(createArguments.ToArray());
-            return cmp;
+            return CreateNewComponent(createArguments.ToArray());
         }
 
         /// <summary>
