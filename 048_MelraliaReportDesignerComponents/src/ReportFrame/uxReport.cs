@@ -527,7 +527,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 // leaves only the child loop and the outer loop goes on to later bands.
                 foreach (BandObject band in bands)
                 {
-                    if (band.HitTest(_lastPoint) == 0)
+                    if (band.HitTest(_lastPoint) == IncludeLocation.Include)
                     {
                         band.ControlList.Add(_relateTable);
                         // Only Y is set from the click, relative to the band's absolute top; X
@@ -543,7 +543,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     {
                         foreach (BandObject childBand in band.GetChildComponent<BandObject>(true))
                         {
-                            if (childBand.HitTest(_lastPoint) == 0)
+                            if (childBand.HitTest(_lastPoint) == IncludeLocation.Include)
                             {
                                 childBand.ControlList.Add(_relateTable);
                                 _relateTable.Rectangle.Y = _lastPoint.Y - (childBand.Rectangle.Y + childBand.AbsoluteOffset.Y);

@@ -288,7 +288,7 @@ namespace Melralia.ReportDesigner.Components.Tools
 			ComponentsObject hitSelectedObject = null;
 			foreach (ComponentsObject obj in uxreport.ReportTemplate.SelectedObjectList)
 			{
-				if (obj.HitTest(point) == 0)
+				if (obj.HitTest(point) == IncludeLocation.Include)
 					hitSelectedObject = obj;
 			}
 			if (hitSelectedObject != null)
