@@ -307,10 +307,10 @@ namespace Melralia.ReportDesigner.Components.Controls
                     if (_rotatedAngle > 0)
                     {
                         //회전할 Label 경우 폰트를 설정할 변경하면 안되기 때문에 flag를 바교시키면 Font를 임시로 출력한다.
-                        bool flag = Environment.Common._fontStyle.IsUseOutSideData;
+                        bool useOutSideData = Environment.Common._fontStyle.IsUseOutSideData;
                         Environment.Common._fontStyle.IsUseOutSideData = false;
                         SetInfoFromViewer(dzPrintInfo);
-                        Environment.Common._fontStyle.IsUseOutSideData = flag;
+                        Environment.Common._fontStyle.IsUseOutSideData = useOutSideData;
                     }
                     else
                     {

@@ -310,7 +310,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
         private string FindDefaultText(string text, DataTable dt) 
         {
             // Stays empty when nothing matches, which callers read as not found.
-            string text1 = String.Empty;
+            string koreanText = String.Empty;
 
             bool isFinded = false;
             // Scans every non-ko_KR column in column order and returns the first match, so
@@ -324,7 +324,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                         string t = row[dc].ToString();
                         if (text == t)
                         {
-                            text1 = row[Languages.KOR.ToString()].ToString();
+                            koreanText = row[Languages.KOR.ToString()].ToString();
                             isFinded = true;
                             break;
                         }
@@ -335,7 +335,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 }
             }
 
-            return text1;
+            return koreanText;
         }
 
         /// <summary>
