@@ -162,7 +162,7 @@ namespace Melralia.ReportDesigner.Components.Commands
 				}
 			}
 
-			Command command = _historyList[(int)_nextUndo];
+			Command command = _historyList[_nextUndo];
 			command.Undo(_layers);
 			_nextUndo--;
 		}

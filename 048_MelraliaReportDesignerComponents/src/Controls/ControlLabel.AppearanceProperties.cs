@@ -655,7 +655,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
 						OnlavelPropertyChangeBefore();
 					// The new object is stored by reference. Later changes to it made outside this
 					// setter raise no notification.
-					_indentLB = (LBIndent)value;
+					_indentLB = value;
 					if (_initialing == false)
 						OnlavelPropertyChangeAfter();
 				}
@@ -846,7 +846,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
 					if (_initialing == false)
 						OnlavelPropertyChangeBefore();
 					// As with IndentLB, the gradient object is kept by reference.
-					_gradientLb = (LBGradient)value;
+					_gradientLb = value;
 					if (_initialing == false)
 						OnlavelPropertyChangeAfter();
 				}
@@ -877,7 +877,7 @@ namespace Melralia.ReportDesigner.Components.Controls {
 					if (_initialing == false)
 						OnlavelPropertyChangeBefore();
 					// The stored underline stays in screen units. Only printer reads are scaled.
-					_IndexUnderLine = (LBIndexUnderLine)value;
+					_IndexUnderLine = value;
 					if (_initialing == false)
 						OnlavelPropertyChangeAfter();
 				}

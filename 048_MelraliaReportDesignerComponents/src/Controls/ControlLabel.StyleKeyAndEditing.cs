@@ -60,16 +60,16 @@ namespace Melralia.ReportDesigner.Components.Controls
 
             // Dash styles are cast back to their enum after the +1 shift, so the hash is taken on
             // the enum type, not a raw int.
-            hashCode = (hashCode * 7) + ((DashStyle)(BorderDottedLines.BottomDashStyle + 1)).GetHashCode();
-            hashCode = (hashCode * 7) + ((DashStyle)(BorderDottedLines.LeftDashStyle + 1)).GetHashCode();
-            hashCode = (hashCode * 7) + ((DashStyle)(BorderDottedLines.RightDashStyle + 1)).GetHashCode();
-            hashCode = (hashCode * 7) + ((DashStyle)(BorderDottedLines.TopDashStyle + 1)).GetHashCode();
+            hashCode = (hashCode * 7) + (BorderDottedLines.BottomDashStyle + 1).GetHashCode();
+            hashCode = (hashCode * 7) + (BorderDottedLines.LeftDashStyle + 1).GetHashCode();
+            hashCode = (hashCode * 7) + (BorderDottedLines.RightDashStyle + 1).GetHashCode();
+            hashCode = (hashCode * 7) + (BorderDottedLines.TopDashStyle + 1).GetHashCode();
 
-            hashCode = (hashCode * 7) + ((MyPenAlignment)(BorderLineLocation + 1)).GetHashCode();
+            hashCode = (hashCode * 7) + (BorderLineLocation + 1).GetHashCode();
 
-            hashCode = (hashCode * 7) + ((TextDirections)(TextDirection + 1)).GetHashCode();
-            hashCode = (hashCode * 7) + ((HorizontalAlign)(HorizontalTextAlignment + 1)).GetHashCode();
-            hashCode = (hashCode * 7) + ((VerticalAlign)(VerticalTextAlignment + 1)).GetHashCode();
+            hashCode = (hashCode * 7) + (TextDirection + 1).GetHashCode();
+            hashCode = (hashCode * 7) + (HorizontalTextAlignment + 1).GetHashCode();
+            hashCode = (hashCode * 7) + (VerticalTextAlignment + 1).GetHashCode();
 
             hashCode = (hashCode * 7) + (CharacterSpacing + 1.0f).GetHashCode();
             hashCode = (hashCode * 7) + (LineSpacing + 1.0f).GetHashCode();
@@ -84,7 +84,7 @@ namespace Melralia.ReportDesigner.Components.Controls
 
             // Only the font's style, name and size enter the key. Two fonts that match on these
             // three give the same key.
-            hashCode = (hashCode * 7) + ((System.Drawing.FontStyle)(Font.Style + 1)).GetHashCode();
+            hashCode = (hashCode * 7) + (Font.Style + 1).GetHashCode();
             hashCode = (hashCode * 7) + (Font.Name.GetHashCode());
             hashCode = (hashCode * 7) + (Font.Size.GetHashCode());
 

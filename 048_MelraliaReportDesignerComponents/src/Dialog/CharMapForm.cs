@@ -78,7 +78,7 @@ namespace Melralia.ReportDesigner.Components.Dialog
 
         private void button_Copy_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewCell cell in (DataGridViewSelectedCellCollection)Gridview_charmap.SelectedCells)
+            foreach (DataGridViewCell cell in Gridview_charmap.SelectedCells)
             {
                 // Skips the unfilled trailing cells of the last grid row.
                 if (cell.Value != DBNull.Value)
@@ -244,7 +244,7 @@ namespace Melralia.ReportDesigner.Components.Dialog
         {
             // Double-click replaces the box contents, while the copy button appends to them.
             textBox_copyBox.Clear();
-            foreach (DataGridViewCell cell in (DataGridViewSelectedCellCollection)Gridview_charmap.SelectedCells)
+            foreach (DataGridViewCell cell in Gridview_charmap.SelectedCells)
             {
                 // Skips the unfilled trailing cells of the last grid row.
                 if (cell.Value != DBNull.Value)

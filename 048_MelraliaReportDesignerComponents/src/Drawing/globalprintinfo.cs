@@ -249,7 +249,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
             {
                 tempReportIndex = 0;
             }
-            return (Report)ReportList[tempReportIndex];
+            return ReportList[tempReportIndex];
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
             {
                 if (ReportList[i].IsIgnore == false)
                 {
-                    Report = (Report)ReportList[i];
+                    Report = ReportList[i];
                     this.ReportIndex = i;
                     return true;
                 }
@@ -274,7 +274,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
             {
                 if (ReportList[i].IsIgnore == false)
                 {
-                    Report = (Report)ReportList[i];
+                    Report = ReportList[i];
                     this.ReportIndex = i;
                     return true;
                 }
@@ -300,7 +300,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
                     {
                         // Assumes NeedPrintReportList is not empty whenever hasmoreAnnexReport is
                         // true.
-                        Report = (Report)this.NeedPrintReportList[0];
+                        Report = this.NeedPrintReportList[0];
                     }
                     else
                     {
@@ -313,7 +313,7 @@ namespace Melralia.ReportDesigner.Components.Drawing
                 //별도 설정가 우선
                 if (hasmoreAnnexReport)
                 {
-                    Report = (Report)this.NeedPrintReportList[0];
+                    Report = this.NeedPrintReportList[0];
                 }
                 else
                 {

@@ -1368,7 +1368,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             font.Color = foreColor.Indexed;
                                             // The point size is cut to a whole number by the cast
                                             // to short, so 10.5 pt becomes 10.
-                                            font.FontHeightInPoints = (double)(short)cl.Font.SizeInPoints;
+                                            font.FontHeightInPoints = (short)cl.Font.SizeInPoints;
                                             style.SetFont(font);
                                         }
                                         #endregion
@@ -1926,7 +1926,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                                             font.FontName = cl.Font.Name;
                                             font.IsItalic = cl.Font.Italic;
                                             (font as XSSFFont).SetColor(foreColor);
-                                            font.FontHeightInPoints = (double)(short)cl.Font.SizeInPoints;
+                                            font.FontHeightInPoints = (short)cl.Font.SizeInPoints;
                                             style.SetFont(font);
                                         }
                                         #endregion

@@ -59,7 +59,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                     finally
                     {
-                        if (p != null) ((IDisposable)(p)).Dispose();
+                        if (p != null) p.Dispose();
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     }
                     finally
                     {
-                        if (p != null) ((IDisposable)(p)).Dispose();
+                        if (p != null) p.Dispose();
                     }
                 }
             }
@@ -152,7 +152,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             }
             finally
             {
-                if (rMat != null) ((IDisposable)(rMat)).Dispose();
+                if (rMat != null) rMat.Dispose();
             }
 
             // The inverse scale maps the screen point back to unzoomed page units, and the scroll
@@ -466,17 +466,17 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     {
                         if (cBox is ControlObject && !(cBox is ControlRegion))
                         {
-                            return cBox as ComponentsObject;
+                            return cBox;
                         }
                         else if (cBox is BandObject)
                         {
-                            return cBox as ComponentsObject;
+                            return cBox;
                         }
                     }
                 }
                 if (band.HitTest(pointF) == IncludeLocation.Include)
                 {
-                    return band as ComponentsObject;
+                    return band;
                 }
             }
             return null;
@@ -666,7 +666,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 int pasteControlCount = 0;
                 foreach (ControlObject ctrl in controlList)
                 {
-                    ControlObject ctrlptr = ctrl as ControlObject;
+                    ControlObject ctrlptr = ctrl;
 
                     float offSetH = 0;
                     float offSetW = 0;
@@ -693,7 +693,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     //컨트롤자리에 컨트롤이 이미 존재하면 컨트롤을 10pixel 아래로 옮겨준다
                     ctrlptr.Location.Y += 10 * _pasteCount;
                     Environment.Common.SetParent(ctrlptr);
-                    parentObject.ControlList.Add((ControlObject)ctrlptr);
+                    parentObject.ControlList.Add(ctrlptr);
                     ctrlptr.Selected = true;
 
                     if (ctrlptr is ControlTable)

@@ -267,7 +267,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 vScrollBar1.Minimum = 0;
                 vScrollBar1.Maximum = (int)(maxHeight * Report.Scale + 30);
                 // LargeChange matches the visible client height, so a page click moves one screen.
-                vScrollBar1.LargeChange = (int)(this.Parent.ClientRectangle.Height);
+                vScrollBar1.LargeChange = this.Parent.ClientRectangle.Height;
                 vScrollBar1.Dock = DockStyle.Fill;
                 vScrollBar1.Visible = true;
                 panel1.Visible = true;
@@ -285,7 +285,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
             {
                 hScrollBar1.Minimum = 0;
                 hScrollBar1.Maximum = (int)(maxRightAllComponents * Report.Scale + 30);
-                hScrollBar1.LargeChange = (int)(this.Parent.ClientRectangle.Width);
+                hScrollBar1.LargeChange = this.Parent.ClientRectangle.Width;
                 hScrollBar1.Dock = DockStyle.Fill;
 
                 panel2.Visible = true;

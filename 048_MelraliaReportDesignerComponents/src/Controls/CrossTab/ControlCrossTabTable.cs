@@ -1026,20 +1026,20 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                 //Column, ValueTitle
                 if (this._crossTabOption.ValueTitle == ECrossUseTitle.ColTitle)
                 {   
-                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, (float)this._rowFields.Count * valueWidth, (float)(this._columnFields.Count + 1) * valueHeihgt), this);
+                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, this._rowFields.Count * valueWidth, (this._columnFields.Count + 1) * valueHeihgt), this);
                 }
                 else if (this._crossTabOption.ValueTitle == ECrossUseTitle.RowTitle)
                 {
-                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, (float)(this._rowFields.Count + 1) * valueWidth, (float)this._columnFields.Count * valueHeihgt), this);
+                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, (this._rowFields.Count + 1) * valueWidth, this._columnFields.Count * valueHeihgt), this);
                 }
                 else
                 {
-                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, (float)this._rowFields.Count * valueWidth, (float)this._columnFields.Count * valueHeihgt), this);
+                    headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, this._rowFields.Count * valueWidth, this._columnFields.Count * valueHeihgt), this);
                 }
             }
             else
             { 
-                headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, (float)this._rowFields.Count * valueWidth, (float)this._columnFields.Count * valueHeihgt), this);
+                headerLabel = new CrossTabHeaderLabel(this.GetNewHeaderLabelName(), new DzRectangle(0, 0, this._rowFields.Count * valueWidth, this._columnFields.Count * valueHeihgt), this);
             }
 
             if (this._crossTabOption.RowColHeaderTitle == EcrossTabHeaderOption.StardardRow)
@@ -1306,7 +1306,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
                 for (int i = 0; i < reLength; i++)
                 {
-                    CrossTabTitleLabel fieldLabel = new CrossTabTitleLabel(this.GetNewTitleLabelName(), new DzRectangle(nextPoint + (float)i * valueWidth, rowHeihgt, valueWidth, valueHeihgt), this);
+                    CrossTabTitleLabel fieldLabel = new CrossTabTitleLabel(this.GetNewTitleLabelName(), new DzRectangle(nextPoint + i * valueWidth, rowHeihgt, valueWidth, valueHeihgt), this);
                     fieldLabel._initialing = true;
                     fieldLabel.Id = Guid.NewGuid().ToString();
                     fieldLabel.Text = this._valueFields[i % this._valueFields.Count].FieldName;
@@ -1351,7 +1351,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
 
                 for (int i = 0; i < reLength; i++)
                 {
-                    CrossTabTitleLabel fieldLabel = new CrossTabTitleLabel(this.GetNewTitleLabelName(), new DzRectangle(nextPoint, rowHeihgt + (float)i * valueHeihgt, valueWidth, valueHeihgt), this);
+                    CrossTabTitleLabel fieldLabel = new CrossTabTitleLabel(this.GetNewTitleLabelName(), new DzRectangle(nextPoint, rowHeihgt + i * valueHeihgt, valueWidth, valueHeihgt), this);
                     fieldLabel._initialing = true;
                     fieldLabel.Id = Guid.NewGuid().ToString();
                     fieldLabel.Text = this._valueFields[i % this._valueFields.Count].FieldName;
@@ -1411,7 +1411,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                 {
                     // Loop variable row advances along X and col along Y. The names are the
                     // reverse of the axes.
-                    CrossTabValueLabel fieldLabel = new CrossTabValueLabel(this.GetNewValueLabelName(), new DzRectangle(colWidth + (float)row * valueWidth, rowHeihgt + (float)col * valueHeihgt, valueWidth, valueHeihgt), this);
+                    CrossTabValueLabel fieldLabel = new CrossTabValueLabel(this.GetNewValueLabelName(), new DzRectangle(colWidth + row * valueWidth, rowHeihgt + col * valueHeihgt, valueWidth, valueHeihgt), this);
                     fieldLabel._initialing = true;
                     fieldLabel.Id = Guid.NewGuid().ToString();
 

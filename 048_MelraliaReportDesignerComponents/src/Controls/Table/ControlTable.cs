@@ -1721,12 +1721,12 @@ namespace Melralia.ReportDesigner.Components.Controls.Table
             DzSize tableSize = new DzSize();
             foreach (TableLabel label in _labels)
             {
-                if (Math.Abs(label.Location.Y - (float)0) < 1)
+                if (Math.Abs(label.Location.Y - 0f) < 1)
                 {
                     tableSize.Width += label.Size.Width;
                 }
 
-                if (Math.Abs(label.Location.X - (float)0) < 1)
+                if (Math.Abs(label.Location.X - 0f) < 1)
                 {
                     tableSize.Height += label.Size.Height;
                 }

@@ -141,12 +141,12 @@ namespace Melralia.ReportDesigner.Components.Controls.Table
       
         public IEnumerator<TableLabel> GetEnumerator()
         {
-            return (IEnumerator<TableLabel>)this._labels.GetEnumerator();
+            return this._labels.GetEnumerator();
         }
         #region IEnumerable 멤버:
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)this._labels.GetEnumerator();
+            return this._labels.GetEnumerator();
         }
         #endregion
 
