@@ -36,7 +36,7 @@ namespace Melralia.ReportDesigner.DataSchema
                         if (HtmlFunctioncs.EqualsText(key, "mso-yfti-irow")) //행위치
                         {
                             // int.Parse throws if the value is not an integer.
-                            this.RowIndex = int.Parse( (string)stylelist["mso-yfti-irow"]);
+                            this.RowIndex = int.Parse( stylelist["mso-yfti-irow"]);
                         }
                         else if (HtmlFunctioncs.EqualsText(key, "mso-yfti-firstrow")) //첫번째행
                         {
@@ -50,7 +50,7 @@ namespace Melralia.ReportDesigner.DataSchema
                         {
                             // Only the letters p and t are trimmed from the ends, so "12pt" gives
                             // 12, but "1cm" or "20px" makes float.Parse throw.
-                            this.Height = float.Parse((string)stylelist["height"].ToString().Trim(new char[] { 'p', 't', 'P', 'T' }));
+                            this.Height = float.Parse(stylelist["height"].ToString().Trim(new char[] { 'p', 't', 'P', 'T' }));
                         }
                     }                   
                 }
