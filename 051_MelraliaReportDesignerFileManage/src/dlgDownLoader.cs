@@ -55,7 +55,7 @@ namespace Melralia.ReportDesigner.FileManager
             // Accepts a server certificate only when there are no SSL policy errors. This callback
             // is process-wide.
             ServicePointManager.ServerCertificateValidationCallback +=
-                (RemoteCertificateValidationCallback)((sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None);
+                (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
         }
 
         void dlgDownLoader_Load(object sender, EventArgs e)
