@@ -545,7 +545,7 @@ namespace Melralia.ReportDesigner.Components.Controls
         }
 
         #endregion
-        #region S050272 컨트롤 복사
+        #region 컨트롤 복사
         /// <summary>
         /// A temporary 1 by 1 label is created, and every field is then copied over while the
         /// _initialing flag is set. This keeps the property setters from reacting to the copy.
