@@ -1266,9 +1266,7 @@ namespace Melralia.ReportDesigner.Components
         }
         protected PointF GetAbsolutePoint(PointF point)
         {
-            PointF rtValue = new PointF(point.X - AbsoluteOffset.X, point.Y - AbsoluteOffset.Y);
-
-            return rtValue;
+            return new PointF(point.X - AbsoluteOffset.X, point.Y - AbsoluteOffset.Y);
         }        
         protected RectangleF GetAbsoluteRectangleF(RectangleF rectangleF)
         {

@@ -218,14 +218,12 @@ namespace Melralia.ReportDesigner.Components.Controls
 
         private Environment.HorizontalAlign GetHorAlignment()
         {
-            Environment.HorizontalAlign tmpHorALign = _horizontalTextAlignment;
-            return tmpHorALign;
+            return _horizontalTextAlignment;
         }
 
         private Environment.VerticalAlign GetVerAlignment()
         {
-            Environment.VerticalAlign tmpVerAlign = _verticalTextAlignment;
-            return tmpVerAlign;
+            return _verticalTextAlignment;
         }
 
         public Font CheckFontSize(EAutoFont fontType, Font font)

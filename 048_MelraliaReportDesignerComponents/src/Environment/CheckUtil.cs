@@ -1370,9 +1370,7 @@ namespace Melralia.ReportDesigner.Components.Environment
                     throw new ArgumentException("strDate의 길이는'-', '/' 문자를 제외한 [년도]4자리, [년월]6자리, [년월일]8자리만 가능합니다.");
             }
 
-            DateTime dtDateTime = System.DateTime.Parse(strDate);
-
-            return dtDateTime;
+            return System.DateTime.Parse(strDate);
         }
         
         /// <summary>
@@ -1601,9 +1599,7 @@ namespace Melralia.ReportDesigner.Components.Environment
 
             // Only the Hours and Minutes parts of the TimeSpan are printed, so a span of a whole
             // day or more loses its days. With str ":" a 3 hour 5 minute span prints as "3:05".
-            string returnValue = string.Format("{0}{1}{2:D2}", result.Hours, str, result.Minutes);
-
-            return returnValue;
+            return string.Format("{0}{1}{2:D2}", result.Hours, str, result.Minutes);
         }
 
         /// <summary>

@@ -1784,9 +1784,7 @@ namespace Melralia.ReportDesigner.Components.Controls.Table
         /// </returns>
         public override DzRectangle MoveHandleTo(float deltax, float deltay, int handleNumber, bool isIgnoreSnap)
         {
-            DzRectangle temp = this.MoveHandleTo(deltax, deltay, handleNumber, isIgnoreSnap, true);
-
-            return temp;
+            return this.MoveHandleTo(deltax, deltay, handleNumber, isIgnoreSnap, true);
         }
 
         /// <summary>
