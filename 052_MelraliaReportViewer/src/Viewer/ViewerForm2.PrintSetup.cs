@@ -450,9 +450,9 @@ namespace Melralia.ReportViewer.Viewer
             // set, the grid shows an empty list.
             if (_globalInfo.PrintDataSet != null)
             {
-                foreach (KeyValuePair<string, object> var in _globalInfo.PrintDataSet.Params)
+                foreach (KeyValuePair<string, object> param in _globalInfo.PrintDataSet.Params)
                 {
-                    list.Add(var);
+                    list.Add(param);
                 }
             }
             f.dataGridParam.DataSource = list;
@@ -460,15 +460,15 @@ namespace Melralia.ReportViewer.Viewer
             // 테이블 정보
             if (_globalInfo.PrintDataSet != null)
             {
-                foreach (DataSet var in _globalInfo.PrintDataSet)
+                foreach (DataSet dataSet in _globalInfo.PrintDataSet)
                 {
-                    foreach (DataTable var2 in var.Tables)
+                    foreach (DataTable table in dataSet.Tables)
                     {
                         // 필터 제거
-                        var dv = var2.Copy();
+                        var dv = table.Copy();
                         dv.DefaultView.RowFilter = string.Empty;
 
-                        var tp = new TabPage { Text = var2.TableName };
+                        var tp = new TabPage { Text = table.TableName };
                         var dg = new DataGridView { ReadOnly = true };
                         dg.DataSource = dv;
 

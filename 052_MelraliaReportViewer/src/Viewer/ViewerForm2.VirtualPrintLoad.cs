@@ -282,18 +282,18 @@ namespace Melralia.ReportViewer.Viewer
         /// Both alignment arguments are ignored; only the flag is set on every report. Without a
         /// template this does nothing.
         /// </summary>
-        internal void SetShowDateTime(bool p, System.Windows.Forms.VisualStyles.VerticalAlignment verticalAlignment, HorizontalAlignment horizontalAlignment)
+        internal void SetShowDateTime(bool visible, System.Windows.Forms.VisualStyles.VerticalAlignment verticalAlignment, HorizontalAlignment horizontalAlignment)
         {
             if (_reportTemplate == null)
                 return;
 
             foreach (Report report in _reportTemplate.ReportList)
             {
-                report.IsPrintDate = p;
+                report.IsPrintDate = visible;
             }
         }
 
-        internal void SetShowPageNumber(bool p, System.Windows.Forms.VisualStyles.VerticalAlignment verticalAlignment, HorizontalAlignment horizontalAlignment)
+        internal void SetShowPageNumber(bool visible, System.Windows.Forms.VisualStyles.VerticalAlignment verticalAlignment, HorizontalAlignment horizontalAlignment)
         {
         }
 
