@@ -569,16 +569,14 @@ namespace Melralia.ReportViewer.Viewer
                         }
                         else
                         {
-                            string aa = string.Format("{0}은(는) 이미 포함 되어있습니다.", j);
-                            MessageBox.Show(aa, "ViewerForm");
+                            MessageBox.Show(string.Format("{0}은(는) 이미 포함 되어있습니다.", j), "ViewerForm");
                             _selectionPageNumber.Clear();
                             return false;
                         }
                     }
                     catch
                     {
-                        string aa = string.Format("잘못된 문자가 포함되어있습니다.\n문자 : {0}", s);
-                        MessageBox.Show(aa, "ViewerForm");
+                        MessageBox.Show(string.Format("잘못된 문자가 포함되어있습니다.\n문자 : {0}", s), "ViewerForm");
                         _selectionPageNumber.Clear();
                         return false;
                     }
