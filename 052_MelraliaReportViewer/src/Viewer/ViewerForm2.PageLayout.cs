@@ -490,9 +490,8 @@ namespace Melralia.ReportViewer.Viewer
 				{
 					if (dataSet != null && dataTree.DZIList != null && dataTree.DZIList.Count == 1)
 					{
-						foreach (object tableItem in dataSet.Tables)
+						foreach (DataTable table in dataSet.Tables)
 						{
-							DataTable table = (DataTable)tableItem;
 							// With several tables, each is matched to a schema table by name,
 							// ignoring case. With one table, the first schema table is used.
 							if (dataSet.Tables.Count > 1)
@@ -565,9 +564,8 @@ namespace Melralia.ReportViewer.Viewer
 							dzi.Name = "DataSetName";
 						}
 
-						foreach (object tableItem in dataSet.Tables)
+						foreach (DataTable dataTable in dataSet.Tables)
 						{
-							DataTable dataTable = (DataTable)tableItem;
 							DZITable dzitable = new DZITable();
 							// A table with the default name takes the band's table name, or a
 							// fixed fallback.
@@ -874,9 +872,8 @@ namespace Melralia.ReportViewer.Viewer
 		{
 			if (!string.IsNullOrEmpty(this._outSideFilePathField))
 			{
-				foreach (object tableItem in this._globalInfo.PrintDataSet[0].Tables)
+				foreach (DataTable dataTable in this._globalInfo.PrintDataSet[0].Tables)
 				{
-					DataTable dataTable = (DataTable)tableItem;
 					if (dataTable.Columns.Contains(this._outSideFilePathField))
 					{
 						this._outSideFilePathDataTable = dataTable.Copy();

@@ -420,7 +420,7 @@ namespace Melralia.ReportViewer.Viewer
 		/// </summary>
 		public void ChangeLanguage(ViewerForm2.Laguage laguage)
 		{
-            _BookMark.ReportTemplate.ChangeLanguage((Melralia.ReportDesigner.FileManager.Languages)(int)laguage);
+            _BookMark.ReportTemplate.ChangeLanguage((Melralia.ReportDesigner.FileManager.Languages)laguage);
 		}
 
         /// <summary>
