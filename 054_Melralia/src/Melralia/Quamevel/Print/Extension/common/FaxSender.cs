@@ -164,7 +164,7 @@ namespace Melralia.Quamevel.Print.Extension.common
                     SplashWindow.SetMessage(string.Format("[{0}] {1} \n\n'{2}' 팩스 데이터 만드는 중...", cd_smworkplc, nm_workplc, nm_form));
                     string jobResult = string.Empty;
 
-                    jobResult = ApiCaller.PostApi(this, print_api, print_api_params, (string)null);
+                    jobResult = ApiCaller.PostApi(this, print_api, print_api_params, null);
                     if (string.IsNullOrEmpty(jobResult) || jobResult.StartsWith("ERROR"))
                     {
                         WriteLog(string.Format("tif생성 데이터용 api 호출 실패: {0} / {1}", print_api, print_api_params));
