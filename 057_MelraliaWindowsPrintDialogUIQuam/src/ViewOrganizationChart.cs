@@ -306,7 +306,7 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
         {
             // Owner must be a WeTalk, or this cast throws. Its cached company list is reused, and
             // the API is only called when that list is null.
-            회사Infomation[] companyInfomation = ((WeTalk)(object)Owner).회사전체정보;
+            회사Infomation[] companyInfomation = ((WeTalk)Owner).회사전체정보;
 
             if (companyInfomation == null)
                 companyInfomation = QuamevelAPI.회사조회(_restClient, _cno, _taxcno);
