@@ -16,8 +16,8 @@ using Melralia.ReportViewer.Viewer.Dialog;
 namespace Melralia.ReportViewer.Viewer
 {
 	/// <summary>
-	/// The members the other pieces call and no piece holds: the public events, page update and
-	/// layout of the page grid, zoom, the export print loop and the worker count.
+	/// The public events, page update and layout of the page grid, zoom, the export print loop
+	/// and the worker count.
 	/// </summary>
 	public partial class ViewerForm2
 	{
