@@ -271,7 +271,7 @@ namespace Melralia.Quamevel.Print.Extension.common
         {
             try
             {
-                System.Net.ServicePointManager.SecurityProtocol = (System.Net.SecurityProtocolType)3072 | (System.Net.SecurityProtocolType)768 | System.Net.SecurityProtocolType.Tls;
+                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls;
                 System.Net.ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, error) => error == System.Net.Security.SslPolicyErrors.None;
             }
             catch (Exception e)
