@@ -842,24 +842,24 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
             add
             {
                 BpCompositeMoveCell temp;
-                BpCompositeMoveCell value2;
+                BpCompositeMoveCell updated;
                 do
                 {
                     // The handler list is swapped in with a compare-exchange loop, and the loop
                     // retries if another thread changed the list in between.
                     temp = _bpCompositeMoveCell;
-                    value2 = (BpCompositeMoveCell)Delegate.Combine(temp, value);
-                } while ((object)System.Threading.Interlocked.CompareExchange<BpCompositeMoveCell>(ref _bpCompositeMoveCell, value2, temp) != (object)temp);
+                    updated = (BpCompositeMoveCell)Delegate.Combine(temp, value);
+                } while ((object)System.Threading.Interlocked.CompareExchange<BpCompositeMoveCell>(ref _bpCompositeMoveCell, updated, temp) != (object)temp);
             }
             remove
             {
                 BpCompositeMoveCell temp;
-                BpCompositeMoveCell value2;
+                BpCompositeMoveCell updated;
                 do
                 {
                     temp = _bpCompositeMoveCell;
-                    value2 = (BpCompositeMoveCell)Delegate.Remove(temp, value);
-                } while ((object)System.Threading.Interlocked.CompareExchange<BpCompositeMoveCell>(ref _bpCompositeMoveCell, value2, temp) != (object)temp);
+                    updated = (BpCompositeMoveCell)Delegate.Remove(temp, value);
+                } while ((object)System.Threading.Interlocked.CompareExchange<BpCompositeMoveCell>(ref _bpCompositeMoveCell, updated, temp) != (object)temp);
             }
         }
 
@@ -872,24 +872,24 @@ namespace Melralia.SPlus.Dev3.Business.BpControls
             add
             {
                 BpHelpRequest temp;
-                BpHelpRequest value2;
+                BpHelpRequest updated;
                 do
                 {
                     // Same compare-exchange pattern as OnBpCompositeMoveCell, applied to the
                     // help-request list.
                     temp = _bpHelpRequest;
-                    value2 = (BpHelpRequest)Delegate.Combine(temp, value);
-                } while ((object)System.Threading.Interlocked.CompareExchange<BpHelpRequest>(ref _bpHelpRequest, value2, temp) != (object)temp);
+                    updated = (BpHelpRequest)Delegate.Combine(temp, value);
+                } while ((object)System.Threading.Interlocked.CompareExchange<BpHelpRequest>(ref _bpHelpRequest, updated, temp) != (object)temp);
             }
             remove
             {
                 BpHelpRequest temp;
-                BpHelpRequest value2;
+                BpHelpRequest updated;
                 do
                 {
                     temp = _bpHelpRequest;
-                    value2 = (BpHelpRequest)Delegate.Remove(temp, value);
-                } while ((object)System.Threading.Interlocked.CompareExchange<BpHelpRequest>(ref _bpHelpRequest, value2, temp) != (object)temp);
+                    updated = (BpHelpRequest)Delegate.Remove(temp, value);
+                } while ((object)System.Threading.Interlocked.CompareExchange<BpHelpRequest>(ref _bpHelpRequest, updated, temp) != (object)temp);
             }
         }
         #endregion

@@ -103,30 +103,30 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
             // replaced the delegate between the read and the write, so no subscriber is lost.
             add
             {
-                User_MoveCell kk;
-                User_MoveCell trk = _userMoveCell;
+                User_MoveCell expected;
+                User_MoveCell actual = _userMoveCell;
 
                 do
                 {
-                    kk = trk;
-                    User_MoveCell tk = (User_MoveCell)Delegate.Combine(kk, value);
-                    trk = System.Threading.Interlocked.CompareExchange<User_MoveCell>(ref _userMoveCell, tk, kk);
+                    expected = actual;
+                    User_MoveCell updated = (User_MoveCell)Delegate.Combine(expected, value);
+                    actual = System.Threading.Interlocked.CompareExchange<User_MoveCell>(ref _userMoveCell, updated, expected);
                 }
-                while (trk != kk);
+                while (actual != expected);
             }
             // Same lock-free retry loop as add, for removal.
             remove
             {
-                User_MoveCell kk;
-                User_MoveCell trk = _userMoveCell;
+                User_MoveCell expected;
+                User_MoveCell actual = _userMoveCell;
 
                 do
                 {
-                    kk = trk;
-                    User_MoveCell tk = (User_MoveCell)Delegate.Remove(kk, value);
-                    trk = System.Threading.Interlocked.CompareExchange<User_MoveCell>(ref _userMoveCell, tk, kk);
+                    expected = actual;
+                    User_MoveCell updated = (User_MoveCell)Delegate.Remove(expected, value);
+                    actual = System.Threading.Interlocked.CompareExchange<User_MoveCell>(ref _userMoveCell, updated, expected);
                 }
-                while (trk != kk);
+                while (actual != expected);
             }
         }        
 
