@@ -902,27 +902,27 @@ namespace Melralia.Quamevel.Print.Extension.function
                 DataTable[][] dtSplit = new DataTable[tables_cnt][];
                 int mergeCnt = 0;
 
-                int n2 = 0;
+                int tableIndex = 0;
                 foreach (KeyValuePair<string, JToken> item in tables)
                 {
                     DataTable tempTable = JsonConvert.DeserializeObject<DataTable>(item.Value.ToString());
                     int page_chk = (int)Math.Ceiling((double)tempTable.Rows.Count / (double)page_cnt);
-                    dtSplit[n2] = new DataTable[page_chk];
+                    dtSplit[tableIndex] = new DataTable[page_chk];
 
                     for (int j = 0; j < page_chk; j++)
                     {
-                        dtSplit[n2][j] = tempTable.Clone();
+                        dtSplit[tableIndex][j] = tempTable.Clone();
                         var line_start = j * page_cnt;
                         var line_end = Math.Min(line_start + page_cnt, tempTable.Rows.Count);
                         for (var idx_tab = line_start; idx_tab < line_end; idx_tab++)
                         {
-                            dtSplit[n2][j].ImportRow(tempTable.Rows[idx_tab]);
+                            dtSplit[tableIndex][j].ImportRow(tempTable.Rows[idx_tab]);
                         }
                     }
 
-                    tablesKeys[n2] = item.Key;
+                    tablesKeys[tableIndex] = item.Key;
 
-                    n2++;
+                    tableIndex++;
                     mergeCnt += page_chk;
                 }
 
