@@ -281,8 +281,7 @@ namespace Melralia.ReportViewer.Viewer
             {
                 // If the new page cannot be drawn, the number goes back to the page still on
                 // screen so PageNumber matches what is shown.
-                bool isSuccess = UpdatePage();
-                if (!isSuccess)
+                if (!UpdatePage())
                 {
                     this.PageNumber = prevPage;
                     return;

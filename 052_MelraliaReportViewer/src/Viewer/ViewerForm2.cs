@@ -487,8 +487,7 @@ namespace Melralia.ReportViewer.Viewer
 			// Returns null when there is no template. Callers must check for it.
 			if (_reportTemplate != null)
 			{
-				DataTable dt = _reportTemplate.ManyLanguages.ContentData;
-				return dt;
+				return _reportTemplate.ManyLanguages.ContentData;
 			}
 
 			return null;
