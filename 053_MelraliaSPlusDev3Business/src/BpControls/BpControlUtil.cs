@@ -382,8 +382,7 @@ namespace Melralia.SPlus.Dev3.Business.BpControls {
         }
 
         public static SydaZaTextEditor CreateTextEditorEx4() {
-            SydaZaTextEditor editor = CreateTextEditorNumber(43, System.Drawing.StringAlignment.Center, 4);
-            return editor;
+            return CreateTextEditorNumber(43, System.Drawing.StringAlignment.Center, 4);
         }
         // UseMonthCombo YmdFromTo 컨트롤
         public static void AddControlsEx(L_Base parent, out SydaZaTextEditor year, out SydaZaComboBox month, out SydaZaTextEditor day) {
