@@ -1022,8 +1022,7 @@ namespace Melralia.Quamevel.Print.Extension.common
         /// <returns></returns>
         private static byte[] GetIV()
         {
-            byte[] iv = new byte[16];
-            return iv;
+            return new byte[16];
         }
 
         public ClsAES()
