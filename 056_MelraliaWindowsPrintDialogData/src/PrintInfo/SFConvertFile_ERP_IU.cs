@@ -24,8 +24,7 @@ namespace Melralia.Windows.Print.Dialog.Data.PrintInfo
         /// </summary>
         private bool IsSFPrintItem()
         {
-            bool flag = false;
-            return flag;
+            return false;
         }
 
         protected override void ConvertFileDAT()
