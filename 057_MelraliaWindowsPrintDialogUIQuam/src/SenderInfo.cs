@@ -1,3 +1,0 @@
-namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
-{
-}
