@@ -1513,7 +1513,7 @@ namespace Melralia.Windows.Print.Common
                 {
                     if (m_helper != null)
                     {
-                        ((Printable)m_helper).Dispose();
+                        m_helper.Dispose();
                     }
                     ((IDisposable)m_PrintContext).Dispose();
                     m_PrintContext = null;
