@@ -111,9 +111,9 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
             if (lvDetail.FocusedItem != null)
             {
                 string userno = lvDetail.FocusedItem.Name;
-                foreach (var selectedItem in lvSelected.Items)
+                foreach (ListViewItem selectedItem in lvSelected.Items)
                 {
-                    if (((ListViewItem)selectedItem).Name == userno)
+                    if (selectedItem.Name == userno)
                         return;
                 }
                 ListViewItem lv = new ListViewItem();
@@ -139,9 +139,9 @@ namespace Melralia.Windows.Print.Dialog.UI.Quamevel.WeTalk
                 // People are matched by user_no, but departments are matched by their displayed
                 // name.
                 string orgUserno = tvOrganization.SelectedNode.Text;
-                foreach (var selectedItem in lvSelected.Items)
+                foreach (ListViewItem selectedItem in lvSelected.Items)
                 {
-                    if (((ListViewItem)selectedItem).Text == orgUserno)
+                    if (selectedItem.Text == orgUserno)
                         return;
                 }
                 ListViewItem lv = new ListViewItem();
