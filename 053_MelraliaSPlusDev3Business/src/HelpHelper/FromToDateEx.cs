@@ -601,9 +601,9 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                 }
             }
 
-            // Zero here usually means the field was blank (see the nested Int32.Parse), so an
+            // Zero here usually means the field was blank (see BlankAsZeroInt.Parse), so an
             // empty day falls through to auto-fill or clearing rather than validation.
-            if (Int32.Parse(e.SearchData) == 0)
+            if (BlankAsZeroInt.Parse(e.SearchData) == 0)
             {
                 if (ctrl.Equals(this._fCtrl[DateTypeEnum.DAY]))
                 {
@@ -688,7 +688,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
             Control ctrl = sender as Control;
             // A zero or blank search value cancels the search outright; no range check runs for
             // it.
-            if (Int32.Parse(e.SearchData) == 0)
+            if (BlankAsZeroInt.Parse(e.SearchData) == 0)
             {
                 e.Cancel = true;
                 return;
@@ -972,8 +972,8 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
 
             if (type == DateTypeEnum.MON) // 월
             {
-                int useMon = Int32.Parse(e.SearchData);
-                int selYear = Int32.Parse(year.Text);
+                int useMon = BlankAsZeroInt.Parse(e.SearchData);
+                int selYear = BlankAsZeroInt.Parse(year.Text);
 
                 // Month text is clamped into 1..12, but useMon was parsed before the clamp, so an
                 // out-of-range entry still cancels below even though the control now shows 12 or
@@ -990,8 +990,8 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                 {
                     if (!year.Enabled || year is SydaZaLabel)
                     {
-                        int sMon = Int32.Parse(this._sDate.Substring(4, 2));
-                        int eMon = Int32.Parse(this._eDate.Substring(4, 2));
+                        int sMon = BlankAsZeroInt.Parse(this._sDate.Substring(4, 2));
+                        int eMon = BlankAsZeroInt.Parse(this._eDate.Substring(4, 2));
 
                         //선택한 월이 회계 시작월보다 앞설 때
                         if (useMon < sMon && useMon <= eMon)
@@ -999,7 +999,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                         else
                             year.Text = this._sDate.Substring(0, 4);
 
-                        selYear = Int32.Parse(year.Text);
+                        selYear = BlankAsZeroInt.Parse(year.Text);
 
                         // Concatenates year and month into a yyyyMM number to compare against the
                         // first six digits of the period bounds. Example: "2011" + "02" gives
@@ -1031,7 +1031,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                         // for the MoveCell auto-fill.
                         int lastDay = CheckUtil.HfxGetLastDay(selYear, useMon);
 
-                        int selDay = Int32.Parse(day.Text);
+                        int selDay = BlankAsZeroInt.Parse(day.Text);
 
                         if (!this._fCtrl[DateTypeEnum.YEAR].Enabled || this._fCtrl[DateTypeEnum.YEAR] is SydaZaLabel)
                         {
@@ -1067,12 +1067,12 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                                 // start 20100410 and day 05 in 2010/04 becomes 10.
                                 if (mon.Text == this._eDate.Substring(4, 2) && year.Text == this._eDate.Substring(0, 4))
                                 {
-                                    if (selDay > Int32.Parse(this._eDate.Substring(6, 2)))
+                                    if (selDay > BlankAsZeroInt.Parse(this._eDate.Substring(6, 2)))
                                         day.Text = this._eDate.Substring(6, 2);
                                 }
                                 else if (mon.Text == this._sDate.Substring(4, 2) && year.Text == this._sDate.Substring(0, 4))
                                 {
-                                    if (selDay < Int32.Parse(this._sDate.Substring(6, 2)))
+                                    if (selDay < BlankAsZeroInt.Parse(this._sDate.Substring(6, 2)))
                                         day.Text = this._sDate.Substring(6, 2);
                                 }
                             }
@@ -1151,8 +1151,8 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
 
             if (type == DateTypeEnum.MON) // 월
             {
-                int selMon = Int32.Parse(mon.Text);
-                int selYear = Int32.Parse(year.Text);
+                int selMon = BlankAsZeroInt.Parse(mon.Text);
+                int selYear = BlankAsZeroInt.Parse(year.Text);
 
                 // Out-of-range month cancels without rewriting the text, unlike the search
                 // variant, which clamps it.
@@ -1161,8 +1161,8 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
 
                 if (!year.Enabled || year is SydaZaLabel)
                 {
-                    int sMon = Int32.Parse(this._sDate.Substring(4, 2));
-                    int eMon = Int32.Parse(this._eDate.Substring(4, 2));
+                    int sMon = BlankAsZeroInt.Parse(this._sDate.Substring(4, 2));
+                    int eMon = BlankAsZeroInt.Parse(this._eDate.Substring(4, 2));
 
                     //선택한 월이 회계 시작월보다 앞설 때
                     if (selMon < sMon && selMon <= eMon)
@@ -1170,7 +1170,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                     else
                         year.Text = this._sDate.Substring(0, 4);
 
-                    selYear = Int32.Parse(year.Text);
+                    selYear = BlankAsZeroInt.Parse(year.Text);
                 }
                 else
                 {
@@ -1185,7 +1185,7 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                 if (day.Text != string.Empty)
                 {
                     int lastDay = CheckUtil.HfxGetLastDay(selYear, selMon);
-                    int selDay = Int32.Parse(day.Text);
+                    int selDay = BlankAsZeroInt.Parse(day.Text);
                     if (!this._fCtrl[DateTypeEnum.YEAR].Enabled || this._fCtrl[DateTypeEnum.YEAR] is SydaZaLabel)
                     {
                         string d = year.Text + mon.Text + lastDay.ToString("00");
@@ -1245,12 +1245,12 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                             {
                                 if (mon.Text == this._eDate.Substring(4, 2) && year.Text == this._eDate.Substring(0, 4))
                                 {
-                                    if (selDay > Int32.Parse(this._eDate.Substring(6, 2)))
+                                    if (selDay > BlankAsZeroInt.Parse(this._eDate.Substring(6, 2)))
                                         day.Text = this._eDate.Substring(6, 2);
                                 }
                                 else if (mon.Text == this._sDate.Substring(4, 2) && year.Text == this._sDate.Substring(0, 4))
                                 {
-                                    if (selDay < Int32.Parse(this._sDate.Substring(6, 2)))
+                                    if (selDay < BlankAsZeroInt.Parse(this._sDate.Substring(6, 2)))
                                         day.Text = this._sDate.Substring(6, 2);
                                 }
                             }
@@ -1270,12 +1270,12 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
                     mon.Focus();
                     return true;
                 }
-                int selMon = Int32.Parse(mon.Text);
-                int selYear = Int32.Parse(year.Text);
+                int selMon = BlankAsZeroInt.Parse(mon.Text);
+                int selYear = BlankAsZeroInt.Parse(year.Text);
                 int lastDay = CheckUtil.HfxGetLastDay(selYear, selMon);
                 // Reads the day from the day control itself, so a blank day parses as 0 and goes
                 // through the in-period test below.
-                int selDay = Int32.Parse(day.Text);
+                int selDay = BlankAsZeroInt.Parse(day.Text);
 
                 if (!this._fCtrl[DateTypeEnum.YEAR].Enabled || this._fCtrl[DateTypeEnum.YEAR] is SydaZaLabel)
                 {
@@ -1309,12 +1309,9 @@ namespace Melralia.SPlus.Dev3.Business.HelpHelper
         }
 
         /// <summary>
-        /// Nested type named Int32 shadows System.Int32 inside this class, so every Int32.Parse
-        /// call here resolves to this helper; int.Parse still binds to the framework keyword type.
-        /// Renaming or removing it changes blank-input behaviour in every handler that uses
-        /// Int32.Parse.
+        /// The int parse of the date handlers here, which takes blank text as 0.
         /// </summary>
-        public struct Int32
+        public struct BlankAsZeroInt
         {
             public static int Parse(string s)
             {
