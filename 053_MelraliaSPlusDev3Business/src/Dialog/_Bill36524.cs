@@ -486,8 +486,8 @@ namespace Melralia.SPlus.Dev3.Business.Dialog
         {
             if (_axDzBill365Api == null)
             {
-                // Created through the SDK's own type (the coclass 2BA1026D-45FF-42E6-8471-925D01137DBB): Mono has no COM
-                // activation by CLSID, and the SDK's stand-in is reached the same way.
+                // Created through the SDK's own type (the coclass 2BA1026D-45FF-42E6-8471-925D01137DBB), not by
+                // activating the CLSID, which Mono cannot do.
                 _axDzBill365Api = new DZEBANKSDKLib.DzBill365Api();
                 /* S - 초기 설정 */
                 _axDzBill365Api.EnableTrayIcon = 0;                     /* API 가 사용하는 TrayIcon 표시 여부 */
