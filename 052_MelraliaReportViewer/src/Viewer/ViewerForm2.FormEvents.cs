@@ -1011,8 +1011,8 @@ namespace Melralia.ReportViewer.Viewer
             // A cell is one page plus a 20-unit gap, scaled by Zoom. Width 800 at Zoom 0.5 makes
             // 410-wide columns, so a click 500 from the report origin falls in column 1. Width
             // comes from ReportComponentsSize and height from ReportSize.
-            float pageWidth = ((float)uxPage1.ReportComponentsSize.Width + 20f) * this.Zoom;
-            float pageHeight = ((float)uxPage1.ReportSize.Height + 20f) * this.Zoom;
+            float pageWidth = (uxPage1.ReportComponentsSize.Width + 20f) * this.Zoom;
+            float pageHeight = (uxPage1.ReportSize.Height + 20f) * this.Zoom;
             PointF p = new PointF();
             p.X = e.X - uxPage1.ReportLocation.X;
             p.Y = e.Y - uxPage1.ReportLocation.Y;

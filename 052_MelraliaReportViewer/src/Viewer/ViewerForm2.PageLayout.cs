@@ -320,8 +320,8 @@ namespace Melralia.ReportViewer.Viewer
 				else
 				{
 					this.uxPage1.ReportComponentsSize =
-						Size.Round(new SizeF((float)this.uxPage1.ReportSize.Width,
-							(float)this.uxPage1.ReportSize.Height));
+						Size.Round(new SizeF(this.uxPage1.ReportSize.Width,
+							this.uxPage1.ReportSize.Height));
 				}
 
 				foreach (Report report in this._globalInfo.NeedPrintReportList)
