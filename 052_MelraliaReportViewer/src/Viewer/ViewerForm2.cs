@@ -420,7 +420,7 @@ namespace Melralia.ReportViewer.Viewer
 		/// </summary>
 		public void ChangeLanguage(ViewerForm2.Laguage laguage)
 		{
-            _BookMark.ReportTemplate.ChangeLanguage((Melralia.ReportDesigner.FileManager.Languages)(int)laguage);
+            _BookMark.ReportTemplate.ChangeLanguage((Melralia.ReportDesigner.FileManager.Languages)laguage);
 		}
 
         /// <summary>
@@ -487,8 +487,7 @@ namespace Melralia.ReportViewer.Viewer
 			// Returns null when there is no template. Callers must check for it.
 			if (_reportTemplate != null)
 			{
-				DataTable dt = _reportTemplate.ManyLanguages.ContentData;
-				return dt;
+				return _reportTemplate.ManyLanguages.ContentData;
 			}
 
 			return null;
