@@ -88,14 +88,14 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         public event RowColEventHandler MouseEnterCell
         {
-            add { el += value; }
-            remove { el -= value; }
+            add { m_mouseEnterCell += value; }
+            remove { m_mouseEnterCell -= value; }
         }
 
         public event RowColEventHandler MouseLeaveCell
         {
-            add { em += value; }
-            remove { em -= value; }
+            add { m_mouseLeaveCell += value; }
+            remove { m_mouseLeaveCell -= value; }
         }
 
         #endregion

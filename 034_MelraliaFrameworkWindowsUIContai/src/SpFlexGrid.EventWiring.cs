@@ -17,9 +17,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 	/// FlexGrid
 	/// </summary>
 	public partial class SpFlexGrid : SpScrollControl, System.ComponentModel.ISupportInitialize, Melralia.Framework.Windows.Interfaces.IContextMenu, Melralia.Fuzzy.Windows.Interface.IGuideKey {
-		private RowColEventHandler el = null;
+		private RowColEventHandler m_mouseEnterCell = null;
 
-		private RowColEventHandler em = null;
+		private RowColEventHandler m_mouseLeaveCell = null;
 
 		#region PRIVATE MEMBERS
 		internal SpFlexGridControlBase m_gridControl = null;
@@ -439,8 +439,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 
 			// MouseEnterCell and MouseLeaveCell pass the inner grid's sender through, unlike the
 			// other forwarded events, which pass this wrapper.
-			if(this.el != null)
-				el(sender, e);
+			if(this.m_mouseEnterCell != null)
+				m_mouseEnterCell(sender, e);
 		}
 		protected virtual void OnMouseLeaveCell(object sender, RowColEventArgs e) {
 			// The tip is hidden only when leaving a column that uses tooltips. Subscribers are
@@ -448,8 +448,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 			if(this.Cols != null && this.Cols[e.Col].UseToolTip) {
 				if(m_tooltip != null) m_tooltip.HideTooltip();
 			}
-			if(this.em != null)
-				em(sender, e);
+			if(this.m_mouseLeaveCell != null)
+				m_mouseLeaveCell(sender, e);
 		}
 		protected virtual void OnMouseLeave(object sender, System.EventArgs e) {
 			if(CellToolTip != null) CellToolTip.Hide();
