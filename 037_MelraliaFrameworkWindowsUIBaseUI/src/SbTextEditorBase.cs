@@ -22,7 +22,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements {
 		private bool m_bUsePlusZeroInput;
 		private bool m_bPaste;
 
-		private DzContextMenuItemClickEventHandler bm;
+		private DzContextMenuItemClickEventHandler m_contextMenuItemClick;
 
 		private string m_strInputChars = "";
 		private string m_strRejectChars = "'";
@@ -55,9 +55,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements {
 
 		//Copy 버튼 Event
 		private void MS_Copy(object sender, EventArgs e) {
-			if (bm != null) {
+			if (m_contextMenuItemClick != null) {
 				DzContextMenuEventArgs ev = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-				bm(this, ev);
+				m_contextMenuItemClick(this, ev);
 				if (!ev.Cancel) { 
 				    Copy();
 				}
@@ -68,9 +68,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements {
 
 		//Paste 버튼 Event
 		private void MS_Paste(object sender, EventArgs e) {
-			if (bm != null) {
+			if (m_contextMenuItemClick != null) {
 				DzContextMenuEventArgs ev = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-				bm(this, ev);
+				m_contextMenuItemClick(this, ev);
 				if (!ev.Cancel) { 
 				    Paste();
 				}
@@ -451,23 +451,23 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements {
 		/// </summary>
 		public event DzContextMenuItemClickEventHandler ContextMenuItemClick {
 			add {
-				DzContextMenuItemClickEventHandler tmp = bm;
+				DzContextMenuItemClickEventHandler tmp = m_contextMenuItemClick;
 				DzContextMenuItemClickEventHandler tmp1;
 				do {
 					tmp1 = tmp;
 					// Lock-free add: the handler list is swapped in only if no other thread
 					// changed it meanwhile, retrying otherwise.
-					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref bm, tmp1 + value, tmp1);
+					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, tmp1 + value, tmp1);
 				} while (tmp != tmp1);
 			}
 			remove {
-				DzContextMenuItemClickEventHandler tmp = bm;
+				DzContextMenuItemClickEventHandler tmp = m_contextMenuItemClick;
 				DzContextMenuItemClickEventHandler tmp1;
 				do {
 					tmp1 = tmp;
 					// Removal uses the same compare-and-retry loop as add so concurrent
 					// subscriptions are not lost.
-					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref bm, tmp1 - value, tmp1);
+					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, tmp1 - value, tmp1);
 				} while (tmp != tmp1);
 			}
 		}
