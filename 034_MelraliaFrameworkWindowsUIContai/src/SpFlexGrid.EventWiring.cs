@@ -369,7 +369,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		#endregion
 
 		protected virtual void OnActivateToolTip(SpActivateToolTipEventArgs e) {
-			if((object)ActivateToolTip != null) {
+			if(ActivateToolTip != null) {
 				WriteLog("OnActivateToolTip", "e.Cancel", e.Cancel);
 				WriteLog("OnActivateToolTip", "e.Col", e.Col);
 				WriteLog("OnActivateToolTip", "e.Row", e.Row);

@@ -923,7 +923,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				// shrinking.
 				int t2 = WA - WB;
 				int result = 0;
-				result = (int)t2 / (int)autoSizeCount;
+				result = t2 / autoSizeCount;
 
 				// Redraw is turned off while the widths are reset, and the finally block restores
 				// the caller's value. This holds even after the early returns above.

@@ -717,7 +717,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     {
                         // Commas are stripped so that the saved old value compares as a plain
                         // number.
-                        string strNumber = ((string)m_oldData.ToString()).Replace(",", "");
+                        string strNumber = m_oldData.ToString().Replace(",", "");
                         m_oldData = strNumber;
                     }
 				}

@@ -886,7 +886,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
             // Extra height is split to centre the block vertically or used to push it to the
             // bottom; text that already fills the rectangle is left at the top.
-            if (rect.top < (int)(rect.bottom))
+            if (rect.top < rect.bottom)
             {
                 if ((nFormat & NativeMethods.DT_VCENTER) != 0)
                     rc.Y = rc.Y + (rc.Bottom - rect.top + nDescent) / 2;
