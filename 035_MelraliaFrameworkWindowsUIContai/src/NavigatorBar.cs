@@ -330,7 +330,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 							// For a 20 x 20 button, x = left + (20 - 8) / 2 - 1 = left + 5 and y =
 							// top + 5. The bar covers x and x + 1, and the triangle starts at x +
 							// 2.
-							x = rect.Left + (int)(rect.Width - lineSheight) / 2 - 1 + offset.X;
+							x = rect.Left + (rect.Width - lineSheight) / 2 - 1 + offset.X;
 							g.FillRectangle(brush, x, countY, 2, height);
 							// First is the Previous triangle plus a bar; x is recomputed to the
 							// same value.
@@ -338,7 +338,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 						}
 					case ArrowType.Previous:
 						{
-							x = rect.Left + (int)(rect.Width - lineSheight) / 2 - 1 + offset.X;
+							x = rect.Left + (rect.Width - lineSheight) / 2 - 1 + offset.X;
 							g.FillRectangle(brush, x + 2, y + 4, 1, 1);
 							g.FillRectangle(brush, x + 3, y + 3, 1, 3);
 							g.FillRectangle(brush, x + 4, y + 2, 1, 5);
@@ -353,13 +353,13 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 						{
 							// Mirrors First from the right edge: for width 20, x = right - 6, with
 							// the triangle drawn leftward from x - 2.
-							x = rect.Right - (int)(rect.Width - lineSheight) / 2 + offset.X;
+							x = rect.Right - (rect.Width - lineSheight) / 2 + offset.X;
 							g.FillRectangle(brush, x, countY, 2, height);
 							goto case ArrowType.Next;
 						}
 					case ArrowType.Next:
 						{
-							x = rect.Right - (int)(rect.Width - lineSheight) / 2 + offset.X;
+							x = rect.Right - (rect.Width - lineSheight) / 2 + offset.X;
 							g.FillRectangle(brush, x - 2, y + 4, 1, 1);
 							g.FillRectangle(brush, x - 3, y + 3, 1, 3);
 							g.FillRectangle(brush, x - 4, y + 2, 1, 5);

@@ -524,7 +524,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		                        cellInfo.lineWidth = lineWidth ;
 
                                 cellInfo.font = logFont;
-                                rdInfo.rdRect.left = Math.Min(rdInfo.rdRect.left, (int)cellInfo.rect.left);
+                                rdInfo.rdRect.left = Math.Min(rdInfo.rdRect.left, cellInfo.rect.left);
                             }
                             else if (nToken == (int)TokenType.S_LINE)
                             {
@@ -541,7 +541,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             if (nToken == (int)TokenType.S_CELL)
                             {
                                 cellInfo.rect.top = int.Parse(cell);
-                                rdInfo.rdRect.top = Math.Min(rdInfo.rdRect.top, (int)cellInfo.rect.top);
+                                rdInfo.rdRect.top = Math.Min(rdInfo.rdRect.top, cellInfo.rect.top);
                             }
                             else if (nToken == (int)TokenType.S_LINE)
                             {
@@ -577,7 +577,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             if (nToken == (int)TokenType.S_CELL)
                             {
                                 cellInfo.rect.right = int.Parse(cell);
-                                rdInfo.rdRect.right = Math.Max(rdInfo.rdRect.right, (int)cellInfo.rect.right);
+                                rdInfo.rdRect.right = Math.Max(rdInfo.rdRect.right, cellInfo.rect.right);
                             }
                             else if (nToken == (int)TokenType.S_LINE)
                             {
@@ -603,14 +603,14 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                                 cellInfo.rect.bottom = int.Parse(cell);
                                 cellInfo.rect.width = cellInfo.rect.right - cellInfo.rect.left;
                                 cellInfo.rect.height = cellInfo.rect.bottom - cellInfo.rect.top;
-                                rdInfo.rdRect.bottom = Math.Max(rdInfo.rdRect.bottom, (int)cellInfo.rect.bottom);
+                                rdInfo.rdRect.bottom = Math.Max(rdInfo.rdRect.bottom, cellInfo.rect.bottom);
                             }
                             else if (nToken == (int)TokenType.S_LINE)
                             {
                                 int val1 = int.Parse(cell);
                                 // The value is a Win32 COLORREF with red in the low byte: 255
                                 // gives red and 16711680 gives blue. Alpha is always opaque.
-                                System.Drawing.Color color = Color.FromArgb(255, val1 & (int)0x000000ff, (val1 & (int)0x0000ff00) >> 8, (val1 & (int)0x00ff0000) >> 16);
+                                System.Drawing.Color color = Color.FromArgb(255, val1 & 0x000000ff, (val1 & 0x0000ff00) >> 8, (val1 & 0x00ff0000) >> 16);
 
                                 if (nLine == 0) 
                                     lineColor.left = color;
@@ -639,7 +639,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             if (nToken == (int)TokenType.S_CELL)
                             {
                                 int val1 = int.Parse(cell);
-                                cellInfo.textColor = Color.FromArgb(255, val1 & (int)0x000000ff, (val1 & (int)0x0000ff00) >> 8, (val1 & (int)0x00ff0000) >> 16);
+                                cellInfo.textColor = Color.FromArgb(255, val1 & 0x000000ff, (val1 & 0x0000ff00) >> 8, (val1 & 0x00ff0000) >> 16);
                             }
                             else if (nToken == (int)TokenType.S_FONT)
                             {
@@ -650,7 +650,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
                             if (nToken == (int)TokenType.S_CELL)
                             {
                                 int val1 = int.Parse(cell);
-                                cellInfo.bkColor = Color.FromArgb(255, val1 & (int)0x000000ff, (val1 & (int)0x0000ff00) >> 8, (val1 & (int)0x00ff0000) >> 16);
+                                cellInfo.bkColor = Color.FromArgb(255, val1 & 0x000000ff, (val1 & 0x0000ff00) >> 8, (val1 & 0x00ff0000) >> 16);
                             }
                             else if (nToken == (int)TokenType.S_FONT)
                             {

@@ -575,7 +575,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			items.Add( "Trimming", StringTrimming.None );
 			items.Add( "WordWrap", false );
 			items.Add( "ChoiceList", new System.Collections.Specialized.StringCollection() );
-			items.Add( "SelectedButtonIndex", (int)(-1) );
+			items.Add( "SelectedButtonIndex", -1 );
 			items.Add( "TriState", false );
 			items.Add( "CheckedValue", "1" );
 			items.Add( "UncheckedValue", "0" );
