@@ -8,7 +8,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// <summary>
         /// All child nodes will be aggregated.
         /// </summary>
-        public const int CountAll = (int) ushort.MaxValue;
+        public const int CountAll = ushort.MaxValue;
         /// <summary>
         /// Only child nodes in a visual state will be aggregated in
         /// </summary>
