@@ -169,7 +169,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             rtb.KeyPressEdit += new KeyPressEditHandler(OnKeyPressEdit);
 
             //rtb Prop
-            rtb.MaxLength = (int)m_nMaxLength;
+            rtb.MaxLength = m_nMaxLength;
             rtb.InputChars = m_strInputChars;
             rtb.RejectChars = m_strRejectChars;
             rtb.AutoSkip = AutoSkip;
