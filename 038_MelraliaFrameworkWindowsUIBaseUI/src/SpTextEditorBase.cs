@@ -253,8 +253,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                 txtBox.SelectionStart = txtBox.Text.Length;
                 // Posted, not sent, so these keys are handled from the queue after ShowEditor has
                 // added and focused the box.
-                User32.PostMessage(txtBox.Handle, 0x100, 36, 0);		// Home
-                User32.PostMessage(txtBox.Handle, 0x100, 35, 0);		// End
+                User32.PostMessage(txtBox.Handle, User32.WM_KEYDOWN, (int)Keys.Home, 0);		// Home
+                User32.PostMessage(txtBox.Handle, User32.WM_KEYDOWN, (int)Keys.End, 0);		// End
                 // The double-click flag is cleared only on this branch.
                 m_bDClick = false;
             }
