@@ -412,7 +412,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
                     // The composed character is sent back to the grid itself as a WM_CHAR (0x102).
                     // The grid then handles it like typed text and can start an edit with it.
-                    NativeMethods.SendMessage(this.Handle, 0x102, m.WParam, m.WParam);
+                    NativeMethods.SendMessage(this.Handle, (int)NativeMethods.Msgs.WM_CHAR, m.WParam, m.WParam);
                     m.Result = IntPtr.Zero;
                     break;
 
