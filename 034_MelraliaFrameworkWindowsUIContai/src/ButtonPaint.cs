@@ -43,8 +43,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             // centred text. The Graphics state is saved and restored so anti-aliasing does not
             // carry over to the caller.
             Rectangle rectangle = bounds;
-            Rectangle rectangle2 = Rectangle.Empty;
-            Rectangle rectangle3 = Rectangle.Empty;
+            Rectangle innerRect = Rectangle.Empty;
             GraphicsState gs = null;
 
             try
@@ -60,41 +59,40 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
                 rectangle.Height -= 4;
                 rectangle.Width -= 4;
-                rectangle3 = rectangle;
-                rectangle3.X += 1;
-                rectangle3.Y += 1;
-                rectangle3.Width -= 2;
-                rectangle3.Height -= 2;
-                rectangle2 = rectangle3;
+                innerRect = rectangle;
+                innerRect.X += 1;
+                innerRect.Y += 1;
+                innerRect.Width -= 2;
+                innerRect.Height -= 2;
 
-                Color color2;
-                Color color3;
-                Color color;
-                Color color6 = Color.Empty;
+                Color gradientBottomColor;
+                Color innerRectColor;
+                Color gradientTopColor;
+                Color borderColor = Color.Empty;
 
                 // The outputs come in the same order as GetLinearBrushColor's parameters: outer
                 // border, inner border, gradient top, gradient bottom.
-                ButtonPaint.GetLinearBrushColor(state, enabled, out color6, out color3, out color, out color2);
+                ButtonPaint.GetLinearBrushColor(state, enabled, out borderColor, out innerRectColor, out gradientTopColor, out gradientBottomColor);
 
                 // The inner rectangle is six pixels smaller than bounds. Bounds under 7 pixels
                 // wide or tall leave it empty, and LinearGradientBrush throws on an empty
                 // rectangle; the finally block still restores the state.
-                using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rectangle3, color, color2,
+                using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(innerRect, gradientTopColor, gradientBottomColor,
                         LinearGradientMode.Vertical))
                 {
-                    g.FillRectangle(linearGradientBrush, rectangle3);
+                    g.FillRectangle(linearGradientBrush, innerRect);
                 }
 
                 // The frames are drawn after the fill so it cannot cover them. When disabled, the
                 // outer colour is Color.Empty with zero alpha, so no outer frame shows.
-                using (Pen pen = new Pen(color6))
+                using (Pen pen = new Pen(borderColor))
                 {
                     g.DrawRectangle(pen, rectangle);
                 }
 
-                using (Pen pen2 = new Pen(color3))
+                using (Pen innerPen = new Pen(innerRectColor))
                 {
-                    g.DrawRectangle(pen2, rectangle3);
+                    g.DrawRectangle(innerPen, innerRect);
                 }
 
                 Color textColor = Color.Black;
