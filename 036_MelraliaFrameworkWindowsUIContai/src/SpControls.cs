@@ -213,22 +213,22 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			// Null or whitespace-only text draws nothing, not even the focus rectangle.
 			if (displayText != null && displayText.Trim().Length > 0)
 			{
-				Rectangle rect2 = rect;
+				Rectangle textRect = rect;
 				// The text starts just right of the glyph; for example, rect.X 10 gives text at X
 				// 22.
-				rect2.X = rect2.X + RADIOBUTTONWIDTH;
-				rect2.Y = rect2.Y + 3;
-				base.DrawText(g, displayText, style.Font, rect2, style.Trimming, style.WordWrap, style.ForeColor, drawDisabled);
+				textRect.X = textRect.X + RADIOBUTTONWIDTH;
+				textRect.Y = textRect.Y + 3;
+				base.DrawText(g, displayText, style.Font, textRect, style.Trimming, style.WordWrap, style.ForeColor, drawDisabled);
 				if (Selected)
 				{
-					Rectangle rect3 = rect2;
+					Rectangle focusRect = textRect;
 					// The focus box fits the measured text, wrapped to the text area's width,
 					// rather than the whole cell.
-					Size sz = g.MeasureString(Text, style.Font, rect2.Width).ToSize();
-					rect3.Y -= 2;
-					rect3.Height = sz.Height;
-					rect3.Width = sz.Width;
-					ControlPaint.DrawFocusRectangle(g, rect3);
+					Size sz = g.MeasureString(Text, style.Font, textRect.Width).ToSize();
+					focusRect.Y -= 2;
+					focusRect.Height = sz.Height;
+					focusRect.Width = sz.Width;
+					ControlPaint.DrawFocusRectangle(g, focusRect);
 				}
 			}
 		}
