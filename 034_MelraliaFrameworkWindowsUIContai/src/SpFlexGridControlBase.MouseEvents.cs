@@ -390,8 +390,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 		protected override int OnChangeScrollBarPosition(int cmd, bool verticalBar, int curPos, int trackPos)
 		{
-			int res = base.OnChangeScrollBarPosition(cmd, verticalBar, curPos, trackPos);
-			return res;
+			return base.OnChangeScrollBarPosition(cmd, verticalBar, curPos, trackPos);
 		}
 
 		protected override void OnBeforeAddRow(RowColEventArgs e)

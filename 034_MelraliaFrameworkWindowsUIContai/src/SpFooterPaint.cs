@@ -106,8 +106,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         private System.Globalization.NumberFormatInfo GetCurrentNumberFormatInfo()
         {
-            System.Globalization.NumberFormatInfo formatInfo = System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
-            return formatInfo;
+            return System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
         }
 
         private bool GetRemoveDecimalZeros()
@@ -712,8 +711,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             int[] LineBreaks = new int[32];
             int[] LineLengths = new int[32];
 
-            int nBreaks = ComputeLineBreaks(pDC, lpszString, ref rc, nFormat, LineBreaks, LineLengths, 32);
-            return nBreaks;
+            return ComputeLineBreaks(pDC, lpszString, ref rc, nFormat, LineBreaks, LineLengths, 32);
         }
 
         /// <summary>

@@ -729,8 +729,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids {
 		protected override bool IsAssignable(object val) {
 			if (val == null || Convert.IsDBNull(val))
 				return false;
-			bool isAssignable = typeof(Decimal).IsAssignableFrom(val.GetType());
-			return isAssignable;
+			return typeof(Decimal).IsAssignableFrom(val.GetType());
 		}
 
 		protected override void OnTextChanged(EventArgs e)
