@@ -58,8 +58,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// </summary>
 		public CellBorder MakeBlackAndWhite()
 		{
-			CellBorder result = new CellBorder(this.Style, Color.Black, this.Weight);
-			return result;
+			return new CellBorder(this.Style, Color.Black, this.Weight);
 		}
 
 		#endregion Public Properties

@@ -9,8 +9,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		/// </summary>
 		public static ContextMenuStripExt CreateInstance(OneGridControlBase grid)
 		{
-			ContextMenuStripExt menu = new ContextMenuStripExt(grid);
-			return menu;
+			return new ContextMenuStripExt(grid);
 		}
 
 		#endregion Public Methods

@@ -980,8 +980,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			colIndex = this.colIndex;
 			// The position is returned even when no cell is current; callers must check the
 			// result.
-			bool result = HasCurrentCell;
-			return result;
+			return HasCurrentCell;
 		}
 
 		private void SetEditorProperty(CellStyle style, string name) {

@@ -205,8 +205,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 				counter = (TreeTableVisibleCounter)this.rbTree[pos].GetCounterPosition();
 			}
 
-			int result = (int)counter.GetVisibleCount() + countDiff;
-			return result;
+			return (int)counter.GetVisibleCount() + countDiff;
 		}
 
 		/// <summary>

@@ -111,8 +111,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			[SecurityPermission(SecurityAction.LinkDemand, UnmanagedCode = true)]
 			get
 			{
-				CreateParams cp = base.CreateParams;
-				return cp;
+				return base.CreateParams;
 			}
 		}
 		

@@ -765,8 +765,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		{
 			get
 			{
-                System.Collections.Specialized.StringCollection col = (System.Collections.Specialized.StringCollection)GetItemValue( "ChoiceList" );
-				return col;
+				return (System.Collections.Specialized.StringCollection)GetItemValue( "ChoiceList" );
 			}
 			set { SetItemValue( "ChoiceList", value); }
 		}

@@ -240,8 +240,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 
         public object EditorGetValue()
         {
-            object result = GetEditorValue();
-            return result;
+            return GetEditorValue();
         }
 
         public void EditorInitialize(object value, IDictionary editorAttributes)
