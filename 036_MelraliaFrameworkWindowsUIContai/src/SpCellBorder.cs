@@ -102,8 +102,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
         /// <returns>A Equal border with Black as its border color</returns>
         public SpCellBorder MakeBlackAndWhite()
         {
-            SpCellBorder border = new SpCellBorder(this.Style, System.Drawing.Color.Black, this.Weight);
-            return border;
+            return new SpCellBorder(this.Style, System.Drawing.Color.Black, this.Weight);
         }
 
         ///<summary>
