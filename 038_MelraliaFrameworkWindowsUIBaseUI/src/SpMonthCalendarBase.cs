@@ -34,8 +34,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 			{
 				// An index outside 0..Count-1 throws ArgumentOutOfRangeException from the inner
 				// list.
-				DateTime item = (DateTime) InnerList[index];
-				return item;
+				return (DateTime) InnerList[index];
 			}
 		}
 		#endregion
