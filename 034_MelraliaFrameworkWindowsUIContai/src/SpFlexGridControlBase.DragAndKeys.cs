@@ -900,8 +900,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                         // Vertical and page keys commit the edit and then send the same key back
                         // to the grid, so navigation goes through OnKeyDown. If the edit is
                         // rejected, the editor stays open.
-                        bool result = base.FinishEditing();
-                        if (result) NativeMethods.SendMessage(this.Handle, CommonConst.WM_KEYDOWN, (int)e.KeyCode, 0);
+                        if (base.FinishEditing()) NativeMethods.SendMessage(this.Handle, CommonConst.WM_KEYDOWN, (int)e.KeyCode, 0);
 
                         e.Handled = true;
                         break;

@@ -868,12 +868,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 								m_startEditingCancel = true;//에디팅을 방지함
 								// 수정시 원데이터 셋팅
 								m_oldData = base.GetData(mouseRow, mouseCol);
-								bool chk = RaiseCodeHelp(SpCodeHelpActionEnum.HelpWindow, mouseRow, mouseCol, null, m_oldData, SpHelpWindowActionEnum.DbClick);
-								if (chk) return;
+								if (RaiseCodeHelp(SpCodeHelpActionEnum.HelpWindow, mouseRow, mouseCol, null, m_oldData, SpHelpWindowActionEnum.DbClick)) return;
 								// After the help window closes without cancelling, focus moves one
 								// cell to the right.
-								bool flag = this.MoveCell(SpKeyDirectionEnum.Right, mouseRow, mouseCol, false);
-								if (flag) m_startEditingCancel = true;//에디팅을 방지함
+								if (this.MoveCell(SpKeyDirectionEnum.Right, mouseRow, mouseCol, false)) m_startEditingCancel = true;//에디팅을 방지함
 							}
 							return;
 						}
