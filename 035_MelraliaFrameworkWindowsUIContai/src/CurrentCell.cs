@@ -774,14 +774,12 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 				// 같은 셀을 선택했음.
 				return false;
 			}
-			bool result = this.InternalCellMove(direction, ref row, ref col);
-			if (result) {
+			if (this.InternalCellMove(direction, ref row, ref col)) {
 				Cell ipriorCell = Grid.GetCell(oldRow, oldCol);
 				Cell icell = Grid.GetCell(row, col);
 				
 				// A handled cell-move event cancels the move before activation.
-				bool retVal = grid.RaiseCellMove(direction, CellRange.Cell(oldRow, oldCol), CellRange.Cell(row, col), ipriorCell.CellID, icell.CellID);
-				if (retVal)
+				if (grid.RaiseCellMove(direction, CellRange.Cell(oldRow, oldCol), CellRange.Cell(row, col), ipriorCell.CellID, icell.CellID))
 					return false;
 				if (!this.Activate(row, col))
 					return false;
@@ -797,8 +795,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			
 			int row = oldRow;
 			int col = oldCol;
-			bool result = this.InternalCellMove(direction, ref row, ref col);
-			if (result) {
+			if (this.InternalCellMove(direction, ref row, ref col)) {
 				Cell ipriorCell = Grid.GetCell(oldRow, oldCol);
 				Cell icell = null;
 				// Row or column 0 never becomes a target, so moving onto a header row or column is
