@@ -451,24 +451,24 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements {
 		/// </summary>
 		public event DzContextMenuItemClickEventHandler ContextMenuItemClick {
 			add {
-				DzContextMenuItemClickEventHandler tmp = m_contextMenuItemClick;
-				DzContextMenuItemClickEventHandler tmp1;
+				DzContextMenuItemClickEventHandler previousHandler = m_contextMenuItemClick;
+				DzContextMenuItemClickEventHandler expectedHandler;
 				do {
-					tmp1 = tmp;
+					expectedHandler = previousHandler;
 					// Lock-free add: the handler list is swapped in only if no other thread
 					// changed it meanwhile, retrying otherwise.
-					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, tmp1 + value, tmp1);
-				} while (tmp != tmp1);
+					previousHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, expectedHandler + value, expectedHandler);
+				} while (previousHandler != expectedHandler);
 			}
 			remove {
-				DzContextMenuItemClickEventHandler tmp = m_contextMenuItemClick;
-				DzContextMenuItemClickEventHandler tmp1;
+				DzContextMenuItemClickEventHandler previousHandler = m_contextMenuItemClick;
+				DzContextMenuItemClickEventHandler expectedHandler;
 				do {
-					tmp1 = tmp;
+					expectedHandler = previousHandler;
 					// Removal uses the same compare-and-retry loop as add so concurrent
 					// subscriptions are not lost.
-					tmp = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, tmp1 - value, tmp1);
-				} while (tmp != tmp1);
+					previousHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref m_contextMenuItemClick, expectedHandler - value, expectedHandler);
+				} while (previousHandler != expectedHandler);
 			}
 		}
 
