@@ -15,7 +15,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
     {
         #region 필드
 
-        private DzContextMenuItemClickEventHandler OnContextMenuItemClick;    // 메뉴클릭 이벤트 핸들러
+        private DzContextMenuItemClickEventHandler m_contextMenuItemClick;    // 메뉴클릭 이벤트 핸들러
 
         // 문자열 관련
         private string m_strInputChars = "";
@@ -57,10 +57,10 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         /// </summary>
         private void MS_Copy(object sender, EventArgs e)
         {
-            if (this.OnContextMenuItemClick != null)
+            if (this.m_contextMenuItemClick != null)
             {
                 DzContextMenuEventArgs e1 = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-                this.OnContextMenuItemClick(this, e1);
+                this.m_contextMenuItemClick(this, e1);
                 if (e1.Cancel == false) this.Copy();
             }
             else
@@ -71,10 +71,10 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
         private void MS_Paste(object sender, EventArgs e)
         {
-            if (this.OnContextMenuItemClick != null)
+            if (this.m_contextMenuItemClick != null)
             {
                 DzContextMenuEventArgs e1 = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-                this.OnContextMenuItemClick(this, e1);
+                this.m_contextMenuItemClick(this, e1);
                 if (e1.Cancel == false) this.Paste();
             }
             else
@@ -320,9 +320,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             if (disposing == true)
             {
-                if (this.OnContextMenuItemClick != null)
+                if (this.m_contextMenuItemClick != null)
                 {
-                    this.OnContextMenuItemClick = null;
+                    this.m_contextMenuItemClick = null;
                 }
             }
             base.Dispose(disposing);
@@ -527,25 +527,25 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             add
             {
-                DzContextMenuItemClickEventHandler context = this.OnContextMenuItemClick;
+                DzContextMenuItemClickEventHandler context = this.m_contextMenuItemClick;
                 DzContextMenuItemClickEventHandler context2;
                 do
                 {
                     context2 = context;
                     DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Combine(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.OnContextMenuItemClick, context3, context2);
+                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, context3, context2);
                 }
                 while (context != context2);
             }
             remove
             {
-                DzContextMenuItemClickEventHandler context = this.OnContextMenuItemClick;
+                DzContextMenuItemClickEventHandler context = this.m_contextMenuItemClick;
                 DzContextMenuItemClickEventHandler context2;
                 do
                 {
                     context2 = context;
                     DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Remove(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.OnContextMenuItemClick, context3, context2);
+                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, context3, context2);
                 }
                 while (context != context2);
             }
