@@ -257,30 +257,30 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             add
             {
-                DzContextMenuItemClickEventHandler handler2;
-                DzContextMenuItemClickEventHandler eventHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
                 // This is a lock-free update. If another thread changes the delegate between the
                 // read and the CompareExchange, the loop reads again and retries, so no
                 // subscription is lost.
                 do
                 {
-                    handler2 = eventHandler;
-                    DzContextMenuItemClickEventHandler handler3 = (DzContextMenuItemClickEventHandler)Delegate.Combine(handler2, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, handler3, handler2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler combinedHandler = (DzContextMenuItemClickEventHandler)Delegate.Combine(expectedHandler, value);
+                    previousHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, combinedHandler, expectedHandler);
                 }
-                while (eventHandler != handler2);
+                while (previousHandler != expectedHandler);
             }
             remove
             {
-                DzContextMenuItemClickEventHandler handler2;
-                DzContextMenuItemClickEventHandler eventHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
                 do
                 {
-                    handler2 = eventHandler;
-                    DzContextMenuItemClickEventHandler handler3 = (DzContextMenuItemClickEventHandler)Delegate.Remove(handler2, value);
-                    eventHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, handler3, handler2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler removedHandler = (DzContextMenuItemClickEventHandler)Delegate.Remove(expectedHandler, value);
+                    previousHandler = System.Threading.Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, removedHandler, expectedHandler);
                 }
-                while (eventHandler != handler2);
+                while (previousHandler != expectedHandler);
             }
         }
 

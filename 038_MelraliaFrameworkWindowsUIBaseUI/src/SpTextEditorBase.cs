@@ -527,27 +527,27 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             add
             {
-                DzContextMenuItemClickEventHandler context = this.m_contextMenuItemClick;
-                DzContextMenuItemClickEventHandler context2;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
                 do
                 {
-                    context2 = context;
-                    DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Combine(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, context3, context2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler combinedHandler = (DzContextMenuItemClickEventHandler)Delegate.Combine(expectedHandler, value);
+                    previousHandler = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, combinedHandler, expectedHandler);
                 }
-                while (context != context2);
+                while (previousHandler != expectedHandler);
             }
             remove
             {
-                DzContextMenuItemClickEventHandler context = this.m_contextMenuItemClick;
-                DzContextMenuItemClickEventHandler context2;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
                 do
                 {
-                    context2 = context;
-                    DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Remove(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, context3, context2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler removedHandler = (DzContextMenuItemClickEventHandler)Delegate.Remove(expectedHandler, value);
+                    previousHandler = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, removedHandler, expectedHandler);
                 }
-                while (context != context2);
+                while (previousHandler != expectedHandler);
             }
         }
 
