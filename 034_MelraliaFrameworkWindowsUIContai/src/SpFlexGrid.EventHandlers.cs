@@ -713,8 +713,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            // 0x100 is WM_KEYDOWN.
-            if (m.Msg == 0x100)
+            if (m.Msg == CommonConst.WM_KEYDOWN)
             {
                 // The virtual key code from WParam is combined with the modifiers currently held,
                 // so the low 16 bits carry the key and the upper bits carry Shift/Ctrl/Alt. This

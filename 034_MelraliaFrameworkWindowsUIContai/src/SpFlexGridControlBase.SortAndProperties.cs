@@ -290,7 +290,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         public override bool PreProcessMessage(ref Message msg)
         {
-            if (msg.Msg == 0x0100)
+            if (msg.Msg == CommonConst.WM_KEYDOWN)
             {
                 // Builds the key code from the message's virtual-key code combined with the
                 // modifier keys held at this moment.
@@ -329,7 +329,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
             // 형태이므로, FlexGrid가 가진 tab 키에 의해 처리되어야 할 기능은 처리 하지 않는다.
             // 하지만, Parent에서 Child로 focus가 넘어왔을 때 shift tab키 처리가 되지 않는 형태가 되어, 특별히 shift tab을 제외하고만 Parent단위로 넘겨 준다.
             // shift tab키는 이후 KeyDown에서 처리할 수 있도록 전달.
-            if (msg.Msg == 0x100 && keyData == Keys.Tab)
+            if (msg.Msg == CommonConst.WM_KEYDOWN && keyData == Keys.Tab)
             {
                 // BCM#71879, 코드 수정시 병합자료 추출시 편집창에 문제가 생김.
                 // ==> 본 건에 대하여 영향분석한바 Normal-Flexgrid-SpFlexGridControlBase.cs 파일에 ProcessCmdKey가 구현되어 빌드시 참조되는것을 
