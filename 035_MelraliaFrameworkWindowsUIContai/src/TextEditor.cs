@@ -138,7 +138,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             int keyIntData = ( int )m.WParam | ( int )Control.ModifierKeys;
             bool bValidata = true;
 
-            if( m.Msg == 258 )               // WM_CHAR
+            if( m.Msg == NativeMethods.WM_CHAR )               // WM_CHAR
             {
                 // Backspace (8) is never filtered, so deleting always works in every input mode.
                 if( keyIntData != 8 )
