@@ -16,27 +16,13 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
         /// </summary>
         public event DragRowColEventHandler AfterDragRow;
 
-        // CellClick: declared in SpFlexGrid.cs
-
         /// <summary>
         /// The name matches a standard Control event. A subscription made through a base-typed
         /// reference reaches the base event, not these accessors.
         /// </summary>
         public event EventHandler DoubleClick;
 
-        // ContextMenuItemClick: declared in SpFlexGrid.cs
-
-        // ValidateEdit: declared in SpFlexGrid.cs
-
         public event RowColEventHandler LeaveEdit;
-
-        /// <summary>
-        /// Paired with AfterSort, and each has a separate handler list. A handler on one is not
-        /// called for the other.
-        /// </summary>
-        // BeforeSort: declared in SpFlexGrid.cs
-
-        // AfterSort: declared in SpFlexGrid.cs
 
         public event System.ComponentModel.ListChangedEventHandler AfterDataRefresh;
 
@@ -56,29 +42,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
         public event SpMergedRangeEventHandler BeforeMergedRange;
 
-        // ActivateToolTip: declared in SpFlexGrid.cs
-
         public event SpCheckedChangedEventHandler ChangedChecked;
 
-        // BeforeCellCheck: declared in SpFlexGrid.cs
-
         public event RowColEventHandler CellButtonClick;
-
-        /// <summary>
-        /// Paired with AfterRemoveRow. Both share the delegate type but keep separate handler
-        /// lists.
-        /// </summary>
-        // BeforeRemoveRow: declared in SpFlexGrid.cs
-
-        // AfterRemoveRow: declared in SpFlexGrid.cs
-
-        // BeforeDoubleClick: declared in SpFlexGrid.cs
-
-        // BeforeContextMenuShow: declared in SpFlexGrid.cs
-
-        // DataSourceChange: declared in SpFlexGrid.cs
-
-        // CustomExcelDisplayText: declared in SpFlexGrid.cs
 
         public event SpCheckBoxRClickButtonEventHandler checkBoxRClickButton;
 
