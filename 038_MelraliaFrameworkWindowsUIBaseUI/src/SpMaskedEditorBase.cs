@@ -745,13 +745,13 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
             if( ControlUtil.IsControlPress() )
             {
                 //입력 모드가 아닌 경우
-                if( (int)keyData == ((int)(Control.ModifierKeys)& 0x00020000 | 67) && this.Controls.Count == 0 )
+                if( (int)keyData == ((int)(Control.ModifierKeys)& (int)Keys.Control | (int)Keys.C) && this.Controls.Count == 0 )
                 {
                     this.Copy();
                     return true;
                 }
                     // 입력 모드가 아닌 경우
-                if( (int)keyData == ((int)(Control.ModifierKeys)& 0x00020000 | 86) && this.Controls.Count == 0 )
+                if( (int)keyData == ((int)(Control.ModifierKeys)& (int)Keys.Control | (int)Keys.V) && this.Controls.Count == 0 )
                 {
                     this.Paste();
                     return true;
