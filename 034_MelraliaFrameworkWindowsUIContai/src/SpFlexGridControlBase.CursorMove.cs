@@ -102,7 +102,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
 			bool returnResult = true;
 			// Row Index에 대한 설정
-			int i2 = 0;
+			int col = 0;
 			if (direction == SpKeyDirectionEnum.Right ||
 				direction == SpKeyDirectionEnum.Enter)
 			{
@@ -246,16 +246,16 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						if (!last_row)
 						{
 							bool 필수입력칸발견 = false;
-							for (i2 = this.Cols.Fixed; i2 <= this.Cols.Count - 1; i2++)
+							for (col = this.Cols.Fixed; col <= this.Cols.Count - 1; col++)
 							{
 								// When required input is escaped, no cell counts as missing and
 								// Down moves to the next row right away.
 								if (!m_EscapeRequireInput)
 								{
-									if (Columns[i2].RequireInput
-										 && (GridFunc.ConvertToString(this.GetData(tempRow, i2))).ToString() == String.Empty)
+									if (Columns[col].RequireInput
+										 && (GridFunc.ConvertToString(this.GetData(tempRow, col))).ToString() == String.Empty)
 									{
-										tempCol = i2;
+										tempCol = col;
 										필수입력칸발견 = true;
 										break;
 									}
@@ -271,12 +271,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 									InternalKeyMove(direction, ref tempRow, ref tempCol, loop, control);
 								}
 
-								for (i2 = this.Cols.Fixed; i2 <= tempCol; i2++)
+								for (col = this.Cols.Fixed; col <= tempCol; col++)
 								{
-									if (Columns[i2].RequireInput
-										 && (GridFunc.ConvertToString(this.GetData(tempRow, i2))).ToString() == String.Empty)
+									if (Columns[col].RequireInput
+										 && (GridFunc.ConvertToString(this.GetData(tempRow, col))).ToString() == String.Empty)
 									{
-										tempCol = i2;
+										tempCol = col;
 										break;
 									}
 								}
@@ -309,11 +309,11 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					bool firstCol = (tempCol == GetFirstEditCol());
 					if (!firstCol)
 					{
-						for (i2 = this.Cols.Fixed; i2 <= tempCol; i2++)
+						for (col = this.Cols.Fixed; col <= tempCol; col++)
 						{
-							if (this.Cols[i2].Visible && !Columns[i2].EditSkip && Columns[i2].AllowEditing)
+							if (this.Cols[col].Visible && !Columns[col].EditSkip && Columns[col].AllowEditing)
 							{
-								tempCol = i2;
+								tempCol = col;
 								break;
 							}
 						}
@@ -337,24 +337,24 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						}
 						else
 						{
-							for (i2 = this.Cols.Fixed; i2 < this.Cols.Count - 1; i2++)
+							for (col = this.Cols.Fixed; col < this.Cols.Count - 1; col++)
 							{
-								if (Columns[i2].Visible && !Columns[i2].EditSkip && Columns[i2].AllowEditing
-									&& Columns[i2].RequireInput && GridFunc.ConvertToString(this.GetData(tempRow, i2)).ToString() == string.Empty)
+								if (Columns[col].Visible && !Columns[col].EditSkip && Columns[col].AllowEditing
+									&& Columns[col].RequireInput && GridFunc.ConvertToString(this.GetData(tempRow, col)).ToString() == string.Empty)
 								{
-									tempCol = i2;
+									tempCol = col;
 									break;
 								}
 							}
 						}
 						if (GetDataRowState(tempRow) == SpRowStateEnum.Added)
 						{
-							for (i2 = this.Cols.Fixed; i2 < this.Cols.Count; i2++)
+							for (col = this.Cols.Fixed; col < this.Cols.Count; col++)
 							{
-								if (Columns[i2].Visible && !Columns[i2].EditSkip && Columns[i2].AllowEditing
-									&& Columns[i2].RequireInput && GridFunc.ConvertToString(this.GetData(tempRow, i2)).ToString() == string.Empty)
+								if (Columns[col].Visible && !Columns[col].EditSkip && Columns[col].AllowEditing
+									&& Columns[col].RequireInput && GridFunc.ConvertToString(this.GetData(tempRow, col)).ToString() == string.Empty)
 								{
-									tempCol = i2;
+									tempCol = col;
 									break;
 								}
 							}
@@ -364,12 +364,12 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 							if (!this.Columns[tempCol].Visible ||
 								this.Columns[tempCol].EditSkip)
 							{
-								for (i2 = this.Cols.Count - 1; i2 >= this.Cols.Fixed; i2--)
+								for (col = this.Cols.Count - 1; col >= this.Cols.Fixed; col--)
 								{
-									if (this.Columns[i2].Visible &&
-										!this.Columns[i2].EditSkip)
+									if (this.Columns[col].Visible &&
+										!this.Columns[col].EditSkip)
 									{
-										tempCol = i2;
+										tempCol = col;
 										break;
 									}
 								}
@@ -588,8 +588,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 				baseValue = o == null ? "" : o.ToString();
 			}
 			int index = 0;
-			object ii = null;
-			string i2 = string.Empty;
+			object cellValue = null;
+			string cellText = string.Empty;
 			int start = 0;
 			int end = 0;
 
@@ -605,10 +605,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					end = mouseColIndex;
 					for (index = start; index < end; index++)
 					{
-						ii = this.GetData(baseRowIndex, index);
-						i2 = ii == null ? string.Empty : ii.ToString();
+						cellValue = this.GetData(baseRowIndex, index);
+						cellText = cellValue == null ? string.Empty : cellValue.ToString();
 
-						if (columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+						if (columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 						{
 							mouseRowIndex = baseRowIndex;
 							mouseColIndex = index;
@@ -623,10 +623,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					end = this.Cols.Count;
 					for (index = this.Cols.Fixed; index < mouseColIndex; index++)
 					{
-						ii = this.GetData(mouseRowIndex, index);
-						i2 = ii == null ? string.Empty : ii.ToString();
+						cellValue = this.GetData(mouseRowIndex, index);
+						cellText = cellValue == null ? string.Empty : cellValue.ToString();
 
-						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 						{
 							mouseColIndex = index;
 							mousecancel = true;
@@ -651,10 +651,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 							end = this.Cols.Count;
 							for (index = this.Cols.Fixed; index < mouseColIndex; index++)
 							{
-								ii = this.GetData(mouseRowIndex, index);
-								i2 = ii == null ? string.Empty : ii.ToString();
+								cellValue = this.GetData(mouseRowIndex, index);
+								cellText = cellValue == null ? string.Empty : cellValue.ToString();
 
-								if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+								if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 								{
 									mouseColIndex = index;
 									mousecancel = true;
@@ -683,10 +683,10 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					end = mouseColIndex;
 					for (index = start; index < end; index++)
 					{
-						ii = this.GetData(baseRowIndex, index);
-						i2 = ii == null ? string.Empty : ii.ToString();
+						cellValue = this.GetData(baseRowIndex, index);
+						cellText = cellValue == null ? string.Empty : cellValue.ToString();
 
-						if (columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+						if (columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 						{
 							mouseRowIndex = baseRowIndex;
 							mouseColIndex = index;
@@ -703,9 +703,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					// 현재 Cell의 커서를 지운다
 					for (index = start; index < end; index++)
 					{
-						ii = this.GetData(baseRowIndex, index);
-						i2 = ii == null ? string.Empty : ii.ToString();
-						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+						cellValue = this.GetData(baseRowIndex, index);
+						cellText = cellValue == null ? string.Empty : cellValue.ToString();
+						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 						{
 							mouseRowIndex = baseRowIndex;
 							mouseColIndex = index;
@@ -721,9 +721,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 					// target there.
 					for (index = this.Cols.Fixed; index < mouseColIndex; index++)
 					{
-						ii = this.GetData(mouseRowIndex, index);
-						i2 = ii == null ? string.Empty : ii.ToString();
-						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && i2 == string.Empty)
+						cellValue = this.GetData(mouseRowIndex, index);
+						cellText = cellValue == null ? string.Empty : cellValue.ToString();
+						if (Columns[index].RequireInput && ((RowCol)this.Cols[index]).Visible && cellText == string.Empty)
 						{
 							mouseColIndex = index;
 							mousecancel = true;
