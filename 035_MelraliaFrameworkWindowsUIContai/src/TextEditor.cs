@@ -138,7 +138,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
             int keyIntData = ( int )m.WParam | ( int )Control.ModifierKeys;
             bool bValidata = true;
 
-            if( m.Msg == 258 )               // WM_CHAR
+            if( m.Msg == NativeMethods.WM_CHAR )               // WM_CHAR
             {
                 // Backspace (8) is never filtered, so deleting always works in every input mode.
                 if( keyIntData != 8 )
@@ -575,7 +575,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 			items.Add( "Trimming", StringTrimming.None );
 			items.Add( "WordWrap", false );
 			items.Add( "ChoiceList", new System.Collections.Specialized.StringCollection() );
-			items.Add( "SelectedButtonIndex", (int)(-1) );
+			items.Add( "SelectedButtonIndex", -1 );
 			items.Add( "TriState", false );
 			items.Add( "CheckedValue", "1" );
 			items.Add( "UncheckedValue", "0" );
@@ -765,8 +765,7 @@ namespace Melralia.Framework.Windows.UI.Containers.OneGrid
 		{
 			get
 			{
-                System.Collections.Specialized.StringCollection col = (System.Collections.Specialized.StringCollection)GetItemValue( "ChoiceList" );
-				return col;
+				return (System.Collections.Specialized.StringCollection)GetItemValue( "ChoiceList" );
 			}
 			set { SetItemValue( "ChoiceList", value); }
 		}

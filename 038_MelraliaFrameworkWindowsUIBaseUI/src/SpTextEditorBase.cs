@@ -15,7 +15,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
     {
         #region 필드
 
-        private DzContextMenuItemClickEventHandler OnContextMenuItemClick;    // 메뉴클릭 이벤트 핸들러
+        private DzContextMenuItemClickEventHandler m_contextMenuItemClick;    // 메뉴클릭 이벤트 핸들러
 
         // 문자열 관련
         private string m_strInputChars = "";
@@ -57,10 +57,10 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         /// </summary>
         private void MS_Copy(object sender, EventArgs e)
         {
-            if (this.OnContextMenuItemClick != null)
+            if (this.m_contextMenuItemClick != null)
             {
                 DzContextMenuEventArgs e1 = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-                this.OnContextMenuItemClick(this, e1);
+                this.m_contextMenuItemClick(this, e1);
                 if (e1.Cancel == false) this.Copy();
             }
             else
@@ -71,10 +71,10 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
         private void MS_Paste(object sender, EventArgs e)
         {
-            if (this.OnContextMenuItemClick != null)
+            if (this.m_contextMenuItemClick != null)
             {
                 DzContextMenuEventArgs e1 = new DzContextMenuEventArgs((ToolStripMenuItem)sender);
-                this.OnContextMenuItemClick(this, e1);
+                this.m_contextMenuItemClick(this, e1);
                 if (e1.Cancel == false) this.Paste();
             }
             else
@@ -253,8 +253,8 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
                 txtBox.SelectionStart = txtBox.Text.Length;
                 // Posted, not sent, so these keys are handled from the queue after ShowEditor has
                 // added and focused the box.
-                User32.PostMessage(txtBox.Handle, 0x100, 36, 0);		// Home
-                User32.PostMessage(txtBox.Handle, 0x100, 35, 0);		// End
+                User32.PostMessage(txtBox.Handle, User32.WM_KEYDOWN, (int)Keys.Home, 0);		// Home
+                User32.PostMessage(txtBox.Handle, User32.WM_KEYDOWN, (int)Keys.End, 0);		// End
                 // The double-click flag is cleared only on this branch.
                 m_bDClick = false;
             }
@@ -320,9 +320,9 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             if (disposing == true)
             {
-                if (this.OnContextMenuItemClick != null)
+                if (this.m_contextMenuItemClick != null)
                 {
-                    this.OnContextMenuItemClick = null;
+                    this.m_contextMenuItemClick = null;
                 }
             }
             base.Dispose(disposing);
@@ -527,27 +527,27 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         {
             add
             {
-                DzContextMenuItemClickEventHandler context = this.OnContextMenuItemClick;
-                DzContextMenuItemClickEventHandler context2;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
                 do
                 {
-                    context2 = context;
-                    DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Combine(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.OnContextMenuItemClick, context3, context2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler combinedHandler = (DzContextMenuItemClickEventHandler)Delegate.Combine(expectedHandler, value);
+                    previousHandler = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, combinedHandler, expectedHandler);
                 }
-                while (context != context2);
+                while (previousHandler != expectedHandler);
             }
             remove
             {
-                DzContextMenuItemClickEventHandler context = this.OnContextMenuItemClick;
-                DzContextMenuItemClickEventHandler context2;
+                DzContextMenuItemClickEventHandler previousHandler = this.m_contextMenuItemClick;
+                DzContextMenuItemClickEventHandler expectedHandler;
                 do
                 {
-                    context2 = context;
-                    DzContextMenuItemClickEventHandler context3 = (DzContextMenuItemClickEventHandler)Delegate.Remove(context2, value);
-                    context = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.OnContextMenuItemClick, context3, context2);
+                    expectedHandler = previousHandler;
+                    DzContextMenuItemClickEventHandler removedHandler = (DzContextMenuItemClickEventHandler)Delegate.Remove(expectedHandler, value);
+                    previousHandler = Interlocked.CompareExchange<DzContextMenuItemClickEventHandler>(ref this.m_contextMenuItemClick, removedHandler, expectedHandler);
                 }
-                while (context != context2);
+                while (previousHandler != expectedHandler);
             }
         }
 
