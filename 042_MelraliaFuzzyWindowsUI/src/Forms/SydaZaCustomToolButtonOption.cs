@@ -13,33 +13,33 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
     {
         SydaZaCustomToolButton _buttonEvent;
         public delegate void eventDelegate(SydaZaCustomToolButtonEventArgs s);
-        private eventDelegate eg;
+        private eventDelegate funcButtonOptionClickEvent;
         public event eventDelegate FuncButtonOptionClick
         {
             add
             {
-                eventDelegate eventTemp = eg;
+                eventDelegate eventTemp = funcButtonOptionClickEvent;
                 eventDelegate eventOld;
 
                 // The add and remove accessors retry the CompareExchange until no other thread has
-                // replaced eg in the meantime, so a concurrent subscription is not lost.
+                // replaced funcButtonOptionClickEvent in the meantime, so a concurrent subscription is not lost.
                 do
                 {
                     eventOld = eventTemp;
                     eventDelegate eventNew = (eventDelegate)Delegate.Combine(eventOld, value);
-                    eventTemp = System.Threading.Interlocked.CompareExchange<eventDelegate>(ref eg, eventNew, eventOld);
+                    eventTemp = System.Threading.Interlocked.CompareExchange<eventDelegate>(ref funcButtonOptionClickEvent, eventNew, eventOld);
                 } while (eventTemp != eventOld);
             }
             remove
             {
-                eventDelegate eventTemp = eg;
+                eventDelegate eventTemp = funcButtonOptionClickEvent;
                 eventDelegate eventOld;
 
                 do
                 {
                     eventOld = eventTemp;
                     eventDelegate eventNew = (eventDelegate)Delegate.Remove(eventOld, value);
-                    eventTemp = System.Threading.Interlocked.CompareExchange<eventDelegate>(ref eg, eventNew, eventOld);
+                    eventTemp = System.Threading.Interlocked.CompareExchange<eventDelegate>(ref funcButtonOptionClickEvent, eventNew, eventOld);
                 } while (eventTemp != eventOld);
             }
         }
@@ -113,7 +113,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             SydaZaCustomToolButtonEventArgs temp;
 
             // With no subscriber the click does nothing, and HasDzButton is not toggled.
-            if (eg != null)
+            if (funcButtonOptionClickEvent != null)
             {
                 temp = new SydaZaCustomToolButtonEventArgs();
                 // _buttonEvent is set only by ShowWithChangeText, so the menu must be opened
@@ -135,7 +135,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
                 temp.HasdzButton = _buttonEvent.HasDzButton;
 
-                eg.Invoke(temp);
+                funcButtonOptionClickEvent.Invoke(temp);
             }
         }
 
