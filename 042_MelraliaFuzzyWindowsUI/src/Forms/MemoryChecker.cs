@@ -135,12 +135,12 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
     class WRTreeNode : TreeNode
     {
         private WeakReference wr;
-        private bool nc;
+        private bool nonCheck;
 
         public bool NonCheck
         {
-            get { return this.nc; }
-            set { this.nc = value; }
+            get { return this.nonCheck; }
+            set { this.nonCheck = value; }
         }
 
 
