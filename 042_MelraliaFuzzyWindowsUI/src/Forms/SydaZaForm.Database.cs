@@ -1267,20 +1267,19 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
         }
 
 		/// <summary>
-		/// The unsaved-changes flag. Forms set it when data is edited and clear it after a save; it
-		/// is read back through the field ep, declared in another part of this partial class.
+		/// The unsaved-changes flag. Forms set it when data is edited and clear it after a save.
 		/// </summary>
-        private bool ep;
+        private bool isModified;
 
 		public bool IsModified
 		{ 
 			get
             {
-                return ep; 
+                return isModified; 
             }
 			set
             {
-                ep = value; 
+                isModified = value; 
             }
 		}
 
