@@ -32,7 +32,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         System.Windows.Forms.BorderStyle	borderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         System.Windows.Forms.ButtonBorderStyle borderSingle = System.Windows.Forms.ButtonBorderStyle.Solid;
         System.Drawing.Color				borderColor = System.Drawing.Color.Black;
-        private SydaZaControlDrawing cd;
+        private SydaZaControlDrawing controlDrawing;
 
         private Image	m_imgCheck	= null; // 체크된 것 
         private Image	m_imgMinus	= null; // -
@@ -56,7 +56,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             // text are all drawn by this class.
             this.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawAll;
 
-            this.cd = new SydaZaControlDrawing();
+            this.controlDrawing = new SydaZaControlDrawing();
             m_brushText = new System.Drawing.SolidBrush(MelraliaDesigns.GetControlColor(ControlType.TreeView, PropertyType.ForeColor));
             m_brushBack = new System.Drawing.SolidBrush(MelraliaDesigns.GetControlColor(ControlType.TreeView, PropertyType.BaseColor));
             m_imgMinus = MelraliaGraphics.GetImage(ImageEnum.img_tree_minus);	// -
@@ -615,9 +615,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             // With All, the border is drawn without a side list. With Middle, no border is drawn,
             // but the strips above are still painted.
             if(BorderSides == Border3DSide.All)
-                cd.DrawBorder(g, rcBounds, borderStyle, border3DStyle, borderSingle, borderColor);
+                controlDrawing.DrawBorder(g, rcBounds, borderStyle, border3DStyle, borderSingle, borderColor);
             else if(BorderSides != Border3DSide.Middle)
-                cd.DrawBorder(g, rcBounds, borderStyle, border3DStyle, borderSingle, borderColor, BorderSides);
+                controlDrawing.DrawBorder(g, rcBounds, borderStyle, border3DStyle, borderSingle, borderColor, BorderSides);
 
             // The returned region is the window rectangle in screen coordinates shrunk by
             // borderSize on each side. For example, (100,100)-(300,200) with Fixed3D gives
