@@ -877,7 +877,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 				// The button image starts 17 pixels from the right edge: with Width 100, w is 80
 				// and the 17-wide image covers x 83 to 100, matching the 21-pixel hit area used by
 				// the mouse handlers.
-				int w = base.Width - SydaZaComboBox.WM_ERASEBKGND;
+				int w = base.Width - 20;
 				int h = 0;
 
 				// The State values run from 1 to 4 and index this array minus one, so the four
