@@ -203,7 +203,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 		private void dzContainer1_EnterCell( object sender, DzEventArgs e )
 		{
 			// The entered control is recorded for FOCUS_CONTROL before the listener is notified.
-			this.m_FOCUS_CONTROL = (IDzControl)(object)sender;
+			this.m_FOCUS_CONTROL = (IDzControl)sender;
 			SpEnterCellTypeEnum enterCellType = SpEnterCellTypeEnum.None;
 
 			if( sender == this.dzTxtSYear ) {
@@ -475,7 +475,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 			}
 
 			string ext = e.KillControl.Text;
-			IDzControl dzControl = (IDzControl) (object) e.KillControl;
+			IDzControl dzControl = (IDzControl) e.KillControl;
 			SpAutoInputEnum startYear = SpAutoInputEnum.StartYMD;
 
 			// The parent composite selects the configured auto-input mode. The BindText checks
@@ -616,7 +616,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
 		{
 			// Only the start and end code editors and the section combo are reported. Every other
 			// quick-search control is reported as None.
-			this.m_FOCUS_CONTROL = (IDzControl)(object)sender;
+			this.m_FOCUS_CONTROL = (IDzControl)sender;
 			SpEnterCellTypeEnum enterCellType = SpEnterCellTypeEnum.None;
 
 			if( sender == this.dzTextEditor7 ) {
