@@ -258,7 +258,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             SpCheckPenInfo[] penInfos = new SpCheckPenInfo[4];
 
             penInfos[0] = new SpCheckPenInfo();
-            penInfos[0].UserData = (object)(int)1;
+            penInfos[0].UserData = 1;
             // The Korean text is used when no message resources are loaded.
             if (this.MessageResources != null) penInfos[0].Text = this.MessageResources["COMM_06_0457"].Message; else penInfos[0].Text = "노란색";
             penInfos[0].Color = SpGridDesigns.GetBackColor(SpGridItemEnum.CheckPenYellow);
@@ -266,21 +266,21 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
             penInfos[0].UnCheckedImage = MelraliaGraphics.GetImage(ImageEnum.EraserUnChecked);
 
             penInfos[1] = new SpCheckPenInfo();
-            penInfos[1].UserData = (object)(int)2;
+            penInfos[1].UserData = 2;
             if (this.MessageResources != null) penInfos[1].Text = this.MessageResources["COMM_06_0458"].Message; else penInfos[1].Text = "초록색";
             penInfos[1].Color = SpGridDesigns.GetBackColor(SpGridItemEnum.CheckPenGreen);
             penInfos[1].CheckedImage = MelraliaGraphics.GetImage(ImageEnum.GreenChecked);
             penInfos[1].UnCheckedImage = MelraliaGraphics.GetImage(ImageEnum.GreenUnChecked);
 
             penInfos[2] = new SpCheckPenInfo();
-            penInfos[2].UserData = (object)(int)3;
+            penInfos[2].UserData = 3;
             if (this.MessageResources != null) penInfos[2].Text = this.MessageResources["COMM_06_0459"].Message; else penInfos[2].Text = "주황색";
             penInfos[2].Color = SpGridDesigns.GetBackColor(SpGridItemEnum.CheckPenOrange2);
             penInfos[2].CheckedImage = MelraliaGraphics.GetImage(ImageEnum.OrangeChecked);
             penInfos[2].UnCheckedImage = MelraliaGraphics.GetImage(ImageEnum.OrangeUnChecked);
 
             penInfos[3] = new SpCheckPenInfo();
-            penInfos[3].UserData = (object)(int)0;
+            penInfos[3].UserData = 0;
             if (this.MessageResources != null) penInfos[3].Text = this.MessageResources["COMM_06_0460"].Message; else penInfos[3].Text = "취소";
             penInfos[3].Color = Color.Empty;
             penInfos[3].CheckedImage = MelraliaGraphics.GetImage(ImageEnum.CheckBoxUnChecked);
