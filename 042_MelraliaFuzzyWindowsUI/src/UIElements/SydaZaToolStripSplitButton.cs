@@ -478,7 +478,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
         {
             // Base handling is skipped; remembering the clicked item makes its image the button's
             // face on the next paint.
-            this.Tag = (object)e.ClickedItem;
+            this.Tag = e.ClickedItem;
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             {
                 // Any bounds change resets the selection to the first drop-down item and discards
                 // the user's last choice.
-                this.Tag = (object)this.DropDownItems[0];
+                this.Tag = this.DropDownItems[0];
             }
             base.OnBoundsChanged();
         }
