@@ -299,10 +299,9 @@ namespace Melralia.Fuzzy.Windows.UI.Configure
         {
             strFileName = ConfigPath(strFileName);
 
-            object obj2 = (object)this;
             TextWriter writer = new StreamWriter(strFileName);
-            XmlSerializer serializer = new XmlSerializer(obj2.GetType());
-            serializer.Serialize(writer, obj2);
+            XmlSerializer serializer = new XmlSerializer(this.GetType());
+            serializer.Serialize(writer, this);
             writer.Close();
         }
 
