@@ -971,7 +971,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 							}
 							else
 							{
-								User32.SendMessage(control.Handle, 256, (int)Keys.F2, (IntPtr)0);
+								User32.SendMessage(control.Handle, User32.WM_KEYDOWN, (int)Keys.F2, (IntPtr)0);
 							}
 
 

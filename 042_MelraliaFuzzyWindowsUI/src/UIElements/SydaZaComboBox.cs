@@ -617,10 +617,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 			if (key != Keys.Tab && key != Keys.Escape && key != Keys.Return)
 			{
-				// 0x0100 is WM_KEYDOWN. When text is present, any key other than Tab, Escape or
-				// Enter first asks OnDzStartEdit; a refusal swallows the key so the text cannot
-				// change.
-				if (msg.Msg == 0x0100 && !string.IsNullOrEmpty(this.Text))
+				// When text is present, any key other than Tab, Escape or Enter first asks
+				// OnDzStartEdit; a refusal swallows the key so the text cannot change.
+				if (msg.Msg == User32.WM_KEYDOWN && !string.IsNullOrEmpty(this.Text))
 				{
 					if (!this.OnDzStartEdit(new DzEditEventArgs(this.m_strPrevEditText, this.m_strCurrentEditText)))
 						return true;
