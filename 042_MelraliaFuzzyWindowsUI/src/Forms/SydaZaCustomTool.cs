@@ -219,7 +219,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                     this.scroll.Height = this.Height - 10 - 6 - 10 - 6;
                     // Scroll range is how far the content runs past the paint cutoff, e.g. 450
                     // - 380 = 70 pixels.
-                    this.scroll.ScrollMinusLenth = (int)this._settingRectY - (int)this._maximumRectY;
+                    this.scroll.ScrollMinusLenth = this._settingRectY - this._maximumRectY;
                     this.scroll.InitScrollBar();
                 }
                 else

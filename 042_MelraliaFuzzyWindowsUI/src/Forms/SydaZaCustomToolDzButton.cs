@@ -79,7 +79,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 			int InititalSourceCount = (int)grp.MeasureString(SourceText, this.Font).Width;
 			int count;
 			string defaultText;
-			if ((int)InititalSourceCount < this.Width - 12)
+			if (InititalSourceCount < this.Width - 12)
 			{
 				Text = SourceText;
 				grp.Dispose();

@@ -108,7 +108,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 base.Text = value;
                 // The tooltip always mirrors the full status text, so a message clipped in the
                 // text rectangle can still be read.
-                _statusStripTooltip.SetToolTip(this, (string)value);
+                _statusStripTooltip.SetToolTip(this, value);
                 Invalidate();
             }
         }
