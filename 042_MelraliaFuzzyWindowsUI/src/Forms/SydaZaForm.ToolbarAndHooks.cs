@@ -902,7 +902,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 						IDzCodeHelpable helpable = control as IDzCodeHelpable;
 						SpOneGrid oneGrid = control as SpOneGrid;
 						SbFlexGrid sbFlexGride = control as SbFlexGrid;
-						SbFlexGridControlBase sbFlexGrid = control as SbFlexGridControlBase;
+						SbFlexGridControlBase sbGridControl = control as SbFlexGridControlBase;
 
 						bool containCheck = false;
 
@@ -913,20 +913,20 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 								containCheck = true;
 							}
 						}
-						else if (sbFlexGrid != null)
+						else if (sbGridControl != null)
 						{
 							// The focused control is a cell editor here, so the grid whose column
 							// flags are checked is its parent. Keys are then sent to that parent
 							// grid rather than to the editor.
-							var SBFlexGrid = (SbFlexGrid)sbFlexGrid.Parent;
+							var parentGrid = (SbFlexGrid)sbGridControl.Parent;
 
-							if (SBFlexGrid != null && SBFlexGrid.Cols[SBFlexGrid.Col].HasCodeHelp == false)
+							if (parentGrid != null && parentGrid.Cols[parentGrid.Col].HasCodeHelp == false)
 							{
 								containCheck = true;
 							}
 							else
 							{
-								control = SBFlexGrid;
+								control = parentGrid;
 							}
 						}
 						else if (helpable != null)
