@@ -901,7 +901,6 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 						SpFlexGrid flexGrid = control as SpFlexGrid;
 						IDzCodeHelpable helpable = control as IDzCodeHelpable;
 						SpOneGrid oneGrid = control as SpOneGrid;
-						SbFlexGrid sbFlexGride = control as SbFlexGrid;
 						SbFlexGridControlBase sbGridControl = control as SbFlexGridControlBase;
 
 						bool containCheck = false;
