@@ -281,27 +281,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			// value, so no subscription is lost without a lock.
 			add
 			{
-				DzBindDataChangeEventHandler handler1 = this.bindDataChangeEvent;
-				DzBindDataChangeEventHandler handler2;
+				DzBindDataChangeEventHandler current = this.bindDataChangeEvent;
+				DzBindDataChangeEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzBindDataChangeEventHandler handler3 = (DzBindDataChangeEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzBindDataChangeEventHandler> (ref this.bindDataChangeEvent, handler3, handler2);
+					original = current;
+					DzBindDataChangeEventHandler updated = (DzBindDataChangeEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzBindDataChangeEventHandler> (ref this.bindDataChangeEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzBindDataChangeEventHandler handler1 = this.bindDataChangeEvent;
-				DzBindDataChangeEventHandler handler2;
+				DzBindDataChangeEventHandler current = this.bindDataChangeEvent;
+				DzBindDataChangeEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzBindDataChangeEventHandler handler3 = (DzBindDataChangeEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange < DzBindDataChangeEventHandler>(ref this.bindDataChangeEvent, handler3, handler2);
+					original = current;
+					DzBindDataChangeEventHandler updated = (DzBindDataChangeEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange < DzBindDataChangeEventHandler>(ref this.bindDataChangeEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 
@@ -312,27 +312,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			add
 			{
-				DzBindTextChangeEventHandler handler1 = this.bindTextChangeEvent;
-				DzBindTextChangeEventHandler handler2;
+				DzBindTextChangeEventHandler current = this.bindTextChangeEvent;
+				DzBindTextChangeEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzBindTextChangeEventHandler handler3 = (DzBindTextChangeEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange<DzBindTextChangeEventHandler> (ref this.bindTextChangeEvent, handler3, handler2);
+					original = current;
+					DzBindTextChangeEventHandler updated = (DzBindTextChangeEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange<DzBindTextChangeEventHandler> (ref this.bindTextChangeEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzBindTextChangeEventHandler handler1 = this.bindTextChangeEvent;
-				DzBindTextChangeEventHandler handler2;
+				DzBindTextChangeEventHandler current = this.bindTextChangeEvent;
+				DzBindTextChangeEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzBindTextChangeEventHandler handler3 = (DzBindTextChangeEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange<DzBindTextChangeEventHandler> (ref this.bindTextChangeEvent, handler3, handler2);
+					original = current;
+					DzBindTextChangeEventHandler updated = (DzBindTextChangeEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange<DzBindTextChangeEventHandler> (ref this.bindTextChangeEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 		[Category("_Melralia")]
@@ -408,27 +408,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			add
 			{
-				DzEditEventHandler handler1 = this.finishEditEvent;
-				DzEditEventHandler handler2;
+				DzEditEventHandler current = this.finishEditEvent;
+				DzEditEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzEditEventHandler handler3 = (DzEditEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.finishEditEvent, handler3, handler2);
+					original = current;
+					DzEditEventHandler updated = (DzEditEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.finishEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzEditEventHandler handler1 = this.finishEditEvent;
-				DzEditEventHandler handler2;
+				DzEditEventHandler current = this.finishEditEvent;
+				DzEditEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzEditEventHandler handler3 = (DzEditEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.finishEditEvent, handler3, handler2);
+					original = current;
+					DzEditEventHandler updated = (DzEditEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.finishEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 		
@@ -440,27 +440,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			add
 			{
-				DzKeyEventHandler handler1 = this.keyDownEditEvent;
-				DzKeyEventHandler handler2;
+				DzKeyEventHandler current = this.keyDownEditEvent;
+				DzKeyEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyEventHandler handler3 = (DzKeyEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyDownEditEvent, handler3, handler2);
+					original = current;
+					DzKeyEventHandler updated = (DzKeyEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyDownEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzKeyEventHandler handler1 = this.keyDownEditEvent;
-				DzKeyEventHandler handler2;
+				DzKeyEventHandler current = this.keyDownEditEvent;
+				DzKeyEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyEventHandler handler3 = (DzKeyEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler>(ref this.keyDownEditEvent, handler3, handler2);
+					original = current;
+					DzKeyEventHandler updated = (DzKeyEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler>(ref this.keyDownEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 
@@ -472,27 +472,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			add
 			{
-				DzKeyPressEventHandler handler1 = this.keyPressEditEvent;
-				DzKeyPressEventHandler handler2;
+				DzKeyPressEventHandler current = this.keyPressEditEvent;
+				DzKeyPressEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyPressEventHandler handler3 = (DzKeyPressEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzKeyPressEventHandler> (ref this.keyPressEditEvent, handler3, handler2);
+					original = current;
+					DzKeyPressEventHandler updated = (DzKeyPressEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzKeyPressEventHandler> (ref this.keyPressEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzKeyPressEventHandler handler1 = this.keyPressEditEvent;
-				DzKeyPressEventHandler handler2;
+				DzKeyPressEventHandler current = this.keyPressEditEvent;
+				DzKeyPressEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyPressEventHandler handler3 = (DzKeyPressEventHandler)System.Delegate.Remove(handler2, value);
-					handler1= System.Threading.Interlocked.CompareExchange <DzKeyPressEventHandler> (ref this.keyPressEditEvent, handler3, handler2);
+					original = current;
+					DzKeyPressEventHandler updated = (DzKeyPressEventHandler)System.Delegate.Remove(original, value);
+					current= System.Threading.Interlocked.CompareExchange <DzKeyPressEventHandler> (ref this.keyPressEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 
@@ -504,27 +504,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{
 			add
 			{
-				DzKeyEventHandler handler1 = this.keyUpEditEvent;
-				DzKeyEventHandler handler2;
+				DzKeyEventHandler current = this.keyUpEditEvent;
+				DzKeyEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyEventHandler handler3=(DzKeyEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyUpEditEvent, handler3, handler2);
+					original = current;
+					DzKeyEventHandler updated=(DzKeyEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyUpEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzKeyEventHandler handler1 = this.keyUpEditEvent;
-				DzKeyEventHandler handler2;
+				DzKeyEventHandler current = this.keyUpEditEvent;
+				DzKeyEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzKeyEventHandler handler3 = (DzKeyEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyUpEditEvent, handler3, handler2);
+					original = current;
+					DzKeyEventHandler updated = (DzKeyEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzKeyEventHandler> (ref this.keyUpEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 
@@ -536,27 +536,27 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		{			
 			add
 			{
-				DzEditEventHandler handler1 = this.startEditEvent;
-				DzEditEventHandler handler2;
+				DzEditEventHandler current = this.startEditEvent;
+				DzEditEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzEditEventHandler handler3 = (DzEditEventHandler)System.Delegate.Combine(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.startEditEvent, handler3, handler2);
+					original = current;
+					DzEditEventHandler updated = (DzEditEventHandler)System.Delegate.Combine(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.startEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 			remove
 			{
-				DzEditEventHandler handler1 = this.startEditEvent;
-				DzEditEventHandler handler2;
+				DzEditEventHandler current = this.startEditEvent;
+				DzEditEventHandler original;
 				do
 				{
-					handler2 = handler1;
-					DzEditEventHandler handler3 = (DzEditEventHandler)System.Delegate.Remove(handler2, value);
-					handler1 = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.startEditEvent, handler3, handler2);
+					original = current;
+					DzEditEventHandler updated = (DzEditEventHandler)System.Delegate.Remove(original, value);
+					current = System.Threading.Interlocked.CompareExchange <DzEditEventHandler> (ref this.startEditEvent, updated, original);
 				}
-				while(handler1 != handler2);
+				while(current != original);
 			}
 		}
 		[Description("Resource Key 를 지정하거나 읽습니다.")]
