@@ -100,24 +100,24 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		/// </summary>
 		protected override void OnClick(System.EventArgs e)
 		{
-			// FinishEdit is raised before base.OnClick toggles Checked. s1 is therefore the
-			// current value and s2 the value after the toggle. For example, a checked box sends
+			// FinishEdit is raised before base.OnClick toggles Checked. prevText is therefore the
+			// current value and newText the value after the toggle. For example, a checked box sends
 			// ("1", "0").
 			if (this.finishEditEvent != null)
 			{
-				string s2 = "";
-				string s1 = "";
+				string newText = "";
+				string prevText = "";
 				if (this.Checked)
 				{
-					s2 = "0";
-					s1 = "1";
+					newText = "0";
+					prevText = "1";
 				}
 				else if (!this.Checked)
 				{
-					s2 = "1";
-					s1 = "0";
+					newText = "1";
+					prevText = "0";
 				}
-				DzEditEventArgs dzEventArgs = new DzEditEventArgs(s1, s2);
+				DzEditEventArgs dzEventArgs = new DzEditEventArgs(prevText, newText);
 				this.finishEditEvent(this, dzEventArgs);
 			}
 			// ReadOnly suppresses only the toggle. FinishEdit above has already been raised, so
