@@ -39,33 +39,33 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             // changed the field in between. Otherwise it retries with the new value.
             add 
             { 
-                SydaZaCalendarEventHandler DateSelected;
-                SydaZaCalendarEventHandler DateSelected2 = this.m_DateSelected;
+                SydaZaCalendarEventHandler original;
+                SydaZaCalendarEventHandler current = this.m_DateSelected;
             
                 do
                 {
-                    DateSelected = DateSelected2;
-                    SydaZaCalendarEventHandler value2 = (SydaZaCalendarEventHandler)Delegate.Combine(DateSelected, value);
-                    DateSelected2 = Interlocked.CompareExchange<SydaZaCalendarEventHandler>(ref this.m_DateSelected, value2, DateSelected);
+                    original = current;
+                    SydaZaCalendarEventHandler updated = (SydaZaCalendarEventHandler)Delegate.Combine(original, value);
+                    current = Interlocked.CompareExchange<SydaZaCalendarEventHandler>(ref this.m_DateSelected, updated, original);
 
                 }
-                while ((DateSelected2 != DateSelected));
+                while ((current != original));
             
             }
             // Same retry loop as add, using Delegate.Remove. Removing a handler that is not
             // attached leaves the list unchanged.
             remove 
             { 
-                SydaZaCalendarEventHandler DateSelected;
-                SydaZaCalendarEventHandler DateSelected2 = this.m_DateSelected;
+                SydaZaCalendarEventHandler original;
+                SydaZaCalendarEventHandler current = this.m_DateSelected;
             
                 do
                 {
-                    DateSelected = DateSelected2;
-                    SydaZaCalendarEventHandler value2 = (SydaZaCalendarEventHandler)Delegate.Remove(DateSelected, value);
-                    DateSelected2 = Interlocked.CompareExchange<SydaZaCalendarEventHandler>(ref this.m_DateSelected, value2, DateSelected);
+                    original = current;
+                    SydaZaCalendarEventHandler updated = (SydaZaCalendarEventHandler)Delegate.Remove(original, value);
+                    current = Interlocked.CompareExchange<SydaZaCalendarEventHandler>(ref this.m_DateSelected, updated, original);
                 }
-                while (DateSelected2 != DateSelected);
+                while (current != original);
             
             }
         }
