@@ -244,7 +244,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                 // depends on QS_ShowType having been assigned before UsingProject; if UsingProject
                 // is set first, a later QS_ShowType assignment shows every strip its value asks
                 // for.
-                m_UsingProject = (short)value;
+                m_UsingProject = value;
                 // Clearing the project setting (0) drops the condition count by exactly one level:
                 // TRIPLE becomes DOUBLE and FOURTH becomes TRIPLE. Only the highest condition
                 // strip is hidden, and the layout is not recomputed here, since OnResize is not

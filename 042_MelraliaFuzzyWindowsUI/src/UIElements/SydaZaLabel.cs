@@ -1814,7 +1814,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			for (int i = 0; i < str.Length; i++)
 			{
 				string s = str.Substring(i, 1);//문자열에서 char로 캐스팅 가능
-				aWidths[i] = (float)e.Graphics.MeasureString(s, this.Font).Width;
+				aWidths[i] = e.Graphics.MeasureString(s, this.Font).Width;
 
 				// 첫번째나 마지막이 아니면
 				if (i != 0 && i != str.Length - 1)
