@@ -215,9 +215,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 int x = 15;
                 if (_owner.TextAlign == ContentAlignment.MiddleCenter)// 오른쪽 왼쪽 정렬과 통일 시키기 위해 예외처리
                 {
-                    int textLen = (int)TextRenderer.MeasureText(_owner.Text, _owner.Font).Width;
+                    int textLen = TextRenderer.MeasureText(_owner.Text, _owner.Font).Width;
                     int normalPos = 10;
-                    x = ((int)r.Width - textLen - normalPos) / 2 + normalPos;
+                    x = (r.Width - textLen - normalPos) / 2 + normalPos;
                 }
 
                 // Unchecked items draw their text in gray regardless of ForeColor.
@@ -225,14 +225,14 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 {
                     using (Brush brush = new SolidBrush(_owner.ForeColor))
                     {
-                        g.DrawString(_owner.Text, _owner.Font, brush, (int)x, 4);
+                        g.DrawString(_owner.Text, _owner.Font, brush, x, 4);
                     }
                 }
                 else
                 {
                     using (Brush brush = new SolidBrush(Color.Gray))
                     {
-                        g.DrawString(_owner.Text, _owner.Font, brush, (int)x, 4);
+                        g.DrawString(_owner.Text, _owner.Font, brush, x, 4);
                     }
                 }
             }

@@ -224,8 +224,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
             BarRectangle.X = this.ClientRectangle.X;
             BarRectangle.Y = this.ClientRectangle.Y;
-            BarRectangle.Width = (int)MelraliaGraphics.GetImage(ImageEnum.DzStatusStrip_FooterBarMiddle).Width;
-            BarRectangle.Height = (int)MelraliaGraphics.GetImage(ImageEnum.DzStatusStrip_FooterBarMiddle).Height;
+            BarRectangle.Width = MelraliaGraphics.GetImage(ImageEnum.DzStatusStrip_FooterBarMiddle).Width;
+            BarRectangle.Height = MelraliaGraphics.GetImage(ImageEnum.DzStatusStrip_FooterBarMiddle).Height;
 
             // The message starts just inside the footer bar's right edge: 10 + bar width - 8.
             m_rtText.X = m_rtText.X + BarRectangle.Width - 8;

@@ -285,7 +285,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 BtnWidth = 24;
                 // The button image is a strip of 24-pixel frames selected by state, so state 1
                 // starts at x=0 and state 3 at x=48. A state value of 0 gives a negative offset.
-                int nBtnPos_X = ((int)(state) - 1) * BtnWidth;
+                int nBtnPos_X = (state - 1) * BtnWidth;
                 int nBtnPos_Y = 0;
 
                 int drawX = 0;
@@ -312,14 +312,14 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 if (m_Clicked)
                 {
                     if (m_nLeftOrRight == 1)//Right
-                        nBtnPos_X = ((int)(state) - 1) * ArrowWidth;
+                        nBtnPos_X = (state - 1) * ArrowWidth;
                     else//Left
                         nBtnPos_X = 1;
                 }
                 else
                 {
                     // Arrow frames are 11 pixels wide: state 2 starts at x=11.
-                    nBtnPos_X = ((int)(state) - 1) * ArrowWidth;
+                    nBtnPos_X = (state - 1) * ArrowWidth;
                 }
 
                 nBtnPos_Y = 0;
