@@ -1887,7 +1887,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 if (c != null && c.Enabled == true)
                 {
                     this.KeyPreview = false;
-                    User32.SendMessage(c.Handle, User32.WM_KEYDOWN, (int)Keys.F2, (IntPtr)0);
+                    User32.SendMessage(c.Handle, User32.WM_KEYDOWN, (int)Keys.F2, IntPtr.Zero);
                     this.KeyPreview = true;
                 }
             }

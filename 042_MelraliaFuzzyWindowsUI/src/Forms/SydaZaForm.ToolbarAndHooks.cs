@@ -966,11 +966,11 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
 							if (oneGrid != null)
 							{
-								User32.SendMessage(control.Handle, 257, (int)Keys.F2, (IntPtr)0);
+								User32.SendMessage(control.Handle, 257, (int)Keys.F2, IntPtr.Zero);
 							}
 							else
 							{
-								User32.SendMessage(control.Handle, User32.WM_KEYDOWN, (int)Keys.F2, (IntPtr)0);
+								User32.SendMessage(control.Handle, User32.WM_KEYDOWN, (int)Keys.F2, IntPtr.Zero);
 							}
 
 

@@ -837,7 +837,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 				g = Graphics.FromHdc(hDC);
 
 				// overpaint ugly windows standard border... 
-				SendMessage(this.Handle, SydaZaComboBox.WM_ERASEBKGND, hDC, (IntPtr)0);
+				SendMessage(this.Handle, SydaZaComboBox.WM_ERASEBKGND, hDC, IntPtr.Zero);
 
 				// draw own border ...
 				DrawBorder(this, g);
