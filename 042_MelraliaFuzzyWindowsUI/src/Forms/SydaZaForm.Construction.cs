@@ -827,8 +827,8 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
         private Image ImageManager(IMAGELLIST name)
         {
-            // The skin's pictures are not in the tree: every name gets a blank 16x16 placeholder, as 040's
-            // MelraliaGraphics gives for its images.
+            // Every name gets a blank 16x16 image, like the placeholder MelraliaGraphics gives for
+            // its images.
             return new Bitmap(16, 16);
         }
 

@@ -5,7 +5,7 @@ using Melralia.Digital.Diagnostics;
 namespace Melralia.Framework.Configuration.Helper
 {
     /// <summary>
-    /// INI 파일 값 읽기와 쓰기(029 IniFile을 쓴다). 쓰면 바로 파일에 저장한다.
+    /// INI 파일 값 읽기와 쓰기(IniFile을 쓴다). 쓰면 바로 파일에 저장한다.
     /// </summary>
     public static class ConfigurationHelper
     {
