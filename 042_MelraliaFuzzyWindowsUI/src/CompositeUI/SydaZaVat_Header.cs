@@ -676,12 +676,12 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                         // input is swallowed, and any assignment already made stays.
                         if (value.ToString().Length >= 6)
                         {
-                            txtStartYear.Text = value.Substring(0, 4).ToString();
-                            _StartYear = Convert.ToInt32(value.Substring(0, 4).ToString());
-                            if (Convert.ToInt32(value.Substring(4, 2).ToString()) >= 1 && Convert.ToInt32(value.Substring(4, 2).ToString()) <= 12)
+                            txtStartYear.Text = value.Substring(0, 4);
+                            _StartYear = Convert.ToInt32(value.Substring(0, 4));
+                            if (Convert.ToInt32(value.Substring(4, 2)) >= 1 && Convert.ToInt32(value.Substring(4, 2)) <= 12)
                             {
-                                comMonStart.Text = value.Substring(4, 2).ToString();
-                                _StartMon = Convert.ToInt32(value.Substring(4, 2).ToString());
+                                comMonStart.Text = value.Substring(4, 2);
+                                _StartMon = Convert.ToInt32(value.Substring(4, 2));
                             }
                         }
                     }
@@ -711,7 +711,7 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                     }
                 }
                 if (txtEndYear.Text != string.Empty && txtEndYear.Text != "0" && _EndMon != 0)
-                    lastDay = System.DateTime.DaysInMonth((int)(Convert.ToInt16(txtEndYear.Text)), _EndMon);
+                    lastDay = System.DateTime.DaysInMonth(Convert.ToInt16(txtEndYear.Text), _EndMon);
                 else
                     lastDay = 31;
 
@@ -725,12 +725,12 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                     {
                         if (value.ToString().Length >= 6)
                         {
-                            txtEndYear.Text = value.Substring(0, 4).ToString();
-                            _EndYear = Convert.ToInt32(value.Substring(0, 4).ToString());
-                            if (Convert.ToInt32(value.Substring(4, 2).ToString()) >= 1 && Convert.ToInt32(value.Substring(4, 2).ToString()) <= 12)
+                            txtEndYear.Text = value.Substring(0, 4);
+                            _EndYear = Convert.ToInt32(value.Substring(0, 4));
+                            if (Convert.ToInt32(value.Substring(4, 2)) >= 1 && Convert.ToInt32(value.Substring(4, 2)) <= 12)
                             {
-                                comMonEnd.Text = value.Substring(4, 2).ToString();
-                                _EndMon = Convert.ToInt32(value.Substring(4, 2).ToString());
+                                comMonEnd.Text = value.Substring(4, 2);
+                                _EndMon = Convert.ToInt32(value.Substring(4, 2));
                             }
                         }
                     }
@@ -756,15 +756,15 @@ namespace Melralia.Fuzzy.Windows.UI.CompositeUI
                         // boxes. Any other length is ignored.
                         if (value.ToString().Length == 8)
                         {
-                            txtSinYear.Text = value.Substring(0,4).ToString();
-                            if (Convert.ToInt32(value.Substring(4, 2).ToString()) >= 1 && Convert.ToInt32(value.Substring(4, 2).ToString()) <= 12)
+                            txtSinYear.Text = value.Substring(0,4);
+                            if (Convert.ToInt32(value.Substring(4, 2)) >= 1 && Convert.ToInt32(value.Substring(4, 2)) <= 12)
                             {
                                 // The index is set before the text, so both the selection and the
                                 // displayed two-digit month agree.
-                                comSinMon.SelectedIndex = Convert.ToInt32(value.Substring(4, 2).ToString()) - 1;
+                                comSinMon.SelectedIndex = Convert.ToInt32(value.Substring(4, 2)) - 1;
                                 comSinMon.Text = value.Substring(4, 2).PadLeft(2,'0');
                             }
-                            txtSinDay.Text = value.Substring(6,2).ToString();
+                            txtSinDay.Text = value.Substring(6,2);
                         }
                     }
                     else
