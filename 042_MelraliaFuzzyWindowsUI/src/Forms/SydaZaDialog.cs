@@ -1687,8 +1687,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                         // available. Otherwise the dialog is treated as having no description.
                         if (this.CompInfo != null && this.WorkspaceContext != null)
                         {
-                            bool descriptionReadResult = this.ReadDecription(this._decriptionFileName);
-                            if (descriptionReadResult)
+                            if (this.ReadDecription(this._decriptionFileName))
                             {
                                 this._isDecription = true;
                             }
