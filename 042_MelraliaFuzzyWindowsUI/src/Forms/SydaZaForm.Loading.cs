@@ -272,8 +272,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                         // file that reads true is rewritten to false.
                         if (File.Exists(_decriptionFileName) == true)
                         {
-                            bool isDecription = this.ReadDecription(_decriptionFileName);
-                            if (isDecription == true)
+                            if (this.ReadDecription(_decriptionFileName) == true)
                             {
                                 this._decriptionContextMenuString = "주민번호 별표 사용안함";
                                 this.WriteDecription(_decriptionFileName, false);
