@@ -1687,8 +1687,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                         // available. Otherwise the dialog is treated as having no description.
                         if (this.CompInfo != null && this.WorkspaceContext != null)
                         {
-                            bool descriptionReadResult = this.ReadDecription(this._decriptionFileName);
-                            if (descriptionReadResult)
+                            if (this.ReadDecription(this._decriptionFileName))
                             {
                                 this._isDecription = true;
                             }
@@ -1887,7 +1886,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
                 if (c != null && c.Enabled == true)
                 {
                     this.KeyPreview = false;
-                    User32.SendMessage(c.Handle, 0x100, (int)Keys.F2, (IntPtr)0);
+                    User32.SendMessage(c.Handle, User32.WM_KEYDOWN, (int)Keys.F2, IntPtr.Zero);
                     this.KeyPreview = true;
                 }
             }

@@ -617,10 +617,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 			if (key != Keys.Tab && key != Keys.Escape && key != Keys.Return)
 			{
-				// 0x0100 is WM_KEYDOWN. When text is present, any key other than Tab, Escape or
-				// Enter first asks OnDzStartEdit; a refusal swallows the key so the text cannot
-				// change.
-				if (msg.Msg == 0x0100 && !string.IsNullOrEmpty(this.Text))
+				// When text is present, any key other than Tab, Escape or Enter first asks
+				// OnDzStartEdit; a refusal swallows the key so the text cannot change.
+				if (msg.Msg == User32.WM_KEYDOWN && !string.IsNullOrEmpty(this.Text))
 				{
 					if (!this.OnDzStartEdit(new DzEditEventArgs(this.m_strPrevEditText, this.m_strCurrentEditText)))
 						return true;
@@ -838,7 +837,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 				g = Graphics.FromHdc(hDC);
 
 				// overpaint ugly windows standard border... 
-				SendMessage(this.Handle, SydaZaComboBox.WM_ERASEBKGND, hDC, (IntPtr)0);
+				SendMessage(this.Handle, SydaZaComboBox.WM_ERASEBKGND, hDC, IntPtr.Zero);
 
 				// draw own border ...
 				DrawBorder(this, g);
@@ -877,7 +876,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 				// The button image starts 17 pixels from the right edge: with Width 100, w is 80
 				// and the 17-wide image covers x 83 to 100, matching the 21-pixel hit area used by
 				// the mouse handlers.
-				int w = base.Width - SydaZaComboBox.WM_ERASEBKGND;
+				int w = base.Width - 20;
 				int h = 0;
 
 				// The State values run from 1 to 4 and index this array minus one, so the four

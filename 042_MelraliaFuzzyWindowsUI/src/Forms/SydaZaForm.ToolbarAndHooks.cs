@@ -901,8 +901,7 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 						SpFlexGrid flexGrid = control as SpFlexGrid;
 						IDzCodeHelpable helpable = control as IDzCodeHelpable;
 						SpOneGrid oneGrid = control as SpOneGrid;
-						SbFlexGrid sbFlexGride = control as SbFlexGrid;
-						SbFlexGridControlBase sbFlexGrid = control as SbFlexGridControlBase;
+						SbFlexGridControlBase sbGridControl = control as SbFlexGridControlBase;
 
 						bool containCheck = false;
 
@@ -913,20 +912,20 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 								containCheck = true;
 							}
 						}
-						else if (sbFlexGrid != null)
+						else if (sbGridControl != null)
 						{
 							// The focused control is a cell editor here, so the grid whose column
 							// flags are checked is its parent. Keys are then sent to that parent
 							// grid rather than to the editor.
-							var SBFlexGrid = (SbFlexGrid)sbFlexGrid.Parent;
+							var parentGrid = (SbFlexGrid)sbGridControl.Parent;
 
-							if (SBFlexGrid != null && SBFlexGrid.Cols[SBFlexGrid.Col].HasCodeHelp == false)
+							if (parentGrid != null && parentGrid.Cols[parentGrid.Col].HasCodeHelp == false)
 							{
 								containCheck = true;
 							}
 							else
 							{
-								control = SBFlexGrid;
+								control = parentGrid;
 							}
 						}
 						else if (helpable != null)
@@ -967,11 +966,11 @@ namespace Melralia.Fuzzy.Windows.UI.Forms
 
 							if (oneGrid != null)
 							{
-								User32.SendMessage(control.Handle, 257, (int)Keys.F2, (IntPtr)0);
+								User32.SendMessage(control.Handle, 257, (int)Keys.F2, IntPtr.Zero);
 							}
 							else
 							{
-								User32.SendMessage(control.Handle, 256, (int)Keys.F2, (IntPtr)0);
+								User32.SendMessage(control.Handle, User32.WM_KEYDOWN, (int)Keys.F2, IntPtr.Zero);
 							}
 
 
