@@ -193,7 +193,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
             // Casting through object lets the cast compile whatever the indexer's declared type
             // is. If the stored object does not implement the interface, the cast fails at run
             // time with InvalidCastException.
-            get { return (I환경설정_회계)(object)this.BusinessObjects["Object.환경설정_회계@OBJECT.BusinessContext.dll"]; }
+            get { return (I환경설정_회계)this.BusinessObjects["Object.환경설정_회계@OBJECT.BusinessContext.dll"]; }
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
         protected I회사 회사 {
             // The object is looked up again on every read, and cast the same way as the accounting
             // settings above.
-            get { return (I회사)(object)this.BusinessObjects["Object.회사@OBJECT.BusinessContext.dll"]; }
+            get { return (I회사)this.BusinessObjects["Object.회사@OBJECT.BusinessContext.dll"]; }
         }
 
 		#endregion
