@@ -520,7 +520,7 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
                 // KeyPreview is off while the key message goes to the focused control, so this
                 // form's OnKeyDown does not handle it first. It is then turned back on.
                 this.KeyPreview = false;
-                User32.SendMessage(ctrl.Handle, 0x100, 113, (IntPtr)(0));
+                User32.SendMessage(ctrl.Handle, User32.WM_KEYDOWN, (int)Keys.F2, (IntPtr)(0));
                 this.KeyPreview = true;
             }
         }
@@ -854,14 +854,14 @@ namespace Melralia.BravoVex.SuperBook.Business.NewDesign
                 base.WndProc(ref m);
                 return;
             }
-            else if (m.Msg == 0x0204) //WM_RBUTTONDOWN      // Open context menu
+            else if (m.Msg == Win32Macro.WM_RBUTTONDOWN)      // Open context menu
             {
                 Point p = new Point();
                 p.X = Win32Macro.LOWORD((int)m.LParam);
                 p.Y = Win32Macro.HIWORD((int)m.LParam);
                 this.ShowContextMenu(p, null, this);
             }
-            else if (m.Msg == 0x0210 && (int)m.WParam == 0x0204) //WM_PARENTNOTIFY,WM_RBUTTONDOWN
+            else if (m.Msg == Win32Macro.WM_PARENTNOTIFY && (int)m.WParam == Win32Macro.WM_RBUTTONDOWN)
             {
                 Point p = new Point();
                 Point p2 = new Point();

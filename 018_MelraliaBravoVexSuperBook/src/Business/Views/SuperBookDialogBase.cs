@@ -452,9 +452,9 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
 
             int msg = m.Msg;
 
-            // 516 is WM_RBUTTONDOWN on the dialog's own client area. The hook receives this form
+            // WM_RBUTTONDOWN on the dialog's own client area. The hook receives this form
             // as the action control, and base.WndProc still runs afterwards.
-            if (msg == 516)
+            if (msg == Win32Macro.WM_RBUTTONDOWN)
             {
                 #region [ 일반 컨텍스트 메뉴 ]
                 Point argPoint = new Point();
@@ -464,10 +464,10 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
                 this.ShowContextMenu(argPoint, null, this);
                 #endregion
             }
-            else if (msg == 528 && m.WParam.ToInt32() == 516)
+            else if (msg == Win32Macro.WM_PARENTNOTIFY && m.WParam.ToInt32() == Win32Macro.WM_RBUTTONDOWN)
             {
                 #region [ 폼내 전체 서브 컨트롤 검색 ]
-                // 528 is WM_PARENTNOTIFY. With wParam 516 it reports a right click on a child
+                // WM_PARENTNOTIFY with wParam WM_RBUTTONDOWN reports a right click on a child
                 // control, and lParam holds the point in this form's client coordinates.
                 Point argPoint = new Point();
                 argPoint.X = Win32Macro.LOWORD((int)m.LParam);
