@@ -1381,13 +1381,13 @@ namespace Melralia.PrintHelper.Common.Utility
                 byte[] cTypeData = UTF8Encoding.UTF8.GetBytes(cType);
                 // The JSON metadata goes in a text part named formField, placed after the file
                 // part.
-                string tempTest = string.Format("\r\nContent-Disposition: form-data; name=\"formField\"\r\n\r\n{0}", jsonPostData.ToString());
-                byte[] tempData = UTF8Encoding.UTF8.GetBytes(tempTest);
+                string formFieldPart = string.Format("\r\nContent-Disposition: form-data; name=\"formField\"\r\n\r\n{0}", jsonPostData.ToString());
+                byte[] formFieldData = UTF8Encoding.UTF8.GetBytes(formFieldPart);
                 // The closing delimiter. Its run of dashes must stay exactly two longer than the
                 // one in cType, so that it reads "--" + cType + "--".
-                string temptest2 = string.Format("\r\n-------------------------------{0}--", boundary);
+                string closingDelimiter = string.Format("\r\n-------------------------------{0}--", boundary);
 
-                byte[] nn = UTF8Encoding.UTF8.GetBytes(temptest2);
+                byte[] closingDelimiterData = UTF8Encoding.UTF8.GetBytes(closingDelimiter);
                 var requestItem = new StringBuilder();
                 // The body starts with a CRLF before the first delimiter, which multipart readers
                 // treat as an empty preamble.
@@ -1403,13 +1403,13 @@ namespace Melralia.PrintHelper.Common.Utility
                 requestItem.Append("\r\n");
                 requestItem.Append("\r\n");
                 Stream stream = File.OpenRead(fullPath);
-                byte[] header28 = System.Text.Encoding.UTF8.GetBytes(requestItem.ToString());
+                byte[] filePartHeader = System.Text.Encoding.UTF8.GetBytes(requestItem.ToString());
                 // Must equal the bytes written below exactly, because buffering is off and
-                // ContentLength is fixed. It is the sum of header28, the file (stream.Length),
+                // ContentLength is fixed. It is the sum of filePartHeader, the file (stream.Length),
                 // "\r\n--", cType, the formField part, and the closing line. Writing more or fewer
                 // bytes makes the request fail.
                 long len =
-                header28.Length + stream.Length + boundarybytes.Length + cTypeData.Length + tempData.Length + nn.Length;
+                filePartHeader.Length + stream.Length + boundarybytes.Length + cTypeData.Length + formFieldData.Length + closingDelimiterData.Length;
 
                 //Initialize the web request
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(GlobalData.SMARTA_ONLINE_PRINT_API_SERVER_URL);
@@ -1476,7 +1476,7 @@ namespace Melralia.PrintHelper.Common.Utility
 
                 using (Stream requestStream = request.GetRequestStream())
                 {
-                    requestStream.Write(header28, 0, header28.Length);
+                    requestStream.Write(filePartHeader, 0, filePartHeader.Length);
                     // The whole file is written, to match the stream.Length counted in len. A file
                     // that changes size between opening and this read makes the lengths disagree.
                     var fileStream = StreamHelper.ReadToEnd(stream);
@@ -1485,8 +1485,8 @@ namespace Melralia.PrintHelper.Common.Utility
 
                     // 문자열 간격
                     requestStream.Write(cTypeData, 0, cTypeData.Length);
-                    requestStream.Write(tempData, 0, tempData.Length);
-                    requestStream.Write(nn, 0, nn.Length);
+                    requestStream.Write(formFieldData, 0, formFieldData.Length);
+                    requestStream.Write(closingDelimiterData, 0, closingDelimiterData.Length);
                 }
 
                 QuamevelLog.LogWrite(typeof(WebRequestUtility), QuamevelLog.Level.Debug, "|     UploadUserReport Stream 생성 완료");
