@@ -1568,7 +1568,7 @@ namespace Melralia.SOLNONEX.SmartA
                 System.IO.Directory.CreateDirectory(path);
             }
 
-            string str64 = path;
+            string tmpFolderPath = path;
             path = path + @"\" + Get_Initial_CD_FORM() + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
 
             file_write_string = null;
@@ -1589,9 +1589,9 @@ namespace Melralia.SOLNONEX.SmartA
 
             On암호화(msg1, file_write_string);
 
-            if (System.IO.Directory.Exists(str64))
+            if (System.IO.Directory.Exists(tmpFolderPath))
             {
-                System.IO.Directory.Delete(str64, true);
+                System.IO.Directory.Delete(tmpFolderPath, true);
             }
 
             if (list.Count != 0)
