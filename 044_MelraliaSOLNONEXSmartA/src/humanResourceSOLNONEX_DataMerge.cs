@@ -1262,33 +1262,33 @@ namespace Melralia.SOLNONEX.SmartA
                 return String.Empty;
             }
 
-            string msg1 = null;
+            string filePath = null;
             string path = null;
 
-            msg1 = _mergeFolderPath;
+            filePath = _mergeFolderPath;
 
-            if (msg1.Trim() == "")
+            if (filePath.Trim() == "")
             {
                 MessageBox.Show("경로를 다시 설정해 주시기 바랍니다.");
                 return String.Empty;
             }
 
-            if (!System.IO.Directory.Exists(msg1))
+            if (!System.IO.Directory.Exists(filePath))
             {
-                System.IO.Directory.CreateDirectory(msg1);
+                System.IO.Directory.CreateDirectory(filePath);
             }
 
             // 실제 파일명으로 받아오기 (누적에 자동 통합기능)
-            msg1 = msg1 + @"\" + Get_Initial_CD_FORM() + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
+            filePath = filePath + @"\" + Get_Initial_CD_FORM() + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
 
             // Declining the overwrite sets DialogResult.No and returns an empty string, so nothing
             // is posted afterwards.
-            if (System.IO.File.Exists(msg1))
+            if (System.IO.File.Exists(filePath))
             {
                 if (MessageBox.Show(Get_HanName_CD_FORM() + " 신고파일이 존재합니다 삭제하고 다시 제작하시겠습니까?"
                     , "연말정산 전자(매체)신고", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    System.IO.File.Delete(msg1);
+                    System.IO.File.Delete(filePath);
                 }
                 else
                 {
@@ -1327,7 +1327,7 @@ namespace Melralia.SOLNONEX.SmartA
                 log += (list[i][0] == 'B') ? "§" + list[i] + "♥" : list[i] + "♥";
             }
 
-            On암호화(msg1, file_write_string);
+            On암호화(filePath, file_write_string);
 
             // Directory.Delete with recursive true removes Tmp under the chosen folder along with
             // everything in it, including files this method did not create.
@@ -1518,7 +1518,7 @@ namespace Melralia.SOLNONEX.SmartA
             header = _UNITY_MAKE_HELPER.MY_Auto_replace(23, header, sum_20.ToString());
             list[0] = header;
 
-            string msg1 = null;
+            string filePath = null;
             string cp_no_reporter = EosContext.no_rporter_biz;
 
             if (list.Count == 0)
@@ -1526,18 +1526,18 @@ namespace Melralia.SOLNONEX.SmartA
                 return String.Empty;
             }
 
-            msg1 = _mergeFolderPath;
+            filePath = _mergeFolderPath;
 
-            if (msg1.Trim() == "")
+            if (filePath.Trim() == "")
             {
                 MessageBox.Show("경로를 다시 설정해 주시기 바랍니다.");
                 return String.Empty;
             }
 
-            if (!System.IO.Directory.Exists(msg1))
+            if (!System.IO.Directory.Exists(filePath))
             {
                 // Try to create the directory.
-                System.IO.Directory.CreateDirectory(msg1);
+                System.IO.Directory.CreateDirectory(filePath);
             }
 
             string path = null;
@@ -1545,12 +1545,12 @@ namespace Melralia.SOLNONEX.SmartA
             string log = string.Empty;
 
             // 실제 파일명으로 받아오기 (누적에 자동 통합기능)
-            msg1 = msg1 + @"\" + Get_Initial_CD_FORM() + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
-            if (System.IO.File.Exists(msg1))
+            filePath = filePath + @"\" + Get_Initial_CD_FORM() + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
+            if (System.IO.File.Exists(filePath))
             {
                 if (MessageBox.Show(Get_HanName_CD_FORM() + " 신고파일이 존재합니다 삭제하고 다시 제작하시겠습니까?", "연말정산 전자(매체)신고", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    System.IO.File.Delete(msg1);
+                    System.IO.File.Delete(filePath);
                 }
                 else
                 {
@@ -1587,7 +1587,7 @@ namespace Melralia.SOLNONEX.SmartA
                 log += (list[i][0] == 'B') ? "§" + list[i] + "♥" : list[i] + "♥";
             }
 
-            On암호화(msg1, file_write_string);
+            On암호화(filePath, file_write_string);
 
             if (System.IO.Directory.Exists(tmpFolderPath))
             {
@@ -1653,29 +1653,29 @@ namespace Melralia.SOLNONEX.SmartA
             if (list.Count == 0)
             { return String.Empty; }
 
-            string msg1 = null;
-            msg1 = _mergeFolderPath;
+            string filePath = null;
+            filePath = _mergeFolderPath;
 
-            if (msg1.Trim() == "")
+            if (filePath.Trim() == "")
             {
                 MessageBox.Show("경로를 다시 설정해 주시기 바랍니다.");
                 return String.Empty;
             }
 
-            if (!System.IO.Directory.Exists(msg1))
+            if (!System.IO.Directory.Exists(filePath))
             {
                 // Try to create the directory.
-                System.IO.Directory.CreateDirectory(msg1);
+                System.IO.Directory.CreateDirectory(filePath);
             }
 
             // 실제 파일명으로 받아오기 (누적에 자동 통합기능)
-            msg1 = msg1 + @"\CA" + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
+            filePath = filePath + @"\CA" + cp_no_reporter.Substring(0, 7) + "." + cp_no_reporter.Substring(7, 3);
 
-            if (System.IO.File.Exists(msg1))
+            if (System.IO.File.Exists(filePath))
             {
                 if (MessageBox.Show("의료비 신고파일이 존재합니다 삭제하고 다시 제작하시겠습니까?", "연말정산 전자(매체)신고", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    System.IO.File.Delete(msg1);
+                    System.IO.File.Delete(filePath);
                 }
                 else
                 {
@@ -1695,7 +1695,7 @@ namespace Melralia.SOLNONEX.SmartA
                 log += (list[i][0] == 'B') ? "§" + list[i] + "♥" : list[i] + "♥";
             }
 
-            On암호화(msg1, file_write_string);
+            On암호화(filePath, file_write_string);
 
             if (list.Count != 0)
             {
