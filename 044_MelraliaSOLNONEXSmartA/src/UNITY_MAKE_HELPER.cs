@@ -165,7 +165,7 @@ namespace Melralia.SOLNONEX.SmartA
 
 				}
 
-				return strResult.ToString().ToString();
+				return strResult.ToString();
 			}
 			catch
 			{

@@ -594,7 +594,7 @@ namespace Melralia.SOLNONEX.SmartA.FWER0103
                     }
                 }
 
-                return TempString.ToString().ToString();
+                return TempString.ToString();
             }
             catch
             {

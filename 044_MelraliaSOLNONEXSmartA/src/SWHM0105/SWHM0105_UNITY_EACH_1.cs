@@ -679,7 +679,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
                 // With n_Length of 0 and start 0, the first character is still taken before the
                 // length check, so the result is not empty.
-                return strResult1.ToString().ToString();
+                return strResult1.ToString();
             }
             catch
             {

@@ -353,7 +353,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
                     }
                 }
 
-                return strResult1.ToString().ToString();
+                return strResult1.ToString();
             }
             catch
             {
