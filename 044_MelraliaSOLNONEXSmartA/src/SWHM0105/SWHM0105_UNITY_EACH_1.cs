@@ -66,7 +66,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             //*24 - 일련번호 M - 21번 레코드별로 사업자단위코드 일련번호 부여
             //*25 - 소득자수  O - 21번 레코드에서 지급자료집계 구분자가 [1]인 경우
 
-            int intNum = (int)0;
+            int intNum = 0;
             List<string> temp_list = null;
             String temp_str = String.Empty;
             string str_at_there = null;
@@ -233,7 +233,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             //일관성 있게 기재하면 된다. 
 
 
-            int intNum = (int)0;
+            int intNum = 0;
             string str_at_there = null;
 
             foreach (List<string> temp_list in this.list_File_4_fusion_BCDE)
@@ -274,7 +274,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
 
 
-            int intNum = (int)0;
+            int intNum = 0;
             string str_at_there = null;
 
             foreach (List<string> temp_list in this.list_File_4_fusion_BCDE)
@@ -351,7 +351,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             //*24- 일련번호 M - 계좌번호별로 1부터 일련번호
 
 
-            int intNum = (int)0;
+            int intNum = 0;
             string str_at_there = null;
 
             foreach (List<string> temp_list in this.list_File_4_fusion_BCDE)
@@ -392,7 +392,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
             //* 21 - 자료구분(A) M - 27 - 제출자료관리번호 M - 소계건별로 일련번호 부여
 
 
-            int intNum = (int)0;
+            int intNum = 0;
 
 
 
@@ -447,7 +447,7 @@ namespace Melralia.SOLNONEX.SmartA.SWHM0105
 
 
 
-            int intNum = (int)0;
+            int intNum = 0;
 
 
             string str_at_there = null;
