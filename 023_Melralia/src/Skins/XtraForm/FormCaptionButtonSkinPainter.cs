@@ -34,33 +34,33 @@ namespace Melralia.Skins.XtraForm
         protected virtual SkinElement GetSkinElement(Melralia.Utils.Drawing.ObjectInfoArgs e)
         {
             FormCaptionButton button = e as FormCaptionButton;
-            string text = null;
+            string elementName = null;
             switch (button.Action)
             {
                 case FormCaptionButtonAction.MdiClose:
-                    text = FormSkins.SkinFormButtonMdiClose;
+                    elementName = FormSkins.SkinFormButtonMdiClose;
                     break;
                 case FormCaptionButtonAction.MdiMinimize:
-                    text = FormSkins.SkinFormButtonMdiMinimize;
+                    elementName = FormSkins.SkinFormButtonMdiMinimize;
                     break;
                 case FormCaptionButtonAction.MdiRestore:
-                    text = FormSkins.SkinFormButtonMdiRestore;
+                    elementName = FormSkins.SkinFormButtonMdiRestore;
                     break;
                 case FormCaptionButtonAction.Close:
-                    text = FormSkins.SkinFormButtonClose;
+                    elementName = FormSkins.SkinFormButtonClose;
                     break;
                 case FormCaptionButtonAction.Help:
-                    text = FormSkins.SkinFormButtonHelp;
+                    elementName = FormSkins.SkinFormButtonHelp;
                     break;
                 // Any action not listed, including Maximize, falls back to the maximize element.
                 default:
-                    text = FormSkins.SkinFormButtonMaximize;
+                    elementName = FormSkins.SkinFormButtonMaximize;
                     break;
                 case FormCaptionButtonAction.Minimize:
-                    text = FormSkins.SkinFormButtonMinimize;
+                    elementName = FormSkins.SkinFormButtonMinimize;
                     break;
                 case FormCaptionButtonAction.Restore:
-                    text = FormSkins.SkinFormButtonRestore;
+                    elementName = FormSkins.SkinFormButtonRestore;
                     break;
             }
 
@@ -70,11 +70,11 @@ namespace Melralia.Skins.XtraForm
             {
                 if (owner.IsToolWindow || owner.ShouldUseSmallButtons)
                 {
-                    text = "Small" + text;
+                    elementName = "Small" + elementName;
                 }
             }
 
-            return FormSkins.GetSkin(Provider)[text];
+            return FormSkins.GetSkin(Provider)[elementName];
         }
 
         public override System.Drawing.Rectangle CalcObjectMinBounds(Melralia.Utils.Drawing.ObjectInfoArgs e)
