@@ -37,13 +37,13 @@ namespace Melralia.Common.BpControls
         /// </summary>
         private void onValueChanged(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool masterAhead = false;
             if (this.MasterValue > this.Value)
             {
-                flag = true;
+                masterAhead = true;
             }
-            ((RarProgressPainter)this.MasterPainter).ShowEdge = flag;
-            ((RarProgressPainter)this.ProgressPainter).ShowEdge = !flag;
+            ((RarProgressPainter)this.MasterPainter).ShowEdge = masterAhead;
+            ((RarProgressPainter)this.ProgressPainter).ShowEdge = !masterAhead;
         }
     }
 }
