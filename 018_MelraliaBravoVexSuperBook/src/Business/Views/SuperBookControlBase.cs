@@ -190,9 +190,8 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
         /// </summary>
         protected I환경설정_회계 회계환경설정 {
             // The object is looked up by this key string on every read, and nothing is cached.
-            // Casting through object lets the cast compile whatever the indexer's declared type
-            // is. If the stored object does not implement the interface, the cast fails at run
-            // time with InvalidCastException.
+            // The indexer returns object. If the stored object does not implement the interface,
+            // the cast fails at run time with InvalidCastException.
             get { return (I환경설정_회계)this.BusinessObjects["Object.환경설정_회계@OBJECT.BusinessContext.dll"]; }
         }
 
