@@ -58,8 +58,8 @@ namespace Melralia.ReportDesigner.Components.Controls
             hashCode = (hashCode * 7) + (EnableBorder[2].GetHashCode() + 1).GetHashCode();
             hashCode = (hashCode * 7) + (EnableBorder[3].GetHashCode() + 1).GetHashCode();
 
-            // Dash styles are cast back to their enum after the +1 shift, so the hash is taken on
-            // the enum type, not a raw int.
+            // An enum plus 1 is still of the enum type, so each of these hashes is taken on the
+            // enum after the +1 shift, not on a raw int.
             hashCode = (hashCode * 7) + (BorderDottedLines.BottomDashStyle + 1).GetHashCode();
             hashCode = (hashCode * 7) + (BorderDottedLines.LeftDashStyle + 1).GetHashCode();
             hashCode = (hashCode * 7) + (BorderDottedLines.RightDashStyle + 1).GetHashCode();
