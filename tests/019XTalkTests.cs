@@ -77,6 +77,30 @@ namespace Tests
         }
 
         [Fact]
+        public void UserSearchDrawsAUserWhoseDepartmentIsGone()
+        {
+            using (Start())
+            {
+                int top = 0;
+                new DeptService("corp", "admin").Add(new Dept { parentSeq = 0, deptName = "본사", deptLevel = 1 }, ref top);
+                DataTable users = new DataTable();
+                foreach (string c in new[] { "SQ_USER", "SQ_DEPT", "NM_USER", "NM_POST", "NM_DEPT", "NM_HP", "NM_TEL" }) users.Columns.Add(c);
+                users.Rows.Add("1", top + 1, "이전출", "대리", "지원", "", ""); // a department deleted since
+                string drawn = null;
+                using (사용자검색 search = new 사용자검색(users) { CorpID = "corp", UserID = "admin" })
+                using (var picture = new System.Drawing.Bitmap(400, 200))
+                {
+                    search.Show();
+                    var grid = (Melralia.Framework.Windows.UI.Containers.FlexGrids.SpFlexGrid)search.Controls.Find("flexGrid", true)[0];
+                    // A handler after the search's own sees the cell only if the search's did not throw (the grid swallows it).
+                    grid.OwnerDrawCell += (s, e) => { if (grid.InnerGridControl.Cols[e.Col].Name == "NM_DEPT") drawn = e.Text; };
+                    grid.InnerGridControl.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, 400, 200));
+                }
+                Assert.Equal("지원", drawn);
+            }
+        }
+
+        [Fact]
         public void DepartmentTreeNestsByParent()
         {
             DataTable depts = new DataTable();

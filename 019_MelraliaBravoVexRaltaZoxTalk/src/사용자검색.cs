@@ -110,9 +110,9 @@ namespace Melralia.BravoVex.RaltaZo.xTalk
             }
             else if (this.flexGrid.Cols[e.Col].Name == "NM_DEPT")
             {
-                // SQ_DEPT is placed unquoted in the filter, so it must be numeric. Dept must also
-                // hold a matching row, otherwise [0] throws.
-                e.Text = this.Dept.Select("SQ_DEPT = " + orgrow["SQ_DEPT"].ToString())[0]["NM_PATH"].ToString();
+                // SQ_DEPT is placed unquoted in the filter, so it must be numeric. A department
+                // that Dept does not hold (deleted or moved) keeps the row's own NM_DEPT text.
+                e.Text = this.Dept.Select("SQ_DEPT = " + orgrow["SQ_DEPT"].ToString()).FirstOrDefault()?["NM_PATH"].ToString() ?? e.Text;
             }
         }
 
