@@ -168,6 +168,7 @@ namespace Examples
             // load goes on without company data and the dialog stops there.
             try { Console.WriteLine("dialog result: {0}", ReceiverFactory.ShowDialog()); }
             catch (Exception e) { Console.WriteLine("dialog stopped after the refused sign-in: {0}", (e.InnerException ?? e).GetType().Name); }
+            Console.WriteLine("fax service company: '{0}'", ReceriverDalog.OneShotAPI._CNO);
             answer.Stop();
         }
 
@@ -203,6 +204,7 @@ namespace Examples
             ReceiverFactory.IsOpenReceiverDialog(new Dictionary<string, object> { { "FaxParams", faxParams }, { "SendType", "1" }, { "Quamevel", new List<string> { "user1", "token1", "hash1", cno, "" } } });
             DataTable results = ReceiverFactory.ShowBatchDialog();
             Console.WriteLine("fax results: {0}", results == null ? "none (nothing sent)" : results.Rows.Count + " rows");
+            Console.WriteLine("fax service company: '{0}'", ReceriverDalogBatch.OneShotAPI._CNO);
             Covers(receivers);
             answer.Stop();
         }

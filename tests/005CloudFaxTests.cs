@@ -35,6 +35,14 @@ namespace Tests
             Assert.Contains("cover preview 김수신: 1 page(s)", output);
             Assert.Contains("cover preview 이수신: 1 page(s)", output);
         }
+
+        [Fact]
+        public void SendDialogsPointTheSharedFaxServiceAtTheirOwnCompany()
+        {
+            // The example sets the shared service before the dialog opens, made for no company.
+            Assert.Contains("fax service company: 'C002'", DigitalTests.RunExample("005 send C002"));
+            Assert.Contains("fax service company: 'C002'", DigitalTests.RunExample("005 batch C002"));
+        }
     
         [Fact]
         public void CoverEntryIsPreviewedFromTheCoverLayoutAndHandedBack()

@@ -179,12 +179,12 @@ namespace DIALOG.CloudFaxReceiver
             }
 
             // _OneShotAPI is static and shared by every instance of this dialog. _CNO is copied
-            // into it only when it is first created.
+            // into it on every load, so it always acts for this dialog's company.
             if (_OneShotAPI == null)
             {
                 _OneShotAPI = new Melralia.BravoVex.SmartA.ExpansionPack.SmartFax.OneShotAPI();
-                _OneShotAPI._CNO = _CNO;
             }
+            _OneShotAPI._CNO = _CNO;
 
             _OneShotAPI.InitializeSessionInfo(Quamevel_UserID, Quamevel_위하고토큰, Quamevel_해시키);
 

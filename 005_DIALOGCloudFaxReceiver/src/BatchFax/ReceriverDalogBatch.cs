@@ -912,13 +912,13 @@ namespace DIALOG.CloudFaxReceiver.BatchFax
         protected override void OnLoad(EventArgs e)
 		{
             
-            // OneShotAPI is static and shared by all instances. _CNO is set only when it is first
-            // created, but the session is re-initialised on every load.
+            // OneShotAPI is static and shared by all instances. _CNO and the session are set on
+            // every load.
             if (OneShotAPI == null)
             {
                 OneShotAPI = new OneShotAPI();
-                OneShotAPI._CNO = _CNO;
             }
+            OneShotAPI._CNO = _CNO;
 
             OneShotAPI.InitializeSessionInfo(Quamevel_UserID, Quamevel_위하고토큰, Quamevel_해시키);
 
