@@ -91,7 +91,7 @@ namespace Melralia.BravoVex.NewsTicker
             // is skipped.
             if (oWebBrowser != null)
             {
-                object oAtiveXWebBrowser = oWebBrowser.GetValue(this);
+                object oAtiveXWebBrowser = oWebBrowser.GetValue(_browser);
                 oAtiveXWebBrowser.GetType().InvokeMember("Silent", BindingFlags.SetProperty, null, oAtiveXWebBrowser, new object[] { true });
             }
 
