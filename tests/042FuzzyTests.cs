@@ -482,6 +482,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ProgressWindowStaysWhereItIsDragged()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            var progress = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressWnd();
+            try
+            {
+                progress.Show(screen);
+                Form wnd = null;
+                foreach (Form f in Application.OpenForms) if (f.GetType().Name == "SpProgressWnd") wnd = f;
+                System.Drawing.Point opened = wnd.Location;
+                wnd.Location = new System.Drawing.Point(opened.X + 30, opened.Y + 20);
+                Application.DoEvents();
+                Assert.Equal(new System.Drawing.Point(opened.X + 30, opened.Y + 20), wnd.Location);
+            }
+            finally { progress.Hide(); screen.Close(); }
+        }
+
+        [Fact]
         public void CalendarReportsTheDatePickedUnderItsControl()
         {
             // The shell's workspace, which the screen paints its company banner against.

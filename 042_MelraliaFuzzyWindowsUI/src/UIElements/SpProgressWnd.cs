@@ -289,8 +289,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		[System.ComponentModel.Browsable(false)]
 		public Point ParentLocation
 		{
-			// Target of the LocationChanged handler; set it before showing the form, or the dialog
-			// will pin itself at (0,0).
+			// Where the LocationChanged handler places the form on show; set it before showing the
+			// form, or StartPosition places it.
 			get{ return m_ParentLocation; }
 			set{ m_ParentLocation = value; }
 		}
@@ -312,9 +312,11 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
         private void ProgressWnd_LocationChanged(object sender, EventArgs e)
         {
-            // Any change of position is overridden: the form snaps back to ParentLocation, which
-            // is (0,0) until that property is set. Assigning Location here raises LocationChanged
-            // again, but the second pass assigns the same point and so does not loop.
+            // The first change of position after ParentLocation is set (the placement on show) is
+            // moved to ParentLocation; the handler then lets go, so the user can drag the form.
+            // Unset (0,0), it leaves the placement to StartPosition.
+            if (this.ParentLocation.IsEmpty) return;
+            this.LocationChanged -= new System.EventHandler(this.ProgressWnd_LocationChanged);
             this.Location = this.ParentLocation;
         }
 		#endregion
