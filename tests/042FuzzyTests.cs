@@ -649,6 +649,17 @@ namespace Tests
         }
     
         [Fact]
+        public void StatusStripKeepsTheColorsSetBeforeItIsCreated()
+        {
+            using (var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaStatusStrip { SS_TextColor = System.Drawing.Color.Red, BackColor = System.Drawing.Color.Navy })
+            {
+                strip.CreateControl();
+                Assert.Equal(System.Drawing.Color.Red, strip.SS_TextColor);
+                Assert.Equal(System.Drawing.Color.Navy, strip.BackColor);
+            }
+        }
+
+        [Fact]
         public void ToolbarPaintsItsButtonsAndDisposesThem()
         {
             var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaToolStripCmn { Width = 200 };

@@ -28,17 +28,18 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
             // The tooltip is created here because the Text setter uses it, and Text may be set
             // before the handle exists.
             _statusStripTooltip = new System.Windows.Forms.ToolTip();
-        }
-        
-        protected override void OnCreateControl()
-        {
-            base.OnCreateControl();
 
+            // The color defaults are set here, so colors a caller sets before the handle exists are kept.
             // Text Foreground Color 기본값 설정.
             m_TextColor = Color.FromArgb(84, 77, 70);
 
             // BackColor 기본값 설정.
             this.BackColor = Color.FromArgb(241, 241, 240);
+        }
+        
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
 
             // 값 저장,.
             this.AutoSize = false;
