@@ -609,6 +609,20 @@ namespace Tests
         }
     
         [Fact]
+        public void NumberOnlyEditorsTakeAValueWithThousandsSeparators()
+        {
+            object bound = null, boundRich = null;
+            var editor = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor { InputChars = "0123456789,", BindText = "AM_SUPPLY" };
+            editor.BindDataChange += (s, e) => bound = e.BindData;
+            editor.RaiseFinishEdit(new Melralia.Framework.Windows.Interfaces.DzEditEventArgs("", "1,234"));
+            var rich = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaRichTextEditor { InputChars = "0123456789,", BindText = "AM_SUPPLY" };
+            rich.BindDataChange += (s, e) => boundRich = e.BindData;
+            rich.RaiseFinishEdit(new Melralia.Framework.Windows.Interfaces.DzEditEventArgs("", "1,234"));
+            Assert.Equal("1,234", bound);
+            Assert.Equal("1,234", boundRich);
+        }
+
+        [Fact]
         public void SplitContainerCollapsesAndRestoresItsPanel()
         {
             Screen042 screen = Load(Fuzzy042.Workspace());

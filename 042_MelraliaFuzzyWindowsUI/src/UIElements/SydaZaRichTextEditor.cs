@@ -70,9 +70,9 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
                 if (bIsNumeric)
                 {
                     // Returning false here rejects the edit before any code search or
-                    // BindDataChange is raised. Commas in the new value are not stripped, so
-                    // "1,000" is rejected.
-                    foreach (char char1 in e.NewValue.ToString())
+                    // BindDataChange is raised. Commas in the new value are ignored too, so
+                    // "1,000" is accepted.
+                    foreach (char char1 in e.NewValue.ToString().Replace(",", string.Empty))
                     {
                         if (!IsNumberKeyChar(char1))
                             return false;

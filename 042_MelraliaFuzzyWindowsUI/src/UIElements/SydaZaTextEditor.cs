@@ -159,8 +159,8 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 		#region protected override bool OnDzFinishEdit(DzEditEventArgs e)
 		/// <summary>
 		/// Returns false to reject the edit. When every typed character is a digit, backspace or
-		/// comma, the final value must hold only digits or backspace, so "1,234" typed is rejected
-		/// if the value still holds the comma.
+		/// comma, the final value must hold only digits, backspace or commas, so "1,234" typed is
+		/// accepted.
 		/// </summary>
 		protected override bool OnDzFinishEdit(DzEditEventArgs e)
 		{
@@ -170,8 +170,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 			if ( this.InputChars != null && this.InputChars.Length > 0 )
 			{
 				bool	isOnlyNumber = true;
-				// Commas are ignored only in the typed characters, not in the final value checked
-				// below.
+				// Commas are ignored in the typed characters and in the final value checked below.
 				string	temp = this.InputChars.Replace( ",", string.Empty );
 
 				foreach ( char ch in temp )
@@ -185,7 +184,7 @@ namespace Melralia.Fuzzy.Windows.UI.UIElements
 
 				if ( isOnlyNumber )		// 숫자만 있다면
 				{
-					string	finalVals = e.NewValue.ToString();
+					string	finalVals = e.NewValue.ToString().Replace( ",", string.Empty );
 					foreach ( char ch in finalVals )
 					{
 						if ( !IsNumberKeyChar(ch) )
