@@ -482,6 +482,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ProgressWindowStaysWhereItIsDragged()
+        {
+            Screen042 screen = Load(Fuzzy042.Workspace());
+            var progress = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaProgressWnd();
+            try
+            {
+                progress.Show(screen);
+                Form wnd = null;
+                foreach (Form f in Application.OpenForms) if (f.GetType().Name == "SpProgressWnd") wnd = f;
+                System.Drawing.Point opened = wnd.Location;
+                wnd.Location = new System.Drawing.Point(opened.X + 30, opened.Y + 20);
+                Application.DoEvents();
+                Assert.Equal(new System.Drawing.Point(opened.X + 30, opened.Y + 20), wnd.Location);
+            }
+            finally { progress.Hide(); screen.Close(); }
+        }
+
+        [Fact]
         public void CalendarReportsTheDatePickedUnderItsControl()
         {
             // The shell's workspace, which the screen paints its company banner against.
@@ -591,6 +609,20 @@ namespace Tests
         }
     
         [Fact]
+        public void NumberOnlyEditorsTakeAValueWithThousandsSeparators()
+        {
+            object bound = null, boundRich = null;
+            var editor = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaTextEditor { InputChars = "0123456789,", BindText = "AM_SUPPLY" };
+            editor.BindDataChange += (s, e) => bound = e.BindData;
+            editor.RaiseFinishEdit(new Melralia.Framework.Windows.Interfaces.DzEditEventArgs("", "1,234"));
+            var rich = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaRichTextEditor { InputChars = "0123456789,", BindText = "AM_SUPPLY" };
+            rich.BindDataChange += (s, e) => boundRich = e.BindData;
+            rich.RaiseFinishEdit(new Melralia.Framework.Windows.Interfaces.DzEditEventArgs("", "1,234"));
+            Assert.Equal("1,234", bound);
+            Assert.Equal("1,234", boundRich);
+        }
+
+        [Fact]
         public void SplitContainerCollapsesAndRestoresItsPanel()
         {
             Screen042 screen = Load(Fuzzy042.Workspace());
@@ -630,6 +662,17 @@ namespace Tests
             finally { screen.Close(); }
         }
     
+        [Fact]
+        public void StatusStripKeepsTheColorsSetBeforeItIsCreated()
+        {
+            using (var strip = new Melralia.Fuzzy.Windows.UI.UIElements.SydaZaStatusStrip { SS_TextColor = System.Drawing.Color.Red, BackColor = System.Drawing.Color.Navy })
+            {
+                strip.CreateControl();
+                Assert.Equal(System.Drawing.Color.Red, strip.SS_TextColor);
+                Assert.Equal(System.Drawing.Color.Navy, strip.BackColor);
+            }
+        }
+
         [Fact]
         public void ToolbarPaintsItsButtonsAndDisposesThem()
         {
