@@ -141,6 +141,19 @@ namespace Tests
         }
 
         [Fact]
+        public void RangeCheckTogglesTheColumnItReads()
+        {
+            WithGrid((form, grid) =>
+            {
+                foreach (DataRow r in ((DataTable)grid.DataSource).Rows) r["MEMO"] = "N";
+                MethodInfo range = typeof(SpFlexGridControlBase).GetMethod("SetCheckRange", BindingFlags.Instance | BindingFlags.NonPublic);
+                range.Invoke(grid.InnerGridControl, new object[] { grid.Cols["MEMO"].Index, 1, 3 });
+                Assert.Equal(new[] { "Y", "Y", "Y", "N" }, new[] { grid.GetData(1, "MEMO"), grid.GetData(2, "MEMO"), grid.GetData(3, "MEMO"), grid.GetData(4, "MEMO") });
+                Assert.Equal(CheckEnum.Unchecked, grid.GetCellCheck(1, grid.Cols["S"].Index));
+            }, grid => grid.SetColStyle(5, "MEMO", true, 60, "Y;N", typeof(string)));
+        }
+
+        [Fact]
         public void FooterSumAndSubtotalRowsMatchTheData()
         {
             WithGrid((form, grid) =>

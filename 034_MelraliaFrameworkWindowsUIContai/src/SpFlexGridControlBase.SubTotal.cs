@@ -996,7 +996,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                             }
                             for (int i = topRow; i <= bottomRow; i++)
                             {
-                                SetCellCheck(i, "S", CheckEnum.Checked);
+                                SetCellCheck(i, col, CheckEnum.Checked);
 
                                 // A change event is raised for each row after its cell is set.
                                 RaiseChangedChecked(i, col, CheckEnum.Checked);
@@ -1013,7 +1013,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
                             for (int i = topRow; i <= bottomRow; i++)
                             {
-                                SetCellCheck(i, "S", CheckEnum.Unchecked);
+                                SetCellCheck(i, col, CheckEnum.Unchecked);
                                 RaiseChangedChecked(i, col, CheckEnum.Unchecked);
                             }
                         }
@@ -1052,7 +1052,7 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 
                         for (int i = topRow; i <= bottomRow; i++)
                         {
-                            SetCellCheck(i, "S", CheckEnum.Unchecked);
+                            SetCellCheck(i, col, CheckEnum.Unchecked);
                             RaiseChangedChecked(i, col, CheckEnum.Unchecked);
                         }
                     }
