@@ -66,6 +66,21 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckBoxRaisesItsOwnKeyEvents()
+        {
+            var form = new Form();
+            var box = Field(form, 10, new SpCheckBoxBase());
+            string seen = "";
+            box.KeyDown += (s, e) => seen += "D" + e.KeyCode;
+            box.KeyUp += (s, e) => seen += "U" + e.KeyCode;
+            box.KeyPress += (s, e) => seen += "P" + e.KeyChar;
+            var script = new Script(form);
+            script.Do(() => box.Focus()).Key(Keys.A).Key(Keys.Tab);
+            Assert.Equal(0, script.Run());
+            Assert.Equal("DAUAPaDTabUTab", seen);
+        }
+
+        [Fact]
         public void RichTextFieldTakesTypedText()
         {
             var form = new Form();
