@@ -81,6 +81,24 @@ namespace Tests
         }
 
         [Fact]
+        public void NumericBoxWithoutABasicUnitEndsOnLeave()
+        {
+            var form = new Form();
+            var box = Field(form, 10, new SpNumericTextBoxBase());
+            var other = Field(form, 40, new TextBox());
+            bool ended = false;
+            Exception error = null;
+            box.InputEnd += (ok, key, dir, mouse) => ended = ok;
+            var script = new Script(form);
+            script.Do(() => box.Focus()).Chars("123");
+            script.Do(() => { try { other.Focus(); } catch (Exception ex) { error = ex; } });
+            Assert.Equal(0, script.Run());
+            Assert.Null(error);
+            Assert.True(ended);
+            Assert.Equal("123", box.Text);
+        }
+
+        [Fact]
         public void RichTextFieldTakesTypedText()
         {
             var form = new Form();

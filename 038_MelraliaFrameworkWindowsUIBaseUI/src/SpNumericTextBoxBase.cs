@@ -44,7 +44,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
         private long m_lMinRange = 0; // 입력될 수 있는 최소치
         private long m_lMaxRange = 0; // 입력될 수 있는 최대치
 
-        private ushort m_nBasicUnit = 0; // 기본 단위
+        private ushort m_nBasicUnit = 1; // 기본 단위
 
         private bool m_bOverrapTextChangeEventDetect = false;
         private bool m_bLostFocusByMouse = true;
