@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Examples;
+using Melralia.Framework.Windows.Interfaces;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 using Xunit;
 
@@ -66,18 +67,21 @@ namespace Tests
         }
 
         [Fact]
-        public void CheckBoxRaisesItsOwnKeyEvents()
+        public void CheckAndRadioBoxesRaiseTheirOwnKeyEvents()
         {
-            var form = new Form();
-            var box = Field(form, 10, new SpCheckBoxBase());
-            string seen = "";
-            box.KeyDown += (s, e) => seen += "D" + e.KeyCode;
-            box.KeyUp += (s, e) => seen += "U" + e.KeyCode;
-            box.KeyPress += (s, e) => seen += "P" + e.KeyChar;
-            var script = new Script(form);
-            script.Do(() => box.Focus()).Key(Keys.A).Key(Keys.Tab);
-            Assert.Equal(0, script.Run());
-            Assert.Equal("DAUAPaDTabUTab", seen);
+            foreach (Control control in new Control[] { new SpCheckBoxBase(), new SpRadioButtonBase(), new SbCheckBoxBase() })
+            {
+                var form = new Form();
+                var box = (IKeyboardBase)Field(form, 10, control);
+                string seen = "";
+                box.KeyDown += (s, e) => seen += "D" + e.KeyCode;
+                box.KeyUp += (s, e) => seen += "U" + e.KeyCode;
+                box.KeyPress += (s, e) => seen += "P" + e.KeyChar;
+                var script = new Script(form);
+                script.Do(() => control.Focus()).Key(Keys.A).Key(Keys.Tab);
+                Assert.Equal(0, script.Run());
+                Assert.Equal("DAUAPaDTabUTab", seen);
+            }
         }
 
         [Fact]

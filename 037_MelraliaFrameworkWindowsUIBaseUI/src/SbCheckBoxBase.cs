@@ -81,6 +81,26 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 		public new event DzKeyPressEventHandler KeyPress;
 		public new event DzKeyEventHandler KeyUp;
 
+		// The keys that ProcessCmdKey does not take (all but Tab, the arrows and Enter) raise the
+		// events above.
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if(this.KeyDown!=null) this.KeyDown(this,new DzKeyEventArgs(e));
+			base.OnKeyDown(e);
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if(this.KeyPress!=null) this.KeyPress(this,new DzKeyPressEventArgs(e.KeyChar));
+			base.OnKeyPress(e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e)
+		{
+			if(this.KeyUp!=null) this.KeyUp(this,new DzKeyEventArgs(e));
+			base.OnKeyUp(e);
+		}
+
 		public bool CanMoveNext()
 		{
 			return true;
