@@ -37,6 +37,21 @@ namespace Tests
         }
 
         [Fact]
+        public void MessageBoxBuiltWithoutArgumentsOpensAndCloses()
+        {
+            System.Exception error = null;
+            bool shown = false;
+            OnHost(host =>
+            {
+                SbMsgBoxBase box = new SbMsgBoxBase();
+                box.Shown += delegate { shown = true; box.Close(); };
+                try { box.ShowDialog(host); } catch (System.Exception e) { error = e; }
+            });
+            Assert.Null(error);
+            Assert.True(shown);
+        }
+
+        [Fact]
         public void SplashOpensOverTheHostAndCloses()
         {
             bool open = false, openAfterClose = true;

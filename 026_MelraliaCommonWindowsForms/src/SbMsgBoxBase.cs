@@ -30,9 +30,9 @@ namespace Melralia.Common.Windows.Forms
         
         Point m_mousePoint = Point.Empty;
 
-        public MsgButton button1;
-        public MsgButton button2;
-        public MsgButton button3;
+        public MsgButton button1 = new MsgButton();
+        public MsgButton button2 = new MsgButton();
+        public MsgButton button3 = new MsgButton();
 
         MsgBoxDefaultButton defBtn;
         int btnCnt = 1;
