@@ -67,6 +67,28 @@ namespace Tests
             Assert.False(openAfterClose);
         }
 
+        [Fact]
+        public void SplashOpensAgainAfterItsWindowWasClosedFirst()
+        {
+            bool openAgain = false;
+            OnHost(host =>
+            {
+                SbSplashBar splash = new SbSplashBar { Parent = host };
+                splash.Show("처리 중입니다.");
+                Form shown = null;
+                for (int i = 0; i < 20 && shown == null; i++) { Application.DoEvents(); Thread.Sleep(50); foreach (Form f in Application.OpenForms) if (f.GetType().Name == "SpSplashBarForm") shown = f; }
+                // The user closes the overlay (F12) before the job ends.
+                shown.Invoke(new MethodInvoker(shown.Close));
+                splash.Close();
+                for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                splash.Show("처리 중입니다.");
+                for (int i = 0; i < 20 && !openAgain; i++) { Application.DoEvents(); Thread.Sleep(50); openAgain = IsOpen(); }
+                splash.Close();
+                for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(50); }
+            });
+            Assert.True(openAgain);
+        }
+
         static bool IsOpen()
         {
             foreach (Form f in Application.OpenForms) if (f.GetType().Name == "SpSplashBarForm") return true;

@@ -322,9 +322,10 @@ namespace Melralia.Common.Windows.Forms
                 {
                     _form.Close();
                     _form.Dispose();
-                    // Clearing _form lets SafeCrossThread allow the next Show.
-                    _form = null;
                 }
+                // Clearing _form lets SafeCrossThread allow the next Show, also when the form was
+                // already closed.
+                _form = null;
 
                 System.Windows.Forms.Application.DoEvents();
             }
