@@ -20,7 +20,7 @@ namespace Examples
     //   files <src> <dst>                 FileHelper.CopyFiles then DirectoryHelper.Delete(dst)
     //   eventlog <log> <source> <text>    EventLog.Initialize + WriteInformation
     //   progress <ms> [png]               Progress window shown during a job that takes <ms>
-    //   refmon [png]                      reference monitor window with this example's form as target
+    //   refmon [png]                      reference monitor window with this example's form as target, searched for "(Button)"
     //   button [png]                      ImageButton on a form
     public static class Example029
     {
@@ -166,6 +166,22 @@ namespace Examples
                         monitor.Invoke(new MethodInvoker(start.PerformClick));
                         ReferenceMonitor.AddTarget("Example029.Form", target);
                         Thread.Sleep(1500);
+                        // The user types "(Button)" into the search box (if it takes input); the node found is drawn white on black.
+                        monitor.Invoke(new MethodInvoker(() =>
+                        {
+                            ToolStripItem box = ((ToolStrip)monitor.Controls.Find("toolStrip2", true)[0]).Items["toolStripTextBox_검색어"];
+                            if (box.Enabled) box.Text = "(Button)";
+                            TreeNode found = null;
+                            System.Collections.Generic.Stack<TreeNode> nodes = new System.Collections.Generic.Stack<TreeNode>();
+                            foreach (TreeNode node in ((TreeView)monitor.Controls.Find("treeView", true)[0]).Nodes) nodes.Push(node);
+                            while (nodes.Count > 0)
+                            {
+                                TreeNode node = nodes.Pop();
+                                if (node.BackColor == System.Drawing.Color.Black) found = node;
+                                foreach (TreeNode child in node.Nodes) nodes.Push(child);
+                            }
+                            Console.WriteLine("search: {0}", found == null ? "nothing found" : found.Text);
+                        }));
                         if (args.Length > 1) Screenshot(args[1]);
                         ReferenceMonitor.CloseForm();
                         monitor.Invoke(new MethodInvoker(() => Console.WriteLine("monitor: {0}, minimized={1}", monitor.Text, monitor.WindowState == FormWindowState.Minimized)));

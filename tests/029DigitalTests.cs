@@ -238,6 +238,12 @@ namespace Tests
         }
 
         [Fact]
+        public void ReferenceMonitorSearchFindsATypedWordOnceATargetIsIn()
+        {
+            Assert.Contains("search: (Button)", RunExample("029 refmon"));
+        }
+
+        [Fact]
         public void EventLogWritesToTheLocalLog()
         {
             string strFolder = NewFolder();

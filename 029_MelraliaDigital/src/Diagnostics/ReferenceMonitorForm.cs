@@ -440,9 +440,10 @@ namespace Melralia.Digital.Diagnostics
                 this.m_CreatedNode.BackColor = Color.Yellow;
 				this.treeView.EndUpdate();
 
-                // The periodic check timer and the tree buttons stay off until the first target
-                // arrives.
+                // The periodic check timer, the tree buttons and the search strip stay off until
+                // the first target arrives.
                 if (!this.timer.Enabled) this.timer.Enabled = true;
+                if (!this.toolStrip2.Enabled) this.toolStrip2.Enabled = true;
                 if (!this.toolStripButton_전체검사.Enabled) this.toolStripButton_전체검사.Enabled = true;
                 if (!this.toolStripButton_모두펼치기.Enabled) this.toolStripButton_모두펼치기.Enabled = true;
                 if (!this.toolStripButton_모두접기.Enabled) this.toolStripButton_모두접기.Enabled = true;
@@ -1340,6 +1341,7 @@ namespace Melralia.Digital.Diagnostics
 			this.toolStripButton_이전검색.Size = new System.Drawing.Size(23, 22);
 			this.toolStripButton_이전검색.Text = "<";
 			this.toolStripButton_이전검색.ToolTipText = "이전 찾기";
+			this.toolStripButton_이전검색.Click += new System.EventHandler(this.toolStripButton_이전검색_Click);
 			// 
 			// toolStripButton_이후검색
 			// 
@@ -1351,6 +1353,7 @@ namespace Melralia.Digital.Diagnostics
 			this.toolStripButton_이후검색.Size = new System.Drawing.Size(23, 22);
 			this.toolStripButton_이후검색.Text = ">";
 			this.toolStripButton_이후검색.ToolTipText = "이후 찾기";
+			this.toolStripButton_이후검색.Click += new System.EventHandler(this.toolStripButton_이후검색_Click);
 			// 
 			// toolStripTextBox_검색어
 			// 
@@ -1361,6 +1364,9 @@ namespace Melralia.Digital.Diagnostics
 			this.toolStripTextBox_검색어.Name = "toolStripTextBox_검색어";
 			this.toolStripTextBox_검색어.Size = new System.Drawing.Size(550, 25);
 			this.toolStripTextBox_검색어.ToolTipText = "찾으려는 단어를 입력하세요.";
+			this.toolStripTextBox_검색어.Enter += new System.EventHandler(this.toolStripTextBox_검색어_Enter);
+			this.toolStripTextBox_검색어.Leave += new System.EventHandler(this.toolStripTextBox_검색어_Leave);
+			this.toolStripTextBox_검색어.TextChanged += new System.EventHandler(this.toolStripTextBox_검색어_TextChanged);
 			// 
 			// toolStrip3
 			// 
