@@ -232,15 +232,11 @@ namespace Tests
         }
 
         [Fact]
-        public void ReferenceMonitorCollectsATargetOnceStarted()
+        public void ReferenceMonitorCollectsATargetOnceStartedAndSearchesIt()
         {
-            Assert.Contains("monitor: Reference View - 시작되었습니다", RunExample("029 refmon"));
-        }
-
-        [Fact]
-        public void ReferenceMonitorSearchFindsATypedWordOnceATargetIsIn()
-        {
-            Assert.Contains("search: (Button)", RunExample("029 refmon"));
+            string output = RunExample("029 refmon");
+            Assert.Contains("monitor: Reference View - 시작되었습니다", output);
+            Assert.Contains("search: (Button)", output);
         }
 
         [Fact]
