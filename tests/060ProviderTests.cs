@@ -252,9 +252,10 @@ namespace Tests
         public void MonitorListsThePooledConnections()
         {
             string db = Sdb.NewDb();
-            using (DzDBConnection conn = Sdb.Open(db))
+            using (DzDBConnection conn = new DzDBConnection(Examples.Example060.ConnectionString(db, "CREATE=TRUE;").Replace("NAME=sample", "NAME=DbfSample")))
             using (Melralia.DBMS.Provider.Monitor monitor = new Melralia.DBMS.Provider.Monitor())
             {
+                conn.Open();
                 ((Form)monitor).Show();
                 ((Button)monitor.Controls.Find("btnReflesh", true)[0]).PerformClick();
                 DataTable rows = (DataTable)((DataGridView)monitor.Controls.Find("gridDbPool", true)[0]).DataSource;

@@ -113,14 +113,15 @@ namespace Melralia.DBMS.Provider
             for (int i = 0; i < ipPort.Length; i++)
             {
                 string splited = ipPort[i].ToUpper();
+                string name = splited.Split('=')[0];
                 int number;
 
-                if (splited.Contains("HOST"))
+                if (name.Contains("HOST"))
                 {
                     number = splited.IndexOf('=');
                     remoteIP = splited.Substring(number + 1).Trim();
                 }
-                if (splited.Contains("SERVERPORT") || splited.Contains("SERVER PORT"))
+                if (name.Contains("SERVERPORT") || name.Contains("SERVER PORT"))
                 {
                     number = splited.IndexOf('=');
                     try
@@ -133,7 +134,7 @@ namespace Melralia.DBMS.Provider
                     }
 
                 }
-                if (splited.Contains("DBF"))
+                if (name.Contains("DBF"))
                 {
                     number = splited.IndexOf('=');
                     dbPath = splited.Substring(number + 1).Trim();
