@@ -57,6 +57,47 @@ namespace Tests
             }
         }
 
+        /// <summary>The first report of a template can be moved behind the second, and is then printed after it.</summary>
+        [Fact]
+        public void FirstReportCanBeMovedBehindTheNext()
+        {
+            var template = Examples.Example048.MakeTemplate();
+            var second = Examples.Example048.MakeTemplate().ReportList[0];
+            second.Name = "Report2";
+            template.ReportList.Add(second);
+            foreach (var r in template.ReportList.ReportObejct.Cast<Melralia.ReportDesigner.Components.ReportFrame.Report>())
+                r.GetChildComponent<Melralia.ReportDesigner.Components.Controls.ControlLabel>(true).Cast<Melralia.ReportDesigner.Components.Controls.ControlLabel>().First(l => l.Name == "Title").Text = r.Name + "Title";
+            Melralia.ReportDesigner.Components.Environment.Common.SetParent(template);
+            string pdf = Path.Combine(_dir, "r.pdf");
+            using (ViewerForm2 viewer = new ViewerForm2(false) { ProgressVisible = false, UserAutoLaunch = false, IsNeedShow = false, TopLevel = false })
+            {
+                new System.Windows.Forms.Panel().Controls.Add(viewer);
+                viewer.SetScript(Examples.Example048.SaveDrf(template, Path.Combine(_dir, "r.drf")));
+                viewer.SetReportIndex("Report1", 1);
+                viewer.SetRecordset("Items", Examples.Example052.Items(3));
+                viewer.PreDraw();
+                viewer.ExportPDF(pdf, 1, viewer.GetTotalPage());
+            }
+            string text = PdfText(pdf).Replace(" ", "");
+            Assert.True(text.IndexOf("Report2Title") >= 0 && text.IndexOf("Report2Title") < text.IndexOf("Report1Title"), text);
+        }
+
+        /// <summary>In the approval dialog a backspace or a 9 in the delegate start box leaves its one digit as it was.</summary>
+        [Fact]
+        public void DelegateStartBoxKeepsItsDigitOnBackspaceOrNine()
+        {
+            var info = new Melralia.ReportDesigner.Components.Environment.ApprovalInfo { StringList = new System.Collections.Generic.List<string> { "a", "b", "c" }, DelegateFromNumber = 1, DelegateToNumber = 3 };
+            var seen = new System.Collections.Generic.List<string>();
+            using (var form = new Melralia.ReportViewer.Viewer.Dialog.RegisterSignForm(info))
+            {
+                System.Windows.Forms.Control start = form.Controls.Find("textBox_decideStart", true)[0];
+                var script = new Examples.Script(form);
+                script.Do(() => start.Focus()).Chars("\b").Do(() => seen.Add(start.Text)).Chars("9").Do(() => seen.Add(start.Text));
+                Assert.Equal(0, script.Run());
+            }
+            Assert.Equal(new[] { "1", "1" }, seen);
+        }
+
         [Fact]
         public void PdfExportWritesEveryPageWithItsText()
         {

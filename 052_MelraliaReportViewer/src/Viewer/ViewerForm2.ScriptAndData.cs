@@ -99,7 +99,7 @@ namespace Melralia.ReportViewer.Viewer
             {
                 // ContainsKey returns a position here, not a bool.
                 int rIndex = _reportTemplate.ReportList.ContainsKey(ReportName);
-                if (0 < rIndex)
+                if (0 <= rIndex)
                 {
                     // The report is removed before it is inserted, so index counts positions in
                     // the list without the moved report. Moving it from 3 to 1 pushes the reports

@@ -110,8 +110,8 @@ namespace Melralia.ReportViewer.Viewer.Dialog
 			}
 			else
 			{
-				// Backspace is not marked handled here, so the text box removes the character
-				// itself.
+				// Handled stops the typed key from being appended, so a 9 or a backspace leaves the
+				// field as it was.
 				if (IsInputPossible(e.KeyChar))
 				{
 					// 입력할 숫자가 범위 안쪽에 해당하면 입력
@@ -124,8 +124,8 @@ namespace Melralia.ReportViewer.Viewer.Dialog
 					{
 						textBox_decideStart.Text = Convert.ToString(e.KeyChar);
 					}
-					e.Handled = true;
 				}
+				e.Handled = true;
 			}
 			//Cursor를 뒷쪽 위치로 이동시킴
 			textBox_decideStart.SelectionStart = textBox_decideStart.Text.Length;
