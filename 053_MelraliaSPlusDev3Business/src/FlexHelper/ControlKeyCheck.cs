@@ -50,12 +50,11 @@ namespace Melralia.SPlus.Dev3.Business.FlexHelper
 
         void flex_ChangedChecked(object sender, SpCheckedChangedEventArgs e)
         {
+            // SetCellCheck below raises ChangedChecked again. This flag makes those nested
+            // calls return at once.
+            if (_isEventJob) return;
             try
             {
-                // SetCellCheck below raises ChangedChecked again. This flag makes those nested
-                // calls return at once.
-                if (_isEventJob) return;
-                
                 SpFlexGrid flex = sender as SpFlexGrid;
                 // Fixed header rows are never source rows.
                 if (e.Row < flex.Rows.Fixed) return;
