@@ -343,6 +343,8 @@ namespace Melralia.BravoVex.Scraping.Update
             }
             catch
             {
+                resultList.IsError = true;
+                resultList.IsErrorMessage = "업데이트 리스트 요청에 실패하였습니다.";
                 return resultList;
             }
             finally
