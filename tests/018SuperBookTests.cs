@@ -151,5 +151,17 @@ namespace Tests
                 Assert.Equal(System.Windows.Forms.DialogResult.No, box.DialogResult);
             }
         }
+
+        [Fact]
+        public void DoubleClickOnTheMinimizeButtonDoesNotMaximizeTheDialog()
+        {
+            using (SuperBookContentDialog dialog = new SuperBookContentDialog())
+            {
+                var minimize = (System.Drawing.Rectangle)typeof(SuperBookContentDialog).GetMethod("ButtonObjectArea", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { "최소화" });
+                var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, minimize.X + 2, minimize.Y + 5, 0);
+                typeof(SuperBookContentDialog).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { click });
+                Assert.Equal(System.Windows.Forms.FormWindowState.Normal, dialog.WindowState);
+            }
+        }
     }
 }

@@ -141,8 +141,8 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
             get
             {
                 // Area for dragging and for double-click maximize: 86 px tall under the top
-                // border, with its width 64 px less than the client width.
-                return new Rectangle(2, 2, this.ClientRectangle.Width - 64, 86);
+                // border, ending where the minimize button starts (Width - 72).
+                return new Rectangle(2, 2, this.ClientRectangle.Width - 74, 86);
             }
         } 
 

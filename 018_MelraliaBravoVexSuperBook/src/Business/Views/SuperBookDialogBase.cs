@@ -187,13 +187,13 @@ namespace Melralia.BravoVex.SuperBook.Business.Views
         }
         /// <summary>
         /// Strip used for dragging and for double-click maximize, 26 px tall like the painted
-        /// caption band (y 2 to 27).
+        /// caption band (y 2 to 27), ending where the minimize button starts (Width - 72).
         /// </summary>
         Rectangle NonClientRectangle
         {
             get
             {
-                return new Rectangle(2, 2, this.ClientRectangle.Width - 64, 26);
+                return new Rectangle(2, 2, this.ClientRectangle.Width - 74, 26);
             }
         }
         #endregion
