@@ -240,6 +240,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ReferenceMonitorTimerChecksTheRootsInTurnAndStartsOverAfterTheLast()
+        {
+            Type formType = typeof(ReferenceMonitor).Assembly.GetType("Melralia.Digital.Diagnostics.ReferenceMonitorForm");
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            using (Form monitor = (Form)Activator.CreateInstance(formType, true))
+            using (Form first = new Form())
+            using (Form second = new Form())
+            {
+                formType.GetMethod("_Add", flags).Invoke(monitor, new object[] { "first", first });
+                formType.GetMethod("_Add", flags).Invoke(monitor, new object[] { "second", second });
+                // Three ticks: the first root, the second, then the first again.
+                for (int i = 0; i < 3; i++) formType.GetMethod("timer_Tick", flags).Invoke(monitor, new object[] { null, EventArgs.Empty });
+                TreeNodeCollection roots = ((TreeView)monitor.Controls.Find("treeView", true)[0]).Nodes;
+                Assert.EndsWith("<", roots[0].Text);
+                Assert.False(roots[1].Text.EndsWith("<"));
+            }
+        }
+
+        [Fact]
         public void EventLogWritesToTheLocalLog()
         {
             string strFolder = NewFolder();

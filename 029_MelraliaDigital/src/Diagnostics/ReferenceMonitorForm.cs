@@ -600,12 +600,13 @@ namespace Melralia.Digital.Diagnostics
                 WeakTreeNode rootNode = null;
                 WeakTreeNode checkingNode = timer.Tag as WeakTreeNode;
                 // Round-robin over roots. Tag holds the last root checked. For example, with 4
-                // roots and Tag at index 1, this tick starts at index 2. If the Tag root has been
-                // removed, IndexOf gives -1 and the tick starts at 0.
+                // roots and Tag at index 1, this tick starts at index 2 and goes on past the end
+                // back to index 1. If the Tag root has been removed, IndexOf gives -1 and the tick
+                // starts at 0.
                 int currentIndex = (checkingNode == null) ? 0 : (target.IndexOf(checkingNode) + 1);
-                for (int i = currentIndex, count = target.Count; i < count; i++)
+                for (int i = currentIndex, count = target.Count; i < currentIndex + count; i++)
                 {
-                    checkingNode = target[i];
+                    checkingNode = target[i % count];
                     if (rootNode == null)
                     {
                         rootNode = checkingNode;
@@ -624,8 +625,7 @@ namespace Melralia.Digital.Diagnostics
                 }
                 if (nextNode != null)
                 {
-                    // After the last root no candidate is found, Tag stays unchanged, and the loop
-                    // starts past the end again on later ticks.
+                    // Nothing is found only when the display filter hides every root.
                     timer.Tag = nextNode;
                     Check(nextNode, false, false);
                 }
