@@ -283,6 +283,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ClickOnAColumnHeaderIsReportedAsAColumnHeader()
+        {
+            WithGrid((form, grid) =>
+            {
+                SpHeaderTypeEnum? type = null;
+                grid.HeaderClick += (s, e) => type = e.HeaderType;
+                SpFlexGridControlBase inner = grid.InnerGridControl;
+                System.Drawing.Rectangle head = inner.GetCellRect(0, grid.Cols["AMT"].Index, false);
+                Mouse(inner, "OnMouseDown", MouseButtons.Left, head.Left + head.Width / 2, head.Top + 5);
+                Mouse(inner, "OnMouseUp", MouseButtons.Left, head.Left + head.Width / 2, head.Top + 5);
+                Assert.Equal(SpHeaderTypeEnum.ColumnHeader, type);
+            });
+        }
+
+        [Fact]
         public void ColumnWidthSavedOnResizeIsLoadedByANewGrid()
         {
             WithGrid((form, grid) =>

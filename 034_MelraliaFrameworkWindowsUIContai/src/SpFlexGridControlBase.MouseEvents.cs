@@ -634,9 +634,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						if (this.AllowEditing && base.Cols[col].AllowEditing)
 						{
 							SpHeaderTypeEnum colType = SpHeaderTypeEnum.ColumnHeader;
-							if (col < this.Cols.Fixed)
+							if (row < this.Rows.Fixed)
 								colType = SpHeaderTypeEnum.ColumnHeader;
-							else if (row < this.Rows.Fixed)
+							else if (col < this.Cols.Fixed)
 								colType = SpHeaderTypeEnum.RowHeader;
 
 							SpRowColHeaderClickEventArgs args = new SpRowColHeaderClickEventArgs(colType, row, col, e.Button, e.Clicks, e.X, e.Y);
@@ -668,9 +668,9 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
 						else
 						{
 							SpHeaderTypeEnum colType = SpHeaderTypeEnum.ColumnHeader;
-							if (col < this.Cols.Fixed)
+							if (row < this.Rows.Fixed)
 								colType = SpHeaderTypeEnum.ColumnHeader;
-							else if (row < this.Rows.Fixed)
+							else if (col < this.Cols.Fixed)
 								colType = SpHeaderTypeEnum.RowHeader;
 
 							SpRowColHeaderClickEventArgs args = new SpRowColHeaderClickEventArgs(colType, row, col, e.Button, e.Clicks, e.X, e.Y);
