@@ -34,5 +34,12 @@ namespace Tests
             Assert.Equal("xyz", name.Text);
             Assert.Equal("20240104", picked);
         }
+
+        [Fact]
+        public void RequiredFieldIsPaintedWithTheRequiredBackColour()
+        {
+            using (var field = new Example037.TextField { RequireInput = true })
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 255).ToArgb(), field.BackColor.ToArgb());
+        }
     }
 }

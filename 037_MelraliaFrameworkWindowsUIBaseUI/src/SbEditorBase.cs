@@ -743,7 +743,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 					else if(this.m_bRequireInput) {
 						m_fontBrush = cfg.RequireFontColor;
 						BorderColor = cfg.RequireBorderColor;
-						BackColor = cfg.RequireBorderColor;
+						BackColor = cfg.RequireBackColor;
 					}
 					else {
 						m_fontBrush = cfg.EnableFontColor;
@@ -782,7 +782,7 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 					if(this.m_bRequireInput) {
 						m_fontBrush = cfg.RequireFontColor;
 						BorderColor = cfg.RequireBorderColor;
-						BackColor = cfg.RequireBorderColor;
+						BackColor = cfg.RequireBackColor;
 					}
 					else {
 						m_fontBrush = cfg.EnableFontColor;
