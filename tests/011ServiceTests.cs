@@ -80,6 +80,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ChargePlanRefusedWhenThePointsCannotBeRead()
+        {
+            Assert.False(screen.ChargeWnd(P("cno", "1003", "TAX_CNT", "3"), out Dictionary<string, string> plan));
+            Assert.Equal("99999", plan["result"]);
+        }
+
+        [Fact]
         public void PointsChargedAndPasswordChecked()
         {
             Service_PointCharge point = new Service_PointCharge();

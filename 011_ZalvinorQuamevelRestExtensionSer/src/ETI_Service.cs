@@ -145,10 +145,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
                 dr_cert["R_VALUE"] = certDic["R_VALUE"];
                 dt_cert.Rows.Add(dr_cert);
 
-                // Add throws if the caller already put a CERT_INFO entry in Params, and the
-                // caller's dictionary is changed by this call, so a second SendTax with the same
-                // Params also throws.
-                Params.Add("CERT_INFO", dt_cert);
+                // The certificate goes into a copy, so the caller's Params stay as they were
+                // and a CERT_INFO the caller put there is replaced.
+                Params = new Dictionary<string, object>(Params);
+                Params["CERT_INFO"] = dt_cert;
             }
 
             Dictionary<string, object> Params2 = new Dictionary<string, object>();
@@ -562,9 +562,10 @@ namespace Zalvinor.Quamevel.Rest.Extension.Service
             //사용 가능 포인트 조회
             DataTable dt_svc = new DataTable();
             //현재 사용가능 포인트
-            ResponseResult r = TotPoint(Params);
+            ResponseResult r;
             try
             {
+                r = TotPoint(Params);
                 // TotPoint always stores a DataTable, so the ETIResult casts inside this branch
                 // throw InvalidCastException, and the catch below then reports "99999" with that
                 // message.
