@@ -747,8 +747,11 @@ namespace DIALOG.CloudFaxReceiver
             try
             {
                 // Temporary TIFs are deleted whatever the result, and deletion errors are ignored
-                // so a locked file cannot hide the outcome message.
-                String result = e.Result.ToString();
+                // so a locked file cannot hide the outcome message. A DoWork that threw before its
+                // own try hid no overlay and set no Result: it is hidden here and shown as "-999".
+                if (e.Error != null)
+                    this.InvokeHideMyProgress(this, new MyProgressEventArgs(String.Empty));
+                String result = e.Error != null ? "-999" : e.Result.ToString();
 
                 try
                 {
