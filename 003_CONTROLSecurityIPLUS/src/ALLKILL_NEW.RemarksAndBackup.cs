@@ -197,8 +197,8 @@ WHERE SQ_ACTTAX2 = {0}; ";
 
         /// <summary>
         /// Unlike the other routines, this selects TY_BUNGAE values that do contain the cipher
-        /// header and decrypts them back. It runs without a transaction, so rows already written
-        /// stay written if a later one fails.
+        /// header and decrypts them back. The updates run in one transaction: a failing one rolls
+        /// back the rest and its message is shown.
         /// </summary>
         private static void FTA_ACTTAX1_임시복호화(Melralia.Interface.Business.IWorkspaceContext wcc)
         {
@@ -240,11 +240,14 @@ WHERE SQ_ACTTAX1 = {0};";
                         }
                         try
                         {
+                            Melralia.Fuzzy.Data.OleDb.DatabaseHelper.BeginTransaction(wccClone.Connection);
                             Melralia.Fuzzy.Data.OleDb.DatabaseHelper.ExecuteQueryCollection(wccClone.Connection, updateCollection);
+                            Melralia.Fuzzy.Data.OleDb.DatabaseHelper.Commit(wccClone.Connection);
                         }
                         catch (Exception ea)
                         {
-
+                            Melralia.Fuzzy.Data.OleDb.DatabaseHelper.Rollback(wccClone.Connection);
+                            throw;
                         }
                     }
                 }
