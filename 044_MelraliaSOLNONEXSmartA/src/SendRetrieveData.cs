@@ -80,6 +80,9 @@ namespace Melralia.SOLNONEX.SmartA
                             string strVALUE = result.Rows[0][strKEY].ToString();
                             Arr_State_Data.Add(Data("code", strKEY));
                             Arr_State_Data.Add(Data("message", strVALUE));
+
+                            StateHandler.Send(2, "", true, Arr_State_Data.ToArray());
+                            break;
                         }
                     }
                 }
