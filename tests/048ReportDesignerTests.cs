@@ -236,6 +236,41 @@ namespace Tests
                 pivot(new[] { "C", "D" }, new[] { none, none }, new[] { "A", "B" }, new[] { sum, ECrossTabFunctions.PreviousSum }).Rows[0].ItemArray);
         }
 
+        /// <summary>
+        /// A cross tab too low on the page to start its header there: the page breaks, and the band is bound to
+        /// its own table again with the drawing offset undone, whether or not the pivot is among the print data.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CrossTabBreakingBeforeItsHeaderLeavesTheBandAsItWas(bool pivotInPrintData)
+        {
+            BandData band = Examples.Example048.MakeTemplate().GetChildComponent<BandData>(true).Cast<BandData>().Single();
+            band.DataTableName = "Sales";
+            ControlCrossTabTable crossTab = Examples.Example048.MakeCrossTab(Examples.Example048.SalesTable());
+            crossTab.Parent = band;
+            crossTab.Rectangle.X = 10;
+            DataSet data = new DataSet("NewDataSet");
+            data.Tables.Add(Examples.Example048.SalesTable());
+            if (pivotInPrintData)
+            {
+                data.Tables.Add(crossTab.cr.DataDestination);
+            }
+            using (Bitmap bmp = new Bitmap(800, 100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                DzPrintInfo printInfo = new DzPrintInfo { globalInfo = new globalprintinfo { IsExactData = true }, PrintDataSet = new DzDataSet(), Graphics = g,
+                    PageEveryBottomMargin = new DzRectangle(0, 0, 800, 100), PrintStartPosition = 90 };
+                printInfo.PrintDataSet.Add(data);
+                printInfo.SetdrawingBandIndex(band.Id, 0);
+
+                crossTab.DrawBinding(printInfo);
+
+                Assert.Equal("Sales", band.DataTableName);
+                Assert.True(g.Transform.IsIdentity);
+            }
+        }
+
         [Theory]
         [InlineData(EdrawType.Barcode, BarcodeFormat.CODE_39)]
         [InlineData(EdrawType.QrBarcode, BarcodeFormat.QR_CODE)]

@@ -667,6 +667,8 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                     {                        
                         if (printInfo.GetDataSource((base.Parent as BandData).DziName, (base.Parent as BandData).DataTableName) == null)
                         {
+                          printInfo.Graphics.TranslateTransform(-this.Location.X, -this.Location.Y);
+                          dataBindParent.DataTableName = cachingDataTableName;
                           return;
                         }
 
@@ -701,6 +703,7 @@ namespace Melralia.ReportDesigner.Components.Controls.CrossTab
                         }
 
                         printInfo.Graphics.TranslateTransform(-this.Location.X, -this.Location.Y);
+                        dataBindParent.DataTableName = cachingDataTableName;
 
                         return;  // 추가분 출력
                     }
