@@ -271,6 +271,75 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void CrossTabWizardOpensOnADataSetWithoutTables()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            template.DataTree.DZIList.Add(new Melralia.ReportDesigner.Components.DataSchema.DZI { Name = "Empty" });
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            using (Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab dlg = new Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab { Tag = form.Controls[0] })
+            {
+                dlg.Show();
+
+                Assert.True(dlg.Visible);
+                Assert.Empty(Find<System.Windows.Forms.ComboBox>(dlg, "uxDataSetCombo").Items);
+            }
+        }
+
+        /// <summary>
+        /// The wizard on an existing cross tab: a function picked for a field, or a confirm refused for an empty
+        /// value list, and then Cancel, leave the cross tab's fields, option and labels as they were.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CrossTabWizardCancelledLeavesTheCrossTabAsItWas(bool confirmWithoutValues)
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            ControlCrossTabTable crossTab = Examples.Example048.MakeCrossTab(Examples.Example048.SalesTable());
+            crossTab.CrossTabOption.ValueTitle = ECrossUseTitle.RowTitle;
+            TableLabel firstLabel = crossTab.Labels[0];
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            using (Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab dlg = new Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab(ref crossTab) { Tag = form.Controls[0] })
+            {
+                form.Show();
+                dlg.Show();
+                System.Windows.Forms.ListView rows = Find<System.Windows.Forms.ListView>(dlg, "uxRowListView");
+                Rectangle item = rows.Items[0].Bounds;
+                Click(rows, item.X + 2, item.Y + item.Height / 2);
+                System.Windows.Forms.ListBox functions = Find<System.Windows.Forms.ListBox>(dlg, "uxFunctionListBox");
+                functions.SelectedItem = "Avg";
+                Click(functions, 2, 2);
+                if (confirmWithoutValues)
+                {
+                    Find<System.Windows.Forms.ListView>(dlg, "uxValueListView").Items.Clear();
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+                    answer.Tick += (s, e) => Examples.Example052.AnswerDialogs(null);
+                    answer.Start();
+                    Find<System.Windows.Forms.Button>(dlg, "uxYes").PerformClick();
+                    answer.Dispose();
+                }
+                Find<System.Windows.Forms.Button>(dlg, "uxCancel").PerformClick();
+                ((uxReport)form.Controls[0]).UndoManager.DeleteHistoryFolder();
+            }
+
+            Assert.Equal(ECrossTabFunctions.Sum, crossTab.RowFields[0].Function);
+            Assert.Equal("Amount", crossTab.ValueFields.Single().FieldName);
+            Assert.Equal(ECrossUseTitle.RowTitle, crossTab.CrossTabOption.ValueTitle);
+            Assert.Same(firstLabel, crossTab.Labels[0]);
+        }
+
+        private static T Find<T>(System.Windows.Forms.Control parent, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static void Click(System.Windows.Forms.Control control, int x, int y)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
+        }
+
         [Theory]
         [InlineData(EdrawType.Barcode, BarcodeFormat.CODE_39)]
         [InlineData(EdrawType.QrBarcode, BarcodeFormat.QR_CODE)]

@@ -64,11 +64,12 @@ namespace Melralia.ReportDesigner.Components.Dialog
         {
             _crossTabTable = crossTabTable;
 
-            // These become the lists that uxYes clears and refills and places in Tag.
-            rowField = crossTabTable.RowFields;
-            colField = crossTabTable.ColumnFields;
-            valueField = crossTabTable.ValueFields;
-            _crossTaboption = crossTabTable.CrossTabOption;
+            // Copies of the table's fields and option. These become the lists that uxYes clears
+            // and refills and places in Tag; the table gets them only on OK.
+            rowField = crossTabTable.RowFields.ConvertAll(field => field.Clone());
+            colField = crossTabTable.ColumnFields.ConvertAll(field => field.Clone());
+            valueField = crossTabTable.ValueFields.ConvertAll(field => field.Clone());
+            _crossTaboption = crossTabTable.CrossTabOption.Clone();
         }
 
 		/// <summary>
@@ -94,7 +95,7 @@ namespace Melralia.ReportDesigner.Components.Dialog
             // in the row or column list.
             InitializeListView();
 
-			if (_dziList.Count > 0 )
+			if (uxDataSetCombo.Items.Count > 0 )
 			{
 				// Setting the index raises SelectedIndexChanged, which fills the field tree.
 				uxDataSetCombo.SelectedIndex = 0;
@@ -148,8 +149,8 @@ namespace Melralia.ReportDesigner.Components.Dialog
             {
                 ListViewItem item = this.uxRowListView.Items.Add(crossTabField.FieldName);
                 item.SubItems.Add(crossTabField.Function.ToString());
-                // The Tag keeps the table's CrossTabField, so a function change updates that
-                // object directly.
+                // The Tag keeps the dialog's copy of the CrossTabField, so a function change
+                // updates that copy directly.
                 item.Tag = crossTabField;
             }
 
@@ -520,8 +521,6 @@ namespace Melralia.ReportDesigner.Components.Dialog
 			// of the option.
 			array.Add(_crossTaboption.Clone());
 
-            _crossTabTable.CrossTabOption = _crossTaboption.Clone();
-
             // Tag is replaced even when the warning is shown. DialogResult is then left unset, so
             // the dialog stays open for another try.
             Tag = array.ToArray();
@@ -532,12 +531,18 @@ namespace Melralia.ReportDesigner.Components.Dialog
             }
             else
             {
+                _crossTabTable.RowFields.Clear();
+                _crossTabTable.RowFields.AddRange(rowField);
+                _crossTabTable.ColumnFields.Clear();
+                _crossTabTable.ColumnFields.AddRange(colField);
+                _crossTabTable.ValueFields.Clear();
+                _crossTabTable.ValueFields.AddRange(valueField);
+                _crossTabTable.CrossTabOption = _crossTaboption.Clone();
                 DialogResult = DialogResult.OK;
+                // The table is relabelled only on OK, inside the LabelPropertyChangeBefore and
+                // LabelpropertyChangeAfter pair.
+                _crossTabTable.ReMakeTableLabels();
             }
-
-            // The table is relabelled on both paths, inside the LabelPropertyChangeBefore and
-            // LabelpropertyChangeAfter pair.
-            _crossTabTable.ReMakeTableLabels();
 
             Environment.Common.UxReport.LabelpropertyChangeAfter();
             Environment.Common._isSaveTable = false;
