@@ -26,6 +26,14 @@ namespace Tests
         }
 
         [Fact]
+        public void TextJustBeforeAClosingTagStaysInItsCell()
+        {
+            HtmlTable table = Assert.Single(Examples.Example047.Parse(
+                "<table><tr><td style=\"width:50pt;height:20pt;\">A</td><td style=\"width:60pt;height:20pt;\"><p>B<p>C</td></tr></table>"));
+            Assert.Equal(new[] { "A", "B\r\nC" }, table.RowList[0].CellList.Select(c => c.Data));
+        }
+
+        [Fact]
         public void StyleBlockWrittenWithSpacesIsRead()
         {
             string html = Sample.Replace("p.1{text-align:center;font-family:\"Batang\";font-size:12pt;line-height:130%;}",

@@ -51,15 +51,14 @@ namespace Melralia.ReportDesigner.ClipboardHtml.Hwp
                 if (ch == 0)
                 {
                     AttributeList tag = html.GetTag();
-                    // Text is passed on only after the tag that ends it is processed, so it is
-                    // judged by the state that tag leaves. Text ending at a closing td finds the
-                    // cell already closed.
-                    parseMgr.Parse(tag);
+                    // Text is passed on before the tag that ends it is processed, so it goes to
+                    // the cell that is open while it is read.
                     if (!string.IsNullOrEmpty(szValue))
                     {
                         parseMgr.SetValue(szValue);
                         szValue = string.Empty;
                     }
+                    parseMgr.Parse(tag);
                 }
                 else
                 {
