@@ -1312,14 +1312,12 @@ namespace Melralia.ReportDesigner.Components.Bands
                     // 관리되는 리소스 삭제
                     if (_masterBand != null)
                     {
-                        // This band disposes its master band and repeat table. Clones share both,
-                        // so disposing a clone also disposes them for the original.
-                        _masterBand.Dispose();
+                        // The master band and repeat table are only dropped: the master is a band
+                        // of the report, the repeat table a control of the band, and clones share both.
                         _masterBand = null;
                     }
                     if (_repeatTable != null)
                     {
-                        _repeatTable.Dispose();
                         _repeatTable = null;
                     }
                 }
