@@ -87,6 +87,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TableAndFileDroppedOnAZoomedDesignerGoToTheBandUnderThePointer()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            {
+                form.Show();
+                uxReport ux = (uxReport)form.Controls[0];
+                ux.Report.Scale = 2;
+                System.Windows.Forms.TreeNode table = new System.Windows.Forms.TreeNode("NewDataSet").Nodes.Add("Orders");
+                table.Tag = new Melralia.ReportDesigner.Components.DataSchema.DZITable();
+                // At zoom 2 the data band, right of its labels, is under client point (1400, 220): page point (700, 110).
+                Point screen = ux.PointToScreen(new Point(1400, 220));
+                ux.DoDragAndDrop(new System.Windows.Forms.DragEventArgs(new System.Windows.Forms.DataObject(table), 0, screen.X, screen.Y,
+                    System.Windows.Forms.DragDropEffects.All, System.Windows.Forms.DragDropEffects.All));
+
+                Assert.Equal("Orders", template.GetChildComponent<BandData>(true).Cast<BandData>().Single().DataTableName);
+                // A picture file dropped at the same point becomes an image label at page point (700, 110).
+                System.Windows.Forms.DataObject file = new System.Windows.Forms.DataObject();
+                file.SetData(System.Windows.Forms.DataFormats.FileDrop, new[] { "pic.png" });
+                ux.DoDragAndDrop(new System.Windows.Forms.DragEventArgs(file, 0, screen.X, screen.Y,
+                    System.Windows.Forms.DragDropEffects.All, System.Windows.Forms.DragDropEffects.All));
+                ControlLabel picture = template.GetChildComponent<ControlLabel>(true).Cast<ControlLabel>().Single(l => l.Text == "pic.png");
+                Assert.IsType<BandData>(picture.Parent);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void TemplateSavedAsDrfLoadsWithItsBindings()
         {
             string drf = Examples.Example048.SaveDrf(Examples.Example048.MakeTemplate(), Path.Combine(_dir, "t.drf"));
@@ -342,6 +370,22 @@ namespace Tests
             template.Clone().Dispose();
 
             Assert.Equal(3, template.DataSetList[0].Tables["Items"].Rows.Count);
+        }
+
+        [Fact]
+        public void DisposingAClonedTemplateLeavesTheOriginalsMasterBand()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            BandData master = template.GetChildComponent<BandData>(true).Cast<BandData>().Single();
+            BandData detail = new BandData(new DzRectangle(0, 0, 100, 24));
+            detail.Name = "BandData2";
+            detail.MasterBandName = master.Name;
+            detail.MasterBand = master;    // linked as the viewer links a detail band to its master
+            template.ReportList[0].Layers[1].Bands.Add(detail);
+
+            template.Clone().Dispose();
+
+            Assert.NotNull(master.Rectangle);
         }
     }
 }

@@ -406,13 +406,12 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
 
                 // 레포트 페이지 기준으로 drop된 컨트롤의 x, y 좌표를 계산해서 설정해 줌
                 Point p = this.PointToClient(new Point(e.X, e.Y));
-                // The scroll offset is added but the zoom is not undone, unlike in BackTrackMouse.
-                SetDziNodeToControl(data, new PointF(p.X + hScrollBar1.Value, p.Y + vScrollBar1.Value));
+                SetDziNodeToControl(data, BackTrackMouse(p));
             }
             else if (e.Data.GetDataPresent(DataFormats.FileDrop, false) == true) // Image를 끌어다 놨을 때
             {
                 // 끝점
-                System.Drawing.PointF endpoint = (System.Drawing.PointF)Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y));
+                System.Drawing.PointF endpoint = Environment.Common.UxReport.BackTrackMouse(Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y)));
 
 
                 ComponentsObject control = GetHitTestControl(endpoint);
@@ -431,7 +430,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                 {
 
                     // 시작점
-                    System.Drawing.PointF p = (System.Drawing.PointF)Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y));
+                    System.Drawing.PointF p = Environment.Common.UxReport.BackTrackMouse(Environment.Common.UxReport.PointToClient(new Point(e.X, e.Y)));
                     // 끝점
                     System.Drawing.PointF p1 = new PointF(p.X + 100f, p.Y + 50f);
                     Environment.Common.ActiveType = typeof(ControlLabel);
@@ -629,7 +628,7 @@ namespace Melralia.ReportDesigner.Components.ReportFrame
                     else if (reportList is Report)
                     {
                         type = typeof(Report);
-                        o = report;
+                        o = reportList;
                         serializer = new XmlSerializer(typeof(Report));
                     }
                 }
