@@ -334,10 +334,10 @@ namespace Tests
                 dlg.Show();
                 System.Windows.Forms.ListView rows = Find<System.Windows.Forms.ListView>(dlg, "uxRowListView");
                 Rectangle item = rows.Items[0].Bounds;
-                Click(rows, item.X + 2, item.Y + item.Height / 2);
+                Examples.Example002.Press(rows, "OnMouseClick", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, item.X + 2, item.Y + item.Height / 2, 0));
                 System.Windows.Forms.ListBox functions = Find<System.Windows.Forms.ListBox>(dlg, "uxFunctionListBox");
                 functions.SelectedItem = "Avg";
-                Click(functions, 2, 2);
+                Examples.Example002.Press(functions, "OnMouseClick", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 2, 2, 0));
                 if (confirmWithoutValues)
                 {
                     Find<System.Windows.Forms.ListView>(dlg, "uxValueListView").Items.Clear();
@@ -360,12 +360,6 @@ namespace Tests
         private static T Find<T>(System.Windows.Forms.Control parent, string name) where T : System.Windows.Forms.Control
         {
             return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(System.Windows.Forms.Control control, int x, int y)
-        {
-            typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
         }
 
         [Theory]
