@@ -112,6 +112,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TypedCorporationNumberFillsAllThirteenDigits()
+        {
+            WithGrid((form, grid) =>
+            {
+                grid.Cols["MEMO"].MaskType = SpMaskTypeEnum.CorporationNo;
+                SpFlexGridControlBase inner = grid.InnerGridControl;
+                int row = RowOf(grid, "rent"), col = grid.Cols["MEMO"].Index;
+                inner.Select(row, col);
+                Assert.True(inner.StartEditing(row, col, '1'));
+                foreach (char c in "101111234567")
+                {
+                    Message m = Message.Create(inner.Editor.Handle, 0x0102, (IntPtr)c, (IntPtr)1);
+                    inner.Editor.WindowTarget.OnMessage(ref m);
+                }
+                Assert.Equal("110111-1234567", inner.Editor.Text);
+                inner.FinishEditing();
+                Assert.Equal("1101111234567", grid.GetData(row, "MEMO"));
+            });
+        }
+
+        [Fact]
         public void EditingALookupColumnRaisesCodeHelp()
         {
             WithGrid((form, grid) =>

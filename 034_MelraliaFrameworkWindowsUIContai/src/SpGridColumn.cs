@@ -688,8 +688,8 @@ namespace Melralia.Framework.Windows.UI.Containers.FlexGrids
                     EditMask = "###-##-#####";
                     break;
                 case SpMaskTypeEnum.CorporationNo: // 법인번호
-                    Format = "###-##-#####";
-                    EditMask = "###-##-#####";
+                    Format = "######-#######";
+                    EditMask = "######-#######";
                     break;
                 case SpMaskTypeEnum.ResidentNo:
                     Format = "######-#######"; // 주민번호
