@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Reflection;
 using Examples;
 using Ionic.Zip;
 using Melralia.BravoVex.Scraping.UpdateService;
@@ -37,6 +39,17 @@ namespace Tests
             File.WriteAllText(xml, "<UpdateFileInfo />");
             Assert.Contains("InitializeUpdate = True", RunExample("reset"));
             Assert.False(File.Exists(xml));
+        }
+
+        [Fact]
+        public void CopyFailsWhenARowsDownloadFolderIsMissing()
+        {
+            DataTable list = new DataTable();
+            foreach (string column in new[] { "서버파일명", "실제파일명", "다운로드경로" })
+                list.Columns.Add(column);
+            list.Rows.Add("NoSuchModule", "NoSuchModule.dll", "");
+            MethodInfo copy = typeof(UpdateService).GetMethod("CopyFile", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.False((bool)copy.Invoke(new UpdateService(), new object[] { list }));
         }
 
         [Fact]

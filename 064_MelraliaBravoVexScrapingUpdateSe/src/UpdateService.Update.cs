@@ -579,7 +579,8 @@ namespace Melralia.BravoVex.Scraping.UpdateService
                 }
 
 
-                // Per-file errors are only logged; the method still returns true.
+                // Per-file errors are only logged and the method returns true; CheckUpdate then
+                // finds the files left uncopied.
                 if(errorCount > 0)
                 {
                     LogWrite("[파일 복사 오류 카운트 :: " + errorCount + "개]");
@@ -587,9 +588,10 @@ namespace Melralia.BravoVex.Scraping.UpdateService
             }
             catch (System.Exception ex)
             {
-                // Any unexpected error is logged with its stack trace and the method still returns
-                // true.
+                // Any other error, such as a missing download folder for a row, ends the copy
+                // with failure.
                 LogWrite(ex.StackTrace);
+                return false;
             }
 
             return true;
