@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Examples;
+using Melralia.Framework.Windows.Interfaces;
 using Melralia.Framework.Windows.UI.BaseUIElements;
 using Xunit;
 
@@ -33,6 +34,24 @@ namespace Tests
             Assert.Equal("20240201", reused);
             Assert.Equal("xyz", name.Text);
             Assert.Equal("20240104", picked);
+        }
+
+        class Picture : SbPictureBoxBase { }
+
+        [Fact]
+        public void PictureBoxRaisesItsOwnKeyEvents()
+        {
+            var form = new Form();
+            var picture = new Picture();
+            form.Controls.Add(picture);
+            string seen = "";
+            picture.KeyDown += (s, e) => seen += "D" + e.KeyCode;
+            picture.KeyUp += (s, e) => seen += "U" + e.KeyCode;
+            picture.KeyPress += (s, e) => seen += "P" + e.KeyChar;
+            var script = new Script(form);
+            script.Do(() => picture.GetFocusControl(FocusPositionEnum.First).Focus()).Key(Keys.A);
+            Assert.Equal(0, script.Run());
+            Assert.Equal("DAUAPa", seen);
         }
 
         [Fact]

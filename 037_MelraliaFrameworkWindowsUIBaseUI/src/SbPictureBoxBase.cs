@@ -108,12 +108,27 @@ namespace Melralia.Framework.Windows.UI.BaseUIElements
 
         // 키 누름 이벤트
         public event DzKeyEventHandler KeyDown = null;
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (this.KeyDown != null) this.KeyDown(this, new DzKeyEventArgs(e));
+            base.OnKeyDown(e);
+        }
 
         // 문자 입력 이벤트
         public event DzKeyPressEventHandler KeyPress = null;
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (this.KeyPress != null) this.KeyPress(this, new DzKeyPressEventArgs(e.KeyChar));
+            base.OnKeyPress(e);
+        }
 
         // 키 땜 이벤트
         public event DzKeyEventHandler KeyUp = null;
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            if (this.KeyUp != null) this.KeyUp(this, new DzKeyEventArgs(e));
+            base.OnKeyUp(e);
+        }
         #endregion -
     }
 }
