@@ -357,6 +357,50 @@ namespace Tests
             Assert.Same(firstLabel, crossTab.Labels[0]);
         }
 
+        /// <summary>
+        /// The wizard on an existing cross tab: row and column fields swapped in the lists, then Option sorts the
+        /// row field it lists descending, and OK keeps that sort on the cross tab's row field.
+        /// </summary>
+        [Fact]
+        public void CrossTabWizardOptionSortsTheRowFieldShown()
+        {
+            ReportTemplate template = Examples.Example048.MakeTemplate();
+            ControlCrossTabTable crossTab = Examples.Example048.MakeCrossTab(Examples.Example048.SalesTable());
+            string listed = null;
+            using (System.Windows.Forms.Form form = Examples.Example048.OpenDesigner(template))
+            using (Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab dlg = new Melralia.ReportDesigner.Components.Dialog.dlgCreateCrossTab(ref crossTab) { Tag = form.Controls[0] })
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                form.Show();
+                dlg.Show();
+                System.Windows.Forms.ListView rows = Find<System.Windows.Forms.ListView>(dlg, "uxRowListView"), cols = Find<System.Windows.Forms.ListView>(dlg, "uxColumnlistView");
+                rows.Items.Clear();
+                cols.Items.Clear();
+                rows.Items.Add("Quarter").SubItems.Add("Sum");
+                cols.Items.Add("Region").SubItems.Add("Sum");
+                answer.Tick += (s, e) =>
+                {
+                    System.Windows.Forms.Form option = System.Windows.Forms.Application.OpenForms.OfType<Melralia.ReportDesigner.Components.Dialog.dlgCrossTabOption>().FirstOrDefault();
+                    if (option == null) return;
+                    answer.Stop();
+                    Find<System.Windows.Forms.TabControl>(option, "tabControl1").SelectedIndex = 1;
+                    System.Windows.Forms.ListView sorts = Find<System.Windows.Forms.ListView>(option, "listView1_array");
+                    listed = string.Join(",", sorts.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
+                    sorts.Items[0].Selected = true;
+                    Find<System.Windows.Forms.ComboBox>(option, "comboBox1_rowArray").SelectedIndex = 1;
+                    Find<System.Windows.Forms.Button>(option, "button1_ok").PerformClick();
+                };
+                answer.Start();
+                Find<System.Windows.Forms.Button>(dlg, "uxOption").PerformClick();
+                Find<System.Windows.Forms.Button>(dlg, "uxYes").PerformClick();
+                ((uxReport)form.Controls[0]).UndoManager.DeleteHistoryFolder();
+            }
+
+            Assert.Equal("Quarter", listed);
+            Assert.Equal("Quarter", crossTab.RowFields.Single().FieldName);
+            Assert.Equal(ECrossTabSortType.Desc, crossTab.RowFields.Single().Sort);
+        }
+
         private static T Find<T>(System.Windows.Forms.Control parent, string name) where T : System.Windows.Forms.Control
         {
             return (T)parent.Controls.Find(name, true).Single();

@@ -440,8 +440,8 @@ namespace Melralia.ReportDesigner.Components.Dialog
         {
             if (globalSelectObjed != null && globalSelectObjed.Item != null && uxFunctionListBox.SelectedItem != null)
             {
-                // Items added by dropping have no Tag, so only their text changes here. uxYes
-                // parses that text.
+                // Items added by dropping have no Tag until Option gives them one, so only their
+                // text changes here. uxYes parses that text.
                 globalSelectObjed.Item.SubItems[1].Text = uxFunctionListBox.SelectedItem.ToString();
                 if (globalSelectObjed.Item.Tag != null)
                 {
@@ -573,28 +573,33 @@ namespace Melralia.ReportDesigner.Components.Dialog
         private void uxOption_Click_1(object sender, EventArgs e)
         {
             //행 필드정보 셋팅
-            if (rowField.Count <= 0)
+            // Both lists are refilled from the views, as uxYes does. A tagged item passes its own
+            // field, with its sort; an untagged one gets a new field in its Tag, so uxYes reuses it
+            // and keeps the sort picked here.
+            rowField.Clear();
+            foreach (ListViewItem item in uxRowListView.Items)
             {
-                // The row list is filled from the view only when it is empty. Fields already held,
-                // from the constructor or an earlier confirm, are passed on as they are.
-                foreach (ListViewItem item in uxRowListView.Items)
+                if (!rowField.Exists(element => element.FieldName.Equals(item.Text)))
                 {
-                    if (!rowField.Exists(element => element.FieldName.Equals(item.Text)))
+                    if (item.Tag == null)
                     {
-                        rowField.Add(new CrossTabField(item.Text, StringToEnumValue(item.SubItems[1].Text)));
+                        item.Tag = new CrossTabField(item.Text, StringToEnumValue(item.SubItems[1].Text));
                     }
+                    rowField.Add(item.Tag as CrossTabField);
                 }
             }
 
             //열 필드정보 셋팅
-            if (colField.Count <= 0)
+            colField.Clear();
+            foreach (ListViewItem item in uxColumnlistView.Items)
             {
-                foreach (ListViewItem item in uxColumnlistView.Items)
+                if (!colField.Exists(element => element.FieldName.Equals(item.Text)))
                 {
-                    if (!colField.Exists(element => element.FieldName.Equals(item.Text)))
+                    if (item.Tag == null)
                     {
-                        colField.Add(new CrossTabField(item.Text, StringToEnumValue(item.SubItems[1].Text)));
+                        item.Tag = new CrossTabField(item.Text, StringToEnumValue(item.SubItems[1].Text));
                     }
+                    colField.Add(item.Tag as CrossTabField);
                 }
             }
 
